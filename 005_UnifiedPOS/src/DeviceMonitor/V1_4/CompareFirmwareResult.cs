@@ -1,0 +1,36 @@
+namespace UnifiedPOS.DeviceMonitor.V1_4
+{
+    using System.Runtime.Serialization;
+    
+    
+    /// <summary>
+    /// The firmware version comparison result.
+    /// </summary>
+    [DataContractAttribute(Namespace="http://www.nrf-arts.org/UnifiedPOS/DeviceMonitor/")]
+    public enum CompareFirmwareResult
+    {
+        
+        /// <summary>
+        /// The values run 0 to 4 in declaration order; keep them as they are, because code may
+        /// compare the numbers and not only the names.
+        /// </summary>
+        [EnumMemberAttribute()]
+        CFV_FIRMWARE_OLDER = 0,
+        
+        [EnumMemberAttribute()]
+        CFV_FIRMWARE_SAME = 1,
+        
+        [EnumMemberAttribute()]
+        CFV_FIRMWARE_NEWER = 2,
+        
+        [EnumMemberAttribute()]
+        CFV_FIRMWARE_DIFFERENT = 3,
+        
+        /// <summary>
+        /// CFV_FIRMWARE_UNKNOWN is the result to use when no comparison can be made, as distinct
+        /// from CFV_FIRMWARE_DIFFERENT.
+        /// </summary>
+        [EnumMemberAttribute()]
+        CFV_FIRMWARE_UNKNOWN = 4,
+    }
+}

@@ -1,0 +1,17 @@
+namespace UnifiedPOS.GraphicDisplay.V1_4;
+
+using System.Runtime.Serialization;
+
+/// <summary>
+/// Members cross the wire by name under this namespace, so renaming one breaks peers.
+/// </summary>
+[DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/GraphicDisplay/")]
+public enum HealthCheckLevel
+{
+    [EnumMember]
+    CH_INTERNAL = 0,
+    [EnumMember]
+    CH_EXTERNAL = 1,
+    [EnumMember]
+    CH_INTERACTIVE = 2
+}

@@ -1,0 +1,312 @@
+namespace UnifiedPOS.RemoteOrderDisplay.V1_4
+{
+    using System.Runtime.Serialization;
+    
+    
+    /// <summary>
+    /// The border types that can be applied to Order Display form regions.
+    ///Applicable Releases:  1.4
+    /// </summary>
+    [System.Runtime.Serialization.DataContractAttribute(Name="BorderType", Namespace="http://www.nrf-arts.org/UnifiedPOS/RemoteOrderDisplay/")]
+    public enum BorderType
+    {
+        /// <summary>
+        /// With a bare EnumMember, the member name itself is the wire string, so renaming a member
+        /// changes the serialized value even if its number stays the same.
+        /// </summary>
+        [EnumMemberAttribute()]
+        ROD_BDR_SINGLE = 0,
+        
+        [EnumMemberAttribute()]
+        ROD_BDR_DOUBLE = 1,
+        
+        [EnumMemberAttribute()]
+        ROD_BDR_SOLID = 2,
+    }
+    
+    /// <summary>
+    /// The possible clock functions.
+    ///Applicable Releases:  1.4
+    /// </summary>
+    [System.Runtime.Serialization.DataContractAttribute(Name="ClockFunction", Namespace="http://www.nrf-arts.org/UnifiedPOS/RemoteOrderDisplay/")]
+    public enum ClockFunction
+    {
+        [EnumMemberAttribute()]
+        ROD_CLK_START = 0,
+        
+        [EnumMemberAttribute()]
+        ROD_CLK_PAUSE = 1,
+        
+        [EnumMemberAttribute()]
+        ROD_CLK_RESUME = 2,
+        
+        [EnumMemberAttribute()]
+        ROD_CLK_STOP = 3,
+        
+        /// <summary>
+        /// MOVE is 4, after STOP; numbers are sequential from 0, so inserting a member mid-list
+        /// shifts every later number seen by code that casts to int.
+        /// </summary>
+        [EnumMemberAttribute()]
+        ROD_CLK_MOVE = 4,
+    }
+    
+    /// <summary>
+    /// The possible clock modes.
+    ///Applicable Releases:  1.4
+    /// </summary>
+    [System.Runtime.Serialization.DataContractAttribute(Name="ClockMode", Namespace="http://www.nrf-arts.org/UnifiedPOS/RemoteOrderDisplay/")]
+    public enum ClockMode
+    {
+        [EnumMemberAttribute()]
+        ROD_CLK_SHORT = 0,
+        
+        [EnumMemberAttribute()]
+        ROD_CLK_NORMAL = 1,
+        
+        /// <summary>
+        /// The wire name is the member name as written, including the lowercase suffix; changing
+        /// its spelling breaks the exchange with peers expecting this exact text.
+        /// </summary>
+        [EnumMemberAttribute()]
+        ROD_CLK_12_int = 2,
+        
+        [EnumMemberAttribute()]
+        ROD_CLK_24_int = 3,
+    }
+    
+    /// <summary>
+    /// The possible results of firmware comparison.
+    ///Applicable Releases:  1.4
+    /// </summary>
+    [System.Runtime.Serialization.DataContractAttribute(Name="CompareFirmwareResult", Namespace="http://www.nrf-arts.org/UnifiedPOS/RemoteOrderDisplay/")]
+    public enum CompareFirmwareResult
+    {
+        /// <summary>
+        /// Ordered OLDER, SAME, NEWER at 0 to 2, so numeric comparisons over those three hold;
+        /// DIFFERENT and UNKNOWN sit above them and are not part of that order.
+        /// </summary>
+        [EnumMemberAttribute()]
+        CFV_FIRMWARE_OLDER = 0,
+        
+        [EnumMemberAttribute()]
+        CFV_FIRMWARE_SAME = 1,
+        
+        [EnumMemberAttribute()]
+        CFV_FIRMWARE_NEWER = 2,
+        
+        [EnumMemberAttribute()]
+        CFV_FIRMWARE_DIFFERENT = 3,
+        
+        [EnumMemberAttribute()]
+        CFV_FIRMWARE_UNKNOWN = 4,
+    }
+    
+    /// <summary>
+    /// These are the possible ControlState values for this Control
+    ///Applicable Releases:  1.4
+    /// </summary>
+    [System.Runtime.Serialization.DataContractAttribute(Name="ControlState", Namespace="http://www.nrf-arts.org/UnifiedPOS/RemoteOrderDisplay/")]
+    public enum ControlState
+    {
+        /// <summary>
+        /// CLOSED is 0, so a default-initialized ControlState field reads as closed.
+        /// </summary>
+        [EnumMemberAttribute()]
+        S_CLOSED = 0,
+        
+        [EnumMemberAttribute()]
+        S_IDLE = 1,
+        
+        [EnumMemberAttribute()]
+        S_BUSY = 2,
+        
+        [EnumMemberAttribute()]
+        S_ERROR = 3,
+    }
+    
+    /// <summary>
+    /// These are the possible ErrorCode values in the exception class for this Control
+    ///Applicable Releases:  1.2,1.3,1.4
+    /// </summary>
+    [System.Runtime.Serialization.DataContractAttribute(Name="ErrorCode", Namespace="http://www.nrf-arts.org/UnifiedPOS/RemoteOrderDisplay/")]
+    public enum ErrorCode
+    {
+        /// <summary>
+        /// Zero is E_CLOSED rather than a success code; an unset ErrorCode is indistinguishable
+        /// from a real closed error.
+        /// </summary>
+        [EnumMemberAttribute()]
+        E_CLOSED = 0,
+        
+        [EnumMemberAttribute()]
+        E_CLAIMED = 1,
+        
+        [EnumMemberAttribute()]
+        E_NOTCLAIMED = 2,
+        
+        [EnumMemberAttribute()]
+        E_NOSERVICE = 3,
+        
+        [EnumMemberAttribute()]
+        E_DISABLED = 4,
+        
+        [EnumMemberAttribute()]
+        E_ILLEGAL = 5,
+        
+        [EnumMemberAttribute()]
+        E_NOHARDWARE = 6,
+        
+        [EnumMemberAttribute()]
+        E_OFFLINE = 7,
+        
+        [EnumMemberAttribute()]
+        E_NOEXIST = 8,
+        
+        [EnumMemberAttribute()]
+        E_EXISTS = 9,
+        
+        [EnumMemberAttribute()]
+        E_FAILURE = 10,
+        
+        [EnumMemberAttribute()]
+        E_TIMEOUT = 11,
+        
+        [EnumMemberAttribute()]
+        E_BUSY = 12,
+        
+        [EnumMemberAttribute()]
+        E_EXTENDED = 13,
+        
+        /// <summary>
+        /// New codes go after DEPRECATED (14) to keep existing numbers stable.
+        /// </summary>
+        [EnumMemberAttribute()]
+        E_DEPRECATED = 14,
+    }
+    
+    /// <summary>
+    /// These are the possible ErrorLocus values in the exception class for this Control
+    ///Applicable Releases:  1.2,1.3,1.4
+    /// </summary>
+    [System.Runtime.Serialization.DataContractAttribute(Name="ErrorLocus", Namespace="http://www.nrf-arts.org/UnifiedPOS/RemoteOrderDisplay/")]
+    public enum ErrorLocus
+    {
+        /// <summary>
+        /// Error locus, response, and code are declared as separate contracts so each serializes
+        /// independently under this namespace.
+        /// </summary>
+        [EnumMemberAttribute()]
+        EL_INPUT = 0,
+        
+        [EnumMemberAttribute()]
+        EL_INPUT_DATA = 1,
+        
+        [EnumMemberAttribute()]
+        EL_OUTPUT = 2,
+    }
+    
+    /// <summary>
+    /// These are the possible ErrorResponse values in the exception class for this Control
+    ///Applicable Releases:  1.2,1.3,1.4
+    /// </summary>
+    [System.Runtime.Serialization.DataContractAttribute(Name="ErrorResponse", Namespace="http://www.nrf-arts.org/UnifiedPOS/RemoteOrderDisplay/")]
+    public enum ErrorResponse
+    {
+        [EnumMemberAttribute()]
+        ER_CLEAR = 0,
+        
+        [EnumMemberAttribute()]
+        ER_CONTINUEINPUT = 1,
+        
+        [EnumMemberAttribute()]
+        ER_RETRY = 2,
+    }
+    
+    /// <summary>
+    /// These are the possible values for the parameter Level in the property method CheckHealth
+    ///Applicable Releases:  1.4
+    /// </summary>
+    [System.Runtime.Serialization.DataContractAttribute(Name="HealthCheckLevel", Namespace="http://www.nrf-arts.org/UnifiedPOS/RemoteOrderDisplay/")]
+    public enum HealthCheckLevel
+    {
+        /// <summary>
+        /// Levels are numbered 0 to 2 in order; any range check on this parameter must accept
+        /// exactly these.
+        /// </summary>
+        [EnumMemberAttribute()]
+        CH_INTERNAL = 0,
+        
+        [EnumMemberAttribute()]
+        CH_EXTERNAL = 1,
+        
+        [EnumMemberAttribute()]
+        CH_INTERACTIVE = 2,
+    }
+    
+    /// <summary>
+    /// Possible values for state of power notification.
+    ///Applicable Releases:  1.4
+    /// </summary>
+    [System.Runtime.Serialization.DataContractAttribute(Name="PowerNotification", Namespace="http://www.nrf-arts.org/UnifiedPOS/RemoteOrderDisplay/")]
+    public enum PowerNotification
+    {
+        /// <summary>
+        /// Default (0) is disabled, so notification stays off unless set explicitly.
+        /// </summary>
+        [EnumMemberAttribute()]
+        PN_DISABLED = 0,
+        
+        [EnumMemberAttribute()]
+        PN_ENABLED = 1,
+    }
+    
+    /// <summary>
+    /// This value defines the supported power notification level.
+    ///Applicable Releases:  1.4
+    /// </summary>
+    [System.Runtime.Serialization.DataContractAttribute(Name="PowerReporting", Namespace="http://www.nrf-arts.org/UnifiedPOS/RemoteOrderDisplay/")]
+    public enum PowerReporting
+    {
+        /// <summary>
+        /// NONE is 0, so an unset reporting level means no power reporting.
+        /// </summary>
+        [EnumMemberAttribute()]
+        PR_NONE = 0,
+        
+        [EnumMemberAttribute()]
+        PR_STANDARD = 1,
+        
+        [EnumMemberAttribute()]
+        PR_ADVANCED = 2,
+    }
+    
+    /// <summary>
+    /// These are the possible PowerState values for this Control
+    ///Applicable Releases:  1.4
+    /// </summary>
+    [System.Runtime.Serialization.DataContractAttribute(Name="PowerState", Namespace="http://www.nrf-arts.org/UnifiedPOS/RemoteOrderDisplay/")]
+    public enum PowerState
+    {
+        /// <summary>
+        /// UNKNOWN is 0, so a fresh or unset PowerState reports unknown rather than online.
+        /// </summary>
+        [EnumMemberAttribute()]
+        PS_UNKNOWN = 0,
+        
+        [EnumMemberAttribute()]
+        PS_ONLINE = 1,
+        
+        [EnumMemberAttribute()]
+        PS_OFF = 2,
+        
+        [EnumMemberAttribute()]
+        PS_OFFLINE = 3,
+        
+        /// <summary>
+        /// OFF_OFFLINE is its own value (4), not a combination of OFF (2) and OFFLINE (3).
+        /// </summary>
+        [EnumMemberAttribute()]
+        PS_OFF_OFFLINE = 4,
+    }
+}

@@ -1,0 +1,17 @@
+using System.Runtime.Serialization;
+namespace UnifiedPOS.SmartCardRW.V1_4
+{
+    /// <summary>
+    /// Zero means no power reporting, which is also what an unset field deserializes to.
+    /// </summary>
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/SmartCardRW/")]
+    public enum PowerReporting
+    {
+        [EnumMember]
+        PR_NONE = 0,
+        [EnumMember]
+        PR_STANDARD = 1,
+        [EnumMember]
+        PR_ADVANCED = 2,
+    }
+}

@@ -1,0 +1,211 @@
+using System;
+using Microsoft.PointOfService;
+using System.ServiceModel;
+
+namespace TorteRo.RemoteOrderDisplay
+{
+    /// <summary>
+    ///   Service provider implementation for version 1.14 device control of logical device category of RemoteOrderDisplay 
+    /// </summary>
+    public partial class RemoteOrderDisplayServiceProviderBehaviorCore : Common.ServiceProviderBehavior, UnifiedPOS.RemoteOrderDisplay.V1_4.RemoteOrderDisplay, IDisposable
+    {
+        /// <summary>
+        /// Enums converter
+        /// </summary>
+        protected static System.Collections.Generic.Dictionary<Enum, Enum> Convert = new System.Collections.Generic.Dictionary<Enum, Enum>
+        {
+            {Microsoft.PointOfService.PowerReporting.Advanced, UnifiedPOS.RemoteOrderDisplay.V1_4.PowerReporting.Advanced},
+            {Microsoft.PointOfService.PowerReporting.None, UnifiedPOS.RemoteOrderDisplay.V1_4.PowerReporting.None},
+            {Microsoft.PointOfService.PowerReporting.Simple, UnifiedPOS.RemoteOrderDisplay.V1_4.PowerReporting.Simple},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.PowerReporting.Advanced, Microsoft.PointOfService.PowerReporting.Advanced},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.PowerReporting.None, Microsoft.PointOfService.PowerReporting.None},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.PowerReporting.Simple, Microsoft.PointOfService.PowerReporting.Simple},
+
+            {Microsoft.PointOfService.PowerNotification.Disabled, UnifiedPOS.RemoteOrderDisplay.V1_4.PowerNotification.Disabled},
+            {Microsoft.PointOfService.PowerNotification.Enabled, UnifiedPOS.RemoteOrderDisplay.V1_4.PowerNotification.Enabled},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.PowerNotification.Disabled, Microsoft.PointOfService.PowerNotification.Disabled},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.PowerNotification.Enabled, Microsoft.PointOfService.PowerNotification.Enabled},
+
+            {Microsoft.PointOfService.PowerState.Off, UnifiedPOS.RemoteOrderDisplay.V1_4.PowerState.Off},
+            {Microsoft.PointOfService.PowerState.Offline, UnifiedPOS.RemoteOrderDisplay.V1_4.PowerState.Offline},
+            {Microsoft.PointOfService.PowerState.OffOffline, UnifiedPOS.RemoteOrderDisplay.V1_4.PowerState.OffOffline},
+            {Microsoft.PointOfService.PowerState.Online, UnifiedPOS.RemoteOrderDisplay.V1_4.PowerState.Online},
+            {Microsoft.PointOfService.PowerState.Unknown, UnifiedPOS.RemoteOrderDisplay.V1_4.PowerState.Unknown},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.PowerState.Off, Microsoft.PointOfService.PowerState.Off},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.PowerState.Offline, Microsoft.PointOfService.PowerState.Offline},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.PowerState.OffOffline, Microsoft.PointOfService.PowerState.OffOffline},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.PowerState.Online, Microsoft.PointOfService.PowerState.Online},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.PowerState.Unknown, Microsoft.PointOfService.PowerState.Unknown},
+
+            {Microsoft.PointOfService.ControlState.Busy, UnifiedPOS.RemoteOrderDisplay.V1_4.ControlState.Busy},
+            {Microsoft.PointOfService.ControlState.Closed, UnifiedPOS.RemoteOrderDisplay.V1_4.ControlState.Closed},
+            {Microsoft.PointOfService.ControlState.Error, UnifiedPOS.RemoteOrderDisplay.V1_4.ControlState.Error},
+            {Microsoft.PointOfService.ControlState.Idle, UnifiedPOS.RemoteOrderDisplay.V1_4.ControlState.Idle},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ControlState.Busy, Microsoft.PointOfService.ControlState.Busy},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ControlState.Closed, Microsoft.PointOfService.ControlState.Closed},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ControlState.Error, Microsoft.PointOfService.ControlState.Error},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ControlState.Idle, Microsoft.PointOfService.ControlState.Idle},
+
+            {Microsoft.PointOfService.HealthCheckLevel.External, UnifiedPOS.RemoteOrderDisplay.V1_4.HealthCheckLevel.External},
+            {Microsoft.PointOfService.HealthCheckLevel.Interactive, UnifiedPOS.RemoteOrderDisplay.V1_4.HealthCheckLevel.Interactive},
+            {Microsoft.PointOfService.HealthCheckLevel.Internal, UnifiedPOS.RemoteOrderDisplay.V1_4.HealthCheckLevel.Internal},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.HealthCheckLevel.External, Microsoft.PointOfService.HealthCheckLevel.External},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.HealthCheckLevel.Interactive, Microsoft.PointOfService.HealthCheckLevel.Interactive},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.HealthCheckLevel.Internal, Microsoft.PointOfService.HealthCheckLevel.Internal},
+
+            {Microsoft.PointOfService.CompareFirmwareResult.Different, UnifiedPOS.RemoteOrderDisplay.V1_4.CompareFirmwareResult.Different},
+            {Microsoft.PointOfService.CompareFirmwareResult.Newer, UnifiedPOS.RemoteOrderDisplay.V1_4.CompareFirmwareResult.Newer},
+            {Microsoft.PointOfService.CompareFirmwareResult.Older, UnifiedPOS.RemoteOrderDisplay.V1_4.CompareFirmwareResult.Older},
+            {Microsoft.PointOfService.CompareFirmwareResult.Same, UnifiedPOS.RemoteOrderDisplay.V1_4.CompareFirmwareResult.Same},
+            {Microsoft.PointOfService.CompareFirmwareResult.Unknown, UnifiedPOS.RemoteOrderDisplay.V1_4.CompareFirmwareResult.Unknown},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.CompareFirmwareResult.Different, Microsoft.PointOfService.CompareFirmwareResult.Different},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.CompareFirmwareResult.Newer, Microsoft.PointOfService.CompareFirmwareResult.Newer},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.CompareFirmwareResult.Older, Microsoft.PointOfService.CompareFirmwareResult.Older},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.CompareFirmwareResult.Same, Microsoft.PointOfService.CompareFirmwareResult.Same},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.CompareFirmwareResult.Unknown, Microsoft.PointOfService.CompareFirmwareResult.Unknown},
+
+            {Microsoft.PointOfService.ErrorCode.Busy, UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorCode.Busy},
+            {Microsoft.PointOfService.ErrorCode.Claimed, UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorCode.Claimed},
+            {Microsoft.PointOfService.ErrorCode.Closed, UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorCode.Closed},
+            {Microsoft.PointOfService.ErrorCode.Deprecated, UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorCode.Deprecated},
+            {Microsoft.PointOfService.ErrorCode.Disabled, UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorCode.Disabled},
+            {Microsoft.PointOfService.ErrorCode.Exists, UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorCode.Exists},
+            {Microsoft.PointOfService.ErrorCode.Extended, UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorCode.Extended},
+            {Microsoft.PointOfService.ErrorCode.Failure, UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorCode.Failure},
+            {Microsoft.PointOfService.ErrorCode.Illegal, UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorCode.Illegal},
+            {Microsoft.PointOfService.ErrorCode.NoExist, UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorCode.NoExist},
+            {Microsoft.PointOfService.ErrorCode.NoHardware, UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorCode.NoHardware},
+            {Microsoft.PointOfService.ErrorCode.NoService, UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorCode.NoService},
+            {Microsoft.PointOfService.ErrorCode.NotClaimed, UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorCode.NotClaimed},
+            {Microsoft.PointOfService.ErrorCode.Offline, UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorCode.Offline},
+            {Microsoft.PointOfService.ErrorCode.Timeout, UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorCode.Timeout},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorCode.Busy, Microsoft.PointOfService.ErrorCode.Busy},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorCode.Claimed, Microsoft.PointOfService.ErrorCode.Claimed},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorCode.Closed, Microsoft.PointOfService.ErrorCode.Closed},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorCode.Deprecated, Microsoft.PointOfService.ErrorCode.Deprecated},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorCode.Disabled, Microsoft.PointOfService.ErrorCode.Disabled},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorCode.Exists, Microsoft.PointOfService.ErrorCode.Exists},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorCode.Extended, Microsoft.PointOfService.ErrorCode.Extended},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorCode.Failure, Microsoft.PointOfService.ErrorCode.Failure},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorCode.Illegal, Microsoft.PointOfService.ErrorCode.Illegal},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorCode.NoExist, Microsoft.PointOfService.ErrorCode.NoExist},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorCode.NoHardware, Microsoft.PointOfService.ErrorCode.NoHardware},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorCode.NoService, Microsoft.PointOfService.ErrorCode.NoService},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorCode.NotClaimed, Microsoft.PointOfService.ErrorCode.NotClaimed},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorCode.Offline, Microsoft.PointOfService.ErrorCode.Offline},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorCode.Timeout, Microsoft.PointOfService.ErrorCode.Timeout},
+
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ClockFunction.Move, Microsoft.PointOfService.ClockFunction.Move},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ClockFunction.Pause, Microsoft.PointOfService.ClockFunction.Pause},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ClockFunction.Resume, Microsoft.PointOfService.ClockFunction.Resume},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ClockFunction.Start, Microsoft.PointOfService.ClockFunction.Start},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ClockFunction.Stop, Microsoft.PointOfService.ClockFunction.Stop},
+            {Microsoft.PointOfService.ClockFunction.Move, UnifiedPOS.RemoteOrderDisplay.V1_4.ClockFunction.Move},
+            {Microsoft.PointOfService.ClockFunction.Pause, UnifiedPOS.RemoteOrderDisplay.V1_4.ClockFunction.Pause},
+            {Microsoft.PointOfService.ClockFunction.Resume, UnifiedPOS.RemoteOrderDisplay.V1_4.ClockFunction.Resume},
+            {Microsoft.PointOfService.ClockFunction.Start, UnifiedPOS.RemoteOrderDisplay.V1_4.ClockFunction.Start},
+            {Microsoft.PointOfService.ClockFunction.Stop, UnifiedPOS.RemoteOrderDisplay.V1_4.ClockFunction.Stop},
+
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ClockMode.TwelveHourLong, Microsoft.PointOfService.ClockMode.TwelveHourLong},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ClockMode.TwentyFourHourLong, Microsoft.PointOfService.ClockMode.TwentyFourHourLong},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ClockMode.Normal, Microsoft.PointOfService.ClockMode.Normal},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ClockMode.Short, Microsoft.PointOfService.ClockMode.Short},
+            {Microsoft.PointOfService.ClockMode.TwelveHourLong, UnifiedPOS.RemoteOrderDisplay.V1_4.ClockMode.TwelveHourLong},
+            {Microsoft.PointOfService.ClockMode.TwentyFourHourLong, UnifiedPOS.RemoteOrderDisplay.V1_4.ClockMode.TwentyFourHourLong},
+            {Microsoft.PointOfService.ClockMode.Normal, UnifiedPOS.RemoteOrderDisplay.V1_4.ClockMode.Normal},
+            {Microsoft.PointOfService.ClockMode.Short, UnifiedPOS.RemoteOrderDisplay.V1_4.ClockMode.Short},
+
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.VideoCursorType.Block, Microsoft.PointOfService.VideoCursorType.Block},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.VideoCursorType.BlockBlink, Microsoft.PointOfService.VideoCursorType.BlockBlink},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.VideoCursorType.Line, Microsoft.PointOfService.VideoCursorType.Line},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.VideoCursorType.LineBlink, Microsoft.PointOfService.VideoCursorType.LineBlink},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.VideoCursorType.Off, Microsoft.PointOfService.VideoCursorType.Off},
+            {Microsoft.PointOfService.VideoCursorType.Block, UnifiedPOS.RemoteOrderDisplay.V1_4.VideoCursorType.Block},
+            {Microsoft.PointOfService.VideoCursorType.BlockBlink, UnifiedPOS.RemoteOrderDisplay.V1_4.VideoCursorType.BlockBlink},
+            {Microsoft.PointOfService.VideoCursorType.Line, UnifiedPOS.RemoteOrderDisplay.V1_4.VideoCursorType.Line},
+            {Microsoft.PointOfService.VideoCursorType.LineBlink, UnifiedPOS.RemoteOrderDisplay.V1_4.VideoCursorType.LineBlink},
+            {Microsoft.PointOfService.VideoCursorType.Off, UnifiedPOS.RemoteOrderDisplay.V1_4.VideoCursorType.Off},
+
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.BorderType.Double, Microsoft.PointOfService.BorderType.Double},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.BorderType.Single, Microsoft.PointOfService.BorderType.Single},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.BorderType.Solid, Microsoft.PointOfService.BorderType.Solid},
+            {Microsoft.PointOfService.BorderType.Double, UnifiedPOS.RemoteOrderDisplay.V1_4.BorderType.Double},
+            {Microsoft.PointOfService.BorderType.Single, UnifiedPOS.RemoteOrderDisplay.V1_4.BorderType.Single},
+            {Microsoft.PointOfService.BorderType.Solid, UnifiedPOS.RemoteOrderDisplay.V1_4.BorderType.Solid},
+
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.RemoteOrderDisplayTransaction.Normal, Microsoft.PointOfService.RemoteOrderDisplayTransaction.Normal},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.RemoteOrderDisplayTransaction.Transaction, Microsoft.PointOfService.RemoteOrderDisplayTransaction.Transaction},
+            {Microsoft.PointOfService.RemoteOrderDisplayTransaction.Normal, UnifiedPOS.RemoteOrderDisplay.V1_4.RemoteOrderDisplayTransaction.Normal},
+            {Microsoft.PointOfService.RemoteOrderDisplayTransaction.Transaction, UnifiedPOS.RemoteOrderDisplay.V1_4.RemoteOrderDisplayTransaction.Transaction},
+
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.VideoAttributeCommand.BlinkOff, Microsoft.PointOfService.VideoAttributeCommand.BlinkOff},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.VideoAttributeCommand.BlinkOn, Microsoft.PointOfService.VideoAttributeCommand.BlinkOn},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.VideoAttributeCommand.IntensityOff, Microsoft.PointOfService.VideoAttributeCommand.IntensityOff},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.VideoAttributeCommand.IntensityOn, Microsoft.PointOfService.VideoAttributeCommand.IntensityOn},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.VideoAttributeCommand.ReverseOff, Microsoft.PointOfService.VideoAttributeCommand.ReverseOff},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.VideoAttributeCommand.ReverseOn, Microsoft.PointOfService.VideoAttributeCommand.ReverseOn},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.VideoAttributeCommand.Set, Microsoft.PointOfService.VideoAttributeCommand.Set},
+            {Microsoft.PointOfService.VideoAttributeCommand.BlinkOff, UnifiedPOS.RemoteOrderDisplay.V1_4.VideoAttributeCommand.BlinkOff},
+            {Microsoft.PointOfService.VideoAttributeCommand.BlinkOn, UnifiedPOS.RemoteOrderDisplay.V1_4.VideoAttributeCommand.BlinkOn},
+            {Microsoft.PointOfService.VideoAttributeCommand.IntensityOff, UnifiedPOS.RemoteOrderDisplay.V1_4.VideoAttributeCommand.IntensityOff},
+            {Microsoft.PointOfService.VideoAttributeCommand.IntensityOn, UnifiedPOS.RemoteOrderDisplay.V1_4.VideoAttributeCommand.IntensityOn},
+            {Microsoft.PointOfService.VideoAttributeCommand.ReverseOff, UnifiedPOS.RemoteOrderDisplay.V1_4.VideoAttributeCommand.ReverseOff},
+            {Microsoft.PointOfService.VideoAttributeCommand.ReverseOn, UnifiedPOS.RemoteOrderDisplay.V1_4.VideoAttributeCommand.ReverseOn},
+            {Microsoft.PointOfService.VideoAttributeCommand.Set, UnifiedPOS.RemoteOrderDisplay.V1_4.VideoAttributeCommand.Set}
+        };
+
+        /// <summary>
+        /// Events converter
+        /// </summary>
+        protected static System.Collections.Generic.Dictionary<Enum, Enum> EventConvert = new System.Collections.Generic.Dictionary<Enum, Enum>
+        {
+            {Microsoft.PointOfService.ErrorCode.Busy, UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorCode.Busy},
+            {Microsoft.PointOfService.ErrorCode.Claimed, UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorCode.Claimed},
+            {Microsoft.PointOfService.ErrorCode.Closed, UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorCode.Closed},
+            {Microsoft.PointOfService.ErrorCode.Deprecated, UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorCode.Deprecated},
+            {Microsoft.PointOfService.ErrorCode.Disabled, UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorCode.Disabled},
+            {Microsoft.PointOfService.ErrorCode.Exists, UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorCode.Exists},
+            {Microsoft.PointOfService.ErrorCode.Extended, UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorCode.Extended},
+            {Microsoft.PointOfService.ErrorCode.Failure, UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorCode.Failure},
+            {Microsoft.PointOfService.ErrorCode.Illegal, UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorCode.Illegal},
+            {Microsoft.PointOfService.ErrorCode.NoExist, UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorCode.NoExist},
+            {Microsoft.PointOfService.ErrorCode.NoHardware, UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorCode.NoHardware},
+            {Microsoft.PointOfService.ErrorCode.NoService, UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorCode.NoService},
+            {Microsoft.PointOfService.ErrorCode.NotClaimed, UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorCode.NotClaimed},
+            {Microsoft.PointOfService.ErrorCode.Offline, UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorCode.Offline},
+            {Microsoft.PointOfService.ErrorCode.Timeout, UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorCode.Timeout},
+            {UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorCode.Busy, Microsoft.PointOfService.ErrorCode.Busy},
+            {UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorCode.Claimed, Microsoft.PointOfService.ErrorCode.Claimed},
+            {UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorCode.Closed, Microsoft.PointOfService.ErrorCode.Closed},
+            {UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorCode.Deprecated, Microsoft.PointOfService.ErrorCode.Deprecated},
+            {UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorCode.Disabled, Microsoft.PointOfService.ErrorCode.Disabled},
+            {UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorCode.Exists, Microsoft.PointOfService.ErrorCode.Exists},
+            {UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorCode.Extended, Microsoft.PointOfService.ErrorCode.Extended},
+            {UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorCode.Failure, Microsoft.PointOfService.ErrorCode.Failure},
+            {UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorCode.Illegal, Microsoft.PointOfService.ErrorCode.Illegal},
+            {UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorCode.NoExist, Microsoft.PointOfService.ErrorCode.NoExist},
+            {UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorCode.NoHardware, Microsoft.PointOfService.ErrorCode.NoHardware},
+            {UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorCode.NoService, Microsoft.PointOfService.ErrorCode.NoService},
+            {UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorCode.NotClaimed, Microsoft.PointOfService.ErrorCode.NotClaimed},
+            {UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorCode.Offline, Microsoft.PointOfService.ErrorCode.Offline},
+            {UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorCode.Timeout, Microsoft.PointOfService.ErrorCode.Timeout},
+
+            {Microsoft.PointOfService.ErrorLocus.Input , UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorLocus.Input},
+            {Microsoft.PointOfService.ErrorLocus.InputData , UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorLocus.InputData},
+            {Microsoft.PointOfService.ErrorLocus.Output, UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorLocus.Output},
+            {UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorLocus.Input, Microsoft.PointOfService.ErrorLocus.Input},
+            {UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorLocus.InputData, Microsoft.PointOfService.ErrorLocus.InputData},
+            {UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorLocus.Output, Microsoft.PointOfService.ErrorLocus.Output},
+
+            {Microsoft.PointOfService.ErrorResponse.Clear, UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorResponse.Clear},
+            {Microsoft.PointOfService.ErrorResponse.ContinueInput, UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorResponse.ContinueInput},
+            {Microsoft.PointOfService.ErrorResponse.Retry, UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorResponse.Retry},
+            {UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorResponse.Clear, Microsoft.PointOfService.ErrorResponse.Clear},
+            {UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorResponse.ContinueInput, Microsoft.PointOfService.ErrorResponse.ContinueInput},
+            {UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorResponse.Retry, Microsoft.PointOfService.ErrorResponse.Retry},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorResponse.Clear, Microsoft.PointOfService.ErrorResponse.Clear},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorResponse.ContinueInput, Microsoft.PointOfService.ErrorResponse.ContinueInput},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.ErrorResponse.Retry, Microsoft.PointOfService.ErrorResponse.Retry},
+        };
+    }
+}
