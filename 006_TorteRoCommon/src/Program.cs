@@ -15,7 +15,7 @@ namespace TorteRo.Common
         {
             // CodeBase is a file URI rather than a plain path, so it goes through Uri.LocalPath
             // before it becomes the working directory.
-            string exeCurrentPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase);
+            string exeCurrentPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath);
             Uri cwd = new Uri(exeCurrentPath);
             // Relative paths resolve against the exe folder from here on, including the file
             // FileHostService opens by bare name.

@@ -15,22 +15,22 @@ namespace UnifiedPOS.DeviceMonitor.V1_4
         /// compare the numbers and not only the names.
         /// </summary>
         [EnumMemberAttribute()]
-        CFV_FIRMWARE_OLDER = 0,
+        Older = 0,
         
         [EnumMemberAttribute()]
-        CFV_FIRMWARE_SAME = 1,
+        Same = 1,
         
         [EnumMemberAttribute()]
-        CFV_FIRMWARE_NEWER = 2,
+        Newer = 2,
         
         [EnumMemberAttribute()]
-        CFV_FIRMWARE_DIFFERENT = 3,
+        Different = 3,
         
         /// <summary>
         /// CFV_FIRMWARE_UNKNOWN is the result to use when no comparison can be made, as distinct
         /// from CFV_FIRMWARE_DIFFERENT.
         /// </summary>
         [EnumMemberAttribute()]
-        CFV_FIRMWARE_UNKNOWN = 4,
+        Unknown = 4,
     }
 }

@@ -12,19 +12,19 @@ namespace UnifiedPOS.DeviceMonitor.V1_4
     {
         
         [EnumMemberAttribute()]
-        S_CLOSED = 0,
+        Closed = 0,
         
         [EnumMemberAttribute()]
-        S_IDLE = 1,
+        Idle = 1,
         
         [EnumMemberAttribute()]
-        S_BUSY = 2,
+        Busy = 2,
         
         /// <summary>
         /// S_ERROR is last at 3; a value added later should get a new number, not reuse one of
         /// these.
         /// </summary>
         [EnumMemberAttribute()]
-        S_ERROR = 3,
+        Error = 3,
     }
 }

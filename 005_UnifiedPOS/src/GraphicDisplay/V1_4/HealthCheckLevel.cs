@@ -9,9 +9,9 @@ using System.Runtime.Serialization;
 public enum HealthCheckLevel
 {
     [EnumMember]
-    CH_INTERNAL = 0,
+    Internal = 0,
     [EnumMember]
-    CH_EXTERNAL = 1,
+    External = 1,
     [EnumMember]
-    CH_INTERACTIVE = 2
+    Interactive = 2
 }

@@ -9,7 +9,7 @@ using System.Runtime.Serialization;
 public enum PowerNotification
 {
     [EnumMember]
-    PN_DISABLED = 0,
+    Disabled = 0,
     [EnumMember]
-    PN_ENABLED = 1
+    Enabled = 1
 }

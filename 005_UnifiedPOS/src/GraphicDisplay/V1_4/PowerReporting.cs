@@ -9,9 +9,9 @@ using System.Runtime.Serialization;
 public enum PowerReporting
 {
     [EnumMember]
-    PR_NONE = 0,
+    None = 0,
     [EnumMember]
-    PR_STANDARD = 1,
+    Standard = 1,
     [EnumMember]
-    PR_ADVANCED = 2
+    Advanced = 2
 }

@@ -9,13 +9,13 @@ using System.Runtime.Serialization;
 public enum CompareFirmwareResult
 {
     [EnumMember]
-    CFV_FIRMWARE_OLDER = 0,
+    Older = 0,
     [EnumMember]
-    CFV_FIRMWARE_SAME = 1,
+    Same = 1,
     [EnumMember]
-    CFV_FIRMWARE_NEWER = 2,
+    Newer = 2,
     [EnumMember]
-    CFV_FIRMWARE_DIFFERENT = 3,
+    Different = 3,
     [EnumMember]
-    CFV_FIRMWARE_UNKNOWN = 4
+    Unknown = 4
 }

@@ -9,11 +9,11 @@ using System.Runtime.Serialization;
 public enum ControlState
 {
     [EnumMember]
-    S_CLOSED = 0,
+    Closed = 0,
     [EnumMember]
-    S_IDLE = 1,
+    Idle = 1,
     [EnumMember]
-    S_BUSY = 2,
+    Busy = 2,
     [EnumMember]
-    S_ERROR = 3,
+    Error = 3,
 }

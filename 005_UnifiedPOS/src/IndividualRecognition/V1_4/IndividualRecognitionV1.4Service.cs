@@ -313,10 +313,10 @@ namespace UnifiedPOS.IndividualRecognition.V1_4
     public enum PowerNotification : int
     {
         [System.Runtime.Serialization.EnumMember]
-        PN_DISABLED = 0,
+        Disabled = 0,
     
         [System.Runtime.Serialization.EnumMember]
-        PN_ENABLED = 1,
+        Enabled = 1,
     }
 
     /// <summary>
@@ -327,13 +327,13 @@ namespace UnifiedPOS.IndividualRecognition.V1_4
     public enum PowerReporting : int
     {
         [System.Runtime.Serialization.EnumMember]
-        PR_NONE = 0,
+        None = 0,
     
         [System.Runtime.Serialization.EnumMember]
-        PR_STANDARD = 1,
+        Standard = 1,
     
         [System.Runtime.Serialization.EnumMember]
-        PR_ADVANCED = 2,
+        Advanced = 2,
     }
 
     /// <summary>
@@ -344,22 +344,22 @@ namespace UnifiedPOS.IndividualRecognition.V1_4
     public enum PowerState : int
     {
         [System.Runtime.Serialization.EnumMember]
-        PS_UNKNOWN = 0,
+        Unknown = 0,
     
         [System.Runtime.Serialization.EnumMember]
-        PS_ONLINE = 1,
+        Online = 1,
     
         [System.Runtime.Serialization.EnumMember]
-        PS_OFF = 2,
+        Off = 2,
     
         [System.Runtime.Serialization.EnumMember]
-        PS_OFFLINE = 3,
+        Offline = 3,
     
         /// <summary>
         /// PowerState is not a flags enum, so 2 | 3 does not equal PS_OFF_OFFLINE (4). Each state
         /// must be compared as a whole value.
         /// </summary>
         [System.Runtime.Serialization.EnumMember]
-        PS_OFF_OFFLINE = 4,
+        OffOffline = 4,
     }
 }

@@ -12,22 +12,22 @@ namespace UnifiedPOS.ItemDispenser.V1_4
         /// wire value, while the numbers 0 to 4 only matter for casts and storage in code.
         /// </summary>
         [System.Runtime.Serialization.EnumMember]
-        CFV_FIRMWARE_OLDER = 0,
+        Older = 0,
     
         [System.Runtime.Serialization.EnumMember]
-        CFV_FIRMWARE_SAME = 1,
+        Same = 1,
     
         [System.Runtime.Serialization.EnumMember]
-        CFV_FIRMWARE_NEWER = 2,
+        Newer = 2,
     
         [System.Runtime.Serialization.EnumMember]
-        CFV_FIRMWARE_DIFFERENT = 3,
+        Different = 3,
     
         /// <summary>
         /// CFV_FIRMWARE_UNKNOWN is the highest value (4), and CFV_FIRMWARE_OLDER is 0, so a
         /// default-initialized result reads as older.
         /// </summary>
         [System.Runtime.Serialization.EnumMember]
-        CFV_FIRMWARE_UNKNOWN = 4,
+        Unknown = 4,
     }
 }

@@ -16,19 +16,19 @@ namespace UnifiedPOS.POSKeyboard.V1_4
         /// unknown state.
         /// </summary>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PS_UNKNOWN = 0,
+        Unknown = 0,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PS_ONLINE = 1,
+        Online = 1,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PS_OFF = 2,
+        Off = 2,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PS_OFFLINE = 3,
+        Offline = 3,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PS_OFF_OFFLINE = 4,
+        OffOffline = 4,
     }
     
     [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.nrf-arts.org/UnifiedPOS/POSKeyboard/")]
@@ -39,13 +39,13 @@ namespace UnifiedPOS.POSKeyboard.V1_4
         /// rather than as a capability.
         /// </summary>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PR_NONE = 0,
+        None = 0,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PR_STANDARD = 1,
+        Standard = 1,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PR_ADVANCED = 2,
+        Advanced = 2,
     }
     
     [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.nrf-arts.org/UnifiedPOS/POSKeyboard/")]
@@ -56,9 +56,9 @@ namespace UnifiedPOS.POSKeyboard.V1_4
         /// accident.
         /// </summary>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PN_DISABLED = 0,
+        Disabled = 0,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PN_ENABLED = 1,
+        Enabled = 1,
     }
 }

@@ -12,16 +12,16 @@ namespace UnifiedPOS.POSPower.V1_4
     {
 
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        S_CLOSED,
+        Closed,
 
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        S_IDLE,
+        Idle,
 
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        S_BUSY,
+        Busy,
 
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        S_ERROR,
+        Error,
     }
 
     /// <summary>
@@ -33,18 +33,18 @@ namespace UnifiedPOS.POSPower.V1_4
     {
 
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CFV_FIRMWARE_OLDER = 0,
+        Older = 0,
 
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CFV_FIRMWARE_SAME = 1,
+        Same = 1,
 
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CFV_FIRMWARE_NEWER = 2,
+        Newer = 2,
 
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CFV_FIRMWARE_DIFFERENT = 3,
+        Different = 3,
 
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CFV_FIRMWARE_UNKNOWN = 4,
+        Unknown = 4,
     }
 }

@@ -87,19 +87,19 @@ namespace UnifiedPOS.RemoteOrderDisplay.V1_4
         /// DIFFERENT and UNKNOWN sit above them and are not part of that order.
         /// </summary>
         [EnumMemberAttribute()]
-        CFV_FIRMWARE_OLDER = 0,
+        Older = 0,
         
         [EnumMemberAttribute()]
-        CFV_FIRMWARE_SAME = 1,
+        Same = 1,
         
         [EnumMemberAttribute()]
-        CFV_FIRMWARE_NEWER = 2,
+        Newer = 2,
         
         [EnumMemberAttribute()]
-        CFV_FIRMWARE_DIFFERENT = 3,
+        Different = 3,
         
         [EnumMemberAttribute()]
-        CFV_FIRMWARE_UNKNOWN = 4,
+        Unknown = 4,
     }
     
     /// <summary>
@@ -113,16 +113,16 @@ namespace UnifiedPOS.RemoteOrderDisplay.V1_4
         /// CLOSED is 0, so a default-initialized ControlState field reads as closed.
         /// </summary>
         [EnumMemberAttribute()]
-        S_CLOSED = 0,
+        Closed = 0,
         
         [EnumMemberAttribute()]
-        S_IDLE = 1,
+        Idle = 1,
         
         [EnumMemberAttribute()]
-        S_BUSY = 2,
+        Busy = 2,
         
         [EnumMemberAttribute()]
-        S_ERROR = 3,
+        Error = 3,
     }
     
     /// <summary>
@@ -137,52 +137,52 @@ namespace UnifiedPOS.RemoteOrderDisplay.V1_4
         /// from a real closed error.
         /// </summary>
         [EnumMemberAttribute()]
-        E_CLOSED = 0,
+        Closed = 0,
         
         [EnumMemberAttribute()]
-        E_CLAIMED = 1,
+        Claimed = 1,
         
         [EnumMemberAttribute()]
-        E_NOTCLAIMED = 2,
+        NotClaimed = 2,
         
         [EnumMemberAttribute()]
-        E_NOSERVICE = 3,
+        NoService = 3,
         
         [EnumMemberAttribute()]
-        E_DISABLED = 4,
+        Disabled = 4,
         
         [EnumMemberAttribute()]
-        E_ILLEGAL = 5,
+        Illegal = 5,
         
         [EnumMemberAttribute()]
-        E_NOHARDWARE = 6,
+        NoHardware = 6,
         
         [EnumMemberAttribute()]
-        E_OFFLINE = 7,
+        Offline = 7,
         
         [EnumMemberAttribute()]
-        E_NOEXIST = 8,
+        NoExist = 8,
         
         [EnumMemberAttribute()]
-        E_EXISTS = 9,
+        Exists = 9,
         
         [EnumMemberAttribute()]
-        E_FAILURE = 10,
+        Failure = 10,
         
         [EnumMemberAttribute()]
-        E_TIMEOUT = 11,
+        Timeout = 11,
         
         [EnumMemberAttribute()]
-        E_BUSY = 12,
+        Busy = 12,
         
         [EnumMemberAttribute()]
-        E_EXTENDED = 13,
+        Extended = 13,
         
         /// <summary>
         /// New codes go after DEPRECATED (14) to keep existing numbers stable.
         /// </summary>
         [EnumMemberAttribute()]
-        E_DEPRECATED = 14,
+        Deprecated = 14,
     }
     
     /// <summary>
@@ -197,13 +197,13 @@ namespace UnifiedPOS.RemoteOrderDisplay.V1_4
         /// independently under this namespace.
         /// </summary>
         [EnumMemberAttribute()]
-        EL_INPUT = 0,
+        Input = 0,
         
         [EnumMemberAttribute()]
-        EL_INPUT_DATA = 1,
+        InputData = 1,
         
         [EnumMemberAttribute()]
-        EL_OUTPUT = 2,
+        Output = 2,
     }
     
     /// <summary>
@@ -214,13 +214,13 @@ namespace UnifiedPOS.RemoteOrderDisplay.V1_4
     public enum ErrorResponse
     {
         [EnumMemberAttribute()]
-        ER_CLEAR = 0,
+        Clear = 0,
         
         [EnumMemberAttribute()]
-        ER_CONTINUEINPUT = 1,
+        ContinueInput = 1,
         
         [EnumMemberAttribute()]
-        ER_RETRY = 2,
+        Retry = 2,
     }
     
     /// <summary>
@@ -235,13 +235,13 @@ namespace UnifiedPOS.RemoteOrderDisplay.V1_4
         /// exactly these.
         /// </summary>
         [EnumMemberAttribute()]
-        CH_INTERNAL = 0,
+        Internal = 0,
         
         [EnumMemberAttribute()]
-        CH_EXTERNAL = 1,
+        External = 1,
         
         [EnumMemberAttribute()]
-        CH_INTERACTIVE = 2,
+        Interactive = 2,
     }
     
     /// <summary>
@@ -255,10 +255,10 @@ namespace UnifiedPOS.RemoteOrderDisplay.V1_4
         /// Default (0) is disabled, so notification stays off unless set explicitly.
         /// </summary>
         [EnumMemberAttribute()]
-        PN_DISABLED = 0,
+        Disabled = 0,
         
         [EnumMemberAttribute()]
-        PN_ENABLED = 1,
+        Enabled = 1,
     }
     
     /// <summary>
@@ -272,13 +272,13 @@ namespace UnifiedPOS.RemoteOrderDisplay.V1_4
         /// NONE is 0, so an unset reporting level means no power reporting.
         /// </summary>
         [EnumMemberAttribute()]
-        PR_NONE = 0,
+        None = 0,
         
         [EnumMemberAttribute()]
-        PR_STANDARD = 1,
+        Standard = 1,
         
         [EnumMemberAttribute()]
-        PR_ADVANCED = 2,
+        Advanced = 2,
     }
     
     /// <summary>
@@ -292,21 +292,21 @@ namespace UnifiedPOS.RemoteOrderDisplay.V1_4
         /// UNKNOWN is 0, so a fresh or unset PowerState reports unknown rather than online.
         /// </summary>
         [EnumMemberAttribute()]
-        PS_UNKNOWN = 0,
+        Unknown = 0,
         
         [EnumMemberAttribute()]
-        PS_ONLINE = 1,
+        Online = 1,
         
         [EnumMemberAttribute()]
-        PS_OFF = 2,
+        Off = 2,
         
         [EnumMemberAttribute()]
-        PS_OFFLINE = 3,
+        Offline = 3,
         
         /// <summary>
         /// OFF_OFFLINE is its own value (4), not a combination of OFF (2) and OFFLINE (3).
         /// </summary>
         [EnumMemberAttribute()]
-        PS_OFF_OFFLINE = 4,
+        OffOffline = 4,
     }
 }

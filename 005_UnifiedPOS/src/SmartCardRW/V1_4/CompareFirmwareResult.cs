@@ -9,14 +9,14 @@ namespace UnifiedPOS.SmartCardRW.V1_4
     public enum CompareFirmwareResult
     {
         [EnumMember]
-        CFV_FIRMWARE_OLDER = 0,
+        Older = 0,
         [EnumMember]
-        CFV_FIRMWARE_SAME = 1,
+        Same = 1,
         [EnumMember]
-        CFV_FIRMWARE_NEWER = 2,
+        Newer = 2,
         [EnumMember]
-        CFV_FIRMWARE_DIFFERENT = 3,
+        Different = 3,
         [EnumMember]
-        CFV_FIRMWARE_UNKNOWN = 4,
+        Unknown = 4,
     }
 }

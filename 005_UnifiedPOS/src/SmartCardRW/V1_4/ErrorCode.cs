@@ -9,37 +9,37 @@ namespace UnifiedPOS.SmartCardRW.V1_4
     public enum ErrorCode
     {
         [EnumMember]
-        E_CLOSED = 0,
+        Closed = 0,
         [EnumMember]
-        E_CLAIMED = 1,
+        Claimed = 1,
         [EnumMember]
-        E_NOTCLAIMED = 2,
+        NotClaimed = 2,
         [EnumMember]
-        E_NOSERVICE = 3,
+        NoService = 3,
         [EnumMember]
-        E_DISABLED = 4,
+        Disabled = 4,
         [EnumMember]
-        E_ILLEGAL = 5,
+        Illegal = 5,
         [EnumMember]
-        E_NOHARDWARE = 6,
+        NoHardware = 6,
         [EnumMember]
-        E_OFFLINE = 7,
+        Offline = 7,
         [EnumMember]
-        E_NOEXIST = 8,
+        NoExist = 8,
         [EnumMember]
-        E_EXISTS = 9,
+        Exists = 9,
         [EnumMember]
-        E_FAILURE = 10,
+        Failure = 10,
         [EnumMember]
-        E_TIMEOUT = 11,
+        Timeout = 11,
         [EnumMember]
-        E_BUSY = 12,
+        Busy = 12,
         /// <summary>
         /// E_EXTENDED carries no detail of its own; any detail has to travel in a separate field.
         /// </summary>
         [EnumMember]
-        E_EXTENDED = 13,
+        Extended = 13,
         [EnumMember]
-        E_DEPRECATED = 14,
+        Deprecated = 14,
     }
 }

@@ -9,10 +9,10 @@ namespace UnifiedPOS.SmartCardRW.V1_4
     public enum ErrorLocus
 	{
 		[EnumMember]
-		EL_INPUT = 0,
+		Input = 0,
 		[EnumMember]
-		EL_INPUT_DATA = 1,
+		InputData = 1,
 		[EnumMember]
-		EL_OUTPUT = 2
+		Output = 2
 	}
 }

@@ -8,10 +8,10 @@ namespace UnifiedPOS.SmartCardRW.V1_4
     public enum ErrorResponse
 	{
 		[EnumMember]
-		ER_CLEAR = 0,
+		Clear = 0,
 		[EnumMember]
-		ER_CONTINUEINPUT = 1,
+		ContinueInput = 1,
 		[EnumMember]
-		ER_RETRY = 2
+		Retry = 2
 	}
 }

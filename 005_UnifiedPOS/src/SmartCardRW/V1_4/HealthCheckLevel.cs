@@ -8,10 +8,10 @@ namespace UnifiedPOS.SmartCardRW.V1_4
     public enum HealthCheckLevel
     {
         [EnumMember]
-        CH_INTERNAL = 0,
+        Internal = 0,
         [EnumMember]
-        CH_EXTERNAL = 1,
+        External = 1,
         [EnumMember]
-        CH_INTERACTIVE = 2,
+        Interactive = 2,
     }
 }

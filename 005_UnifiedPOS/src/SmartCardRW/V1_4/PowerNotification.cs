@@ -8,8 +8,8 @@ namespace UnifiedPOS.SmartCardRW.V1_4
     public enum PowerNotification
     {
         [EnumMember]
-        PN_DISABLED = 0,
+        Disabled = 0,
         [EnumMember]
-        PN_ENABLED = 1,
+        Enabled = 1,
     }
 }

@@ -8,14 +8,14 @@ namespace UnifiedPOS.SmartCardRW.V1_4
     public enum PowerState
     {
         [EnumMember]
-        PS_UNKNOWN = 0,
+        Unknown = 0,
         [EnumMember]
-        PS_ONLINE = 1,
+        Online = 1,
         [EnumMember]
-        PS_OFF = 2,
+        Off = 2,
         [EnumMember]
-        PS_OFFLINE = 3,
+        Offline = 3,
         [EnumMember]
-        PS_OFF_OFFLINE = 4,
+        OffOffline = 4,
     }
 }

@@ -15,16 +15,16 @@ namespace UnifiedPOS.CashDrawer.V1_4 {
         /// attribute; a value without a matching member fails to serialize.
         /// </summary>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        S_CLOSED = 0,
+        Closed = 0,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        S_IDLE = 1,
+        Idle = 1,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        S_BUSY = 2,
+        Busy = 2,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        S_ERROR = 3,
+        Error = 3,
     }
     
     /// <summary>
@@ -35,53 +35,53 @@ namespace UnifiedPOS.CashDrawer.V1_4 {
     public enum ErrorCode : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_CLOSED = 0,
+        Closed = 0,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_CLAIMED = 1,
+        Claimed = 1,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_NOTCLAIMED = 2,
+        NotClaimed = 2,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_NOSERVICE = 3,
+        NoService = 3,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_DISABLED = 4,
+        Disabled = 4,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_ILLEGAL = 5,
+        Illegal = 5,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_NOHARDWARE = 6,
+        NoHardware = 6,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_OFFLINE = 7,
+        Offline = 7,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_NOEXIST = 8,
+        NoExist = 8,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_EXISTS = 9,
+        Exists = 9,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_FAILURE = 10,
+        Failure = 10,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_TIMEOUT = 11,
+        Timeout = 11,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_BUSY = 12,
+        Busy = 12,
         
         /// <summary>
         /// E_EXTENDED signals that the cause is carried elsewhere than this code; callers should
         /// not treat it as a final reason on its own.
         /// </summary>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_EXTENDED = 13,
+        Extended = 13,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_DEPRECATED = 14,
+        Deprecated = 14,
     }
     
     /// <summary>
@@ -92,42 +92,42 @@ namespace UnifiedPOS.CashDrawer.V1_4 {
     public enum PowerState : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PS_UNKNOWN = 0,
+        Unknown = 0,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PS_ONLINE = 1,
+        Online = 1,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PS_OFF = 2,
+        Off = 2,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PS_OFFLINE = 3,
+        Offline = 3,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PS_OFF_OFFLINE = 4,
+        OffOffline = 4,
     }
     
     [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.nrf-arts.org/UnifiedPOS/CashDrawer/")]
     public enum PowerReporting : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PR_NONE = 0,
+        None = 0,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PR_STANDARD = 1,
+        Standard = 1,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PR_ADVANCED = 2,
+        Advanced = 2,
     }
     
     [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.nrf-arts.org/UnifiedPOS/CashDrawer/")]
     public enum PowerNotification : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PN_DISABLED = 0,
+        Disabled = 0,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PN_ENABLED = 1,
+        Enabled = 1,
     }
     
     /// <summary>
@@ -138,36 +138,36 @@ namespace UnifiedPOS.CashDrawer.V1_4 {
     public enum CompareFirmwareResult : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CFV_FIRMWARE_OLDER = 0,
+        Older = 0,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CFV_FIRMWARE_SAME = 1,
+        Same = 1,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CFV_FIRMWARE_NEWER = 2,
+        Newer = 2,
         
         /// <summary>
         /// CFV_FIRMWARE_DIFFERENT is distinct from NEWER and OLDER; a caller cannot assume every
         /// mismatch has a direction.
         /// </summary>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CFV_FIRMWARE_DIFFERENT = 3,
+        Different = 3,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CFV_FIRMWARE_UNKNOWN = 4,
+        Unknown = 4,
     }
     
     [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.nrf-arts.org/UnifiedPOS/CashDrawer/")]
     public enum HealthCheckLevel : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CH_INTERNAL = 0,
+        Internal = 0,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CH_EXTERNAL = 1,
+        External = 1,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CH_INTERACTIVE = 2,
+        Interactive = 2,
     }
 }
 

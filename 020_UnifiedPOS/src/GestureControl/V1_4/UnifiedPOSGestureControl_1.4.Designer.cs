@@ -4,96 +4,86 @@ namespace UnifiedPOS.GestureControl.V1_4 {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.9.12.0")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Runtime.Serialization.DataContractAttribute(Name="HealthCheckLevel", Namespace="http://www.nrf-arts.org/UnifiedPOS/GestureControl/")]
     public enum HealthCheckLevel {
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CH_INTERNAL = 0,
+        Internal = 0,
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CH_EXTERNAL = 1,
+        External = 1,
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CH_INTERACTIVE = 2,
+        Interactive = 2,
     }
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.9.12.0")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Runtime.Serialization.DataContractAttribute(Name="PowerNotification", Namespace="http://www.nrf-arts.org/UnifiedPOS/GestureControl/")]
     public enum PowerNotification {
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PN_DISABLED = 0,
+        Disabled = 0,
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PN_ENABLED = 1,
+        Enabled = 1,
     }
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.9.12.0")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Runtime.Serialization.DataContractAttribute(Name="PowerReporting", Namespace="http://www.nrf-arts.org/UnifiedPOS/GestureControl/")]
     public enum PowerReporting {
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PR_NONE = 0,
+        None = 0,
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PR_STANDARD = 1,
+        Standard = 1,
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PR_ADVANCED = 2,
+        Advanced = 2,
     }
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.9.12.0")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Runtime.Serialization.DataContractAttribute(Name="PowerState", Namespace="http://www.nrf-arts.org/UnifiedPOS/GestureControl/")]
     public enum PowerState {
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PS_UNKNOWN = 0,
+        Unknown = 0,
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PS_ONLINE = 1,
+        Online = 1,
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PS_OFF = 2,
+        Off = 2,
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PS_OFFLINE = 3,
+        Offline = 3,
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PS_OFF_OFFLINE = 4,
+        OffOffline = 4,
     }
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.9.12.0")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Runtime.Serialization.DataContractAttribute(Name="Storage", Namespace="http://www.nrf-arts.org/UnifiedPOS/GestureControl/")]
     public enum Storage {
         

@@ -3,100 +3,94 @@ namespace UnifiedPOS.GestureControlEvents.V1_4 {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.9.12.0")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Runtime.Serialization.DataContractAttribute(Name="ErrorCode", Namespace="http://www.nrf-arts.org/UnifiedPOS/GestureControlEvents/")]
     public enum ErrorCode {
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_CLOSED = 0,
+        Closed = 0,
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_CLAIMED = 1,
+        Claimed = 1,
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_NOTCLAIMED = 2,
+        NotClaimed = 2,
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_NOSERVICE = 3,
+        NoService = 3,
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_DISABLED = 4,
+        Disabled = 4,
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_ILLEGAL = 5,
+        Illegal = 5,
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_NOHARDWARE = 6,
+        NoHardware = 6,
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_OFFLINE = 7,
+        Offline = 7,
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_NOEXIST = 8,
+        NoExist = 8,
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_EXISTS = 9,
+        Exists = 9,
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_FAILURE = 10,
+        Failure = 10,
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_TIMEOUT = 11,
+        Timeout = 11,
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_BUSY = 12,
+        Busy = 12,
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_EXTENDED = 13,
+        Extended = 13,
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_DEPRECATED = 14,
+        Deprecated = 14,
     }
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.9.12.0")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Runtime.Serialization.DataContractAttribute(Name="ErrorLocus", Namespace="http://www.nrf-arts.org/UnifiedPOS/GestureControlEvents/")]
     public enum ErrorLocus {
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        EL_OUTPUT = 0,
+        Output = 0,
     }
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.9.12.0")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Runtime.Serialization.DataContractAttribute(Name="ErrorResponse", Namespace="http://www.nrf-arts.org/UnifiedPOS/GestureControlEvents/")]
     public enum ErrorResponse {
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        ER_CLEAR = 0,
+        Clear = 0,
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        ER_RETRY = 1,
+        Retry = 1,
     }
     
     /// <remarks/>

@@ -11,15 +11,15 @@ namespace UnifiedPOS.GraphicDisplay.V1_4
     {
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CH_INTERNAL,
+        Internal,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CH_EXTERNAL,
+        External,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CH_INTERACTIVE,
+        Interactive,
     }
 
     /// <remarks/>
@@ -45,11 +45,11 @@ namespace UnifiedPOS.GraphicDisplay.V1_4
     {
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PN_DISABLED,
+        Disabled,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PN_ENABLED,
+        Enabled,
     }
 
     /// <remarks/>
@@ -58,15 +58,15 @@ namespace UnifiedPOS.GraphicDisplay.V1_4
     {
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PR_NONE,
+        None,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PR_STANDARD,
+        Standard,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PR_ADVANCED,
+        Advanced,
     }
 
     /// <remarks/>
@@ -75,23 +75,23 @@ namespace UnifiedPOS.GraphicDisplay.V1_4
     {
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PS_UNKNOWN,
+        Unknown,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PS_ONLINE,
+        Online,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PS_OFF,
+        Off,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PS_OFFLINE,
+        Offline,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        PS_OFF_OFFLINE,
+        OffOffline,
     }
 
     /// <remarks/>

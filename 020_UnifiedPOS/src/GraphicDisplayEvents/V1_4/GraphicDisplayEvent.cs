@@ -12,63 +12,63 @@ namespace UnifiedPOS.GraphicDisplayEvents.V1_4
     {
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_CLOSED,
+        Closed,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_CLAIMED,
+        Claimed,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_NOTCLAIMED,
+        NotClaimed,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_NOSERVICE,
+        NoService,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_DISABLED,
+        Disabled,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_ILLEGAL,
+        Illegal,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_NOHARDWARE,
+        NoHardware,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_OFFLINE,
+        Offline,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_NOEXIST,
+        NoExist,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_EXISTS,
+        Exists,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_FAILURE,
+        Failure,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_TIMEOUT,
+        Timeout,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_BUSY,
+        Busy,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_EXTENDED,
+        Extended,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_DEPRECATED,
+        Deprecated,
     }
 
     /// <remarks/>
@@ -77,7 +77,7 @@ namespace UnifiedPOS.GraphicDisplayEvents.V1_4
     {
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        EL_OUTPUT,
+        Output,
     }
 
     /// <remarks/>
@@ -86,11 +86,11 @@ namespace UnifiedPOS.GraphicDisplayEvents.V1_4
     {
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        ER_CLEAR,
+        Clear,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        ER_RETRY,
+        Retry,
     }
 
     /// <remarks/>

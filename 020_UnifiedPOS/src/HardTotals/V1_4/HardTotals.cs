@@ -11,23 +11,23 @@ namespace UnifiedPOS.HardTotals.V1_4
     {
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CFV_FIRMWARE_OLDER,
+        Older,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CFV_FIRMWARE_SAME,
+        Same,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CFV_FIRMWARE_NEWER,
+        Newer,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CFV_FIRMWARE_DIFFERENT,
+        Different,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CFV_FIRMWARE_UNKNOWN,
+        Unknown,
     }
 
     /// <remarks/>
@@ -36,19 +36,19 @@ namespace UnifiedPOS.HardTotals.V1_4
     {
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        S_CLOSED,
+        Closed,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        S_IDLE,
+        Idle,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        S_BUSY,
+        Busy,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        S_ERROR,
+        Error,
     }
 
     /// <remarks/>
@@ -57,62 +57,62 @@ namespace UnifiedPOS.HardTotals.V1_4
     {
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_CLOSED,
+        Closed,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_CLAIMED,
+        Claimed,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_NOTCLAIMED,
+        NotClaimed,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_NOSERVICE,
+        NoService,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_DISABLED,
+        Disabled,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_ILLEGAL,
+        Illegal,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_NOHARDWARE,
+        NoHardware,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_OFFLINE,
+        Offline,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_NOEXIST,
+        NoExist,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_EXISTS,
+        Exists,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_FAILURE,
+        Failure,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_TIMEOUT,
+        Timeout,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_BUSY,
+        Busy,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_EXTENDED,
+        Extended,
 
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        E_DEPRECATED,
+        Deprecated,
     }
 }

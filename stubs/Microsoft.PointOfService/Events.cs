@@ -1,0 +1,71 @@
+// Stand-in for POS for .NET (Microsoft.PointOfService): the event arguments and their delegates.
+using System;
+
+namespace Microsoft.PointOfService
+{
+    public delegate void DataEventHandler(object sender, DataEventArgs e);
+    public delegate void DirectIOEventHandler(object sender, DirectIOEventArgs e);
+    public delegate void DeviceErrorEventHandler(object sender, DeviceErrorEventArgs e);
+    public delegate void OutputCompleteEventHandler(object sender, OutputCompleteEventArgs e);
+    public delegate void StatusUpdateEventHandler(object sender, StatusUpdateEventArgs e);
+
+    public class PosEventArgs : EventArgs
+    {
+        private static int lastEventId;
+
+        public PosEventArgs()
+        {
+            EventId = System.Threading.Interlocked.Increment(ref lastEventId);
+            TimeStamp = DateTime.Now;
+        }
+
+        public int EventId { get; private set; }
+        public DateTime TimeStamp { get; private set; }
+    }
+
+    public class DataEventArgs : PosEventArgs
+    {
+        public DataEventArgs(int status) { Status = status; }
+        public int Status { get; private set; }
+    }
+
+    public class DirectIOEventArgs : PosEventArgs
+    {
+        public DirectIOEventArgs(int eventNumber, int data, object obj)
+        {
+            EventNumber = eventNumber;
+            Data = data;
+            Object = obj;
+        }
+        public int EventNumber { get; private set; }
+        public int Data { get; set; }
+        public object Object { get; set; }
+    }
+
+    public class DeviceErrorEventArgs : PosEventArgs
+    {
+        public DeviceErrorEventArgs(ErrorCode errorCode, int errorCodeExtended, ErrorLocus errorLocus, ErrorResponse errorResponse)
+        {
+            ErrorCode = errorCode;
+            ErrorCodeExtended = errorCodeExtended;
+            ErrorLocus = errorLocus;
+            ErrorResponse = errorResponse;
+        }
+        public ErrorCode ErrorCode { get; private set; }
+        public int ErrorCodeExtended { get; private set; }
+        public ErrorLocus ErrorLocus { get; private set; }
+        public ErrorResponse ErrorResponse { get; set; }
+    }
+
+    public class OutputCompleteEventArgs : PosEventArgs
+    {
+        public OutputCompleteEventArgs(int outputId) { OutputId = outputId; }
+        public int OutputId { get; private set; }
+    }
+
+    public class StatusUpdateEventArgs : PosEventArgs
+    {
+        public StatusUpdateEventArgs(int status) { Status = status; }
+        public int Status { get; private set; }
+    }
+}

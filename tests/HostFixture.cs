@@ -1,0 +1,70 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using Xunit;
+
+namespace TorteRo.Tests
+{
+    /// <summary>
+    /// The console host started as its built exe, from the shared output folder and its shipped
+    /// config; every test of a served device runs against this one process.
+    /// </summary>
+    public sealed class HostFixture : IDisposable
+    {
+        public static readonly string BinFolder = FindBin();
+        private readonly Process host;
+        private readonly StringBuilder output = new StringBuilder();
+
+        public HostFixture()
+        {
+            host = Process.Start(new ProcessStartInfo("mono", "TorteRo.Common.ConsoleHost.exe")
+            {
+                WorkingDirectory = BinFolder,
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+            });
+            string line;
+            while ((line = host.StandardOutput.ReadLine()) != null && line != "Press Enter to End.")
+            {
+                output.AppendLine(line);
+            }
+        }
+
+        /// <summary>What the host printed while it started its services.</summary>
+        public string Output { get { return output.ToString(); } }
+
+        /// <summary>The device stand-ins' folder of input and output files.</summary>
+        public static string DevicePath(string fileName)
+        {
+            string folder = Path.Combine(BinFolder, "devices");
+            Directory.CreateDirectory(folder);
+            return Path.Combine(folder, fileName);
+        }
+
+        public void Dispose()
+        {
+            host.StandardInput.WriteLine();
+            if (!host.WaitForExit(10000))
+            {
+                host.Kill();
+            }
+        }
+
+        private static string FindBin()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "bin", "TorteRo.Common.ConsoleHost.exe")))
+            {
+                dir = Path.GetDirectoryName(dir.TrimEnd('/', '\\'));
+            }
+            return Path.Combine(dir, "bin");
+        }
+    }
+
+    [CollectionDefinition("host")]
+    public class HostCollection : ICollectionFixture<HostFixture>
+    {
+    }
+}
