@@ -5,7 +5,7 @@ using Microsoft.PointOfService;
 using TorteRo.Common;
 using Xunit;
 
-namespace TorteRo.Tests
+namespace WSPOS.Tests
 {
     public class CommonRulesTests
     {

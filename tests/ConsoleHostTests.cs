@@ -2,7 +2,7 @@ using System.Net;
 using System.Net.Http;
 using Xunit;
 
-namespace TorteRo.Tests
+namespace WSPOS.Tests
 {
     [Collection("host")]
     public class ConsoleHostTests

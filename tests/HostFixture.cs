@@ -4,7 +4,7 @@ using System.IO;
 using System.Text;
 using Xunit;
 
-namespace TorteRo.Tests
+namespace WSPOS.Tests
 {
     /// <summary>
     /// The console host started as its built exe, from the shared output folder and its shipped

@@ -5,6 +5,11 @@ using System.ServiceModel;
 using UnifiedPOS.ScannerEvents.V1_4;
 using UnifiedPOS.Scanner;
 using UnifiedPOS.Scanner.V1_4;
+using DirectIOData = UnifiedPOS.ScannerEvents.V1_4.DirectIOData;
+using ErrorCode = UnifiedPOS.ScannerEvents.V1_4.ErrorCode;
+using ErrorLocus = UnifiedPOS.ScannerEvents.V1_4.ErrorLocus;
+using ErrorResponse = UnifiedPOS.ScannerEvents.V1_4.ErrorResponse;
+using ParameterList = UnifiedPOS.ScannerEvents.V1_4.ParameterList;
 using System.Threading;
 
 namespace Console_ScannerConsumerBiDirectionSample

@@ -156,10 +156,10 @@ namespace Console_ScannerConsumerLongPollingSample
                         catch (FaultException<UnifiedPOS.Scanner.V1_4.UposException> pe)
                         {
                             Console.WriteLine("FaultException<UposException>" + pe.ToString());
-                            // Error code 5 ends the retry loop without rethrowing; any other
+                            // NoExist ends the retry loop without rethrowing; any other
                             // UposException fault is rethrown, which leaves this loop and ends the
                             // polling thread because only TimeoutException is caught outside.
-                            if (pe.Detail.ErrorCode == (UnifiedPOS.Scanner.V1_4.ErrorCode)5)
+                            if (pe.Detail.ErrorCode == UnifiedPOS.Scanner.V1_4.ErrorCode.NoExist)
                                 break;
                             throw;
                         }
