@@ -78,8 +78,11 @@ namespace Microsoft.PointOfService
     public enum CompareFirmwareResult
     {
         Older = 1,
+        Earlier = 1,
         Same = 2,
+        Equal = 2,
         Newer = 3,
+        Later = 3,
         Different = 4,
         Unknown = 5,
     }
@@ -89,6 +92,8 @@ namespace Microsoft.PointOfService
         All = 0,
         Upos = 1,
         UnifiedPos = 1,
+        Unified = 1,
+        User = 1,
         Manufacturer = 2,
     }
 }
