@@ -16,7 +16,7 @@ namespace TorteRo.Common
         static void Main()
         {
             // Make Service Root Directory to working directory
-            var baseDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase); // DLL's Location
+            var baseDirectory = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath); // DLL's Location
             // CodeBase is a file URI, so converting it to a Uri and taking LocalPath turns it into
             // a plain file-system path.
             Uri uri = new Uri(baseDirectory);
