@@ -2646,8 +2646,7 @@ namespace TorteRo.Belt
 				{
 					sessionContext.DeviceEventArgs = e;
 					sessionContext.DeviceEventHappened.Signal();
-					// The wait is bounded by EventPollingTimeout.
-					sessionContext.SetEventResponseCalled.Wait(sessionContext.EventPollingTimeout);
+					sessionContext.SetEventResponseCalled.Wait(sessionContext.EventResponseTimeout);
 				}
 			}
 			catch (System.ObjectDisposedException odex)
