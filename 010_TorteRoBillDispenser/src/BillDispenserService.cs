@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Dispatcher;
-using WSCOMCommon = UnifiedPOS.WSCOM;
 using UnifiedPOS.BillDispenser.V1_4;
 using TorteRo.Common;
 

@@ -1128,6 +1128,12 @@ namespace TorteRo.BillDispenser
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
+                    var posExplorer = new PosExplorer();
+                    var deviceInfo = posExplorer.GetDevice(Microsoft.PointOfService.DeviceType.BillDispenser, sessionContext.DeviceName);
+                    sessionContext.Device = posExplorer.CreateInstance(deviceInfo);
+                    ConcretizationDevice(sessionContext.Device).Open();
+                    ConcretizationDevice(sessionContext.Device).DirectIOEvent += sessionContext.DeviceDirectIOEventHandler;
+                    ConcretizationDevice(sessionContext.Device).StatusUpdateEvent += sessionContext.DeviceStatusUpdateEventHandler;
                 });
             }
             catch (PosControlException e)
@@ -2292,13 +2298,13 @@ namespace TorteRo.BillDispenser
             {HealthCheckLevel.Interactive, Microsoft.PointOfService.HealthCheckLevel.Interactive},
             {HealthCheckLevel.Internal, Microsoft.PointOfService.HealthCheckLevel.Internal},
             {Microsoft.PointOfService.CompareFirmwareResult.Different, CompareFirmwareResult.Different},
-            {Microsoft.PointOfService.CompareFirmwareResult.Later, CompareFirmwareResult.Later},
-            {Microsoft.PointOfService.CompareFirmwareResult.Earlier, CompareFirmwareResult.Earlier},
+            {Microsoft.PointOfService.CompareFirmwareResult.Newer, CompareFirmwareResult.Later},
+            {Microsoft.PointOfService.CompareFirmwareResult.Older, CompareFirmwareResult.Earlier},
             {Microsoft.PointOfService.CompareFirmwareResult.Same, CompareFirmwareResult.Same},
             {Microsoft.PointOfService.CompareFirmwareResult.Unknown, CompareFirmwareResult.Unknown},
             {CompareFirmwareResult.Different, Microsoft.PointOfService.CompareFirmwareResult.Different},
-            {CompareFirmwareResult.Later, Microsoft.PointOfService.CompareFirmwareResult.Later},
-            {CompareFirmwareResult.Earlier, Microsoft.PointOfService.CompareFirmwareResult.Earlier},
+            {CompareFirmwareResult.Later, Microsoft.PointOfService.CompareFirmwareResult.Newer},
+            {CompareFirmwareResult.Earlier, Microsoft.PointOfService.CompareFirmwareResult.Older},
             {CompareFirmwareResult.Same, Microsoft.PointOfService.CompareFirmwareResult.Same},
             {CompareFirmwareResult.Unknown, Microsoft.PointOfService.CompareFirmwareResult.Unknown},
             {Microsoft.PointOfService.ErrorCode.Busy, ErrorCode.Busy},
