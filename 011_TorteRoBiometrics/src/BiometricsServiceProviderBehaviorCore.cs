@@ -45,6 +45,7 @@ namespace TorteRo.Biometrics
         }
 
         public BiometricsServiceProviderBehaviorCore(string deviceControlDescription, UposVersion deviceControlVersion, UposVersion wsposVersion, int providerSessionTimeoutCheckPeriod)
+            : base(providerSessionTimeoutCheckPeriod)
         {
             _deviceControlDescription = deviceControlDescription;
             _deviceControlVersion = deviceControlVersion;
@@ -1522,10 +1523,6 @@ namespace TorteRo.Biometrics
             }
         }
 
-        /// <summary>
-        /// Open, claim and enable happen in one step. Device is assigned only after every step
-        /// succeeds, so other calls keep seeing Closed until the device is fully ready.
-        /// </summary>
         public virtual void OpenDevice(string ConsumerID)
         {
             try
@@ -1533,29 +1530,14 @@ namespace TorteRo.Biometrics
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
-                    Microsoft.PointOfService.Biometrics device = new Microsoft.PointOfService.Biometrics();
-                    device.Open(sessionContext.DeviceName);
-                    try
-                    {
-                        // A timeout of 0 means the claim does not wait for another holder.
-                        device.Claim(0);
-                        device.DeviceEnabled = true;
-                        device.DirectIOEvent += new Microsoft.PointOfService.DirectIOEventHandler(sessionContext.DeviceDirectIOEventHandler);
-                        device.ErrorEvent += new Microsoft.PointOfService.DeviceErrorEventHandler(sessionContext.DeviceErrorEventHandler);
-                        device.StatusUpdateEvent += new Microsoft.PointOfService.StatusUpdateEventHandler(sessionContext.DeviceStatusUpdateEventHandler);
-                        device.DataEvent += new Microsoft.PointOfService.DataEventHandler(sessionContext.DeviceDataEventHandler);
-                        // Events queued for an earlier device are dropped before the new device
-                        // becomes visible.
-                        sessionContext.DeviceEventQueue.Clear();
-                        sessionContext.Device = device;
-                    }
-                    catch (Exception)
-                    {
-                        // On any failure after Open, the device is closed again so it is not left
-                        // open without an owner. The exception then continues to the caller.
-                        device.Close();
-                        throw;
-                    }
+                    PosExplorer posExplorer = new PosExplorer();
+                    DeviceInfo deviceInfo = posExplorer.GetDevice(Microsoft.PointOfService.DeviceType.Biometrics, sessionContext.DeviceName);
+                    sessionContext.Device = posExplorer.CreateInstance(deviceInfo);
+                    ConcretizationDevice(sessionContext.Device).Open();
+                    ConcretizationDevice(sessionContext.Device).DirectIOEvent += sessionContext.DeviceDirectIOEventHandler;
+                    ConcretizationDevice(sessionContext.Device).ErrorEvent += sessionContext.DeviceErrorEventHandler;
+                    ConcretizationDevice(sessionContext.Device).StatusUpdateEvent += sessionContext.DeviceStatusUpdateEventHandler;
+                    ConcretizationDevice(sessionContext.Device).DataEvent += sessionContext.DeviceDataEventHandler;
                 });
             }
             catch (PosControlException e)
