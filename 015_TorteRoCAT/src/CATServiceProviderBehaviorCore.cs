@@ -1879,7 +1879,14 @@ namespace TorteRo.CAT
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
+                    Microsoft.PointOfService.PosExplorer posExplorer = new Microsoft.PointOfService.PosExplorer();
+                    Microsoft.PointOfService.DeviceInfo deviceInfo = posExplorer.GetDevice(Microsoft.PointOfService.DeviceType.Cat, sessionContext.DeviceName);
+                    sessionContext.Device = posExplorer.CreateInstance(deviceInfo);
                     ConcretizationDevice(sessionContext.Device).Open();
+                    ConcretizationDevice(sessionContext.Device).DirectIOEvent += sessionContext.DeviceDirectIOEventHandler;
+                    ConcretizationDevice(sessionContext.Device).ErrorEvent += sessionContext.DeviceErrorEventHandler;
+                    ConcretizationDevice(sessionContext.Device).OutputCompleteEvent += sessionContext.DeviceOutputCompleteEventHandler;
+                    ConcretizationDevice(sessionContext.Device).StatusUpdateEvent += sessionContext.DeviceStatusUpdateEventHandler;
                 });
             }
             catch (Microsoft.PointOfService.PosControlException ex)
@@ -2403,7 +2410,7 @@ namespace TorteRo.CAT
                                     dev.ResetStatistics(Microsoft.PointOfService.StatisticCategories.Manufacturer);
                                     break;
                                 case "U_":
-                                    dev.ResetStatistics(Microsoft.PointOfService.StatisticCategories.UnifiedPos);
+                                    dev.ResetStatistics(Microsoft.PointOfService.StatisticCategories.Upos);
                                     break;
                                 default:
                                     dev.ResetStatistic(name);
@@ -2462,7 +2469,7 @@ namespace TorteRo.CAT
                                     res = dev.RetrieveStatistics(Microsoft.PointOfService.StatisticCategories.Manufacturer);
                                     break;
                                 case "U_":
-                                    res = dev.RetrieveStatistics(Microsoft.PointOfService.StatisticCategories.UnifiedPos);
+                                    res = dev.RetrieveStatistics(Microsoft.PointOfService.StatisticCategories.Upos);
                                     break;
                                 default:
                                     res = dev.RetrieveStatistic(name);
@@ -2523,7 +2530,7 @@ namespace TorteRo.CAT
                                     dev.UpdateStatistics(Microsoft.PointOfService.StatisticCategories.Manufacturer, stat.Value);
                                     break;
                                 case "U_":
-                                    dev.UpdateStatistics(Microsoft.PointOfService.StatisticCategories.UnifiedPos, stat.Value);
+                                    dev.UpdateStatistics(Microsoft.PointOfService.StatisticCategories.Upos, stat.Value);
                                     break;
                                 default:
                                     dev.UpdateStatistic(stat.Name, stat.Value);
@@ -3457,7 +3464,7 @@ namespace TorteRo.CAT
         };
 
         /// <summary>
-        /// Event enums are mapped in both directions, with ContinueInput corresponding to Continue.
+        /// Event enums are mapped in both directions.
         /// POS14.ErrorResponse is mapped only toward the device, for replies received by polling.
         /// </summary>
         private static Dictionary<System.Enum, System.Enum> EventConvert = new Dictionary<System.Enum, System.Enum>()
@@ -3499,13 +3506,13 @@ namespace TorteRo.CAT
             {CATEvents14.ErrorLocus.InputData, Microsoft.PointOfService.ErrorLocus.InputData},
             {CATEvents14.ErrorLocus.Output, Microsoft.PointOfService.ErrorLocus.Output},
             {Microsoft.PointOfService.ErrorResponse.Clear, CATEvents14.ErrorResponse.Clear},
-            {Microsoft.PointOfService.ErrorResponse.ContinueInput, CATEvents14.ErrorResponse.Continue},
+            {Microsoft.PointOfService.ErrorResponse.ContinueInput, CATEvents14.ErrorResponse.ContinueInput},
             {Microsoft.PointOfService.ErrorResponse.Retry, CATEvents14.ErrorResponse.Retry},
             {CATEvents14.ErrorResponse.Clear, Microsoft.PointOfService.ErrorResponse.Clear},
-            {CATEvents14.ErrorResponse.Continue, Microsoft.PointOfService.ErrorResponse.ContinueInput},
+            {CATEvents14.ErrorResponse.ContinueInput, Microsoft.PointOfService.ErrorResponse.ContinueInput},
             {CATEvents14.ErrorResponse.Retry, Microsoft.PointOfService.ErrorResponse.Retry},
             {POS14.ErrorResponse.Clear, Microsoft.PointOfService.ErrorResponse.Clear},
-            {POS14.ErrorResponse.Continue, Microsoft.PointOfService.ErrorResponse.ContinueInput},
+            {POS14.ErrorResponse.ContinueInput, Microsoft.PointOfService.ErrorResponse.ContinueInput},
             {POS14.ErrorResponse.Retry, Microsoft.PointOfService.ErrorResponse.Retry},
         };
 
