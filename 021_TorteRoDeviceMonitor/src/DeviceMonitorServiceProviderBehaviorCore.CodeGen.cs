@@ -932,7 +932,7 @@ namespace TorteRo.DeviceMonitor
                     new WorkerThreadHolder.TargetMethod(
                         delegate
                         {
-                            RFIDScanner device = ConcretizationDevice(sessionContext.Device);
+                            Microsoft.PointOfService.DeviceMonitor device = ConcretizationDevice(sessionContext.Device);
                             // Monitoring data is available only from devices that implement the
                             // monitoring extension. Other devices report Illegal, which the client
                             // sees as a "not supported" fault.
@@ -980,7 +980,7 @@ namespace TorteRo.DeviceMonitor
                     new WorkerThreadHolder.TargetMethod(
                         delegate
                         {
-                            RFIDScanner device = ConcretizationDevice(sessionContext.Device);
+                            Microsoft.PointOfService.DeviceMonitor device = ConcretizationDevice(sessionContext.Device);
                             if (device is OpenPOS.Extension.IDeviceMonitor116)
                             {
                                 OpenPOS.Extension.DeviceInfoValue[] infos =
@@ -1036,7 +1036,7 @@ namespace TorteRo.DeviceMonitor
                     new WorkerThreadHolder.TargetMethod(
                         delegate
                         {
-                            RFIDScanner device = ConcretizationDevice(sessionContext.Device);
+                            Microsoft.PointOfService.DeviceMonitor device = ConcretizationDevice(sessionContext.Device);
                             if (device is OpenPOS.Extension.IDeviceMonitor116)
                             {
                                 OpenPOS.Extension.MonitoringDeviceValue[] values =
@@ -1303,11 +1303,12 @@ namespace TorteRo.DeviceMonitor
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
                 // The device name comes from the endpoint configuration read in OpenSession, so
                 // OpenSession must run first.
-                OpenDeviceInSessionContext(sessionContext, "RFIDScanner", sessionContext.DeviceName);
+                OpenDeviceInSessionContext(sessionContext, Microsoft.PointOfService.DeviceType.DeviceMonitor, sessionContext.DeviceName);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
                     new WorkerThreadHolder.TargetMethod(
                         delegate
                         {
+                            ConcretizationDevice(sessionContext.Device).Open();
                             // 事前にイベントを設定しておくことでOPOS内部スレッドセーフ。
                             ConcretizationDevice(sessionContext.Device).DirectIOEvent +=
                                 sessionContext.DeviceDirectIOEventHandler;
@@ -1504,7 +1505,7 @@ namespace TorteRo.DeviceMonitor
                     new WorkerThreadHolder.TargetMethod(
                         delegate
                         {
-                            RFIDScanner device = ConcretizationDevice(sessionContext.Device);
+                            Microsoft.PointOfService.DeviceMonitor device = ConcretizationDevice(sessionContext.Device);
                             // Adding, clearing, deleting and reading monitoring entries use the
                             // same extension check and the same Illegal fault when it is missing.
                             if (device is OpenPOS.Extension.IDeviceMonitor116)
@@ -1545,7 +1546,7 @@ namespace TorteRo.DeviceMonitor
                     new WorkerThreadHolder.TargetMethod(
                         delegate
                         {
-                            RFIDScanner device = ConcretizationDevice(sessionContext.Device);
+                            Microsoft.PointOfService.DeviceMonitor device = ConcretizationDevice(sessionContext.Device);
                             if (device is OpenPOS.Extension.IDeviceMonitor116)
                             {
                                 ((OpenPOS.Extension.IDeviceMonitor116)device).ClearMonitoringDevice();
@@ -1584,7 +1585,7 @@ namespace TorteRo.DeviceMonitor
                     new WorkerThreadHolder.TargetMethod(
                         delegate
                         {
-                            RFIDScanner device = ConcretizationDevice(sessionContext.Device);
+                            Microsoft.PointOfService.DeviceMonitor device = ConcretizationDevice(sessionContext.Device);
                             if (device is OpenPOS.Extension.IDeviceMonitor116)
                             {
                                 ((OpenPOS.Extension.IDeviceMonitor116)device).DeleteMonitoringDevice(DeviceID);
@@ -1625,7 +1626,7 @@ namespace TorteRo.DeviceMonitor
                     new WorkerThreadHolder.TargetMethod(
                         delegate
                         {
-                            RFIDScanner device = ConcretizationDevice(sessionContext.Device);
+                            Microsoft.PointOfService.DeviceMonitor device = ConcretizationDevice(sessionContext.Device);
                             if (device is OpenPOS.Extension.IDeviceMonitor116)
                             {
                                 ret = ((OpenPOS.Extension.IDeviceMonitor116)device).GetDeviceValue(DeviceID);
@@ -1823,7 +1824,7 @@ namespace TorteRo.DeviceMonitor
                     new WorkerThreadHolder.TargetMethod(
                         delegate
                         {
-                            RFIDScanner device = ConcretizationDevice(sessionContext.Device);
+                            Microsoft.PointOfService.DeviceMonitor device = ConcretizationDevice(sessionContext.Device);
                             List<String> sbList = new List<string>();
                             // A null StatisticsBuffer throws NullReferenceException inside the
                             // worker delegate. That exception is rethrown without being mapped to
@@ -1899,7 +1900,7 @@ namespace TorteRo.DeviceMonitor
                     new WorkerThreadHolder.TargetMethod(
                         delegate
                         {
-                            RFIDScanner device = ConcretizationDevice(sessionContext.Device);
+                            Microsoft.PointOfService.DeviceMonitor device = ConcretizationDevice(sessionContext.Device);
                             List<String> sbList = new List<string>();
                             foreach (UnifiedPOS.DeviceMonitor.V1_4.Statistic sv in StatisticsBuffer)
                             {
@@ -1966,7 +1967,7 @@ namespace TorteRo.DeviceMonitor
                     new WorkerThreadHolder.TargetMethod(
                         delegate
                         {
-                            RFIDScanner device = ConcretizationDevice(sessionContext.Device);
+                            Microsoft.PointOfService.DeviceMonitor device = ConcretizationDevice(sessionContext.Device);
                             List<Statistic> sbList = new List<Statistic>();
                             foreach (UnifiedPOS.DeviceMonitor.V1_4.Statistic sv in StatisticsBuffer)
                             {
@@ -2162,7 +2163,7 @@ namespace TorteRo.DeviceMonitor
                                 if (sessionContext.EventRequestProperties != null)
                                 {
                                     // システム的にメソッドの実行がない限りServiceThreadがメソッドと競合することはない。
-                                    RFIDScanner device = ConcretizationDevice(sessionContext.Device);
+                                    Microsoft.PointOfService.DeviceMonitor device = ConcretizationDevice(sessionContext.Device);
                                     Type type = device.GetType();
                                     UnifiedPOS.DeviceMonitorEvents.V1_4.ParameterList list =
                                         new UnifiedPOS.DeviceMonitorEvents.V1_4.ParameterList();
@@ -2750,7 +2751,7 @@ namespace TorteRo.DeviceMonitor
                         else
                         {
                             // システム的にメソッドの実行がない限りServiceThreadがメソッドと競合することはない。
-                            RFIDScanner device = ConcretizationDevice(sessionContext.Device);
+                            Microsoft.PointOfService.DeviceMonitor device = ConcretizationDevice(sessionContext.Device);
                             Type type = device.GetType();
                             UnifiedPOS.DeviceMonitor.V1_4.ParameterList list =
                                 new UnifiedPOS.DeviceMonitor.V1_4.ParameterList();
@@ -3179,7 +3180,7 @@ namespace TorteRo.DeviceMonitor
             {
                 return;
             }
-            RFIDScanner device = ConcretizationDevice(sessionContext.Device);
+            Microsoft.PointOfService.DeviceMonitor device = ConcretizationDevice(sessionContext.Device);
 
             // An already-closed device keeps its handlers and its Device reference.
             if (!(device.State == ControlState.Closed))
@@ -3204,7 +3205,7 @@ namespace TorteRo.DeviceMonitor
         /// <summary>基底クラスのデバイス型から派生型にキャストして返す。</summary>
         /// <param name="device">キャスト対象。</param>
         /// <returns>派生型の値。</returns>
-        protected virtual RFIDScanner ConcretizationDevice(PosDevice device)
+        protected virtual Microsoft.PointOfService.DeviceMonitor ConcretizationDevice(PosDevice device)
         {
             // A null device means OpenDevice has not run or the device was closed. This is
             // reported to the client as a Closed fault.
@@ -3217,7 +3218,7 @@ namespace TorteRo.DeviceMonitor
             }
             // The device type is not checked. A device of another type gives null, and the next
             // member access throws NullReferenceException.
-            return device as RFIDScanner;
+            return device as Microsoft.PointOfService.DeviceMonitor;
         }
 
         /// <summary>基底クラスのデバイスイベントクラス型から派生型にキャストして返す。</summary>

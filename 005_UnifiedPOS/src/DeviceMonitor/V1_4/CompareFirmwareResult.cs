@@ -18,7 +18,7 @@ namespace UnifiedPOS.DeviceMonitor.V1_4
         Older = 0,
         
         [EnumMemberAttribute()]
-        Same = 1,
+        Equal = 1,
         
         [EnumMemberAttribute()]
         Newer = 2,

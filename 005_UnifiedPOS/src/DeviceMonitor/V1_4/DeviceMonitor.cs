@@ -25,6 +25,10 @@ namespace UnifiedPOS.DeviceMonitor.V1_4
         [FaultContractAttribute(typeof(UposException), Action="http://www.nrf-arts.org/UnifiedPOS/DeviceMonitor/UposException", Name="UposException")]
         void SetAutoDisable(string ConsumerID, bool AutoDisable);
         
+        [OperationContractAttribute(Action="http://www.nrf-arts.org/UnifiedPOS/DeviceMonitor/GetOutputID", ReplyAction="http://www.nrf-arts.org/UnifiedPOS/DeviceMonitor/GetOutputIDResponse")]
+        [FaultContractAttribute(typeof(UposException), Action="http://www.nrf-arts.org/UnifiedPOS/DeviceMonitor/UposException", Name="UposException")]
+        int GetOutputID(string ConsumerID);
+        
         [OperationContractAttribute(Action="http://www.nrf-arts.org/UnifiedPOS/DeviceMonitor/GetCapCompareFirmwareVersion", ReplyAction="http://www.nrf-arts.org/UnifiedPOS/DeviceMonitor/GetCapCompareFirmwareVersionResponse")]
         [FaultContractAttribute(typeof(UposException), Action="http://www.nrf-arts.org/UnifiedPOS/DeviceMonitor/UposException", Name="UposException")]
         bool GetCapCompareFirmwareVersion(string ConsumerID);
@@ -160,6 +164,10 @@ namespace UnifiedPOS.DeviceMonitor.V1_4
         [OperationContractAttribute(Action="http://www.nrf-arts.org/UnifiedPOS/DeviceMonitor/ClearInput", ReplyAction="http://www.nrf-arts.org/UnifiedPOS/DeviceMonitor/ClearInputResponse")]
         [FaultContractAttribute(typeof(UposException), Action="http://www.nrf-arts.org/UnifiedPOS/DeviceMonitor/UposException", Name="UposException")]
         void ClearInput(string ConsumerID);
+        
+        [OperationContractAttribute(Action="http://www.nrf-arts.org/UnifiedPOS/DeviceMonitor/ClearOutput", ReplyAction="http://www.nrf-arts.org/UnifiedPOS/DeviceMonitor/ClearOutputResponse")]
+        [FaultContractAttribute(typeof(UposException), Action="http://www.nrf-arts.org/UnifiedPOS/DeviceMonitor/UposException", Name="UposException")]
+        void ClearOutput(string ConsumerID);
         
         [OperationContractAttribute(Action="http://www.nrf-arts.org/UnifiedPOS/DeviceMonitor/ClearInputProperties", ReplyAction="http://www.nrf-arts.org/UnifiedPOS/DeviceMonitor/ClearInputPropertiesResponse")]
         [FaultContractAttribute(typeof(UposException), Action="http://www.nrf-arts.org/UnifiedPOS/DeviceMonitor/UposException", Name="UposException")]
