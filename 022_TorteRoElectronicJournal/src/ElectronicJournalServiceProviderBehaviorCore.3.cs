@@ -373,24 +373,16 @@ namespace TorteRo.ElectronicJournal
 			try {
 				TorteRo.Common.ISessionContext sessionContext = GetSessionContext(ConsumerID);
 				sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate {
-					ConcretizationDevice(sessionContext.Device).Open();
+					PosExplorer posExplorer = new PosExplorer();
+					DeviceInfo deviceInfo = posExplorer.GetDevice(Microsoft.PointOfService.DeviceType.ElectronicJournal, sessionContext.DeviceName);
+					sessionContext.Device = posExplorer.CreateInstance(deviceInfo);
 					Microsoft.PointOfService.ElectronicJournal device = ConcretizationDevice(sessionContext.Device);
-					// Claim, enable, event subscription and polling happen only when Open leaves
-					// the control Idle. In any other state the device stays open but unclaimed,
-					// and no polling starts.
-					if (device.State == ControlState.Idle) {
-						// The claim has to come before DeviceEnabled, because POS for .NET only
-						// lets an exclusive-use device be enabled once it is claimed. The wait
-						// uses EventResponseTimeout, which OpenSession has already converted to
-						// milliseconds.
-						device.Claim(sessionContext.EventResponseTimeout);
-						device.DeviceEnabled = true;
-						device.EventInformation += DeviceDevice_EventInformation;
-						OnContinueDeviceStateQueryChanged(true, sessionContext.Device, device);
-						// Polling starts only after the handler is attached, so events raised
-						// while polling are delivered.
-						sessionContext.PollingTimer.EnableTimerPolling(sessionContext.EventPollingTimeout);
-					}
+					device.Open();
+					device.DirectIOEvent += sessionContext.DeviceDirectIOEventHandler;
+					device.DataEvent += sessionContext.DeviceDataEventHandler;
+					device.ErrorEvent += sessionContext.DeviceErrorEventHandler;
+					device.OutputCompleteEvent += sessionContext.DeviceOutputCompleteEventHandler;
+					device.StatusUpdateEvent += sessionContext.DeviceStatusUpdateEventHandler;
 				} );
 				return;
 			} catch(PosControlException ex) {

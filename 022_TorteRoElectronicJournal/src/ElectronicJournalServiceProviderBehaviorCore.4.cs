@@ -901,15 +901,13 @@ namespace TorteRo.ElectronicJournal
                     // cleared around the release.
                     bool freezeEvents = ConcretizationDevice(SessionContext.Device).FreezeEvents;
                     ConcretizationDevice(SessionContext.Device).FreezeEvents = true;
-                    // Pending output is cleared while the device is still claimed, before Release
-                    // gives up the claim.
-                    ClearOutput(SessionContext);
+                    // Pending output and input are cleared while the device is still claimed,
+                    // before Release gives up the claim.
+                    ConcretizationDevice(SessionContext.Device).ClearOutput();
+                    ConcretizationDevice(SessionContext.Device).ClearInput();
                     ConcretizationDevice(SessionContext.Device).Release();
-                    // Input is cleared only after Release, so anything queued during the release
-                    // is discarded as well.
-                    ClearInput(SessionContext);
                     // The original FreezeEvents value is restored only when every earlier step
-                    // succeeds. An exception from ClearOutput, Release or ClearInput leaves
+                    // succeeds. An exception from ClearOutput, ClearInput or Release leaves
                     // FreezeEvents set to true.
                     ConcretizationDevice(SessionContext.Device).FreezeEvents = freezeEvents;
                 });

@@ -405,10 +405,10 @@ namespace TorteRo.ElectronicJournal
                                     retry = true;
                                     if (sessionContext.IsClosed)
                                     {
-                                        LogWriteLine(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                        LogWriteLineMessage(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                         break;
                                     }
-                                    LogWriteLine(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                    LogWriteLineMessage(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                 }
                                 else
                                 {
@@ -520,10 +520,10 @@ namespace TorteRo.ElectronicJournal
                                     retry = true;
                                     if (sessionContext.IsClosed)
                                     {
-                                        LogWriteLine(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                        LogWriteLineMessage(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                         break;
                                     }
-                                    LogWriteLine(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                    LogWriteLineMessage(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                 }
                                 else
                                 {
@@ -614,14 +614,14 @@ namespace TorteRo.ElectronicJournal
                                     retry = true;
                                     if (sessionContext.IsClosed)
                                     {
-                                        LogWriteLine(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                        LogWriteLineMessage(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                         // Once the session is closed no client will answer, so the
                                         // error is answered with Clear and not left at the
                                         // device's value.
                                         e.ErrorResponse = Microsoft.PointOfService.ErrorResponse.Clear;
                                         break;
                                     }
-                                    LogWriteLine(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                    LogWriteLineMessage(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                 }
                                 else
                                 {
@@ -710,10 +710,10 @@ namespace TorteRo.ElectronicJournal
                                     retry = true;
                                     if (sessionContext.IsClosed)
                                     {
-                                        LogWriteLine(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                        LogWriteLineMessage(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                         break;
                                     }
-                                    LogWriteLine(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                    LogWriteLineMessage(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                 }
                                 else
                                 {
@@ -792,10 +792,10 @@ namespace TorteRo.ElectronicJournal
                                     retry = true;
                                     if (sessionContext.IsClosed)
                                     {
-                                        LogWriteLine(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                        LogWriteLineMessage(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                         break;
                                     }
-                                    LogWriteLine(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                    LogWriteLineMessage(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                 }
                                 else
                                 {
