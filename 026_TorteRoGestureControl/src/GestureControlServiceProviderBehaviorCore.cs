@@ -1765,8 +1765,9 @@ namespace TorteRo.GestureControl
                     delegate()
                     {
                         // Create device object.
-                        ((RemoteOrderDisplay)(sessionContext.Device = this.CreateDevice(
-                            sessionContext.DeviceName))).Open();
+                        this.OpenDeviceInSessionContext(sessionContext,
+                            DeviceType.GestureControl, sessionContext.DeviceName);
+                        ((RemoteOrderDisplay)(sessionContext.Device)).Open();
                         ((RemoteOrderDisplay)(sessionContext.Device)).DirectIOEvent +=
                             sessionContext.DeviceDirectIOEventHandler;
                         ((RemoteOrderDisplay)(sessionContext.Device)).ErrorEvent +=

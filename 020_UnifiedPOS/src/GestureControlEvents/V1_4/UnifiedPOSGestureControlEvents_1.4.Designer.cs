@@ -86,7 +86,7 @@ namespace UnifiedPOS.GestureControlEvents.V1_4 {
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        Clear = 0,
+        ClearInput = 0,
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
