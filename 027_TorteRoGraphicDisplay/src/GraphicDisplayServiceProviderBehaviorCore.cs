@@ -12,6 +12,7 @@ namespace TorteRo.GraphicDisplay
     using System.Threading;
     using UnifiedPOS;
     using UnifiedPOS.GraphicDisplay.V1_4;
+    using UposException = UnifiedPOS.GraphicDisplay.V1_4.UposException;
     using TorteRo.Common;
 
     /// <summary>
@@ -696,122 +697,640 @@ namespace TorteRo.GraphicDisplay
 
         public string GetCapAssociatedHardTotalsDevice(string ConsumerID)
         {
-            throw new NotImplementedException();
+            try
+            {
+                string retValue = default(string);
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    retValue = ConcretizationGraphicDisplay(sessionContext.Device).CapAssociatedHardTotalsDevice;
+                }));
+                return retValue;
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
 
         public bool GetCapBrightness(string ConsumerID)
         {
-            throw new NotImplementedException();
+            try
+            {
+                bool retValue = default(bool);
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    retValue = ConcretizationGraphicDisplay(sessionContext.Device).CapBrightness;
+                }));
+                return retValue;
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
 
         public bool GetCapImageType(string ConsumerID)
         {
-            throw new NotImplementedException();
+            try
+            {
+                bool retValue = default(bool);
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    retValue = ConcretizationGraphicDisplay(sessionContext.Device).CapImageType;
+                }));
+                return retValue;
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
 
         public CapStorage GetCapStorage(string ConsumerID)
         {
-            throw new NotImplementedException();
+            try
+            {
+                CapStorage retValue = default(CapStorage);
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    retValue = (CapStorage)ConcretizationGraphicDisplay(sessionContext.Device).CapStorage;
+                }));
+                return retValue;
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
 
         public bool GetCapURLBack(string ConsumerID)
         {
-            throw new NotImplementedException();
+            try
+            {
+                bool retValue = default(bool);
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    retValue = ConcretizationGraphicDisplay(sessionContext.Device).CapURLBack;
+                }));
+                return retValue;
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
 
         public bool GetCapURLForward(string ConsumerID)
         {
-            throw new NotImplementedException();
+            try
+            {
+                bool retValue = default(bool);
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    retValue = ConcretizationGraphicDisplay(sessionContext.Device).CapURLForward;
+                }));
+                return retValue;
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
 
         public bool GetCapVideoType(string ConsumerID)
         {
-            throw new NotImplementedException();
+            try
+            {
+                bool retValue = default(bool);
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    retValue = ConcretizationGraphicDisplay(sessionContext.Device).CapVideoType;
+                }));
+                return retValue;
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
 
         public bool GetCapVolume(string ConsumerID)
         {
-            throw new NotImplementedException();
+            try
+            {
+                bool retValue = default(bool);
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    retValue = ConcretizationGraphicDisplay(sessionContext.Device).CapVolume;
+                }));
+                return retValue;
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
 
         public int GetBrightness(string ConsumerID)
         {
-            throw new NotImplementedException();
+            try
+            {
+                int retValue = default(int);
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    retValue = ConcretizationGraphicDisplay(sessionContext.Device).Brightness;
+                }));
+                return retValue;
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
 
         public void SetBrightness(string ConsumerID, int Brightness)
         {
-            throw new NotImplementedException();
+            try
+            {
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    ConcretizationGraphicDisplay(sessionContext.Device).Brightness = Brightness;
+                }));
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
 
         public DisplayMode GetDisplayMode(string ConsumerID)
         {
-            throw new NotImplementedException();
+            try
+            {
+                DisplayMode retValue = default(DisplayMode);
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    retValue = (DisplayMode)ConcretizationGraphicDisplay(sessionContext.Device).DisplayMode;
+                }));
+                return retValue;
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
 
         public void SetDisplayMode(string ConsumerID, DisplayMode DisplayMode)
         {
-            throw new NotImplementedException();
+            try
+            {
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    ConcretizationGraphicDisplay(sessionContext.Device).DisplayMode = (int)DisplayMode;
+                }));
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
 
         public string GetImageType(string ConsumerID)
         {
-            throw new NotImplementedException();
+            try
+            {
+                string retValue = default(string);
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    retValue = ConcretizationGraphicDisplay(sessionContext.Device).ImageType;
+                }));
+                return retValue;
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
 
         public void SetImageType(string ConsumerID, string ImageType)
         {
-            throw new NotImplementedException();
+            try
+            {
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    ConcretizationGraphicDisplay(sessionContext.Device).ImageType = ImageType;
+                }));
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
 
         public ImageTypeList GetImageTypeList(string ConsumerID)
         {
-            throw new NotImplementedException();
+            try
+            {
+                ImageTypeList retValue = default(ImageTypeList);
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    retValue = new ImageTypeList();
+                    retValue.AddRange(ConcretizationGraphicDisplay(sessionContext.Device).ImageTypeList);
+                }));
+                return retValue;
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
 
         public LoadStatus GetLoadStatus(string ConsumerID)
         {
-            throw new NotImplementedException();
+            try
+            {
+                LoadStatus retValue = default(LoadStatus);
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    retValue = (LoadStatus)ConcretizationGraphicDisplay(sessionContext.Device).LoadStatus;
+                }));
+                return retValue;
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
 
         public Storage GetStorage(string ConsumerID)
         {
-            throw new NotImplementedException();
+            try
+            {
+                Storage retValue = default(Storage);
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    retValue = (Storage)ConcretizationGraphicDisplay(sessionContext.Device).Storage;
+                }));
+                return retValue;
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
 
         public void SetStorage(string ConsumerID, Storage Storage)
         {
-            throw new NotImplementedException();
+            try
+            {
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    ConcretizationGraphicDisplay(sessionContext.Device).Storage = (int)Storage;
+                }));
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
 
         public string GetURL(string ConsumerID)
         {
-            throw new NotImplementedException();
+            try
+            {
+                string retValue = default(string);
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    retValue = ConcretizationGraphicDisplay(sessionContext.Device).URL;
+                }));
+                return retValue;
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
 
         public string GetVideoType(string ConsumerID)
         {
-            throw new NotImplementedException();
+            try
+            {
+                string retValue = default(string);
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    retValue = ConcretizationGraphicDisplay(sessionContext.Device).VideoType;
+                }));
+                return retValue;
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
 
         public void SetVideoType(string ConsumerID, string VideoType)
         {
-            throw new NotImplementedException();
+            try
+            {
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    ConcretizationGraphicDisplay(sessionContext.Device).VideoType = VideoType;
+                }));
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
 
         public VideoTypeList GetVideoTypeList(string ConsumerID)
         {
-            throw new NotImplementedException();
+            try
+            {
+                VideoTypeList retValue = default(VideoTypeList);
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    retValue = new VideoTypeList();
+                    retValue.AddRange(ConcretizationGraphicDisplay(sessionContext.Device).VideoTypeList);
+                }));
+                return retValue;
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
 
         public int GetVolume(string ConsumerID)
         {
-            throw new NotImplementedException();
+            try
+            {
+                int retValue = default(int);
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    retValue = ConcretizationGraphicDisplay(sessionContext.Device).Volume;
+                }));
+                return retValue;
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
 
         public void SetVolume(string ConsumerID, int Volume)
         {
-            throw new NotImplementedException();
+            try
+            {
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    ConcretizationGraphicDisplay(sessionContext.Device).Volume = Volume;
+                }));
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
         #endregion
 
@@ -974,7 +1493,7 @@ namespace TorteRo.GraphicDisplay
                     // A new PosExplorer is created on the session's worker thread for each open.
                     // The device is looked up by the configured DeviceName. All later device
                     // access for this session runs on that same worker thread.
-                    sessionContext.Device = posExplorer.CreateInstance(posExplorer.GetDevice(Microsoft.PointOfService.DeviceType.RemoteOrderDisplay, sessionContext.DeviceName));
+                    sessionContext.Device = posExplorer.CreateInstance(posExplorer.GetDevice(Microsoft.PointOfService.DeviceType.GraphicDisplay, sessionContext.DeviceName));
                     var device = ConcretizationDevice(sessionContext.Device);
                     // These handlers are paired with the removals in DisposeDevice. Opening the
                     // device twice without closing it would attach them again.
@@ -1486,42 +2005,202 @@ namespace TorteRo.GraphicDisplay
 
         public void CancelURLLoading(string ConsumerID)
         {
-            throw new NotImplementedException();
+            try
+            {
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    ConcretizationGraphicDisplay(sessionContext.Device).CancelURLLoading();
+                }));
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
 
         public void GoURLBack(string ConsumerID)
         {
-            throw new NotImplementedException();
+            try
+            {
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    ConcretizationGraphicDisplay(sessionContext.Device).GoURLBack();
+                }));
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
 
         public void GoURLForward(string ConsumerID)
         {
-            throw new NotImplementedException();
+            try
+            {
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    ConcretizationGraphicDisplay(sessionContext.Device).GoURLForward();
+                }));
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
 
         public void LoadImage(string ConsumerID, string FileName)
         {
-            throw new NotImplementedException();
+            try
+            {
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    ConcretizationGraphicDisplay(sessionContext.Device).LoadImage(FileName);
+                }));
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
 
         public void LoadURL(string ConsumerID, string URL)
         {
-            throw new NotImplementedException();
+            try
+            {
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    ConcretizationGraphicDisplay(sessionContext.Device).LoadURL(URL);
+                }));
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
 
         public void PlayVideo(string ConsumerID, string FileName, bool Loop)
         {
-            throw new NotImplementedException();
+            try
+            {
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    ConcretizationGraphicDisplay(sessionContext.Device).PlayVideo(FileName, Loop);
+                }));
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
 
         public void StopVideo(string ConsumerID)
         {
-            throw new NotImplementedException();
+            try
+            {
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    ConcretizationGraphicDisplay(sessionContext.Device).StopVideo();
+                }));
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
 
         public void UpdateURLPage(string ConsumerID)
         {
-            throw new NotImplementedException();
+            try
+            {
+                ISessionContext sessionContext = GetSessionContext(ConsumerID);
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
+                {
+                    ConcretizationGraphicDisplay(sessionContext.Device).UpdateURLPage();
+                }));
+            }
+            catch (PosControlException e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                UposException wcfException = new UposException();
+                wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
+                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                throw new FaultException<UposException>(wcfException, e.Message);
+            }
+            catch (Exception e)
+            {
+                LogWriteLineException(MethodBase.GetCurrentMethod(), e);
+                throw;
+            }
         }
         #endregion
 
@@ -2251,6 +2930,20 @@ namespace TorteRo.GraphicDisplay
             }
             // The "as" cast yields null if the created instance is not a RemoteOrderDisplay.
             return device as Microsoft.PointOfService.RemoteOrderDisplay;
+        }
+
+        /// <summary>
+        /// The GraphicDisplay members live on the OpenPOS.Extension interface. A device without it
+        /// gets Illegal, the UnifiedPOS code for an unsupported property or method.
+        /// </summary>
+        protected virtual OpenPOS.Extension.IGraphicDisplay116 ConcretizationGraphicDisplay(Microsoft.PointOfService.PosDevice device)
+        {
+            OpenPOS.Extension.IGraphicDisplay116 graphicDisplay = ConcretizationDevice(device) as OpenPOS.Extension.IGraphicDisplay116;
+            if (graphicDisplay == null)
+            {
+                throw new PosControlException("Not supported.", Microsoft.PointOfService.ErrorCode.Illegal, 0);
+            }
+            return graphicDisplay;
         }
 
         /// <summary>

@@ -10,6 +10,9 @@ namespace Microsoft.PointOfService
         /// <summary>The ID of the last asynchronous output started.</summary>
         public int OutputId { get; private set; }
 
+        /// <summary>Whether text is converted through the device's code page; kept as set.</summary>
+        public bool CodePageConversion { get; set; }
+
         public void ClearOutput()
         {
             VerifyClaimed();
