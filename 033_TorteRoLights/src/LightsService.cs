@@ -3,7 +3,6 @@ using System.Linq;
 using System.ServiceModel;
 using System.Configuration;
 using TorteRo.Common;
-using TorteRo.Common.Devices;
 using Microsoft.PointOfService;
 using UnifiedPOS.Lights.V1_4;
 
