@@ -5,8 +5,6 @@ using System.ServiceModel;
 using System.Timers;
 using UnifiedPOS.PINPad.V1_4;
 using TorteRo.Common;
-using TorteRo.Common.AutoProxy.WSProxyManager.PINPad.V1_14_0;
-using TorteRo.Common.AutoProxy.WSProxyManager.PINPad.V1_14_0.Exceptions;
 
 namespace TorteRo.PINPad
 {

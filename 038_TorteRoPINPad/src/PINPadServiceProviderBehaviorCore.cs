@@ -1031,8 +1031,7 @@ namespace TorteRo.PINPad
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() => {
                     var value = ConcretizationDevice(sessionContext.Device).Track1Data;
                     // Track data read from the device passes through the session's legacy and
-                    // code-page conversion before it is returned. The setters below hand the
-                    // client bytes to the device as they are.
+                    // code-page conversion before it is returned; the setters convert back.
                     res = ConvertDeviceBytesToWSPOSBytes(sessionContext.IsLegacySO, sessionContext.CodePageConversion, value);
                 });
                 return res;
@@ -1064,7 +1063,7 @@ namespace TorteRo.PINPad
             {
                 TorteRo.Common.ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() => {
-                    ConcretizationDevice(sessionContext.Device).Track1Data = Track1Data;
+                    ConcretizationDevice(sessionContext.Device).Track1Data = ConvertWSPOSBytesToDeviceBytes(sessionContext.IsLegacySO, sessionContext.CodePageConversion, Track1Data);
                 });
             }
             catch (Microsoft.PointOfService.PosControlException ex)
@@ -1127,7 +1126,7 @@ namespace TorteRo.PINPad
             {
                 TorteRo.Common.ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() => {
-                    ConcretizationDevice(sessionContext.Device).Track2Data = Track2Data;
+                    ConcretizationDevice(sessionContext.Device).Track2Data = ConvertWSPOSBytesToDeviceBytes(sessionContext.IsLegacySO, sessionContext.CodePageConversion, Track2Data);
                 });
             }
             catch (Microsoft.PointOfService.PosControlException ex)
@@ -1190,7 +1189,7 @@ namespace TorteRo.PINPad
             {
                 TorteRo.Common.ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() => {
-                    ConcretizationDevice(sessionContext.Device).Track3Data = Track3Data;
+                    ConcretizationDevice(sessionContext.Device).Track3Data = ConvertWSPOSBytesToDeviceBytes(sessionContext.IsLegacySO, sessionContext.CodePageConversion, Track3Data);
                 });
             }
             catch (Microsoft.PointOfService.PosControlException ex)
@@ -1253,7 +1252,7 @@ namespace TorteRo.PINPad
             {
                 TorteRo.Common.ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() => {
-                    ConcretizationDevice(sessionContext.Device).Track4Data = Track4Data;
+                    ConcretizationDevice(sessionContext.Device).Track4Data = ConvertWSPOSBytesToDeviceBytes(sessionContext.IsLegacySO, sessionContext.CodePageConversion, Track4Data);
                 });
             }
             catch (Microsoft.PointOfService.PosControlException ex)
@@ -2209,43 +2208,15 @@ namespace TorteRo.PINPad
             {
                 TorteRo.Common.ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() => {
-                PINPad device = null;
-                // The device class is chosen by the configured device name. If no loaded
-                // assembly's full name contains it, the base PINPad class is used. The match is a
-                // substring test, so the first assembly whose name contains the text wins.
-                if (!AppDomain.CurrentDomain.GetAssemblies().Any(
-                        (o) => o.FullName.Contains(sessionContext.DeviceName)))
-                {
-                    device = new PINPad();
-                }
-                else
-                {
-                    // Any() above has already proven that a match exists, so FirstOrDefault cannot
-                    // return null here. The concrete type must be named exactly "Device.PINPad".
-                    var deviceType = AppDomain.CurrentDomain.GetAssemblies().Where(
-                            (o) => o.FullName.Contains(sessionContext.DeviceName))
-                                .FirstOrDefault().GetType("Device.PINPad");
-                    if (deviceType != null)
-                    {
-                        // The type must have a public parameterless constructor and must derive
-                        // from PINPad. Otherwise Activator or the cast throws.
-                        device = (PINPad)Activator.CreateInstance(deviceType);
-                    }
-                    else
-                    {
-                        device = new PINPad();
-                    }
-                }
-                // All four handlers are attached before Open, so events raised during opening
-                // already reach the session.
-                device.DataEvent += new DataEventHandler(sessionContext.DeviceDataEventHandler);
-                ((PosCommon)device).DirectIOEvent += new DirectIOEventHandler(sessionContext.DeviceDirectIOEventHandler);
-                device.ErrorEvent += new DeviceErrorEventHandler(sessionContext.DeviceErrorEventHandler);
-                ((PosCommon)device).StatusUpdateEvent += new StatusUpdateEventHandler(sessionContext.DeviceStatusUpdateEventHandler);
-                ((PosCommon)device).Open();
-                // Device is assigned only after Open succeeds. If Open throws, the session keeps
-                // no device, and later calls report Closed through ConcretizationDevice.
-                sessionContext.Device = device;
+                    // The device is found by the DeviceName taken from endpoint configuration.
+                    PosExplorer posExplorer = new PosExplorer();
+                    DeviceInfo deviceInfo = posExplorer.GetDevice(Microsoft.PointOfService.DeviceType.PinPad, sessionContext.DeviceName);
+                    sessionContext.Device = posExplorer.CreateInstance(deviceInfo);
+                    ConcretizationDevice(sessionContext.Device).Open();
+                    ConcretizationDevice(sessionContext.Device).DataEvent += sessionContext.DeviceDataEventHandler;
+                    ConcretizationDevice(sessionContext.Device).DirectIOEvent += sessionContext.DeviceDirectIOEventHandler;
+                    ConcretizationDevice(sessionContext.Device).ErrorEvent += sessionContext.DeviceErrorEventHandler;
+                    ConcretizationDevice(sessionContext.Device).StatusUpdateEvent += sessionContext.DeviceStatusUpdateEventHandler;
                 });
             }
             catch (Microsoft.PointOfService.PosControlException ex)
