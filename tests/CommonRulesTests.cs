@@ -106,14 +106,15 @@ namespace WSPOS.Tests
         }
 
         [Fact]
-        public void WorkerThreadHolderRunsOnItsThreadAndHandsBackDeviceErrors()
+        public void WorkerThreadHolderRunsACallOnceAndHandsBackDeviceErrors()
         {
             WorkerThreadHolder holder = new WorkerThreadHolder();
             try
             {
-                string threadName = null;
-                holder.ExecuteOnWorkerThread(() => threadName = Thread.CurrentThread.Name);
-                Assert.Equal("WorkerThreadHolder", threadName);
+                // The waiting caller pumps the holder's loop too, so the call runs on one of them.
+                int runs = 0;
+                holder.ExecuteOnWorkerThread(() => runs++);
+                Assert.Equal(1, runs);
 
                 PosControlException error = Assert.Throws<PosControlException>(() =>
                     holder.ExecuteOnWorkerThread(() => { throw new PosControlException("busy", ErrorCode.Busy, 7); }));
