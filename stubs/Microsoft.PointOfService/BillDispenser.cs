@@ -8,7 +8,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 
 namespace Microsoft.PointOfService
 {
@@ -16,6 +15,7 @@ namespace Microsoft.PointOfService
     {
         private const int NearEmptyPieces = 3;
         private readonly CashStore cash = new CashStore();
+        private readonly CashAsync asyncWork = new CashAsync();
         private readonly string[] currencyCodes = { "EUR", "USD" };
         private string currencyCode = "EUR";
         private int currentExit = 1;
@@ -26,9 +26,9 @@ namespace Microsoft.PointOfService
         public bool CapJamSensor { get { VerifyOpen(); return false; } }
         public bool CapNearEmptySensor { get { VerifyOpen(); return true; } }
 
-        public bool AsyncMode { get; set; }
-        public int AsyncResultCode { get; private set; }
-        public int AsyncResultCodeExtended { get; private set; }
+        public bool AsyncMode { get { return asyncWork.Mode; } set { asyncWork.Mode = value; } }
+        public int AsyncResultCode { get { return asyncWork.ResultCode; } }
+        public int AsyncResultCodeExtended { get { return asyncWork.ResultCodeExtended; } }
 
         public string CurrencyCode
         {
@@ -100,26 +100,7 @@ namespace Microsoft.PointOfService
             {
                 throw new PosControlException("Bills to dispense expected.", ErrorCode.Illegal);
             }
-            if (!AsyncMode)
-            {
-                Dispense(cashCounts);
-                return;
-            }
-            ThreadPool.QueueUserWorkItem(_ =>
-            {
-                try
-                {
-                    Dispense(cashCounts);
-                    AsyncResultCode = 0;
-                    AsyncResultCodeExtended = 0;
-                }
-                catch (PosControlException e)
-                {
-                    AsyncResultCode = (int)e.ErrorCode;
-                    AsyncResultCodeExtended = e.ErrorCodeExtended;
-                }
-                QueueStatusUpdate(91);
-            });
+            asyncWork.Run(() => Dispense(cashCounts), QueueStatusUpdate);
         }
 
         private void Dispense(CashCount[] cashCounts)
@@ -134,9 +115,7 @@ namespace Microsoft.PointOfService
 
         private void UpdateStatus()
         {
-            int pieces = cash.Pieces;
-            CashChangerStatus status = pieces == 0 ? CashChangerStatus.Empty
-                : pieces <= NearEmptyPieces ? CashChangerStatus.NearEmpty : CashChangerStatus.Ok;
+            CashChangerStatus status = cash.EmptyStatus(NearEmptyPieces);
             if (status != deviceStatus)
             {
                 deviceStatus = status;

@@ -1,8 +1,10 @@
 // Stand-in for POS for .NET (Microsoft.PointOfService): the cash types the cash devices share
 // (BillDispenser, CashChanger, CoinDispenser, CoinAcceptor): a count of one denomination, the
 // denominations a device handles, the counts it read, and the cash a device holds.
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 
 namespace Microsoft.PointOfService
 {
@@ -158,10 +160,55 @@ namespace Microsoft.PointOfService
 
         public int Pieces { get { return bills.Values.Sum() + coins.Values.Sum(); } }
 
+        /// <summary>Empty with no piece, nearly empty with nearEmpty pieces or fewer, else Ok.</summary>
+        public CashChangerStatus EmptyStatus(int nearEmpty)
+        {
+            int pieces = Pieces;
+            return pieces == 0 ? CashChangerStatus.Empty : pieces <= nearEmpty ? CashChangerStatus.NearEmpty : CashChangerStatus.Ok;
+        }
+
         /// <summary>The pieces as text for the output file, e.g. "bill 20 x2, coin 1 x3".</summary>
         public static string Describe(IEnumerable<CashCount> counts)
         {
             return string.Join(", ", counts.Select(c => (c.Type == CashCountType.Bill ? "bill " : "coin ") + c.NominalValue + " x" + c.Count));
+        }
+    }
+
+    /// <summary>
+    /// AsyncMode of a cash device: with it off the work runs in the call; with it on the call
+    /// returns at once, and when the work ended ResultCode / ResultCodeExtended hold its result and
+    /// a StatusUpdateEvent 91 (async) follows.
+    /// </summary>
+    internal class CashAsync
+    {
+        public const int StatusAsync = 91;
+
+        public bool Mode;
+        public int ResultCode;
+        public int ResultCodeExtended;
+
+        public void Run(Action work, Action<int> queueStatusUpdate)
+        {
+            if (!Mode)
+            {
+                work();
+                return;
+            }
+            ThreadPool.QueueUserWorkItem(_ =>
+            {
+                try
+                {
+                    work();
+                    ResultCode = 0;
+                    ResultCodeExtended = 0;
+                }
+                catch (PosControlException e)
+                {
+                    ResultCode = (int)e.ErrorCode;
+                    ResultCodeExtended = e.ErrorCodeExtended;
+                }
+                queueStatusUpdate(StatusAsync);
+            });
         }
     }
 }
