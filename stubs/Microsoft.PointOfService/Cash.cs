@@ -22,6 +22,35 @@ namespace Microsoft.PointOfService
         Jam = 31,
     }
 
+    public enum CashChangerFullStatus
+    {
+        Ok = 0,
+        Full = 21,
+        NearFull = 22,
+    }
+
+    public enum CashDepositAction
+    {
+        Change = 1,
+        NoChange = 2,
+        Repay = 3,
+    }
+
+    public enum CashDepositPause
+    {
+        Pause = 11,
+        Restart = 12,
+    }
+
+    public enum CashDepositStatus
+    {
+        Start = 1,
+        End = 2,
+        None = 3,
+        Count = 4,
+        Jam = 5,
+    }
+
     public class CashCount
     {
         public CashCount(CashCountType type, int nominalValue, int count)
@@ -167,6 +196,13 @@ namespace Microsoft.PointOfService
             return pieces == 0 ? CashChangerStatus.Empty : pieces <= nearEmpty ? CashChangerStatus.NearEmpty : CashChangerStatus.Ok;
         }
 
+        /// <summary>Full with full pieces or more, nearly full with nearFull or more, else Ok.</summary>
+        public CashChangerFullStatus FullStatus(int nearFull, int full)
+        {
+            int pieces = Pieces;
+            return pieces >= full ? CashChangerFullStatus.Full : pieces >= nearFull ? CashChangerFullStatus.NearFull : CashChangerFullStatus.Ok;
+        }
+
         /// <summary>The pieces as text for the output file, e.g. "bill 20 x2, coin 1 x3".</summary>
         public static string Describe(IEnumerable<CashCount> counts)
         {
@@ -209,6 +245,96 @@ namespace Microsoft.PointOfService
                 }
                 queueStatusUpdate(StatusAsync);
             });
+        }
+    }
+
+    /// <summary>
+    /// A deposit: BeginDeposit starts counting the cash put in, PauseDeposit stops and restarts it,
+    /// FixDeposit ends it, and EndDeposit keeps the cash in the device or gives it back (Repay).
+    /// </summary>
+    internal class CashDeposit
+    {
+        private readonly List<CashCount> counts = new List<CashCount>();
+        private bool paused;
+        private bool fixedAmount;
+
+        public CashDeposit()
+        {
+            Status = CashDepositStatus.End;
+        }
+
+        public CashDepositStatus Status { get; private set; }
+        public int Amount { get { lock (counts) { return counts.Sum(c => c.NominalValue * c.Count); } } }
+        public CashCount[] Counts { get { lock (counts) { return counts.ToArray(); } } }
+
+        public void Begin()
+        {
+            lock (counts)
+            {
+                counts.Clear();
+                paused = false;
+                fixedAmount = false;
+                Status = CashDepositStatus.Count;
+            }
+        }
+
+        public void Pause(CashDepositPause control)
+        {
+            lock (counts)
+            {
+                if (Status != CashDepositStatus.Count || fixedAmount || paused == (control == CashDepositPause.Pause))
+                {
+                    throw new PosControlException("No deposit to " + control + ".", ErrorCode.Illegal);
+                }
+                paused = control == CashDepositPause.Pause;
+            }
+        }
+
+        public void Fix()
+        {
+            lock (counts)
+            {
+                if (Status != CashDepositStatus.Count)
+                {
+                    throw new PosControlException("No deposit in progress.", ErrorCode.Illegal);
+                }
+                fixedAmount = true;
+            }
+        }
+
+        /// <summary>Counts cash put in; false when no deposit is counting.</summary>
+        public bool Add(CashCount count)
+        {
+            lock (counts)
+            {
+                if (Status != CashDepositStatus.Count || paused || fixedAmount)
+                {
+                    return false;
+                }
+                counts.Add(count);
+                return true;
+            }
+        }
+
+        /// <summary>Ends a fixed deposit: its cash goes into cash, or back out through output with Repay.</summary>
+        public void End(CashDepositAction action, CashStore cash, Action<string> output)
+        {
+            lock (counts)
+            {
+                if (Status != CashDepositStatus.Count || !fixedAmount)
+                {
+                    throw new PosControlException("FixDeposit must come first.", ErrorCode.Illegal);
+                }
+                if (action == CashDepositAction.Repay)
+                {
+                    output("Repay: " + CashStore.Describe(counts));
+                }
+                else
+                {
+                    counts.ForEach(cash.Add);
+                }
+                Status = CashDepositStatus.End;
+            }
         }
     }
 }

@@ -14,35 +14,6 @@ using System.Linq;
 
 namespace Microsoft.PointOfService
 {
-    public enum CashChangerFullStatus
-    {
-        Ok = 0,
-        Full = 21,
-        NearFull = 22,
-    }
-
-    public enum CashDepositAction
-    {
-        Change = 1,
-        NoChange = 2,
-        Repay = 3,
-    }
-
-    public enum CashDepositPause
-    {
-        Pause = 11,
-        Restart = 12,
-    }
-
-    public enum CashDepositStatus
-    {
-        Start = 1,
-        End = 2,
-        None = 3,
-        Count = 4,
-        Jam = 5,
-    }
-
     public class CashChanger : PosDevice
     {
         private const int NearEmptyPieces = 3;
@@ -51,13 +22,10 @@ namespace Microsoft.PointOfService
         private readonly CashStore cash = new CashStore();
         private readonly CashAsync asyncWork = new CashAsync();
         private readonly string[] currencyCodes = { "EUR", "USD" };
-        private readonly List<CashCount> deposit = new List<CashCount>();
+        private readonly CashDeposit deposit = new CashDeposit();
         private string currencyCode = "EUR";
         private int currentExit = 1;
         private int currentService;
-        private CashDepositStatus depositStatus = CashDepositStatus.End;
-        private bool depositPaused;
-        private bool depositFixed;
         private CashChangerStatus deviceStatus = CashChangerStatus.Empty;
         private CashChangerFullStatus fullStatus = CashChangerFullStatus.Ok;
 
@@ -144,10 +112,9 @@ namespace Microsoft.PointOfService
 
         public CashChangerStatus DeviceStatus { get { VerifyOpen(); return deviceStatus; } }
         public CashChangerFullStatus FullStatus { get { VerifyOpen(); return fullStatus; } }
-        public CashDepositStatus DepositStatus { get { VerifyOpen(); return depositStatus; } }
-
-        public int DepositAmount { get { VerifyOpen(); lock (deposit) { return deposit.Sum(c => c.NominalValue * c.Count); } } }
-        public CashCount[] DepositCounts { get { VerifyOpen(); lock (deposit) { return deposit.ToArray(); } } }
+        public CashDepositStatus DepositStatus { get { VerifyOpen(); return deposit.Status; } }
+        public int DepositAmount { get { VerifyOpen(); return deposit.Amount; } }
+        public CashCount[] DepositCounts { get { VerifyOpen(); return deposit.Counts; } }
 
         public void AdjustCashCounts(IEnumerable<CashCount> cashCounts)
         {
@@ -191,56 +158,27 @@ namespace Microsoft.PointOfService
         public void BeginDeposit()
         {
             VerifyNoDeposit();
-            lock (deposit)
-            {
-                deposit.Clear();
-                depositPaused = false;
-                depositFixed = false;
-                depositStatus = CashDepositStatus.Count;
-            }
+            deposit.Begin();
         }
 
         public void PauseDeposit(CashDepositPause control)
         {
             VerifyEnabled();
-            if (depositStatus != CashDepositStatus.Count || depositFixed || depositPaused == (control == CashDepositPause.Pause))
-            {
-                throw new PosControlException("No deposit to " + control + ".", ErrorCode.Illegal);
-            }
-            depositPaused = control == CashDepositPause.Pause;
+            deposit.Pause(control);
         }
 
         public void FixDeposit()
         {
             VerifyEnabled();
-            if (depositStatus != CashDepositStatus.Count)
-            {
-                throw new PosControlException("No deposit in progress.", ErrorCode.Illegal);
-            }
-            depositFixed = true;
+            deposit.Fix();
         }
 
         public void EndDeposit(CashDepositAction action)
         {
             VerifyEnabled();
-            if (depositStatus != CashDepositStatus.Count || !depositFixed)
-            {
-                throw new PosControlException("FixDeposit must come first.", ErrorCode.Illegal);
-            }
             lock (cash)
             {
-                lock (deposit)
-                {
-                    if (action == CashDepositAction.Repay)
-                    {
-                        WriteOutput("Repay " + currencyCode + ": " + CashStore.Describe(deposit));
-                    }
-                    else
-                    {
-                        deposit.ForEach(cash.Add);
-                    }
-                    depositStatus = CashDepositStatus.End;
-                }
+                deposit.End(action, cash, WriteOutput);
                 UpdateStatus();
             }
         }
@@ -256,15 +194,7 @@ namespace Microsoft.PointOfService
             {
                 return;
             }
-            lock (deposit)
-            {
-                if (depositStatus != CashDepositStatus.Count || depositPaused || depositFixed)
-                {
-                    return;
-                }
-                deposit.Add(new CashCount(words[0] == "bill" ? CashCountType.Bill : CashCountType.Coin, value, count));
-            }
-            if (RealTimeDataEnabled)
+            if (deposit.Add(new CashCount(words[0] == "bill" ? CashCountType.Bill : CashCountType.Coin, value, count)) && RealTimeDataEnabled)
             {
                 QueueData(0, () => { });
             }
@@ -273,7 +203,7 @@ namespace Microsoft.PointOfService
         private void VerifyNoDeposit()
         {
             VerifyEnabled();
-            if (depositStatus == CashDepositStatus.Count)
+            if (deposit.Status == CashDepositStatus.Count)
             {
                 throw new PosControlException("A deposit is in progress.", ErrorCode.Illegal);
             }
@@ -298,9 +228,7 @@ namespace Microsoft.PointOfService
                 deviceStatus = status;
                 QueueStatusUpdate(status == CashChangerStatus.Ok ? 13 : (int)status);
             }
-            int pieces = cash.Pieces;
-            CashChangerFullStatus full = pieces >= FullPieces ? CashChangerFullStatus.Full
-                : pieces >= NearFullPieces ? CashChangerFullStatus.NearFull : CashChangerFullStatus.Ok;
+            CashChangerFullStatus full = cash.FullStatus(NearFullPieces, FullPieces);
             if (full != fullStatus)
             {
                 fullStatus = full;
