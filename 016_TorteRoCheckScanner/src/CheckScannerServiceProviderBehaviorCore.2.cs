@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Microsoft.PointOfService;
 using TorteRo.Common;
-using TorteRo.Persistence;
 using UnifiedPOS.CheckScanner.V1_4;
 using System.ServiceModel;
 using System.IO;
@@ -340,7 +339,7 @@ namespace TorteRo.CheckScanner
             {
                 // OK is only a placeholder for the captured variable. The value returned comes
                 // from the device once the delegate has run.
-                UnifiedPOS.CheckScanner.V1_4.ImageMemoryStatus f_Value = UnifiedPOS.CheckScanner.V1_4.ImageMemoryStatus.OK;
+                UnifiedPOS.CheckScanner.V1_4.ImageMemoryStatus f_Value = UnifiedPOS.CheckScanner.V1_4.ImageMemoryStatus.Ok;
                 ISessionContext l_SessionContext = GetSessionContext(ConsumerID);
                 l_SessionContext.DeviceThread.ExecuteOnWorkerThread(new TorteRo.Common.WorkerThreadHolder.TargetMethod(delegate
                 {
@@ -439,7 +438,7 @@ namespace TorteRo.CheckScanner
             {
                 // Metric is only the initial value of the captured variable and is replaced by the
                 // device's mode.
-                UnifiedPOS.CheckScanner.V1_4.MapMode f_Value = UnifiedPOS.CheckScanner.V1_4.MapMode.Metric;
+                UnifiedPOS.CheckScanner.V1_4.MapMode f_Value = UnifiedPOS.CheckScanner.V1_4.MapMode.Millimeter;
                 ISessionContext l_SessionContext = GetSessionContext(ConsumerID);
                 l_SessionContext.DeviceThread.ExecuteOnWorkerThread(new TorteRo.Common.WorkerThreadHolder.TargetMethod(delegate
                 {

@@ -671,7 +671,7 @@ namespace TorteRo.CheckScanner
 
                     // Events stay frozen and event processing is stopped while Release runs.
                     // Processing is restarted before the saved freeze state is put back.
-                    StopProcessingDeviceEvents(sessionContext);
+                    WaitForEventHandlerReturned(sessionContext);
                     ((PosCommon)ConcretizationDevice(sessionContext.Device)).Release();
                     StartProcessingDeviceEvents(sessionContext);
 

@@ -236,7 +236,7 @@ namespace TorteRo.CheckScanner
         {
             try
             {
-                var result = UnifiedPOS.CheckScanner.V1_4.CompareFirmwareResult.Unknown;
+                var result = UnifiedPOS.CheckScanner.V1_4.CompareFirmwareResult.UnknownButUpdated;
                 // The helper turns the firmware location into a local temp file and runs the
                 // callback with that path. The session lookup happens inside the callback, so an
                 // unknown ConsumerID fails only after the helper has run.
@@ -389,12 +389,12 @@ namespace TorteRo.CheckScanner
                                         networkTimeOut = true;
                                         if (sessionContext.IsClosed)
                                         {
-                                            LogWriteLine(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                            LogWriteLineMessage(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                             break;
                                         }
                                         else
                                         {
-                                            LogWriteLine(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                            LogWriteLineMessage(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                         }
                                     }
                                     else
@@ -501,12 +501,12 @@ namespace TorteRo.CheckScanner
                                         networkTimeOut = true;
                                         if (sessionContext.IsClosed)
                                         {
-                                            LogWriteLine(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                            LogWriteLineMessage(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                             break;
                                         }
                                         else
                                         {
-                                            LogWriteLine(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                            LogWriteLineMessage(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                         }
                                     }
                                     else
@@ -591,7 +591,7 @@ namespace TorteRo.CheckScanner
                                         networkTimeOut = true;
                                         if (sessionContext.IsClosed)
                                         {
-                                            LogWriteLine(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                            LogWriteLineMessage(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                             // If the session is closed while the client is
                                             // unreachable, the device is told to Clear rather than
                                             // being left with its original response.
@@ -600,7 +600,7 @@ namespace TorteRo.CheckScanner
                                         }
                                         else
                                         {
-                                            LogWriteLine(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                            LogWriteLineMessage(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                         }
                                     }
                                     else
@@ -684,12 +684,12 @@ namespace TorteRo.CheckScanner
                                         networkTimeOut = true;
                                         if (sessionContext.IsClosed)
                                         {
-                                            LogWriteLine(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                            LogWriteLineMessage(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                             break;
                                         }
                                         else
                                         {
-                                            LogWriteLine(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                            LogWriteLineMessage(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                         }
                                     }
                                     else
@@ -760,12 +760,12 @@ namespace TorteRo.CheckScanner
                                         networkTimeOut = true;
                                         if (sessionContext.IsClosed)
                                         {
-                                            LogWriteLine(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                            LogWriteLineMessage(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                             break;
                                         }
                                         else
                                         {
-                                            LogWriteLine(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                            LogWriteLineMessage(MethodInfo.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                         }
                                     }
                                     else

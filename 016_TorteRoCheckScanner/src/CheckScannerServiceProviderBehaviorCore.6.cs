@@ -469,6 +469,34 @@ namespace TorteRo.CheckScanner
             }
         }
 
+        /// <summary>
+        /// Creates the configured device, opens it and attaches the four handlers DisposeDevice
+        /// detaches.
+        /// </summary>
+        protected virtual void InitializeDevice(ISessionContext sessionContext)
+        {
+            OpenDeviceInSessionContext(sessionContext, POS.DeviceType.CheckScanner, sessionContext.DeviceName);
+            POS.CheckScanner device = ConcretizationDevice(sessionContext.Device);
+            device.Open();
+            device.DirectIOEvent += sessionContext.DeviceDirectIOEventHandler;
+            device.ErrorEvent += sessionContext.DeviceErrorEventHandler;
+            device.StatusUpdateEvent += sessionContext.DeviceStatusUpdateEventHandler;
+            device.DataEvent += sessionContext.DeviceDataEventHandler;
+        }
+
+        /// <summary>
+        /// WaitForEventHandlerReturned signals SetEventResponseCalled to free a handler waiting
+        /// for a polled response; when none was waiting, the signal is taken back so that the next
+        /// event waits for its own response.
+        /// </summary>
+        protected virtual void StartProcessingDeviceEvents(ISessionContext sessionContext)
+        {
+            if (sessionContext.ConsumerEventPort == null)
+            {
+                sessionContext.SetEventResponseCalled.NonSignal();
+            }
+        }
+
         protected virtual POS.CheckScanner ConcretizationDevice(POS.PosDevice device)
         {
             // A missing device is reported to the client as Closed.

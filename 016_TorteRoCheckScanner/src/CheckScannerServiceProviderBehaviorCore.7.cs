@@ -6,8 +6,6 @@ using UnifiedPOS.CheckScannerEvents.V1_4;
 using System.ServiceModel;
 using TorteRo.Common;
 using System.Reflection;
-using JallaTro.Exceptions;
-using JallaTro;
 
 namespace TorteRo.CheckScanner
 {

@@ -184,16 +184,16 @@ namespace UnifiedPOS.CheckScanner.V1_4 {
     public enum CheckImageClear : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CHK_CLR_ALL = 0,
+        All = 0,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CHK_CLR_BY_FILEID = 1,
+        FileId = 1,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CHK_CLR_BY_FILEINDEX = 2,
+        FileIndex = 2,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CHK_CLR_BY_IMAGETAGDATA = 3,
+        ImageTagData = 3,
     }
     
     /// <summary>
@@ -204,12 +204,12 @@ namespace UnifiedPOS.CheckScanner.V1_4 {
     public enum CheckImageLocate : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CHK_LOCATE_BY_FILEID = 0,
+        FileId = 0,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CHK_LOCATE_BY_FILEINDEX = 1,
+        FileIndex = 1,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        CHK_LOCATE_BY_IMAGETAGDATA = 2,
+        ImageTagData = 2,
     }
 }
