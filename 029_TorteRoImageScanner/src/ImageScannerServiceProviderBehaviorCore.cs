@@ -1702,32 +1702,12 @@ namespace TorteRo.ImageScanner
                         // The device is created on the session's worker thread, where all other
                         // device calls for this session run as well.
                         sessionContext.Device = new Microsoft.PointOfService.ImageScanner(sessionContext.DeviceName);
+                        ConcretizationDevice(sessionContext.Device).Open();
 
                         ConcretizationDevice(sessionContext.Device).DirectIOEvent += sessionContext.DeviceDirectIOEventHandler;
                         ConcretizationDevice(sessionContext.Device).ErrorEvent += sessionContext.DeviceErrorEventHandler;
                         ConcretizationDevice(sessionContext.Device).StatusUpdateEvent += sessionContext.DeviceStatusUpdateEventHandler;
                         ConcretizationDevice(sessionContext.Device).DataEvent += sessionContext.DeviceDataEventHandler;
-
-                        // Power notification is switched on only when the session asks for it and
-                        // the device reports Advanced power reporting; otherwise the device
-                        // default is kept.
-                        if (sessionContext.PowerNotify == Common.SwitchType.Enabled)
-                        {
-                            if ((ConcretizationDevice(sessionContext.Device).CapPowerReporting & Microsoft.PointOfService.PowerReporting.Advanced) == Microsoft.PointOfService.PowerReporting.Advanced)
-                            {
-                                ConcretizationDevice(sessionContext.Device).PowerNotify = Microsoft.PointOfService.PowerNotification.Enabled;
-                            }
-                        }
-                        // DeviceEnabled is set before FreezeEvents is cleared, so events are
-                        // released only once the device is already enabled.
-                        if (sessionContext.DeviceEnabled == Common.SwitchType.Enabled)
-                        {
-                            ConcretizationDevice(sessionContext.Device).DeviceEnabled = true;
-                        }
-                        if (sessionContext.FreezeEvents == Common.SwitchType.Disabled)
-                        {
-                            ConcretizationDevice(sessionContext.Device).FreezeEvents = false;
-                        }
                     });
             }
             catch(Microsoft.PointOfService.PosControlException ex)
@@ -2079,7 +2059,7 @@ namespace TorteRo.ImageScanner
                                         ((Microsoft.PointOfService.PosCommon)device).ResetStatistics(Microsoft.PointOfService.StatisticCategories.Manufacturer);
                                         break;
                                     case "U_":/*POS_S_CATEGORY_DEVICE_UNIFIED_POS*/
-                                        ((Microsoft.PointOfService.PosCommon)device).ResetStatistics(Microsoft.PointOfService.StatisticCategories.UnifiedPos);
+                                        ((Microsoft.PointOfService.PosCommon)device).ResetStatistics(Microsoft.PointOfService.StatisticCategories.Upos);
                                         break;
                                     default:
                                         ((Microsoft.PointOfService.PosCommon)device).ResetStatistic(BindKeyName);
@@ -2141,7 +2121,7 @@ namespace TorteRo.ImageScanner
                                         getResult = ((Microsoft.PointOfService.PosCommon)device).RetrieveStatistics(Microsoft.PointOfService.StatisticCategories.Manufacturer);
                                         break;
                                     case "U_":/*POS_S_CATEGORY_DEVICE_UNIFIED_POS*/
-                                        getResult = ((Microsoft.PointOfService.PosCommon)device).RetrieveStatistics(Microsoft.PointOfService.StatisticCategories.UnifiedPos);
+                                        getResult = ((Microsoft.PointOfService.PosCommon)device).RetrieveStatistics(Microsoft.PointOfService.StatisticCategories.Upos);
                                         break;
                                     default:
                                         getResult = ((Microsoft.PointOfService.PosCommon)device).RetrieveStatistic(BindKeyName);
@@ -2205,7 +2185,7 @@ namespace TorteRo.ImageScanner
                                         ((Microsoft.PointOfService.PosCommon)device).UpdateStatistics(Microsoft.PointOfService.StatisticCategories.Manufacturer, statistic.Value);
                                         break;
                                     case "U_":/*POS_S_CATEGORY_DEVICE_UNIFIED_POS*/
-                                        ((Microsoft.PointOfService.PosCommon)device).UpdateStatistics(Microsoft.PointOfService.StatisticCategories.UnifiedPos, statistic.Value);
+                                        ((Microsoft.PointOfService.PosCommon)device).UpdateStatistics(Microsoft.PointOfService.StatisticCategories.Upos, statistic.Value);
                                         break;
                                     default:
                                         ((Microsoft.PointOfService.PosCommon)device).UpdateStatistic(statistic.Name, statistic.Value);
