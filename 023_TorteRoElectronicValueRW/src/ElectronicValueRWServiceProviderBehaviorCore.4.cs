@@ -410,7 +410,7 @@ namespace TorteRo.ElectronicValueRW
                     // throw InvalidCastException, which ends in the general catch and is rethrown
                     // unmapped.
                     var Obj3 = (string)Obj;               //Encoded in ARTS Binary
-                    var Obj4 = ConvertResTxt2Mem(Context.IsLegacySO, Context.CodePageConversion, Obj3);  // convert ARTS to memory encoding
+                    var Obj4 = ConvertARTSBinaryToString(Context.IsLegacySO, Context.CodePageConversion, Obj3);  // convert ARTS to memory encoding
 
                     var device = ConcretizationDevice(Context.Device);
                     Obj2 = device.UpdateKey(Data, Obj4);
@@ -658,7 +658,7 @@ namespace TorteRo.ElectronicValueRW
                     // Same rule as UpdateKey: the device takes in-memory encoding, while the wire
                     // carries ARTS-binary text, so convert before calling and convert back after.
                     var Obj3 = (string)Obj;               //Encoded in ARTS Binary
-                    var Obj4 = ConvertResTxt2Mem(Context.IsLegacySO, Context.CodePageConversion, Obj3);  // convert ARTS to memory encoding
+                    var Obj4 = ConvertARTSBinaryToString(Context.IsLegacySO, Context.CodePageConversion, Obj3);  // convert ARTS to memory encoding
 
                     var device = ConcretizationDevice(Context.Device);
                     // Enum.ToObject does no range check, so any integer DataType passes through
@@ -755,7 +755,7 @@ namespace TorteRo.ElectronicValueRW
                     // The input needs the ARTS-to-memory conversion before the device call, as in
                     // the other Obj-carrying operations.
                     var Obj3 = (string)Obj;               //Encoded in ARTS Binary
-                    var Obj4 = ConvertResTxt2Mem(Context.IsLegacySO, Context.CodePageConversion, Obj3);  // convert ARTS to memory encoding
+                    var Obj4 = ConvertARTSBinaryToString(Context.IsLegacySO, Context.CodePageConversion, Obj3);  // convert ARTS to memory encoding
 
                     var device = ConcretizationDevice(Context.Device);
                     Obj2 = device.ActivateEVService(Data, Obj4);
@@ -811,7 +811,7 @@ namespace TorteRo.ElectronicValueRW
                     // The device expects in-memory encoding, so the ARTS-binary input is converted
                     // first.
                     var Obj3 = (string)Obj;               //Encoded in ARTS Binary
-                    var Obj4 = ConvertResTxt2Mem(Context.IsLegacySO, Context.CodePageConversion, Obj3);  // convert ARTS to memory encoding
+                    var Obj4 = ConvertARTSBinaryToString(Context.IsLegacySO, Context.CodePageConversion, Obj3);  // convert ARTS to memory encoding
 
                     var device = ConcretizationDevice(Context.Device);
                     Obj2 = device.CloseDailyEVService(Data, Obj4);
@@ -865,7 +865,7 @@ namespace TorteRo.ElectronicValueRW
                     // The ARTS-binary input is converted to in-memory encoding before the device
                     // sees it.
                     var Obj3 = (string)Obj;               //Encoded in ARTS Binary
-                    var Obj4 = ConvertResTxt2Mem(Context.IsLegacySO, Context.CodePageConversion, Obj3);  // convert ARTS to memory encoding
+                    var Obj4 = ConvertARTSBinaryToString(Context.IsLegacySO, Context.CodePageConversion, Obj3);  // convert ARTS to memory encoding
 
                     var device = ConcretizationDevice(Context.Device);
                     Obj2 = device.DeactivateEVService(Data, Obj4);

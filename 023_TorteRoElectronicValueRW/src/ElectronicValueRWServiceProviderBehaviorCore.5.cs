@@ -13,27 +13,6 @@ namespace TorteRo.ElectronicValueRW
     public partial class ElectronicValueRWServiceProviderBehaviorCore : ServiceProviderBehavior, UnifiedPOS.ElectronicValueRW.V1_4.ElectronicValueRW, IDisposable
     {
         /// <summary>
-        /// Maps Microsoft POS error enums to their wire equivalents. It is keyed by Enum so one
-        /// table covers ErrorCode, ErrorLocus and ErrorResponse. A value missing here makes the
-        /// lookups in PollForUPOSEvent throw KeyNotFoundException.
-        /// </summary>
-        private static Dictionary<Enum, Enum> EventConvert = new Dictionary<Enum, Enum>()
-        {
-            { Microsoft.PointOfService.ErrorCode.Busy, UnifiedPOS.ElectronicValueRW.V1_4.ErrorCode.Busy },
-            { Microsoft.PointOfService.ErrorCode.Extended, UnifiedPOS.ElectronicValueRW.V1_4.ErrorCode.Extended },
-            { Microsoft.PointOfService.ErrorCode.Failure, UnifiedPOS.ElectronicValueRW.V1_4.ErrorCode.Failure },
-            { Microsoft.PointOfService.ErrorCode.Timeout, UnifiedPOS.ElectronicValueRW.V1_4.ErrorCode.Timeout },
-            { Microsoft.PointOfService.ErrorLocus.Input, UnifiedPOS.ElectronicValueRW.V1_4.ErrorLocus.Input },
-            { Microsoft.PointOfService.ErrorLocus.InputAsync, UnifiedPOS.ElectronicValueRW.V1_4.ErrorLocus.InputAsync },
-            { Microsoft.PointOfService.ErrorLocus.Output, UnifiedPOS.ElectronicValueRW.V1_4.ErrorLocus.Output },
-            { Microsoft.PointOfService.ErrorLocus.OutputAsync, UnifiedPOS.ElectronicValueRW.V1_4.ErrorLocus.OutputAsync },
-            { Microsoft.PointOfService.ErrorResponse.ClearInput, UnifiedPOS.ElectronicValueRW.V1_4.ErrorResponse.ClearInput },
-            { Microsoft.PointOfService.ErrorResponse.ClearInputProperties, UnifiedPOS.ElectronicValueRW.V1_4.ErrorResponse.ClearInputProperties },
-            { Microsoft.PointOfService.ErrorResponse.Continue, UnifiedPOS.ElectronicValueRW.V1_4.ErrorResponse.Continue },
-            { Microsoft.PointOfService.ErrorResponse.Retry, UnifiedPOS.ElectronicValueRW.V1_4.ErrorResponse.Retry },
-        };
-
-        /// <summary>
         /// Long-poll for the next device event on a session in polling mode. It returns null when
         /// the wait times out or a newer poll on the same session takes over. Otherwise it returns
         /// one wire event built from the session's current DeviceEventArgs.

@@ -145,6 +145,22 @@ namespace TorteRo.ElectronicValueRW
             {UnifiedPOS.ElectronicValueRW.V1_4.PaymentMedia.Debit, Microsoft.PointOfService.PaymentMedia.Debit},
             {UnifiedPOS.ElectronicValueRW.V1_4.PaymentMedia.ElectronicMoney, Microsoft.PointOfService.PaymentMedia.ElectronicMoney},
             {UnifiedPOS.ElectronicValueRW.V1_4.PaymentMedia.Unspecified, Microsoft.PointOfService.PaymentMedia.Unspecified},
+            {Microsoft.PointOfService.CreditTransactionType.Sales, UnifiedPOS.ElectronicValueRW.V1_4.CreditTransactionType.Sales},
+            {Microsoft.PointOfService.CreditTransactionType.Void, UnifiedPOS.ElectronicValueRW.V1_4.CreditTransactionType.Void},
+            {Microsoft.PointOfService.CreditTransactionType.Refund, UnifiedPOS.ElectronicValueRW.V1_4.CreditTransactionType.Refund},
+            {Microsoft.PointOfService.CreditTransactionType.VoidPreSales, UnifiedPOS.ElectronicValueRW.V1_4.CreditTransactionType.VoidPreSales},
+            {Microsoft.PointOfService.CreditTransactionType.Completion, UnifiedPOS.ElectronicValueRW.V1_4.CreditTransactionType.Completion},
+            {Microsoft.PointOfService.CreditTransactionType.PreSales, UnifiedPOS.ElectronicValueRW.V1_4.CreditTransactionType.PreSales},
+            {Microsoft.PointOfService.CreditTransactionType.CheckCard, UnifiedPOS.ElectronicValueRW.V1_4.CreditTransactionType.CheckCard},
+            {Microsoft.PointOfService.CreditTransactionType.CashDeposit, UnifiedPOS.ElectronicValueRW.V1_4.CreditTransactionType.CashDeposit},
+            {UnifiedPOS.ElectronicValueRW.V1_4.CreditTransactionType.Sales, Microsoft.PointOfService.CreditTransactionType.Sales},
+            {UnifiedPOS.ElectronicValueRW.V1_4.CreditTransactionType.Void, Microsoft.PointOfService.CreditTransactionType.Void},
+            {UnifiedPOS.ElectronicValueRW.V1_4.CreditTransactionType.Refund, Microsoft.PointOfService.CreditTransactionType.Refund},
+            {UnifiedPOS.ElectronicValueRW.V1_4.CreditTransactionType.VoidPreSales, Microsoft.PointOfService.CreditTransactionType.VoidPreSales},
+            {UnifiedPOS.ElectronicValueRW.V1_4.CreditTransactionType.Completion, Microsoft.PointOfService.CreditTransactionType.Completion},
+            {UnifiedPOS.ElectronicValueRW.V1_4.CreditTransactionType.PreSales, Microsoft.PointOfService.CreditTransactionType.PreSales},
+            {UnifiedPOS.ElectronicValueRW.V1_4.CreditTransactionType.CheckCard, Microsoft.PointOfService.CreditTransactionType.CheckCard},
+            {UnifiedPOS.ElectronicValueRW.V1_4.CreditTransactionType.CashDeposit, Microsoft.PointOfService.CreditTransactionType.CashDeposit},
         };
 
         /// <summary>

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Reflection;
 using TorteRo.Common;
 using System.ServiceModel;
-using OpenPOS.Devices;
 using UnifiedPOS.ElectronicValueRW.V1_4;
 using Microsoft.PointOfService;
 using ErrorCode = UnifiedPOS.ElectronicValueRW.V1_4.ErrorCode;
@@ -316,10 +315,10 @@ namespace TorteRo.ElectronicValueRW
                 {
                     result = (System.String)ConcretizationDevice(sessionContext.Device).AdditionalSecurityInformation;
                     // This is the only getter here that passes a device string through
-                    // StringConvertFromDevice, using the session's IsLegacySO and
+                    // ConvertStringToARTSBinary, using the session's IsLegacySO and
                     // CodePageConversion settings; it runs on the worker thread, before the value
                     // leaves the delegate.
-                    result = StringConvertFromDevice(sessionContext.IsLegacySO, sessionContext.CodePageConversion, result);
+                    result = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, result);
                 });
 
                 return result;
@@ -352,10 +351,10 @@ namespace TorteRo.ElectronicValueRW
                 sessionContext.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate()
                 {
                     // This mirrors the getter: the client string is converted with
-                    // StringConvertToDevice, using the same session settings, before it is
+                    // ConvertARTSBinaryToString, using the same session settings, before it is
                     // assigned to the device. Keep the two conversions paired so that a value
                     // written and then read back passes through matching conversions.
-                    string result = StringConvertToDevice(sessionContext.IsLegacySO, sessionContext.CodePageConversion, AdditionalSecurityInformation);
+                    string result = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, AdditionalSecurityInformation);
                     ConcretizationDevice(sessionContext.Device).AdditionalSecurityInformation = (System.String)result;
                 });
             }

@@ -1,0 +1,568 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace UnifiedPOS.ElectronicValueRW.V1_4
+{
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public partial class UposVersion
+    {
+        [DataMember]
+        public int Major { get; set; }
+        [DataMember]
+        public int Minor { get; set; }
+        [DataMember]
+        public int Build { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public partial class UposException
+    {
+        [DataMember]
+        public ErrorCode ErrorCode { get; set; }
+        [DataMember]
+        public int ErrorCodeExtended { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public partial class DirectIOData
+    {
+        [DataMember]
+        public int Data { get; set; }
+        [DataMember]
+        public object Obj { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public partial class Statistic
+    {
+        [DataMember]
+        public string Name { get; set; }
+        [DataMember]
+        public string Value { get; set; }
+    }
+
+    [CollectionDataContract(ItemName = "Statistic", Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public partial class StatisticList : List<Statistic>
+    {
+    }
+
+    [CollectionDataContract(ItemName = "PropertyName", Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public partial class PropertyNameList : List<string>
+    {
+    }
+
+    [CollectionDataContract(ItemName = "Parameter", Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public partial class ParameterList : Dictionary<string, object>
+    {
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public partial class ElectronicValueRWEvent
+    {
+        [DataMember]
+        public DataEvent DataEvent { get; set; }
+        [DataMember]
+        public DataContainedEvent DataContainedEvent { get; set; }
+        [DataMember]
+        public DirectIOEvent DirectIOEvent { get; set; }
+        [DataMember]
+        public ErrorEvent ErrorEvent { get; set; }
+        [DataMember]
+        public OutputCompleteEvent OutputCompleteEvent { get; set; }
+        [DataMember]
+        public StatusUpdateEvent StatusUpdateEvent { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public partial class ElectronicValueRWEventResponse
+    {
+        [DataMember]
+        public DataEventResponse DataEventResponse { get; set; }
+        [DataMember]
+        public DataContainedEventResponse DataContainedEventResponse { get; set; }
+        [DataMember]
+        public DirectIOEventResponse DirectIOEventResponse { get; set; }
+        [DataMember]
+        public ErrorEventResponse ErrorEventResponse { get; set; }
+        [DataMember]
+        public OutputCompleteEventResponse OutputCompleteEventResponse { get; set; }
+        [DataMember]
+        public StatusUpdateEventResponse StatusUpdateEventResponse { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public partial class DataEvent
+    {
+        [DataMember]
+        public string Source { get; set; }
+        [DataMember]
+        public int EventID { get; set; }
+        [DataMember]
+        public DateTime TimeStamp { get; set; }
+        [DataMember]
+        public int Status { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public partial class DataEventResponse
+    {
+        [DataMember]
+        public int EventID { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public partial class DataContainedEvent
+    {
+        [DataMember]
+        public string Source { get; set; }
+        [DataMember]
+        public int EventID { get; set; }
+        [DataMember]
+        public DateTime TimeStamp { get; set; }
+        [DataMember]
+        public int Status { get; set; }
+        [DataMember]
+        public ParameterList Parameters { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public partial class DataContainedEventResponse
+    {
+        [DataMember]
+        public int EventID { get; set; }
+        [DataMember]
+        public bool SetDataEventEnabled { get; set; }
+        [DataMember]
+        public bool CallClearInputProperties { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public partial class DirectIOEvent
+    {
+        [DataMember]
+        public string Source { get; set; }
+        [DataMember]
+        public int EventID { get; set; }
+        [DataMember]
+        public DateTime TimeStamp { get; set; }
+        [DataMember]
+        public int EventNumber { get; set; }
+        [DataMember]
+        public int Data { get; set; }
+        [DataMember]
+        public object Obj { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public partial class DirectIOEventResponse
+    {
+        [DataMember]
+        public int EventID { get; set; }
+        [DataMember]
+        public DirectIOData DirectIOData { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public partial class ErrorEvent
+    {
+        [DataMember]
+        public string Source { get; set; }
+        [DataMember]
+        public int EventID { get; set; }
+        [DataMember]
+        public DateTime TimeStamp { get; set; }
+        [DataMember]
+        public ErrorCode ErrorCode { get; set; }
+        [DataMember]
+        public int ErrorCodeExtended { get; set; }
+        [DataMember]
+        public ErrorLocus ErrorLocus { get; set; }
+        [DataMember]
+        public ErrorResponse ErrorResponse { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public partial class ErrorEventResponse
+    {
+        [DataMember]
+        public int EventID { get; set; }
+        [DataMember]
+        public ErrorResponse ErrorResponse { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public partial class OutputCompleteEvent
+    {
+        [DataMember]
+        public string Source { get; set; }
+        [DataMember]
+        public int EventID { get; set; }
+        [DataMember]
+        public DateTime TimeStamp { get; set; }
+        [DataMember]
+        public int OutputID { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public partial class OutputCompleteEventResponse
+    {
+        [DataMember]
+        public int EventID { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public partial class StatusUpdateEvent
+    {
+        [DataMember]
+        public string Source { get; set; }
+        [DataMember]
+        public int EventID { get; set; }
+        [DataMember]
+        public DateTime TimeStamp { get; set; }
+        [DataMember]
+        public int Status { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public partial class StatusUpdateEventResponse
+    {
+        [DataMember]
+        public int EventID { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public partial class EVRWResult
+    {
+        [DataMember]
+        public int Data { get; set; }
+        [DataMember]
+        public object Obj { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public partial class AccessDataData
+    {
+        [DataMember]
+        public int Data { get; set; }
+        [DataMember]
+        public object Obj { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public partial class ActivateEVServiceData
+    {
+        [DataMember]
+        public int Data { get; set; }
+        [DataMember]
+        public object Obj { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public partial class CloseDailyEVServiceData
+    {
+        [DataMember]
+        public int Data { get; set; }
+        [DataMember]
+        public object Obj { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public partial class DeactivateEVServiceData
+    {
+        [DataMember]
+        public int Data { get; set; }
+        [DataMember]
+        public object Obj { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public enum ErrorCode
+    {
+        [EnumMember]
+        Closed = 0,
+        [EnumMember]
+        Claimed = 1,
+        [EnumMember]
+        NotClaimed = 2,
+        [EnumMember]
+        NoService = 3,
+        [EnumMember]
+        Disabled = 4,
+        [EnumMember]
+        Illegal = 5,
+        [EnumMember]
+        NoHardware = 6,
+        [EnumMember]
+        Offline = 7,
+        [EnumMember]
+        NoExist = 8,
+        [EnumMember]
+        Exists = 9,
+        [EnumMember]
+        Failure = 10,
+        [EnumMember]
+        Timeout = 11,
+        [EnumMember]
+        Busy = 12,
+        [EnumMember]
+        Extended = 13,
+        [EnumMember]
+        Deprecated = 14,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public enum ErrorLocus
+    {
+        [EnumMember]
+        Input = 0,
+        [EnumMember]
+        InputData = 1,
+        [EnumMember]
+        Output = 2,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public enum ErrorResponse
+    {
+        [EnumMember]
+        Clear = 0,
+        [EnumMember]
+        Continue = 1,
+        [EnumMember]
+        Retry = 2,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public enum PowerReporting
+    {
+        [EnumMember]
+        None = 0,
+        [EnumMember]
+        Standard = 1,
+        [EnumMember]
+        Advanced = 2,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public enum PowerNotification
+    {
+        [EnumMember]
+        Disabled = 0,
+        [EnumMember]
+        Enabled = 1,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public enum PowerState
+    {
+        [EnumMember]
+        Unknown = 0,
+        [EnumMember]
+        Online = 1,
+        [EnumMember]
+        Off = 2,
+        [EnumMember]
+        Offline = 3,
+        [EnumMember]
+        OffOffline = 4,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public enum ControlState
+    {
+        [EnumMember]
+        Closed = 0,
+        [EnumMember]
+        Idle = 1,
+        [EnumMember]
+        Busy = 2,
+        [EnumMember]
+        Error = 3,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public enum HealthCheckLevel
+    {
+        [EnumMember]
+        Internal = 0,
+        [EnumMember]
+        External = 1,
+        [EnumMember]
+        Interactive = 2,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public enum CompareFirmwareResult
+    {
+        [EnumMember]
+        Older = 0,
+        [EnumMember]
+        Same = 1,
+        [EnumMember]
+        Newer = 2,
+        [EnumMember]
+        Different = 3,
+        [EnumMember]
+        Unknown = 4,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public enum DetectionState
+    {
+        [EnumMember]
+        Start = 0,
+        [EnumMember]
+        Success = 1,
+        [EnumMember]
+        Failure = 2,
+        [EnumMember]
+        Cancel = 3,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public enum LogState
+    {
+        [EnumMember]
+        Ok = 0,
+        [EnumMember]
+        NearFull = 1,
+        [EnumMember]
+        Full = 2,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public enum TransactionLogType
+    {
+        [EnumMember]
+        Settlement = 0,
+        [EnumMember]
+        Reporting = 1,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public enum BeginDetectionType
+    {
+        [EnumMember]
+        Any = 0,
+        [EnumMember]
+        Specific = 1,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public enum TransactionControl
+    {
+        [EnumMember]
+        Transaction = 0,
+        [EnumMember]
+        Normal = 1,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public enum PINEntryType
+    {
+        [EnumMember]
+        Input = 0,
+        [EnumMember]
+        Offline = 1,
+        [EnumMember]
+        Encrypt = 2,
+        [EnumMember]
+        Emergency = 3,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public enum TrainingModeState
+    {
+        [EnumMember]
+        Off = 0,
+        [EnumMember]
+        On = 1,
+        [EnumMember]
+        Virtual = 2,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public enum CATLogs
+    {
+        [EnumMember]
+        None = 0,
+        [EnumMember]
+        Reporting = 1,
+        [EnumMember]
+        Settlement = 2,
+        [EnumMember]
+        ReportingSettlement = 3,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public enum PaymentMedia
+    {
+        [EnumMember]
+        Unspecified = 0,
+        [EnumMember]
+        Credit = 1,
+        [EnumMember]
+        Debit = 2,
+        [EnumMember]
+        ElectronicMoney = 3,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public enum PaymentCondition
+    {
+        [EnumMember]
+        Lump = 0,
+        [EnumMember]
+        Bonus1 = 1,
+        [EnumMember]
+        Bonus2 = 2,
+        [EnumMember]
+        Bonus3 = 3,
+        [EnumMember]
+        Bonus4 = 4,
+        [EnumMember]
+        Bonus5 = 5,
+        [EnumMember]
+        BonusCombination1 = 6,
+        [EnumMember]
+        BonusCombination2 = 7,
+        [EnumMember]
+        BonusCombination3 = 8,
+        [EnumMember]
+        BonusCombination4 = 9,
+        [EnumMember]
+        Installment1 = 10,
+        [EnumMember]
+        Installment2 = 11,
+        [EnumMember]
+        Installment3 = 12,
+        [EnumMember]
+        Revolving = 13,
+        [EnumMember]
+        Debit = 14,
+        [EnumMember]
+        ElectronicMoney = 15,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/ElectronicValueRW/")]
+    public enum CreditTransactionType
+    {
+        [EnumMember]
+        Sales = 0,
+        [EnumMember]
+        Void = 1,
+        [EnumMember]
+        Refund = 2,
+        [EnumMember]
+        VoidPreSales = 3,
+        [EnumMember]
+        Completion = 4,
+        [EnumMember]
+        PreSales = 5,
+        [EnumMember]
+        CheckCard = 6,
+        [EnumMember]
+        CashDeposit = 7,
+    }
+}
