@@ -2,7 +2,6 @@ using System;
 
 using System.ServiceModel;
 using TorteRo.Common;
-using TorteRo.IndividualRecognition.Jposloader;
 using UnifiedPOS.IndividualRecognition.V1_4;
 using System.Configuration;
 
