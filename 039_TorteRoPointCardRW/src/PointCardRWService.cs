@@ -7,12 +7,7 @@ using System.ServiceModel.Description;
 using System.ServiceModel.Channels;
 
 using UnifiedPOS;
-using UnifiedPOS.Contract;
 using UnifiedPOS.PointCardRW;
-using UnifiedPOS.PointCardRW_V1_4;
-using UnifiedPOS.PointCardRW_V1_4.ProxyAssembly;
-using UnifiedPOS.PointCardRW_V1_4.Service;
-using UnifiedPOS.ErrorInfo;
 using UnifiedPOS.PointCardRW.V1_4;
 
 using TorteRo.Common;

@@ -186,12 +186,13 @@ namespace TorteRo.PointCardRW
                         // The handlers are attached and the device is stored on the session before
                         // Open. This way the cleanup in the catch block can reach and dispose it
                         // if Open fails.
-                        var pcrw = CreateDevice(deviceName);
-                        pcrw.StatusUpdateEvent += session.StatusUpdateEventHandler;
-                        pcrw.DirectIOEvent += session.DirectIOEventHandler;
-                        pcrw.DataEvent += session.DataEventHandler;
-                        pcrw.ErrorEvent += session.ErrorEventHandler;
-                        pcrw.OutputCompleteEvent += session.OutputCompleteEventHandler;
+                        OpenDeviceInSessionContext(session, DeviceType.PointCardRW, deviceName);
+                        var pcrw = ConcretizationDevice(session.Device);
+                        pcrw.StatusUpdateEvent += session.DeviceStatusUpdateEventHandler;
+                        pcrw.DirectIOEvent += session.DeviceDirectIOEventHandler;
+                        pcrw.DataEvent += session.DeviceDataEventHandler;
+                        pcrw.ErrorEvent += session.DeviceErrorEventHandler;
+                        pcrw.OutputCompleteEvent += session.DeviceOutputCompleteEventHandler;
 
                         session.Device = pcrw;
 
@@ -480,10 +481,10 @@ namespace TorteRo.PointCardRW
                 {
                     // Incoming text is converted to the device's code page before it is sent,
                     // using the session's legacy flag and conversion setting.
-                    var tdata = ConvertStringCodePage(session.IsLegacySO, session.CodePageConversion, Data);
+                    var tdata = ConvertARTSBinaryToString(session.IsLegacySO, session.CodePageConversion, Data);
                               
                     var pcrw = ConcretizationDevice(session.Device);
-                    pcrw.PrintWrite((Microsoft.PointOfService.PointCardAreas)Convert[Kind], HPosition, VPosition, GetProperStringData(tdata));
+                    pcrw.PrintWrite((Microsoft.PointOfService.PointCardAreas)Convert[Kind], HPosition, VPosition, ProcessEscapeSequence(tdata));
                 });
             }
             catch (PosControlException exception)
@@ -536,10 +537,10 @@ namespace TorteRo.PointCardRW
                 {
                     // Data is converted the same way as in PrintWrite, so validation checks the
                     // same bytes that would be written.
-                    var tdata = ConvertStringCodePage(session.IsLegacySO, session.CodePageConversion, Data);
+                    var tdata = ConvertARTSBinaryToString(session.IsLegacySO, session.CodePageConversion, Data);
                     
                     var pcrw = ConcretizationDevice(session.Device);
-                    pcrw.ValidateData(GetProperStringData(tdata));
+                    pcrw.ValidateData(ProcessEscapeSequence(tdata));
                 });
             }
             catch (PosControlException exception)
@@ -683,7 +684,7 @@ namespace TorteRo.PointCardRW
                     // InvalidCastException, which reaches the general catch and is rethrown to the
                     // caller unchanged rather than mapped to a fault.
                     string inputdata = (string)Obj;
-                    string eData = ConvertStringCodePage(session.IsLegacySO, session.CodePageConversion, inputdata);
+                    string eData = ConvertARTSBinaryToString(session.IsLegacySO, session.CodePageConversion, inputdata);
 
                     var pcrw = ConcretizationDevice(session.Device);
                     pdata = pcrw.DirectIO(Command, Data, eData);
@@ -730,10 +731,10 @@ namespace TorteRo.PointCardRW
                     // the restore on the last line is skipped and the device is left frozen.
                     ConcretizationDevice(session.Device).FreezeEvents = true;
                     // Runs before the device's own Release, while the claim is still held.
-                    ReleaseUnreleaseResources(session);
+                    WaitForEventHandlerReturned(session);
                     ConcretizationDevice(session.Device).Release();
                     // Runs only after the device has released its claim.
-                    ReleaseResources(session);
+                    DeleteAsyncTemporaryFiles(session);
                     ConcretizationDevice(session.Device).FreezeEvents = FreezeEvents;
                 });
             }

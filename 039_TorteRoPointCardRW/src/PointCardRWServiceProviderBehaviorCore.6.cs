@@ -207,8 +207,8 @@ namespace TorteRo.PointCardRW {
         /// <exception cref="FaultException{UposException}"/>
         public virtual UnifiedPOS.PointCardRW.V1_4.CompareFirmwareResult CompareFirmwareVersion(string ConsumerID, string FirmwareFileName) {
             try {
-                // CfrUnknown is what the caller gets if the callback never assigns result.
-                var result = UnifiedPOS.PointCardRW.V1_4.CompareFirmwareResult.CfrUnknown;
+                // Unknown is what the caller gets if the callback never assigns result.
+                var result = UnifiedPOS.PointCardRW.V1_4.CompareFirmwareResult.Unknown;
                 // The callback receives the temp file path, so the session for ConsumerID is
                 // looked up only after the firmware file has been turned into that temp file.
                 UriToTempFileHelper.UriToTempFileExecuteTargetMethod(FirmwareFileName, true, (string tempFileName) => {
@@ -337,10 +337,10 @@ namespace TorteRo.PointCardRW {
                                 if((ex is System.TimeoutException) || (ex is System.ServiceModel.EndpointNotFoundException)) {
                                     timeoutRecovery = true;
                                     if(sessionContext.IsClosed) {
-                                        Trace(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                        LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                         break;
                                     } else {
-                                        Trace(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                        LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                     }
                                 } else {
                                     break;
@@ -408,7 +408,7 @@ namespace TorteRo.PointCardRW {
                                 // The remarks above give the rule: the device's Object needs
                                 // converting only when IsLegacySO is true. The consumer's reply is
                                 // converted the other way before it is written back.
-                                string direcIObj = ConvertARTSStringToBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, devObj);
+                                string direcIObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, devObj);
                                 var direcIOEventData = consumerEventPort.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, direcIObj);
                                 // Writing Data and Object back into the event args is how the
                                 // consumer's reply is handed back to the code that raised this
@@ -419,10 +419,10 @@ namespace TorteRo.PointCardRW {
                                 if((ex is System.TimeoutException) || (ex is System.ServiceModel.EndpointNotFoundException)) {
                                     timeoutRecovery = true;
                                     if(sessionContext.IsClosed) {
-                                        Trace(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                        LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                         break;
                                     } else {
-                                        Trace(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                        LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                     }
                                 } else {
                                     break;
@@ -492,14 +492,14 @@ namespace TorteRo.PointCardRW {
                                 if((ex is System.TimeoutException) || (ex is System.ServiceModel.EndpointNotFoundException)) {
                                     timeoutRecovery = true;
                                     if(sessionContext.IsClosed) {
-                                        Trace(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                        LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                         // With the session closed, no consumer can answer, so the
                                         // error is cleared rather than left at the response the
                                         // device proposed.
                                         e.ErrorResponse = Microsoft.PointOfService.ErrorResponse.Clear;
                                         break;
                                     } else {
-                                        Trace(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                        LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                     }
                                 } else {
                                     // Any other failure leaves e.ErrorResponse at the value the
@@ -558,10 +558,10 @@ namespace TorteRo.PointCardRW {
                                 if((ex is System.TimeoutException) || (ex is System.ServiceModel.EndpointNotFoundException)) {
                                     timeoutRecovery = true;
                                     if(sessionContext.IsClosed) {
-                                        Trace(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                        LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                         break;
                                     } else {
-                                        Trace(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                        LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                     }
                                 } else {
                                     break;
@@ -613,10 +613,10 @@ namespace TorteRo.PointCardRW {
                                 if((ex is System.TimeoutException) || (ex is System.ServiceModel.EndpointNotFoundException)) {
                                     timeoutRecovery = true;
                                     if(sessionContext.IsClosed) {
-                                        Trace(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                        LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                         break;
                                     } else {
-                                        Trace(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                        LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                     }
                                 } else {
                                     break;

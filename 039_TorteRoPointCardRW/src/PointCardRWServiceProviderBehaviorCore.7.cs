@@ -424,7 +424,7 @@ namespace TorteRo.PointCardRW
                 return;
             }
             var physicalDevice = ConcretizationDevice(sessionContext.Device);
-            if (physicalDevice.State != ControlState.Closed)
+            if (physicalDevice.State != Microsoft.PointOfService.ControlState.Closed)
             {
                 // Events are frozen first so no new ones are raised. In-flight handlers are then
                 // allowed to return before Close, which keeps a handler from running against a

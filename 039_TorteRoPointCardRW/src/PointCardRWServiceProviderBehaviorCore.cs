@@ -12,12 +12,6 @@ namespace TorteRo.PointCardRW
         private UposVersion _deviceControlVersion;
         private UposVersion _wsposVersion;
         /// <summary>
-        /// Maps Microsoft.PointOfService enums to the matching UnifiedPOS.PointCardRW.V1_4 enums,
-        /// keyed by the library value. Every error handler and GetCardState index it directly, so
-        /// it must hold each code the device can raise before any request runs.
-        /// </summary>
-        private static Dictionary<Enum, Enum> Convert;
-        /// <summary>
         /// Hidden so that every instance must supply the description, versions and timeout period
         /// through the public constructor.
         /// </summary>
