@@ -1168,10 +1168,10 @@ namespace TorteRo.POSKeyboard
                     ISessionContext sessionContext = GetSessionContext(ConsumerID);
                     sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(delegate()
                     {
-                        // The driver bus method is looked up from the configured device name
-                        // before the device instance is obtained.
-                        string busMethodName = ArtsConfigurationFactory.GetPluginDriverBusMethodName(sessionContext.DeviceName);
-                        POS_Keyboard_1_4 device = POSKeyboardHolder.GetPOSKeyboardInstance(sessionContext.DeviceName, busMethodName);
+                        // The device is found by the DeviceName taken from endpoint configuration.
+                        Microsoft.PointOfService.PosExplorer posExplorer = new Microsoft.PointOfService.PosExplorer();
+                        POS_Keyboard_1_4 device = (POS_Keyboard_1_4)posExplorer.CreateInstance(posExplorer.GetDevice(Microsoft.PointOfService.DeviceType.PosKeyboard, sessionContext.DeviceName));
+                        device.Open();
                         device.DirectIOEvent += new Microsoft.PointOfService.DirectIOEventHandler(sessionContext.DeviceDirectIOEventHandler);
                         device.ErrorEvent += new Microsoft.PointOfService.DeviceErrorEventHandler(sessionContext.DeviceErrorEventHandler);
                         device.StatusUpdateEvent += new Microsoft.PointOfService.StatusUpdateEventHandler(sessionContext.DeviceStatusUpdateEventHandler);
