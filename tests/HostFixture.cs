@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
+using System.Threading;
 using Xunit;
 
 namespace WSPOS.Tests
@@ -30,6 +31,8 @@ namespace WSPOS.Tests
             {
                 output.AppendLine(line);
             }
+            // The rest is read on as well, so a host that keeps writing never blocks on a full pipe.
+            new Thread(() => host.StandardOutput.ReadToEnd()) { IsBackground = true }.Start();
         }
 
         /// <summary>What the host printed while it started its services.</summary>

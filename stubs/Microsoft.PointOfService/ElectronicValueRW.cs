@@ -132,7 +132,7 @@ namespace Microsoft.PointOfService
         public string CardCompanyId { get { return ""; } }
         public string CenterResultCode { get { return ""; } }
         public string DailyLog { get { return ""; } }
-        public PaymentCondition PaymentCondition { get { return PaymentCondition.Lump; } }
+        public UnifiedPOS.ElectronicValueRW.V1_4.PaymentCondition PaymentCondition { get { return UnifiedPOS.ElectronicValueRW.V1_4.PaymentCondition.Lump; } }
         public string PaymentDetail { get { return ""; } }
 
         public void ClearOutput()

@@ -50,14 +50,6 @@ namespace Microsoft.PointOfService
         Track6 = 0x20,
     }
 
-    public enum MapMode
-    {
-        Dots = 1,
-        Twips = 2,
-        English = 3,
-        Metric = 4,
-    }
-
     public enum Rotation
     {
         Normal = 0x0001,
