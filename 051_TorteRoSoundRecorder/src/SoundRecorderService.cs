@@ -1,4 +1,5 @@
 using System.Configuration;
+using System.Linq;
 using System.ServiceModel;
 
 using Microsoft.PointOfService;
