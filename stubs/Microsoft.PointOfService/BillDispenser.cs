@@ -5,21 +5,21 @@
 // a change of it raises a StatusUpdateEvent (11 empty, 12 nearly empty, 13 empty ok). With
 // AsyncMode set, DispenseCash returns at once and a StatusUpdateEvent 91 (async) tells that it ended,
 // with AsyncResultCode / AsyncResultCodeExtended holding its result.
-using System;
-using System.Collections.Generic;
 using System.Linq;
 
 namespace Microsoft.PointOfService
 {
-    public class BillDispenser : PosDevice
+    public class BillDispenser : CashDevice
     {
         private const int NearEmptyPieces = 3;
-        private readonly CashStore cash = new CashStore();
         private readonly CashAsync asyncWork = new CashAsync();
-        private readonly string[] currencyCodes = { "EUR", "USD" };
-        private string currencyCode = "EUR";
         private int currentExit = 1;
         private CashChangerStatus deviceStatus = CashChangerStatus.Empty;
+
+        public BillDispenser()
+            : base(CashCountType.Bill)
+        {
+        }
 
         public bool CapDiscrepancy { get { VerifyOpen(); return false; } }
         public bool CapEmptySensor { get { VerifyOpen(); return true; } }
@@ -30,24 +30,11 @@ namespace Microsoft.PointOfService
         public int AsyncResultCode { get { return asyncWork.ResultCode; } }
         public int AsyncResultCodeExtended { get { return asyncWork.ResultCodeExtended; } }
 
-        public string CurrencyCode
-        {
-            get { VerifyOpen(); return currencyCode; }
-            set
-            {
-                VerifyOpen();
-                if (!currencyCodes.Contains(value))
-                {
-                    throw new PosControlException("Currency not handled: " + value, ErrorCode.Illegal);
-                }
-                currencyCode = value;
-            }
-        }
-
-        public string[] CurrencyCodeList { get { VerifyOpen(); return currencyCodes.ToArray(); } }
+        public string CurrencyCode { get { return Currency; } set { Currency = value; } }
+        public string[] CurrencyCodeList { get { return Currencies; } }
 
         /// <summary>The bill values the dispenser holds.</summary>
-        public CashUnits CurrencyCashList { get { VerifyOpen(); lock (cash) { return new CashUnits(cash.Values(CashCountType.Bill), new int[0]); } } }
+        public CashUnits CurrencyCashList { get { VerifyOpen(); lock (Cash) { return new CashUnits(Cash.Values(CashCountType.Bill), new int[0]); } } }
 
         /// <summary>The bill values the current exit can dispense: all of them, there is one exit.</summary>
         public CashUnits ExitCashList { get { return CurrencyCashList; } }
@@ -70,29 +57,6 @@ namespace Microsoft.PointOfService
 
         public CashChangerStatus DeviceStatus { get { VerifyOpen(); return deviceStatus; } }
 
-        public void AdjustCashCounts(IEnumerable<CashCount> cashCounts)
-        {
-            VerifyEnabled();
-            if (cashCounts.Any(c => c.Type != CashCountType.Bill))
-            {
-                throw new PosControlException("A bill dispenser holds bills only.", ErrorCode.Illegal);
-            }
-            lock (cash)
-            {
-                cash.Set(cashCounts);
-                UpdateStatus();
-            }
-        }
-
-        public CashCounts ReadCashCounts()
-        {
-            VerifyEnabled();
-            lock (cash)
-            {
-                return new CashCounts(cash.Read(), false);
-            }
-        }
-
         public void DispenseCash(CashCount[] cashCounts)
         {
             VerifyEnabled();
@@ -105,22 +69,17 @@ namespace Microsoft.PointOfService
 
         private void Dispense(CashCount[] cashCounts)
         {
-            lock (cash)
+            lock (Cash)
             {
-                cash.Take(cashCounts);
-                WriteOutput("DispenseCash " + currencyCode + " exit " + currentExit + ": " + CashStore.Describe(cashCounts));
-                UpdateStatus();
+                Cash.Take(cashCounts);
+                WriteOutput("DispenseCash " + Currency + " exit " + currentExit + ": " + CashStore.Describe(cashCounts));
+                CashChanged();
             }
         }
 
-        private void UpdateStatus()
+        protected override void CashChanged()
         {
-            CashChangerStatus status = cash.EmptyStatus(NearEmptyPieces);
-            if (status != deviceStatus)
-            {
-                deviceStatus = status;
-                QueueStatusUpdate(status == CashChangerStatus.Ok ? 13 : (int)status);
-            }
+            ReportEmpty(ref deviceStatus, NearEmptyPieces);
         }
     }
 }

@@ -1,6 +1,7 @@
-// Stand-in for POS for .NET (Microsoft.PointOfService): the cash types the cash devices share
-// (BillDispenser, CashChanger, CoinDispenser, CoinAcceptor): a count of one denomination, the
-// denominations a device handles, the counts it read, and the cash a device holds.
+// Stand-in for POS for .NET (Microsoft.PointOfService): what the simulated cash devices share
+// (BillDispenser, CashChanger, CoinDispenser, CoinAcceptor): the cash types (a count of one
+// denomination, the denominations a device handles, the counts it read), the cash a device holds,
+// its AsyncMode, deposits, and the base classes CashDevice and CashDepositDevice.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -334,6 +335,160 @@ namespace Microsoft.PointOfService
                     counts.ForEach(cash.Add);
                 }
                 Status = CashDepositStatus.End;
+            }
+        }
+    }
+
+    /// <summary>
+    /// What the simulated cash devices share: the cash they hold (AdjustCashCounts sets the counts,
+    /// ReadCashCounts reads them), the kinds of cash they hold, their currency, and the status
+    /// updates that follow the counts.
+    /// </summary>
+    public abstract class CashDevice : PosDevice
+    {
+        private static readonly string[] currencyCodes = { "EUR", "USD" };
+        private readonly CashCountType[] kinds;
+        private string currencyCode = currencyCodes[0];
+        internal readonly CashStore Cash = new CashStore();
+
+        protected CashDevice(params CashCountType[] kinds)
+        {
+            this.kinds = kinds;
+        }
+
+        /// <summary>The currency in use, one of Currencies; the devices with one expose it.</summary>
+        protected string Currency
+        {
+            get { VerifyOpen(); return currencyCode; }
+            set
+            {
+                VerifyOpen();
+                if (!currencyCodes.Contains(value))
+                {
+                    throw new PosControlException("Currency not handled: " + value, ErrorCode.Illegal);
+                }
+                currencyCode = value;
+            }
+        }
+
+        protected string[] Currencies { get { VerifyOpen(); return currencyCodes.ToArray(); } }
+
+        public void AdjustCashCounts(IEnumerable<CashCount> cashCounts)
+        {
+            VerifyEnabled();
+            if (cashCounts.Any(c => !kinds.Contains(c.Type)))
+            {
+                throw new PosControlException("The device holds no " + string.Join(" or ", cashCounts.Select(c => c.Type).Except(kinds)) + ".", ErrorCode.Illegal);
+            }
+            lock (Cash)
+            {
+                Cash.Set(cashCounts);
+                CashChanged();
+            }
+        }
+
+        public CashCounts ReadCashCounts()
+        {
+            VerifyEnabled();
+            lock (Cash)
+            {
+                return new CashCounts(Cash.Read(), false);
+            }
+        }
+
+        /// <summary>Called with Cash locked after its counts changed.</summary>
+        protected abstract void CashChanged();
+
+        /// <summary>Follows the empty status; a change raises a StatusUpdateEvent (11, 12, or 13 for Ok).</summary>
+        protected void ReportEmpty(ref CashChangerStatus current, int nearEmpty)
+        {
+            CashChangerStatus status = Cash.EmptyStatus(nearEmpty);
+            if (status != current)
+            {
+                current = status;
+                QueueStatusUpdate(status == CashChangerStatus.Ok ? 13 : (int)status);
+            }
+        }
+
+        /// <summary>Follows the full status; a change raises a StatusUpdateEvent (21, 22, or 23 for Ok).</summary>
+        protected void ReportFull(ref CashChangerFullStatus current, int nearFull, int full)
+        {
+            CashChangerFullStatus status = Cash.FullStatus(nearFull, full);
+            if (status != current)
+            {
+                current = status;
+                QueueStatusUpdate(status == CashChangerFullStatus.Ok ? 23 : (int)status);
+            }
+        }
+    }
+
+    /// <summary>
+    /// A cash device that takes deposits: between BeginDeposit and FixDeposit the cash put in is
+    /// counted (with a DataEvent while RealTimeDataEnabled is set); EndDeposit keeps it or, with
+    /// Repay, gives it back and appends it to the output file.
+    /// </summary>
+    public abstract class CashDepositDevice : CashDevice
+    {
+        private readonly CashDeposit deposit = new CashDeposit();
+
+        protected CashDepositDevice(params CashCountType[] kinds)
+            : base(kinds)
+        {
+        }
+
+        public bool RealTimeDataEnabled { get; set; }
+
+        /// <summary>The currencies a deposit takes: the one in use.</summary>
+        public string[] DepositCodeList { get { return new[] { Currency }; } }
+
+        public CashDepositStatus DepositStatus { get { VerifyOpen(); return deposit.Status; } }
+        public int DepositAmount { get { VerifyOpen(); return deposit.Amount; } }
+        public CashCount[] DepositCounts { get { VerifyOpen(); return deposit.Counts; } }
+
+        public void BeginDeposit()
+        {
+            VerifyNoDeposit();
+            deposit.Begin();
+        }
+
+        public void PauseDeposit(CashDepositPause control)
+        {
+            VerifyEnabled();
+            deposit.Pause(control);
+        }
+
+        public void FixDeposit()
+        {
+            VerifyEnabled();
+            deposit.Fix();
+        }
+
+        public void EndDeposit(CashDepositAction action)
+        {
+            VerifyEnabled();
+            lock (Cash)
+            {
+                deposit.End(action, Cash, WriteOutput);
+                CashChanged();
+            }
+        }
+
+        /// <summary>Enabled, with no deposit counting.</summary>
+        protected void VerifyNoDeposit()
+        {
+            VerifyEnabled();
+            if (deposit.Status == CashDepositStatus.Count)
+            {
+                throw new PosControlException("A deposit is in progress.", ErrorCode.Illegal);
+            }
+        }
+
+        /// <summary>Cash put in: counted while a deposit counts.</summary>
+        protected void Insert(CashCount count)
+        {
+            if (deposit.Add(count) && RealTimeDataEnabled)
+            {
+                QueueData(0, () => { });
             }
         }
     }

@@ -9,25 +9,24 @@
 // counts; a change of either raises a StatusUpdateEvent (11/12/13 empty, 21/22/23 full). With
 // AsyncMode set, DispenseCash and DispenseChange return at once and a StatusUpdateEvent 91 follows.
 using System;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace Microsoft.PointOfService
 {
-    public class CashChanger : PosDevice
+    public class CashChanger : CashDepositDevice
     {
         private const int NearEmptyPieces = 3;
         private const int NearFullPieces = 180;
         private const int FullPieces = 200;
-        private readonly CashStore cash = new CashStore();
         private readonly CashAsync asyncWork = new CashAsync();
-        private readonly string[] currencyCodes = { "EUR", "USD" };
-        private readonly CashDeposit deposit = new CashDeposit();
-        private string currencyCode = "EUR";
         private int currentExit = 1;
         private int currentService;
         private CashChangerStatus deviceStatus = CashChangerStatus.Empty;
         private CashChangerFullStatus fullStatus = CashChangerFullStatus.Ok;
+
+        public CashChanger()
+            : base(CashCountType.Bill, CashCountType.Coin)
+        {
+        }
 
         public bool CapDeposit { get { VerifyOpen(); return true; } }
         public bool CapDepositDataEvent { get { VerifyOpen(); return true; } }
@@ -44,31 +43,14 @@ namespace Microsoft.PointOfService
         public bool AsyncMode { get { return asyncWork.Mode; } set { asyncWork.Mode = value; } }
         public int AsyncResultCode { get { return asyncWork.ResultCode; } }
         public int AsyncResultCodeExtended { get { return asyncWork.ResultCodeExtended; } }
-        public bool RealTimeDataEnabled { get; set; }
 
-        public string CurrencyCode
-        {
-            get { VerifyOpen(); return currencyCode; }
-            set
-            {
-                VerifyOpen();
-                if (!currencyCodes.Contains(value))
-                {
-                    throw new PosControlException("Currency not handled: " + value, ErrorCode.Illegal);
-                }
-                currencyCode = value;
-            }
-        }
-
-        public string[] CurrencyCodeList { get { VerifyOpen(); return currencyCodes.ToArray(); } }
-
-        /// <summary>The currencies a deposit takes: the one in use.</summary>
-        public string[] DepositCodeList { get { VerifyOpen(); return new[] { currencyCode }; } }
+        public string CurrencyCode { get { return Currency; } set { Currency = value; } }
+        public string[] CurrencyCodeList { get { return Currencies; } }
 
         /// <summary>The bill and coin values the changer holds.</summary>
         public CashUnits CurrencyCashList
         {
-            get { VerifyOpen(); lock (cash) { return new CashUnits(cash.Values(CashCountType.Bill), cash.Values(CashCountType.Coin)); } }
+            get { VerifyOpen(); lock (Cash) { return new CashUnits(Cash.Values(CashCountType.Bill), Cash.Values(CashCountType.Coin)); } }
         }
 
         /// <summary>The values the current exit can dispense: all of them, there is one exit.</summary>
@@ -112,28 +94,6 @@ namespace Microsoft.PointOfService
 
         public CashChangerStatus DeviceStatus { get { VerifyOpen(); return deviceStatus; } }
         public CashChangerFullStatus FullStatus { get { VerifyOpen(); return fullStatus; } }
-        public CashDepositStatus DepositStatus { get { VerifyOpen(); return deposit.Status; } }
-        public int DepositAmount { get { VerifyOpen(); return deposit.Amount; } }
-        public CashCount[] DepositCounts { get { VerifyOpen(); return deposit.Counts; } }
-
-        public void AdjustCashCounts(IEnumerable<CashCount> cashCounts)
-        {
-            VerifyEnabled();
-            lock (cash)
-            {
-                cash.Set(cashCounts);
-                UpdateStatus();
-            }
-        }
-
-        public CashCounts ReadCashCounts()
-        {
-            VerifyEnabled();
-            lock (cash)
-            {
-                return new CashCounts(cash.Read(), false);
-            }
-        }
 
         public void DispenseCash(CashCount[] cashCounts)
         {
@@ -152,35 +112,7 @@ namespace Microsoft.PointOfService
             {
                 throw new PosControlException("Amount must be positive.", ErrorCode.Illegal);
             }
-            asyncWork.Run(() => Dispense("DispenseChange " + amount, () => cash.Change(amount)), QueueStatusUpdate);
-        }
-
-        public void BeginDeposit()
-        {
-            VerifyNoDeposit();
-            deposit.Begin();
-        }
-
-        public void PauseDeposit(CashDepositPause control)
-        {
-            VerifyEnabled();
-            deposit.Pause(control);
-        }
-
-        public void FixDeposit()
-        {
-            VerifyEnabled();
-            deposit.Fix();
-        }
-
-        public void EndDeposit(CashDepositAction action)
-        {
-            VerifyEnabled();
-            lock (cash)
-            {
-                deposit.End(action, cash, WriteOutput);
-                UpdateStatus();
-            }
+            asyncWork.Run(() => Dispense("DispenseChange " + amount, () => Cash.Change(amount)), QueueStatusUpdate);
         }
 
         /// <summary>One line of devices/CashChanger.in: cash put in while a deposit counts.</summary>
@@ -194,46 +126,24 @@ namespace Microsoft.PointOfService
             {
                 return;
             }
-            if (deposit.Add(new CashCount(words[0] == "bill" ? CashCountType.Bill : CashCountType.Coin, value, count)) && RealTimeDataEnabled)
-            {
-                QueueData(0, () => { });
-            }
-        }
-
-        private void VerifyNoDeposit()
-        {
-            VerifyEnabled();
-            if (deposit.Status == CashDepositStatus.Count)
-            {
-                throw new PosControlException("A deposit is in progress.", ErrorCode.Illegal);
-            }
+            Insert(new CashCount(words[0] == "bill" ? CashCountType.Bill : CashCountType.Coin, value, count));
         }
 
         private void Dispense(string what, Func<CashCount[]> pieces)
         {
-            lock (cash)
+            lock (Cash)
             {
                 CashCount[] counts = pieces();
-                cash.Take(counts);
-                WriteOutput(what + " " + currencyCode + " exit " + currentExit + ": " + CashStore.Describe(counts));
-                UpdateStatus();
+                Cash.Take(counts);
+                WriteOutput(what + " " + Currency + " exit " + currentExit + ": " + CashStore.Describe(counts));
+                CashChanged();
             }
         }
 
-        private void UpdateStatus()
+        protected override void CashChanged()
         {
-            CashChangerStatus status = cash.EmptyStatus(NearEmptyPieces);
-            if (status != deviceStatus)
-            {
-                deviceStatus = status;
-                QueueStatusUpdate(status == CashChangerStatus.Ok ? 13 : (int)status);
-            }
-            CashChangerFullStatus full = cash.FullStatus(NearFullPieces, FullPieces);
-            if (full != fullStatus)
-            {
-                fullStatus = full;
-                QueueStatusUpdate(full == CashChangerFullStatus.Ok ? 23 : (int)full);
-            }
+            ReportEmpty(ref deviceStatus, NearEmptyPieces);
+            ReportFull(ref fullStatus, NearFullPieces, FullPieces);
         }
     }
 }

@@ -4,9 +4,6 @@
 // appends the coins to devices/CoinDispenser.out, ReadCashCounts reads the counts back.
 // DispenserStatus follows the counts, and a change of it raises a StatusUpdateEvent with the new
 // status (1 ok, 2 empty, 3 nearly empty).
-using System.Collections.Generic;
-using System.Linq;
-
 namespace Microsoft.PointOfService
 {
     public enum CoinDispenserStatus
@@ -17,55 +14,36 @@ namespace Microsoft.PointOfService
         Jam = 4,
     }
 
-    public class CoinDispenser : PosDevice
+    public class CoinDispenser : CashDevice
     {
         private const int NearEmptyPieces = 3;
-        private readonly CashStore cash = new CashStore();
         private CoinDispenserStatus dispenserStatus = CoinDispenserStatus.Empty;
+
+        public CoinDispenser()
+            : base(CashCountType.Coin)
+        {
+        }
 
         public bool CapEmptySensor { get { VerifyOpen(); return true; } }
         public bool CapJamSensor { get { VerifyOpen(); return false; } }
         public bool CapNearEmptySensor { get { VerifyOpen(); return true; } }
         public CoinDispenserStatus DispenserStatus { get { VerifyOpen(); return dispenserStatus; } }
 
-        public void AdjustCashCounts(IEnumerable<CashCount> cashCounts)
-        {
-            VerifyEnabled();
-            if (cashCounts.Any(c => c.Type != CashCountType.Coin))
-            {
-                throw new PosControlException("A coin dispenser holds coins only.", ErrorCode.Illegal);
-            }
-            lock (cash)
-            {
-                cash.Set(cashCounts);
-                UpdateStatus();
-            }
-        }
-
-        public CashCounts ReadCashCounts()
-        {
-            VerifyEnabled();
-            lock (cash)
-            {
-                return new CashCounts(cash.Read(), false);
-            }
-        }
-
         public void DispenseChange(int amount)
         {
             VerifyEnabled();
-            lock (cash)
+            lock (Cash)
             {
-                CashCount[] coins = cash.Change(amount);
-                cash.Take(coins);
+                CashCount[] coins = Cash.Change(amount);
+                Cash.Take(coins);
                 WriteOutput("DispenseChange " + amount + ": " + CashStore.Describe(coins));
-                UpdateStatus();
+                CashChanged();
             }
         }
 
-        private void UpdateStatus()
+        protected override void CashChanged()
         {
-            CashChangerStatus empty = cash.EmptyStatus(NearEmptyPieces);
+            CashChangerStatus empty = Cash.EmptyStatus(NearEmptyPieces);
             CoinDispenserStatus status = empty == CashChangerStatus.Empty ? CoinDispenserStatus.Empty
                 : empty == CashChangerStatus.NearEmpty ? CoinDispenserStatus.NearEmpty : CoinDispenserStatus.Ok;
             if (status != dispenserStatus)
