@@ -7,11 +7,8 @@ using System.ServiceModel.Description;
 
 using UnifiedPOS.VideoCapture.V1_4;
 using UnifiedPOS.VideoCaptureEvents.V1_4;
-using UnifiedPOS.UPOSCommon.V1_13;
-using OpenPOS.Devices;
 using Microsoft.PointOfService;
 using TorteRo.Common;
-using TorteRo.Common.ARTSArchive;
 
 namespace TorteRo.VideoCapture
 {
@@ -343,13 +340,13 @@ namespace TorteRo.VideoCapture
             try
             {
                 //for Event Delegatee
-                VideoCaptureEvent VideoCaptureEventServiceObject = null;
+                UnifiedPOS.VideoCaptureEvents.V1_4.VideoCaptureEvent VideoCaptureEventServiceObject = null;
                 // With no endpoint address, no event channel is created and the session receives a
                 // null event target.
                 if (EndpointAddress != null)
                 {
                     // Create Event Delegatee
-                    ChannelFactory<VideoCaptureEvent> videoCaptureEventChannelFactory = new ChannelFactory<VideoCaptureEvent>("VideoCaptureEventPort", new EndpointAddress(EndpointAddress));
+                    ChannelFactory<UnifiedPOS.VideoCaptureEvents.V1_4.VideoCaptureEvent> videoCaptureEventChannelFactory = new ChannelFactory<UnifiedPOS.VideoCaptureEvents.V1_4.VideoCaptureEvent>("VideoCaptureEventPort", new EndpointAddress(EndpointAddress));
                     VideoCaptureEventServiceObject = videoCaptureEventChannelFactory.CreateChannel();
                 }
 
@@ -424,29 +421,16 @@ namespace TorteRo.VideoCapture
                         DisposeDevice(sessionContext);
 
                         //Create Device
-                        Device device = OpenPOS.Devices.Manager.CreateDevice(ref sessionContext.PortName, new Microsoft.PointOfService.DeviceInfo(sessionContext.DeviceName, ".NET OpenPOS Devices", sessionContext.DeviceName));
+                        OpenDeviceInSessionContext(sessionContext, Microsoft.PointOfService.DeviceType.VideoCapture, sessionContext.DeviceName);
 
                         //Open Port
-                        device.Open();
+                        ConcretizationDevice(sessionContext.Device).Open();
 
-                        // The device and the session share the same dispatcher from the global
-                        // config.
-                        device.DeviceControlDispatcher = TorteRo.Common.Config.Instance.DeviceControlDispatcher;
-                        sessionContext.DeviceControlDispatcher = TorteRo.Common.Config.Instance.DeviceControlDispatcher;
-
-                        // The session keeps the device only after Open has succeeded. A failed
-                        // Open leaves the session without a device.
-                        sessionContext.Device = device;
-
-                        //semi automatic
-                        ConcretizationDevice(sessionContext.Device).DataListener.Enabled = false;
-                        // All five listeners are switched off after opening. Together with the
-                        // data listener above, this puts event delivery in the semi-automatic
-                        // mode.
-                        ConcretizationDevice(sessionContext.Device).ErrorListener.Enabled = false;
-                        ConcretizationDevice(sessionContext.Device).OutputCompleteListener.Enabled = false;
-                        ConcretizationDevice(sessionContext.Device).DirectIOListener.Enabled = false;
-                        ConcretizationDevice(sessionContext.Device).StatusUpdateListener.Enabled = false;
+                        // The four handlers DisposeDevice detaches.
+                        ConcretizationDevice(sessionContext.Device).DirectIOEvent += sessionContext.DeviceDirectIOEventHandler;
+                        ConcretizationDevice(sessionContext.Device).ErrorEvent += sessionContext.DeviceErrorEventHandler;
+                        ConcretizationDevice(sessionContext.Device).StatusUpdateEvent += sessionContext.DeviceStatusUpdateEventHandler;
+                        ConcretizationDevice(sessionContext.Device).DataEvent += sessionContext.DeviceDataEventHandler;
                     });
             }
             catch (PosControlException pe)
@@ -692,8 +676,8 @@ namespace TorteRo.VideoCapture
         }
 
         /// <summary>
-        /// Events are frozen while the device is released and automatic mode is reset, and the
-        /// caller's FreezeEvents value is restored at the end.
+        /// Events are frozen while the device is released, and the caller's FreezeEvents value is
+        /// restored at the end.
         /// </summary>
         public virtual void Release(
             String ConsumerID)
@@ -709,14 +693,12 @@ namespace TorteRo.VideoCapture
                         bool FreezeEvents = ConcretizationDevice(sessionContext.Device).FreezeEvents;
                         ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
 
-                        // Reset Automatic Mode
-                        ResetAutomaticMode(sessionContext);
+                        // Running event handlers return before the claim is dropped.
+                        WaitForEventHandlerReturned(sessionContext);
 
-                        // Release runs between the reset and the restore of automatic mode.
                         ConcretizationDevice(sessionContext.Device).Release();
 
-                        // Restore Automatic Mode
-                        RestoreAutomaticMode(sessionContext);
+                        DeleteAsyncTemporaryFiles(sessionContext);
 
                         // Runs only if every step above succeeded. An exception earlier leaves
                         // FreezeEvents set to true.

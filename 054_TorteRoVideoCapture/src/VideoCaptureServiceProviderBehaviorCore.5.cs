@@ -368,12 +368,12 @@ namespace TorteRo.VideoCapture
                                         // forever.
                                         if (sessionContext.IsClosed)
                                         {
-                                            LogWriteLine(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                            LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                             break;
                                         }
                                         else
                                         {
-                                            LogWriteLine(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                            LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                         }
                                     }
                                     else
@@ -474,12 +474,12 @@ namespace TorteRo.VideoCapture
                                         goAgainFlag = true;
                                         if (sessionContext.IsClosed)
                                         {
-                                            LogWriteLine(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                            LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                             break;
                                         }
                                         else
                                         {
-                                            LogWriteLine(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                            LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                         }
                                     }
                                     else
@@ -557,7 +557,7 @@ namespace TorteRo.VideoCapture
                                         goAgainFlag = true;
                                         if (sessionContext.IsClosed)
                                         {
-                                            LogWriteLine(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                            LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                             // When the session has closed during retries, the
                                             // error is answered with Clear instead of waiting for
                                             // a client that is gone.
@@ -566,7 +566,7 @@ namespace TorteRo.VideoCapture
                                         }
                                         else
                                         {
-                                            LogWriteLine(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                            LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                         }
                                     }
                                     else
@@ -639,12 +639,12 @@ namespace TorteRo.VideoCapture
                                         goAgainFlag = true;
                                         if (sessionContext.IsClosed)
                                         {
-                                            LogWriteLine(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                            LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                             break;
                                         }
                                         else
                                         {
-                                            LogWriteLine(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                            LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                         }
                                     }
                                     else
@@ -710,12 +710,12 @@ namespace TorteRo.VideoCapture
                                         goAgainFlag = true;
                                         if (sessionContext.IsClosed)
                                         {
-                                            LogWriteLine(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                            LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                             break;
                                         }
                                         else
                                         {
-                                            LogWriteLine(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                            LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                         }
                                     }
                                     else

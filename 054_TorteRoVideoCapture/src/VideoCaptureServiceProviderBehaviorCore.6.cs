@@ -68,6 +68,18 @@ namespace TorteRo.VideoCapture
 						return eventArgs;
 
 					}
+					if (sessionContext.DeviceEventArgs is DataEventArgs)
+					{
+						DataEventArgs args = sessionContext.DeviceEventArgs as DataEventArgs;
+						UnifiedPOS.VideoCapture.V1_4.VideoCaptureEvent eventArgs = new UnifiedPOS.VideoCapture.V1_4.VideoCaptureEvent();
+						eventArgs.DataEvent = new UnifiedPOS.VideoCapture.V1_4.DataEvent();
+						eventArgs.DataEvent.Source = sessionContext.Device.ToString();
+						eventArgs.DataEvent.EventID = args.EventId;
+						eventArgs.DataEvent.TimeStamp = args.TimeStamp;
+						eventArgs.DataEvent.Status = args.Status;
+						return eventArgs;
+
+					}
 					if (sessionContext.DeviceEventArgs is DeviceErrorEventArgs)
 					{
 						DeviceErrorEventArgs args = sessionContext.DeviceEventArgs as DeviceErrorEventArgs;
@@ -164,6 +176,19 @@ namespace TorteRo.VideoCapture
 					// The stored response is what the device handler is given back for DirectIO
 					// and error events.
 					sessionContext.DeviceEventResponse = Response.DirectIOEventResponse.DirectIOData;
+
+				}
+				else if (Response.DataEventResponse != null)
+				{
+					DataEventArgs convertedEventResponse = sessionContext.DeviceEventArgs as DataEventArgs;
+					if (convertedEventResponse == null)
+					{
+						throw new FaultException<UposException>(new UposException() { ErrorCode = UnifiedPOS.VideoCapture.V1_4.ErrorCode.Illegal }, "Invalid Operation.", new FaultCode("Server"));
+					}
+					if (Response.DataEventResponse.EventID != convertedEventResponse.EventId)
+					{
+						throw new FaultException<UposException>(new UposException() { ErrorCode = UnifiedPOS.VideoCapture.V1_4.ErrorCode.Illegal }, "Invalid EventID.", new FaultCode("Server"));
+					}
 
 				}
 				else if (Response.ErrorEventResponse != null)
@@ -267,7 +292,7 @@ namespace TorteRo.VideoCapture
 			ImageScanner nativeDevice = ConcretizationDevice(sessionContext.Device);
 
 			// Closed状態なら解放処理しない。
-			if (nativeDevice.State == ControlState.Closed)
+			if (nativeDevice.State == Microsoft.PointOfService.ControlState.Closed)
 			{
 				return;
 			}

@@ -150,7 +150,7 @@ public virtual UnifiedPOS.VideoCapture.V1_4.CapStorage GetCapStorage(ISessionCon
 	Microsoft.PointOfService.ImageScanner devObj = this.ConcretizationDevice(sessionContext.Device);
 	UnifiedPOS.VideoCapture.V1_4.CapStorage value;
 	if (devObj is OpenPOS.Extension.IVideoCapture116) {
-		value = ((OpenPOS.Extension.IVideoCapture116)devObj).CapStorage;
+		value = (UnifiedPOS.VideoCapture.V1_4.CapStorage)((OpenPOS.Extension.IVideoCapture116)devObj).CapStorage;
 	} else {
 		// The same message and code are used for every unsupported property, so the caller cannot
 		// tell from the error which property was asked for.
@@ -167,7 +167,7 @@ public virtual UnifiedPOS.VideoCapture.V1_4.Storage GetStorage(ISessionContext s
 	Microsoft.PointOfService.ImageScanner devObj = this.ConcretizationDevice(sessionContext.Device);
 	UnifiedPOS.VideoCapture.V1_4.Storage value;
 	if (devObj is OpenPOS.Extension.IVideoCapture116) {
-		value = ((OpenPOS.Extension.IVideoCapture116)devObj).Storage;
+		value = (UnifiedPOS.VideoCapture.V1_4.Storage)((OpenPOS.Extension.IVideoCapture116)devObj).Storage;
 	} else {
 		throw new PosControlException("Property not supported.", ErrorCode.Illegal);
 	}
@@ -181,7 +181,7 @@ public virtual void SetStorage(ISessionContext sessionContext, UnifiedPOS.VideoC
 	Microsoft.PointOfService.ImageScanner devObj = this.ConcretizationDevice(sessionContext.Device);
 	// The type test runs before the write, so an unsupported device is never changed.
 	if (devObj is OpenPOS.Extension.IVideoCapture116) {
-		((OpenPOS.Extension.IVideoCapture116)devObj).Storage = Storage;
+		((OpenPOS.Extension.IVideoCapture116)devObj).Storage = (OpenPOS.Extension.Storage)Storage;
 	} else {
 		throw new PosControlException("Property not supported.", ErrorCode.Illegal);
 	}
@@ -194,7 +194,7 @@ public virtual UnifiedPOS.VideoCapture.V1_4.VideoCaptureMode GetVideoCaptureMode
 	Microsoft.PointOfService.ImageScanner devObj = this.ConcretizationDevice(sessionContext.Device);
 	UnifiedPOS.VideoCapture.V1_4.VideoCaptureMode value;
 	if (devObj is OpenPOS.Extension.IVideoCapture116) {
-		value = ((OpenPOS.Extension.IVideoCapture116)devObj).VideoCaptureMode;
+		value = (UnifiedPOS.VideoCapture.V1_4.VideoCaptureMode)((OpenPOS.Extension.IVideoCapture116)devObj).VideoCaptureMode;
 	} else {
 		throw new PosControlException("Property not supported.", ErrorCode.Illegal);
 	}
@@ -207,7 +207,7 @@ public virtual UnifiedPOS.VideoCapture.V1_4.VideoCaptureMode GetVideoCaptureMode
 public virtual void SetVideoCaptureMode(ISessionContext sessionContext, UnifiedPOS.VideoCapture.V1_4.VideoCaptureMode VideoCaptureMode) {
 	Microsoft.PointOfService.ImageScanner devObj = this.ConcretizationDevice(sessionContext.Device);
 	if (devObj is OpenPOS.Extension.IVideoCapture116) {
-		((OpenPOS.Extension.IVideoCapture116)devObj).VideoCaptureMode = VideoCaptureMode;
+		((OpenPOS.Extension.IVideoCapture116)devObj).VideoCaptureMode = (OpenPOS.Extension.VideoCaptureMode)VideoCaptureMode;
 	} else {
 		throw new PosControlException("Property not supported.", ErrorCode.Illegal);
 	}

@@ -11,7 +11,6 @@ using ControlState = UnifiedPOS.VideoCapture.V1_4.ControlState;
 using UposVersion = UnifiedPOS.VideoCapture.V1_4.UposVersion;
 using UposException = UnifiedPOS.VideoCapture.V1_4.UposException;
 using TorteRo.Common;
-using TorteRo.Common.Converter;
 namespace TorteRo.VideoCapture
 {
     public partial class VideoCaptureServiceProviderBehaviorCore : ServiceProviderBehavior, UnifiedPOS.VideoCapture.V1_4.VideoCapture, IDisposable

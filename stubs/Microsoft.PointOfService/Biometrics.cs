@@ -258,16 +258,7 @@ namespace Microsoft.PointOfService
                 waitingForSample = true;
                 try
                 {
-                    DateTime limit = timeout < 0 ? DateTime.MaxValue : DateTime.Now.AddMilliseconds(timeout);
-                    while (sample == null)
-                    {
-                        TimeSpan left = limit - DateTime.Now;
-                        if (left <= TimeSpan.Zero)
-                        {
-                            throw new PosControlException("No sample within the timeout.", ErrorCode.Timeout);
-                        }
-                        Monitor.Wait(sampleLock, left > TimeSpan.FromSeconds(1) ? TimeSpan.FromSeconds(1) : left);
-                    }
+                    DeviceWait.Until(sampleLock, () => sample != null, timeout, "No sample within the timeout.");
                     return sample;
                 }
                 finally

@@ -164,16 +164,7 @@ namespace Microsoft.PointOfService
             VerifyEnabled();
             lock (slotLock)
             {
-                DateTime limit = timeout < 0 ? DateTime.MaxValue : DateTime.Now.AddMilliseconds(timeout);
-                while (slot.Count == 0)
-                {
-                    TimeSpan left = limit - DateTime.Now;
-                    if (left <= TimeSpan.Zero)
-                    {
-                        throw new PosControlException("No check was inserted.", ErrorCode.Timeout);
-                    }
-                    Monitor.Wait(slotLock, left > TimeSpan.FromSeconds(1) ? TimeSpan.FromSeconds(1) : left);
-                }
+                DeviceWait.Until(slotLock, () => slot.Count > 0, timeout, "No check was inserted.");
                 inserting = true;
             }
         }

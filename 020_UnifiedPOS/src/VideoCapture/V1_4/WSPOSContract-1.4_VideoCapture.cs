@@ -134,6 +134,26 @@ namespace UnifiedPOS.VideoCapture.V1_4 {
         [System.ServiceModel.FaultContractAttribute(typeof(UnifiedPOS.VideoCapture.V1_4.UposException), Action="http://www.nrf-arts.org/UnifiedPOS/VideoCapture/UposException", Name="UposException")]
         void SetDataEventEnabled(string ConsumerID, bool DataEventEnabled);
 
+        [System.ServiceModel.OperationContractAttribute(Action="http://www.nrf-arts.org/UnifiedPOS/VideoCapture/GetDataCount", ReplyAction="http://www.nrf-arts.org/UnifiedPOS/VideoCapture/GetDataCountResponse")]
+        [System.ServiceModel.FaultContractAttribute(typeof(UnifiedPOS.VideoCapture.V1_4.UposException), Action="http://www.nrf-arts.org/UnifiedPOS/VideoCapture/UposException", Name="UposException")]
+        int GetDataCount(string ConsumerID);
+
+        [System.ServiceModel.OperationContractAttribute(Action="http://www.nrf-arts.org/UnifiedPOS/VideoCapture/GetDataEventEnabled", ReplyAction="http://www.nrf-arts.org/UnifiedPOS/VideoCapture/GetDataEventEnabledResponse")]
+        [System.ServiceModel.FaultContractAttribute(typeof(UnifiedPOS.VideoCapture.V1_4.UposException), Action="http://www.nrf-arts.org/UnifiedPOS/VideoCapture/UposException", Name="UposException")]
+        bool GetDataEventEnabled(string ConsumerID);
+
+        [System.ServiceModel.OperationContractAttribute(Action="http://www.nrf-arts.org/UnifiedPOS/VideoCapture/GetAutoDisable", ReplyAction="http://www.nrf-arts.org/UnifiedPOS/VideoCapture/GetAutoDisableResponse")]
+        [System.ServiceModel.FaultContractAttribute(typeof(UnifiedPOS.VideoCapture.V1_4.UposException), Action="http://www.nrf-arts.org/UnifiedPOS/VideoCapture/UposException", Name="UposException")]
+        bool GetAutoDisable(string ConsumerID);
+
+        [System.ServiceModel.OperationContractAttribute(Action="http://www.nrf-arts.org/UnifiedPOS/VideoCapture/SetAutoDisable", ReplyAction="http://www.nrf-arts.org/UnifiedPOS/VideoCapture/SetAutoDisableResponse")]
+        [System.ServiceModel.FaultContractAttribute(typeof(UnifiedPOS.VideoCapture.V1_4.UposException), Action="http://www.nrf-arts.org/UnifiedPOS/VideoCapture/UposException", Name="UposException")]
+        void SetAutoDisable(string ConsumerID, bool AutoDisable);
+
+        [System.ServiceModel.OperationContractAttribute(Action="http://www.nrf-arts.org/UnifiedPOS/VideoCapture/ClearInputProperties", ReplyAction="http://www.nrf-arts.org/UnifiedPOS/VideoCapture/ClearInputPropertiesResponse")]
+        [System.ServiceModel.FaultContractAttribute(typeof(UnifiedPOS.VideoCapture.V1_4.UposException), Action="http://www.nrf-arts.org/UnifiedPOS/VideoCapture/UposException", Name="UposException")]
+        void ClearInputProperties(string ConsumerID);
+
         /// <summary>
         /// Method  : GetDeviceEnabled
         /// Parameter: ConsumerID
