@@ -729,11 +729,11 @@ namespace TorteRo.FiscalPrinter
             // base close session.
             base.CloseSessionBase(
                 sessionContext: sessionContext,
-                deviceDataEventHandler: null,
-                deviceDirectIOEventHandler: this.SessionContext_ServiceDirectIOEvent,
-                deviceErrorEventHandler: this.SessionContext_ServiceErrorEvent,
-                deviceOutputCompleteEventHandler: this.SessionContext_ServiceOutputCompleteEvent,
-                deviceStatusUpdateEventHandler: this.SessionContext_ServiceStatusUpdateEvent);
+                serviceDataEventHandler: null,
+                serviceDirectIOEventHandler: this.SessionContext_ServiceDirectIOEvent,
+                serviceErrorEventHandler: this.SessionContext_ServiceErrorEvent,
+                serviceOutputCompleteEventHandler: this.SessionContext_ServiceOutputCompleteEvent,
+                serviceStatusUpdateEventHandler: this.SessionContext_ServiceStatusUpdateEvent);
         }
 
         /// <summary>

@@ -657,7 +657,7 @@ namespace TorteRo.FiscalPrinter
         ISessionContext __Context = GetSessionContext(ConsumerID);
         __Context.DeviceThread.ExecuteOnWorkerThread(delegate ()
         {
-          __value = ((Microsoft.PointOfService.FiscalPrinter)ConcretizationDevice(__Context.Device)).GetData((Microsoft.PointOfService.FiscalData)Convert[((Microsoft.PointOfService.FiscalData)DataItem)], OptArgs);
+          __value = ((Microsoft.PointOfService.FiscalPrinter)ConcretizationDevice(__Context.Device)).GetData((Microsoft.PointOfService.FiscalData)Convert[(Enum)DataItem], OptArgs);
         });
         return new UnifiedPOS.FiscalPrinter.V1_4.FiscalDataItem() { Data = __value.Data, ItemOption = __value.ItemOption };
       }

@@ -255,8 +255,9 @@ namespace TorteRo.FiscalPrinter
                 accessor.DeviceThread.ExecuteOnWorkerThread(
                 delegate()
                 {
-                    // The document line goes to the device unchanged, without the kp or ko
-                    // conversion that PrintNormal and PrintFixedOutput apply.
+                    // The document line goes to the device unchanged, without the
+                    // ConvertARTSBinaryToString or ProcessEscapeSequence conversion that
+                    // PrintNormal and PrintFixedOutput apply.
                     this.ConcretizationDevice(accessor.Device)
                     .PrintFiscalDocumentLine(
                        DocumentLine
@@ -306,13 +307,13 @@ namespace TorteRo.FiscalPrinter
                 accessor.DeviceThread.ExecuteOnWorkerThread(
                 delegate()
                 {
-                    // Only the Data text passes through ko; DocumentType and LineNumber go to the
+                    // Only the Data text passes through ProcessEscapeSequence; DocumentType and LineNumber go to the
                     // device unchanged.
                     this.ConcretizationDevice(accessor.Device)
                     .PrintFixedOutput(
                        DocumentType,
                        LineNumber,
-                                               FiscalPrinterServiceProviderBehaviorCore.ko(Data)
+                                               ProcessEscapeSequence(Data)
                     );
                 }
                 );
@@ -357,11 +358,11 @@ namespace TorteRo.FiscalPrinter
                 accessor.DeviceThread.ExecuteOnWorkerThread(
                 delegate()
                 {
-                    // kp runs first with the session's legacy flag and code page setting, and its
-                    // result is then passed through ko, so the two conversions apply in this order
-                    // for every PrintNormal call.
+                    // ConvertARTSBinaryToString runs first with the session's legacy flag and code
+                    // page setting, and its result is then passed through ProcessEscapeSequence, so
+                    // the two conversions apply in this order for every PrintNormal call.
                     String kpBuffer =
-                    FiscalPrinterServiceProviderBehaviorCore.kp(accessor.IsLegacySO, accessor.CodePageConversion, Data);
+                    ConvertARTSBinaryToString(accessor.IsLegacySO, accessor.CodePageConversion, Data);
                     // Station is converted through the Convert table into the device's
                     // FiscalPrinterStations, so a station value with no mapping fails here before
                     // anything is printed.
@@ -369,7 +370,7 @@ namespace TorteRo.FiscalPrinter
                     .PrintNormal(
                        (Microsoft.PointOfService.FiscalPrinterStations)FiscalPrinterServiceProviderBehaviorCore.
                        Convert[Station], 
-                       FiscalPrinterServiceProviderBehaviorCore.ko(kpBuffer)
+                       ProcessEscapeSequence(kpBuffer)
                     );
                 }
                 );

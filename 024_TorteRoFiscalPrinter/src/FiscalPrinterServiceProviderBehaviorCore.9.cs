@@ -37,7 +37,7 @@ namespace TorteRo.FiscalPrinter
                     // which takes the general catch and is rethrown as is, not as a UposException
                     // fault.
                     string src = (string)Obj;
-                    string asLegacyObj = ConvertUnicodeToCodePage(context.IsLegacySO, context.CodePageConversion, src);
+                    string asLegacyObj = ConvertARTSBinaryToString(context.IsLegacySO, context.CodePageConversion, src);
                     res = ConcretizationDevice(context.Device).DirectIO(Command, Data, asLegacyObj);
 
                 });
@@ -663,19 +663,19 @@ namespace TorteRo.FiscalPrinter
                 {
                     POSCommon ddev = (POSCommon)ConcretizationDevice(context.Device);
 
-                    // Events are frozen so none is delivered while the queued consumer events are
-                    // removed and the device is released; the caller's FreezeEvents value is
-                    // restored afterwards.
+                    // Events are frozen so none is delivered while running handlers finish and
+                    // the device is released; the caller's FreezeEvents value is restored
+                    // afterwards.
                     bool backup = ddev.FreezeEvents;
                     ddev.FreezeEvents = true;
 
-                    // Removes events queued for this consumer before the release.
-                    DeleteAllConsumerEvents(context);
+                    // Waits for event handlers still running before the release.
+                    WaitForEventHandlerReturned(context);
 
                     ddev.Release();
 
-                    // A second pass after Release, for events that arrived during it.
-                    DeleteAllConsumerEventsAfterRelease(context);
+                    // Deletes the temporary files of asynchronous output after Release.
+                    DeleteAsyncTemporaryFiles(context);
 
                     // Restores the value saved above rather than forcing false, so a consumer that
                     // had events frozen keeps them frozen.
@@ -742,11 +742,11 @@ namespace TorteRo.FiscalPrinter
                              // 세션이 종료 된 경우 더이상 이벤트를 중계 하지 않는다
                              if (context.IsClosed)
                              {
-                                 LogWriteLine(System.Reflection.MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                 LogWriteLineMessage(System.Reflection.MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                  break;
                              }
 
-                             LogWriteLine(System.Reflection.MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                             LogWriteLineMessage(System.Reflection.MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                              continue;
                          }
                          else

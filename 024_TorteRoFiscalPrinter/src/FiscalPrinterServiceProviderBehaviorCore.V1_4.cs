@@ -9,6 +9,7 @@ using Microsoft.PointOfService;
 
 using TorteRo.Common;
 using UnifiedPOS.FiscalPrinter.V1_4;
+using FiscalCurrency = UnifiedPOS.FiscalPrinter.V1_4.FiscalCurrency;
 
 
 namespace TorteRo.FiscalPrinter
