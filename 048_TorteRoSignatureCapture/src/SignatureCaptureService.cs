@@ -1,4 +1,5 @@
 using TorteRo.Common;
+using System.Linq;
 using System.ServiceModel;
 
 namespace TorteRo.SignatureCapture 

@@ -4,7 +4,7 @@ using System.Reflection;
 using System.Threading;
 using System.ServiceModel;
 using TorteRo.Common;
-using SignatureCaptureService = UnifiedPOS.SignatureCapture;
+using SignatureCaptureContract = UnifiedPOS.SignatureCapture;
 using SignatureCaptureEvents = UnifiedPOS.SignatureCaptureEvents;
 
 namespace TorteRo.SignatureCapture
@@ -14,11 +14,11 @@ namespace TorteRo.SignatureCapture
     /// worker thread. Events reach the client through a callback channel when an endpoint address
     /// is given at OpenSession, and otherwise through PollForUPOSEvent and SetEventResponse.
     /// </summary>
-    public class SignatureCaptureServiceProviderBehaviorCore : ServiceProviderBehavior, SignatureCaptureService.V1_4.SignatureCapture, IDisposable
+    public class SignatureCaptureServiceProviderBehaviorCore : ServiceProviderBehavior, SignatureCaptureContract.V1_4.SignatureCapture, IDisposable
     {
         private string _deviceControlDescription;
-        private SignatureCaptureService.V1_4.UposVersion _deviceControlVersion;
-        private SignatureCaptureService.V1_4.UposVersion _wsposVersion;
+        private SignatureCaptureContract.V1_4.UposVersion _deviceControlVersion;
+        private SignatureCaptureContract.V1_4.UposVersion _wsposVersion;
 
         /// <summary>
         /// The parameterless constructor is private, so instances are created only with the
@@ -32,7 +32,7 @@ namespace TorteRo.SignatureCapture
         /// The description and versions are fixed for the provider's lifetime and are returned
         /// without consulting the device. The timeout-check period is handed to the base class.
         /// </summary>
-        public SignatureCaptureServiceProviderBehaviorCore(string deviceControlDescription, SignatureCaptureService.V1_4.UposVersion deviceControlVersion, SignatureCaptureService.V1_4.UposVersion wsposVersion, int providerSessionTimeoutCheckPeriod)
+        public SignatureCaptureServiceProviderBehaviorCore(string deviceControlDescription, SignatureCaptureContract.V1_4.UposVersion deviceControlVersion, SignatureCaptureContract.V1_4.UposVersion wsposVersion, int providerSessionTimeoutCheckPeriod)
             : base(providerSessionTimeoutCheckPeriod)
         {
             _deviceControlDescription = deviceControlDescription;
@@ -66,11 +66,11 @@ namespace TorteRo.SignatureCapture
                 // The library error code is mapped to the contract enum, and ErrorCodeExtended and
                 // the message are carried into a typed UPOS fault so the client sees the original
                 // error.
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -97,11 +97,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -124,11 +124,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -153,11 +153,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -180,11 +180,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -209,11 +209,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -238,11 +238,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -267,11 +267,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -296,11 +296,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -325,11 +325,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -338,13 +338,13 @@ namespace TorteRo.SignatureCapture
             }
         }
 
-        public virtual SignatureCaptureService.V1_4.PointList GetPointArray(string ConsumerID)
+        public virtual SignatureCaptureContract.V1_4.PointList GetPointArray(string ConsumerID)
         {
             try
             {
                 // The list is filled inside the delegate and returned afterwards.
                 // ExecuteOnWorkerThread must therefore complete the delegate before it returns.
-                SignatureCaptureService.V1_4.PointList result = new SignatureCaptureService.V1_4.PointList();
+                SignatureCaptureContract.V1_4.PointList result = new SignatureCaptureContract.V1_4.PointList();
                 ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 WorkerThreadHolder.TargetMethod targetMethod = delegate
                 {
@@ -353,7 +353,7 @@ namespace TorteRo.SignatureCapture
                     // an empty list.
                     foreach (var item in resultDeviceObj1)
                     {
-                        SignatureCaptureService.V1_4.Point pointType = new SignatureCaptureService.V1_4.Point();
+                        SignatureCaptureContract.V1_4.Point pointType = new SignatureCaptureContract.V1_4.Point();
                         pointType.X = item.X;
                         pointType.Y = item.Y;
                         result.Add(pointType);
@@ -365,11 +365,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -394,11 +394,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -423,11 +423,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -450,11 +450,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -463,17 +463,17 @@ namespace TorteRo.SignatureCapture
             }
         }
 
-        public virtual SignatureCaptureService.V1_4.PowerReporting GetCapPowerReporting(string ConsumerID)
+        public virtual SignatureCaptureContract.V1_4.PowerReporting GetCapPowerReporting(string ConsumerID)
         {
             try
             {
-                SignatureCaptureService.V1_4.PowerReporting value = SignatureCaptureService.V1_4.PowerReporting.None;
+                SignatureCaptureContract.V1_4.PowerReporting value = SignatureCaptureContract.V1_4.PowerReporting.None;
                 ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 WorkerThreadHolder.TargetMethod targetMethod = delegate
                 {
                     // The device enum is mapped to the contract enum through Convert. A value not
                     // in the table throws.
-                    value = (SignatureCaptureService.V1_4.PowerReporting)Convert[ConcretizationDevice(sessionContext.Device).CapPowerReporting];
+                    value = (SignatureCaptureContract.V1_4.PowerReporting)Convert[ConcretizationDevice(sessionContext.Device).CapPowerReporting];
                 };
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(targetMethod);
                 return value;
@@ -481,11 +481,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -512,11 +512,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -539,11 +539,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -566,11 +566,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -593,11 +593,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -606,7 +606,7 @@ namespace TorteRo.SignatureCapture
             }
         }
 
-        public virtual void CheckHealth(string ConsumerID, SignatureCaptureService.V1_4.HealthCheckLevel Level)
+        public virtual void CheckHealth(string ConsumerID, SignatureCaptureContract.V1_4.HealthCheckLevel Level)
         {
             try
             {
@@ -622,11 +622,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -649,11 +649,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -662,7 +662,7 @@ namespace TorteRo.SignatureCapture
             }
         }
 
-        public virtual SignatureCaptureService.V1_4.DirectIOData DirectIO(string ConsumerID, Int32 Command, Int32 Data, object Obj)
+        public virtual SignatureCaptureContract.V1_4.DirectIOData DirectIO(string ConsumerID, Int32 Command, Int32 Data, object Obj)
         {
             try
             {
@@ -680,7 +680,7 @@ namespace TorteRo.SignatureCapture
 
                 // The DirectIO result object is converted back to ARTS binary outside the worker
                 // thread, after the device call has finished.
-                return new SignatureCaptureService.V1_4.DirectIOData
+                return new SignatureCaptureContract.V1_4.DirectIOData
                 {
                     Data = res.Data
                     , Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)res.Object)
@@ -689,11 +689,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -728,11 +728,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -741,7 +741,7 @@ namespace TorteRo.SignatureCapture
             }
         }
 
-        public virtual void ResetStatistics(string ConsumerID, SignatureCaptureService.V1_4.StatisticList StatisticsBuffer)
+        public virtual void ResetStatistics(string ConsumerID, SignatureCaptureContract.V1_4.StatisticList StatisticsBuffer)
         {
             try
             {
@@ -750,7 +750,7 @@ namespace TorteRo.SignatureCapture
                 {
                     Microsoft.PointOfService.SignatureCapture device = ConcretizationDevice(sessionContext.Device);
                     List<string> buffer = new List<string>();
-                    foreach (SignatureCaptureService.V1_4.Statistic st in StatisticsBuffer)
+                    foreach (SignatureCaptureContract.V1_4.Statistic st in StatisticsBuffer)
                     {
                         buffer.Add(st.Name);
                     }
@@ -791,11 +791,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -804,7 +804,7 @@ namespace TorteRo.SignatureCapture
             }
         }
 
-        public virtual string RetrieveStatistics(string ConsumerID, SignatureCaptureService.V1_4.StatisticList StatisticsBuffer)
+        public virtual string RetrieveStatistics(string ConsumerID, SignatureCaptureContract.V1_4.StatisticList StatisticsBuffer)
         {
             try
             {
@@ -814,7 +814,7 @@ namespace TorteRo.SignatureCapture
                 {
                     Microsoft.PointOfService.SignatureCapture device = ConcretizationDevice(sessionContext.Device);
                     List<string> buffer = new List<string>();
-                    foreach (SignatureCaptureService.V1_4.Statistic st in StatisticsBuffer)
+                    foreach (SignatureCaptureContract.V1_4.Statistic st in StatisticsBuffer)
                     {
                         buffer.Add(st.Name);
                     }
@@ -856,11 +856,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -869,7 +869,7 @@ namespace TorteRo.SignatureCapture
             }
         }
 
-        public virtual void UpdateStatistics(string ConsumerID, SignatureCaptureService.V1_4.StatisticList StatisticsBuffer)
+        public virtual void UpdateStatistics(string ConsumerID, SignatureCaptureContract.V1_4.StatisticList StatisticsBuffer)
         {
             try
             {
@@ -878,7 +878,7 @@ namespace TorteRo.SignatureCapture
                 {
                     Microsoft.PointOfService.SignatureCapture device = ConcretizationDevice(sessionContext.Device);
                     List<Microsoft.PointOfService.Statistic> buffer = new List<Microsoft.PointOfService.Statistic>();
-                    foreach (SignatureCaptureService.V1_4.Statistic stType in StatisticsBuffer)
+                    foreach (SignatureCaptureContract.V1_4.Statistic stType in StatisticsBuffer)
                     {
                         buffer.Add(new Microsoft.PointOfService.Statistic(stType.Name, stType.Value));
                     }
@@ -918,11 +918,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -931,11 +931,11 @@ namespace TorteRo.SignatureCapture
             }
         }
 
-        public virtual SignatureCaptureService.V1_4.CompareFirmwareResult CompareFirmwareVersion(string ConsumerID, string FirmwareFileName)
+        public virtual SignatureCaptureContract.V1_4.CompareFirmwareResult CompareFirmwareVersion(string ConsumerID, string FirmwareFileName)
         {
             try
             {
-                SignatureCaptureService.V1_4.CompareFirmwareResult result = SignatureCaptureService.V1_4.CompareFirmwareResult.Unknown;
+                SignatureCaptureContract.V1_4.CompareFirmwareResult result = SignatureCaptureContract.V1_4.CompareFirmwareResult.Unknown;
                 // The firmware URI is first fetched into a temporary file, and the device reads
                 // that file. Its name is recorded so the file is deleted when the device closes.
                 UriToTempFileHelper.UriToTempFileExecuteTargetMethod(FirmwareFileName, true, delegate(string tempFileName)
@@ -946,7 +946,7 @@ namespace TorteRo.SignatureCapture
                         // The file is registered for deletion before the device call, so it is
                         // cleaned up even if the call throws.
                         sessionContext.TempFileNamesForDeleteWhenCloseDevice.Add(tempFileName);
-                        result = (SignatureCaptureService.V1_4.CompareFirmwareResult)Convert[ConcretizationDevice(sessionContext.Device).CompareFirmwareVersion(tempFileName)];
+                        result = (SignatureCaptureContract.V1_4.CompareFirmwareResult)Convert[ConcretizationDevice(sessionContext.Device).CompareFirmwareVersion(tempFileName)];
                     };
                     sessionContext.DeviceThread.ExecuteOnWorkerThread(targetMethod);
                 });
@@ -955,11 +955,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -988,11 +988,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -1021,11 +1021,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -1050,11 +1050,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -1079,11 +1079,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -1108,11 +1108,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -1137,11 +1137,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -1166,11 +1166,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -1195,11 +1195,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -1222,11 +1222,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -1251,11 +1251,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -1278,11 +1278,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -1291,15 +1291,15 @@ namespace TorteRo.SignatureCapture
             }
         }
 
-        public virtual SignatureCaptureService.V1_4.PowerNotification GetPowerNotify(string ConsumerID)
+        public virtual SignatureCaptureContract.V1_4.PowerNotification GetPowerNotify(string ConsumerID)
         {
             try
             {
-                SignatureCaptureService.V1_4.PowerNotification value = SignatureCaptureService.V1_4.PowerNotification.Disabled;
+                SignatureCaptureContract.V1_4.PowerNotification value = SignatureCaptureContract.V1_4.PowerNotification.Disabled;
                 ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 WorkerThreadHolder.TargetMethod targetMethod = delegate
                 {
-                    value = (SignatureCaptureService.V1_4.PowerNotification)Convert[ConcretizationDevice(sessionContext.Device).PowerNotify];
+                    value = (SignatureCaptureContract.V1_4.PowerNotification)Convert[ConcretizationDevice(sessionContext.Device).PowerNotify];
                 };
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(targetMethod);
                 return value;
@@ -1307,11 +1307,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -1320,7 +1320,7 @@ namespace TorteRo.SignatureCapture
             }
         }
 
-        public virtual void SetPowerNotify(string ConsumerID, SignatureCaptureService.V1_4.PowerNotification PowerNotify)
+        public virtual void SetPowerNotify(string ConsumerID, SignatureCaptureContract.V1_4.PowerNotification PowerNotify)
         {
             try
             {
@@ -1334,11 +1334,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -1347,15 +1347,15 @@ namespace TorteRo.SignatureCapture
             }
         }
 
-        public virtual SignatureCaptureService.V1_4.PowerState GetPowerState(string ConsumerID)
+        public virtual SignatureCaptureContract.V1_4.PowerState GetPowerState(string ConsumerID)
         {
             try
             {
-                SignatureCaptureService.V1_4.PowerState value = SignatureCaptureService.V1_4.PowerState.Unknown;
+                SignatureCaptureContract.V1_4.PowerState value = SignatureCaptureContract.V1_4.PowerState.Unknown;
                 ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 WorkerThreadHolder.TargetMethod targetMethod = delegate
                 {
-                    value = (SignatureCaptureService.V1_4.PowerState)Convert[ConcretizationDevice(sessionContext.Device).PowerState];
+                    value = (SignatureCaptureContract.V1_4.PowerState)Convert[ConcretizationDevice(sessionContext.Device).PowerState];
                 };
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(targetMethod);
                 return value;
@@ -1363,11 +1363,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -1376,15 +1376,15 @@ namespace TorteRo.SignatureCapture
             }
         }
 
-        public virtual SignatureCaptureService.V1_4.ControlState GetState(string ConsumerID)
+        public virtual SignatureCaptureContract.V1_4.ControlState GetState(string ConsumerID)
         {
             try
             {
-                SignatureCaptureService.V1_4.ControlState value = SignatureCaptureService.V1_4.ControlState.Closed;
+                SignatureCaptureContract.V1_4.ControlState value = SignatureCaptureContract.V1_4.ControlState.Closed;
                 ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 WorkerThreadHolder.TargetMethod targetMethod = delegate
                 {
-                    value = (SignatureCaptureService.V1_4.ControlState)Convert[ConcretizationDevice(sessionContext.Device).State];
+                    value = (SignatureCaptureContract.V1_4.ControlState)Convert[ConcretizationDevice(sessionContext.Device).State];
                 };
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(targetMethod);
                 return value;
@@ -1392,11 +1392,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -1413,7 +1413,7 @@ namespace TorteRo.SignatureCapture
             return _deviceControlDescription;
         }
 
-        public virtual SignatureCaptureService.V1_4.UposVersion GetDeviceControlVersion(string ConsumerID)
+        public virtual SignatureCaptureContract.V1_4.UposVersion GetDeviceControlVersion(string ConsumerID)
         {
             // This only validates the session. The version is the one passed to the constructor.
             base.GetSessionContext(ConsumerID);
@@ -1436,11 +1436,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -1449,7 +1449,7 @@ namespace TorteRo.SignatureCapture
             }
         }
 
-        public virtual SignatureCaptureService.V1_4.UposVersion GetDeviceServiceVersion(string ConsumerID)
+        public virtual SignatureCaptureContract.V1_4.UposVersion GetDeviceServiceVersion(string ConsumerID)
         {
             try
             {
@@ -1462,7 +1462,7 @@ namespace TorteRo.SignatureCapture
                     value = ConcretizationDevice(sessionContext.Device).ServiceObjectVersion;
                 };
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(targetMethod);
-                var result = new SignatureCaptureService.V1_4.UposVersion
+                var result = new SignatureCaptureContract.V1_4.UposVersion
                 {
                     Build = value.Build,
                     Major = value.Major,
@@ -1473,11 +1473,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -1502,11 +1502,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -1531,11 +1531,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -1544,7 +1544,7 @@ namespace TorteRo.SignatureCapture
             }
         }
 
-        public void SetEventRequestProperties(string ConsumerID, SignatureCaptureService.V1_4.PropertyNameList list)
+        public void SetEventRequestProperties(string ConsumerID, SignatureCaptureContract.V1_4.PropertyNameList list)
         {
             try
             {
@@ -1582,11 +1582,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[e.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[e.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, e.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, e.Message);
             }
             catch (Exception e)
             {
@@ -1656,11 +1656,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException pe)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), pe);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[pe.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[pe.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = pe.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, pe.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, pe.Message);
             }
             catch (Exception e)
             {
@@ -1676,80 +1676,80 @@ namespace TorteRo.SignatureCapture
         /// exception rather than a UPOS fault.
         /// </summary>
         protected static Dictionary<Enum, Enum> Convert = new Dictionary<Enum, Enum>() {
-            {Microsoft.PointOfService.PowerReporting.Advanced, SignatureCaptureService.V1_4.PowerReporting.Advanced},
-            {Microsoft.PointOfService.PowerReporting.None, SignatureCaptureService.V1_4.PowerReporting.None},
-            {Microsoft.PointOfService.PowerReporting.Standard, SignatureCaptureService.V1_4.PowerReporting.Standard},
-            {SignatureCaptureService.V1_4.PowerReporting.Advanced, Microsoft.PointOfService.PowerReporting.Advanced},
-            {SignatureCaptureService.V1_4.PowerReporting.None, Microsoft.PointOfService.PowerReporting.None},
-            {SignatureCaptureService.V1_4.PowerReporting.Standard, Microsoft.PointOfService.PowerReporting.Standard},
-            {Microsoft.PointOfService.PowerNotification.Disabled, SignatureCaptureService.V1_4.PowerNotification.Disabled},
-            {Microsoft.PointOfService.PowerNotification.Enabled, SignatureCaptureService.V1_4.PowerNotification.Enabled},
-            {SignatureCaptureService.V1_4.PowerNotification.Disabled, Microsoft.PointOfService.PowerNotification.Disabled},
-            {SignatureCaptureService.V1_4.PowerNotification.Enabled, Microsoft.PointOfService.PowerNotification.Enabled},
-            {Microsoft.PointOfService.PowerState.Off, SignatureCaptureService.V1_4.PowerState.Off},
-            {Microsoft.PointOfService.PowerState.Offline, SignatureCaptureService.V1_4.PowerState.Offline},
-            {Microsoft.PointOfService.PowerState.OffOffline, SignatureCaptureService.V1_4.PowerState.OffOffline},
-            {Microsoft.PointOfService.PowerState.Online, SignatureCaptureService.V1_4.PowerState.Online},
-            {Microsoft.PointOfService.PowerState.Unknown, SignatureCaptureService.V1_4.PowerState.Unknown},
-            {SignatureCaptureService.V1_4.PowerState.Off, Microsoft.PointOfService.PowerState.Off},
-            {SignatureCaptureService.V1_4.PowerState.Offline, Microsoft.PointOfService.PowerState.Offline},
-            {SignatureCaptureService.V1_4.PowerState.OffOffline, Microsoft.PointOfService.PowerState.OffOffline},
-            {SignatureCaptureService.V1_4.PowerState.Online, Microsoft.PointOfService.PowerState.Online},
-            {SignatureCaptureService.V1_4.PowerState.Unknown, Microsoft.PointOfService.PowerState.Unknown},
-            {Microsoft.PointOfService.ControlState.Busy, SignatureCaptureService.V1_4.ControlState.Busy},
-            {Microsoft.PointOfService.ControlState.Closed, SignatureCaptureService.V1_4.ControlState.Closed},
-            {Microsoft.PointOfService.ControlState.Error, SignatureCaptureService.V1_4.ControlState.Error},
-            {Microsoft.PointOfService.ControlState.Idle, SignatureCaptureService.V1_4.ControlState.Idle},
-            {SignatureCaptureService.V1_4.ControlState.Busy, Microsoft.PointOfService.ControlState.Busy},
-            {SignatureCaptureService.V1_4.ControlState.Closed, Microsoft.PointOfService.ControlState.Closed},
-            {SignatureCaptureService.V1_4.ControlState.Error, Microsoft.PointOfService.ControlState.Error},
-            {SignatureCaptureService.V1_4.ControlState.Idle, Microsoft.PointOfService.ControlState.Idle},
-            {Microsoft.PointOfService.HealthCheckLevel.External, SignatureCaptureService.V1_4.HealthCheckLevel.External},
-            {Microsoft.PointOfService.HealthCheckLevel.Interactive, SignatureCaptureService.V1_4.HealthCheckLevel.Interactive},
-            {Microsoft.PointOfService.HealthCheckLevel.Internal, SignatureCaptureService.V1_4.HealthCheckLevel.Internal},
-            {SignatureCaptureService.V1_4.HealthCheckLevel.External, Microsoft.PointOfService.HealthCheckLevel.External},
-            {SignatureCaptureService.V1_4.HealthCheckLevel.Interactive, Microsoft.PointOfService.HealthCheckLevel.Interactive},
-            {SignatureCaptureService.V1_4.HealthCheckLevel.Internal, Microsoft.PointOfService.HealthCheckLevel.Internal},
-            {Microsoft.PointOfService.CompareFirmwareResult.Different, SignatureCaptureService.V1_4.CompareFirmwareResult.Different},
-            {Microsoft.PointOfService.CompareFirmwareResult.Newer, SignatureCaptureService.V1_4.CompareFirmwareResult.Newer},
-            {Microsoft.PointOfService.CompareFirmwareResult.Older, SignatureCaptureService.V1_4.CompareFirmwareResult.Older},
-            {Microsoft.PointOfService.CompareFirmwareResult.Same, SignatureCaptureService.V1_4.CompareFirmwareResult.Same},
-            {Microsoft.PointOfService.CompareFirmwareResult.Unknown, SignatureCaptureService.V1_4.CompareFirmwareResult.Unknown},
-            {SignatureCaptureService.V1_4.CompareFirmwareResult.Different, Microsoft.PointOfService.CompareFirmwareResult.Different},
-            {SignatureCaptureService.V1_4.CompareFirmwareResult.Newer, Microsoft.PointOfService.CompareFirmwareResult.Newer},
-            {SignatureCaptureService.V1_4.CompareFirmwareResult.Older, Microsoft.PointOfService.CompareFirmwareResult.Older},
-            {SignatureCaptureService.V1_4.CompareFirmwareResult.Same, Microsoft.PointOfService.CompareFirmwareResult.Same},
-            {SignatureCaptureService.V1_4.CompareFirmwareResult.Unknown, Microsoft.PointOfService.CompareFirmwareResult.Unknown},
-            {Microsoft.PointOfService.ErrorCode.Busy, SignatureCaptureService.V1_4.ErrorCode.Busy},
-            {Microsoft.PointOfService.ErrorCode.Claimed, SignatureCaptureService.V1_4.ErrorCode.Claimed},
-            {Microsoft.PointOfService.ErrorCode.Closed, SignatureCaptureService.V1_4.ErrorCode.Closed},
-            {Microsoft.PointOfService.ErrorCode.Deprecated, SignatureCaptureService.V1_4.ErrorCode.Deprecated},
-            {Microsoft.PointOfService.ErrorCode.Disabled, SignatureCaptureService.V1_4.ErrorCode.Disabled},
-            {Microsoft.PointOfService.ErrorCode.Exists, SignatureCaptureService.V1_4.ErrorCode.Exists},
-            {Microsoft.PointOfService.ErrorCode.Extended, SignatureCaptureService.V1_4.ErrorCode.Extended},
-            {Microsoft.PointOfService.ErrorCode.Failure, SignatureCaptureService.V1_4.ErrorCode.Failure},
-            {Microsoft.PointOfService.ErrorCode.Illegal, SignatureCaptureService.V1_4.ErrorCode.Illegal},
-            {Microsoft.PointOfService.ErrorCode.NoExist, SignatureCaptureService.V1_4.ErrorCode.NoExist},
-            {Microsoft.PointOfService.ErrorCode.NoHardware, SignatureCaptureService.V1_4.ErrorCode.NoHardware},
-            {Microsoft.PointOfService.ErrorCode.NoService, SignatureCaptureService.V1_4.ErrorCode.NoService},
-            {Microsoft.PointOfService.ErrorCode.NotClaimed, SignatureCaptureService.V1_4.ErrorCode.NotClaimed},
-            {Microsoft.PointOfService.ErrorCode.Offline, SignatureCaptureService.V1_4.ErrorCode.Offline},
-            {Microsoft.PointOfService.ErrorCode.Timeout, SignatureCaptureService.V1_4.ErrorCode.Timeout},
-            {SignatureCaptureService.V1_4.ErrorCode.Busy,  Microsoft.PointOfService.ErrorCode.Busy},
-            {SignatureCaptureService.V1_4.ErrorCode.Claimed,  Microsoft.PointOfService.ErrorCode.Claimed},
-            {SignatureCaptureService.V1_4.ErrorCode.Closed,  Microsoft.PointOfService.ErrorCode.Closed},
-            {SignatureCaptureService.V1_4.ErrorCode.Deprecated,  Microsoft.PointOfService.ErrorCode.Deprecated},
-            {SignatureCaptureService.V1_4.ErrorCode.Disabled,  Microsoft.PointOfService.ErrorCode.Disabled},
-            {SignatureCaptureService.V1_4.ErrorCode.Exists,  Microsoft.PointOfService.ErrorCode.Exists},
-            {SignatureCaptureService.V1_4.ErrorCode.Extended,  Microsoft.PointOfService.ErrorCode.Extended},
-            {SignatureCaptureService.V1_4.ErrorCode.Failure,  Microsoft.PointOfService.ErrorCode.Failure},
-            {SignatureCaptureService.V1_4.ErrorCode.Illegal,  Microsoft.PointOfService.ErrorCode.Illegal},
-            {SignatureCaptureService.V1_4.ErrorCode.NoExist,  Microsoft.PointOfService.ErrorCode.NoExist},
-            {SignatureCaptureService.V1_4.ErrorCode.NoHardware,  Microsoft.PointOfService.ErrorCode.NoHardware},
-            {SignatureCaptureService.V1_4.ErrorCode.NoService,  Microsoft.PointOfService.ErrorCode.NoService},
-            {SignatureCaptureService.V1_4.ErrorCode.NotClaimed,  Microsoft.PointOfService.ErrorCode.NotClaimed},
-            {SignatureCaptureService.V1_4.ErrorCode.Offline,  Microsoft.PointOfService.ErrorCode.Offline},
-            {SignatureCaptureService.V1_4.ErrorCode.Timeout,  Microsoft.PointOfService.ErrorCode.Timeout},
+            {Microsoft.PointOfService.PowerReporting.Advanced, SignatureCaptureContract.V1_4.PowerReporting.Advanced},
+            {Microsoft.PointOfService.PowerReporting.None, SignatureCaptureContract.V1_4.PowerReporting.None},
+            {Microsoft.PointOfService.PowerReporting.Standard, SignatureCaptureContract.V1_4.PowerReporting.Standard},
+            {SignatureCaptureContract.V1_4.PowerReporting.Advanced, Microsoft.PointOfService.PowerReporting.Advanced},
+            {SignatureCaptureContract.V1_4.PowerReporting.None, Microsoft.PointOfService.PowerReporting.None},
+            {SignatureCaptureContract.V1_4.PowerReporting.Standard, Microsoft.PointOfService.PowerReporting.Standard},
+            {Microsoft.PointOfService.PowerNotification.Disabled, SignatureCaptureContract.V1_4.PowerNotification.Disabled},
+            {Microsoft.PointOfService.PowerNotification.Enabled, SignatureCaptureContract.V1_4.PowerNotification.Enabled},
+            {SignatureCaptureContract.V1_4.PowerNotification.Disabled, Microsoft.PointOfService.PowerNotification.Disabled},
+            {SignatureCaptureContract.V1_4.PowerNotification.Enabled, Microsoft.PointOfService.PowerNotification.Enabled},
+            {Microsoft.PointOfService.PowerState.Off, SignatureCaptureContract.V1_4.PowerState.Off},
+            {Microsoft.PointOfService.PowerState.Offline, SignatureCaptureContract.V1_4.PowerState.Offline},
+            {Microsoft.PointOfService.PowerState.OffOffline, SignatureCaptureContract.V1_4.PowerState.OffOffline},
+            {Microsoft.PointOfService.PowerState.Online, SignatureCaptureContract.V1_4.PowerState.Online},
+            {Microsoft.PointOfService.PowerState.Unknown, SignatureCaptureContract.V1_4.PowerState.Unknown},
+            {SignatureCaptureContract.V1_4.PowerState.Off, Microsoft.PointOfService.PowerState.Off},
+            {SignatureCaptureContract.V1_4.PowerState.Offline, Microsoft.PointOfService.PowerState.Offline},
+            {SignatureCaptureContract.V1_4.PowerState.OffOffline, Microsoft.PointOfService.PowerState.OffOffline},
+            {SignatureCaptureContract.V1_4.PowerState.Online, Microsoft.PointOfService.PowerState.Online},
+            {SignatureCaptureContract.V1_4.PowerState.Unknown, Microsoft.PointOfService.PowerState.Unknown},
+            {Microsoft.PointOfService.ControlState.Busy, SignatureCaptureContract.V1_4.ControlState.Busy},
+            {Microsoft.PointOfService.ControlState.Closed, SignatureCaptureContract.V1_4.ControlState.Closed},
+            {Microsoft.PointOfService.ControlState.Error, SignatureCaptureContract.V1_4.ControlState.Error},
+            {Microsoft.PointOfService.ControlState.Idle, SignatureCaptureContract.V1_4.ControlState.Idle},
+            {SignatureCaptureContract.V1_4.ControlState.Busy, Microsoft.PointOfService.ControlState.Busy},
+            {SignatureCaptureContract.V1_4.ControlState.Closed, Microsoft.PointOfService.ControlState.Closed},
+            {SignatureCaptureContract.V1_4.ControlState.Error, Microsoft.PointOfService.ControlState.Error},
+            {SignatureCaptureContract.V1_4.ControlState.Idle, Microsoft.PointOfService.ControlState.Idle},
+            {Microsoft.PointOfService.HealthCheckLevel.External, SignatureCaptureContract.V1_4.HealthCheckLevel.External},
+            {Microsoft.PointOfService.HealthCheckLevel.Interactive, SignatureCaptureContract.V1_4.HealthCheckLevel.Interactive},
+            {Microsoft.PointOfService.HealthCheckLevel.Internal, SignatureCaptureContract.V1_4.HealthCheckLevel.Internal},
+            {SignatureCaptureContract.V1_4.HealthCheckLevel.External, Microsoft.PointOfService.HealthCheckLevel.External},
+            {SignatureCaptureContract.V1_4.HealthCheckLevel.Interactive, Microsoft.PointOfService.HealthCheckLevel.Interactive},
+            {SignatureCaptureContract.V1_4.HealthCheckLevel.Internal, Microsoft.PointOfService.HealthCheckLevel.Internal},
+            {Microsoft.PointOfService.CompareFirmwareResult.Different, SignatureCaptureContract.V1_4.CompareFirmwareResult.Different},
+            {Microsoft.PointOfService.CompareFirmwareResult.Newer, SignatureCaptureContract.V1_4.CompareFirmwareResult.Newer},
+            {Microsoft.PointOfService.CompareFirmwareResult.Older, SignatureCaptureContract.V1_4.CompareFirmwareResult.Older},
+            {Microsoft.PointOfService.CompareFirmwareResult.Same, SignatureCaptureContract.V1_4.CompareFirmwareResult.Same},
+            {Microsoft.PointOfService.CompareFirmwareResult.Unknown, SignatureCaptureContract.V1_4.CompareFirmwareResult.Unknown},
+            {SignatureCaptureContract.V1_4.CompareFirmwareResult.Different, Microsoft.PointOfService.CompareFirmwareResult.Different},
+            {SignatureCaptureContract.V1_4.CompareFirmwareResult.Newer, Microsoft.PointOfService.CompareFirmwareResult.Newer},
+            {SignatureCaptureContract.V1_4.CompareFirmwareResult.Older, Microsoft.PointOfService.CompareFirmwareResult.Older},
+            {SignatureCaptureContract.V1_4.CompareFirmwareResult.Same, Microsoft.PointOfService.CompareFirmwareResult.Same},
+            {SignatureCaptureContract.V1_4.CompareFirmwareResult.Unknown, Microsoft.PointOfService.CompareFirmwareResult.Unknown},
+            {Microsoft.PointOfService.ErrorCode.Busy, SignatureCaptureContract.V1_4.ErrorCode.Busy},
+            {Microsoft.PointOfService.ErrorCode.Claimed, SignatureCaptureContract.V1_4.ErrorCode.Claimed},
+            {Microsoft.PointOfService.ErrorCode.Closed, SignatureCaptureContract.V1_4.ErrorCode.Closed},
+            {Microsoft.PointOfService.ErrorCode.Deprecated, SignatureCaptureContract.V1_4.ErrorCode.Deprecated},
+            {Microsoft.PointOfService.ErrorCode.Disabled, SignatureCaptureContract.V1_4.ErrorCode.Disabled},
+            {Microsoft.PointOfService.ErrorCode.Exists, SignatureCaptureContract.V1_4.ErrorCode.Exists},
+            {Microsoft.PointOfService.ErrorCode.Extended, SignatureCaptureContract.V1_4.ErrorCode.Extended},
+            {Microsoft.PointOfService.ErrorCode.Failure, SignatureCaptureContract.V1_4.ErrorCode.Failure},
+            {Microsoft.PointOfService.ErrorCode.Illegal, SignatureCaptureContract.V1_4.ErrorCode.Illegal},
+            {Microsoft.PointOfService.ErrorCode.NoExist, SignatureCaptureContract.V1_4.ErrorCode.NoExist},
+            {Microsoft.PointOfService.ErrorCode.NoHardware, SignatureCaptureContract.V1_4.ErrorCode.NoHardware},
+            {Microsoft.PointOfService.ErrorCode.NoService, SignatureCaptureContract.V1_4.ErrorCode.NoService},
+            {Microsoft.PointOfService.ErrorCode.NotClaimed, SignatureCaptureContract.V1_4.ErrorCode.NotClaimed},
+            {Microsoft.PointOfService.ErrorCode.Offline, SignatureCaptureContract.V1_4.ErrorCode.Offline},
+            {Microsoft.PointOfService.ErrorCode.Timeout, SignatureCaptureContract.V1_4.ErrorCode.Timeout},
+            {SignatureCaptureContract.V1_4.ErrorCode.Busy,  Microsoft.PointOfService.ErrorCode.Busy},
+            {SignatureCaptureContract.V1_4.ErrorCode.Claimed,  Microsoft.PointOfService.ErrorCode.Claimed},
+            {SignatureCaptureContract.V1_4.ErrorCode.Closed,  Microsoft.PointOfService.ErrorCode.Closed},
+            {SignatureCaptureContract.V1_4.ErrorCode.Deprecated,  Microsoft.PointOfService.ErrorCode.Deprecated},
+            {SignatureCaptureContract.V1_4.ErrorCode.Disabled,  Microsoft.PointOfService.ErrorCode.Disabled},
+            {SignatureCaptureContract.V1_4.ErrorCode.Exists,  Microsoft.PointOfService.ErrorCode.Exists},
+            {SignatureCaptureContract.V1_4.ErrorCode.Extended,  Microsoft.PointOfService.ErrorCode.Extended},
+            {SignatureCaptureContract.V1_4.ErrorCode.Failure,  Microsoft.PointOfService.ErrorCode.Failure},
+            {SignatureCaptureContract.V1_4.ErrorCode.Illegal,  Microsoft.PointOfService.ErrorCode.Illegal},
+            {SignatureCaptureContract.V1_4.ErrorCode.NoExist,  Microsoft.PointOfService.ErrorCode.NoExist},
+            {SignatureCaptureContract.V1_4.ErrorCode.NoHardware,  Microsoft.PointOfService.ErrorCode.NoHardware},
+            {SignatureCaptureContract.V1_4.ErrorCode.NoService,  Microsoft.PointOfService.ErrorCode.NoService},
+            {SignatureCaptureContract.V1_4.ErrorCode.NotClaimed,  Microsoft.PointOfService.ErrorCode.NotClaimed},
+            {SignatureCaptureContract.V1_4.ErrorCode.Offline,  Microsoft.PointOfService.ErrorCode.Offline},
+            {SignatureCaptureContract.V1_4.ErrorCode.Timeout,  Microsoft.PointOfService.ErrorCode.Timeout},
         };
 
         /// <summary>
@@ -1800,9 +1800,9 @@ namespace TorteRo.SignatureCapture
             {SignatureCaptureEvents.V1_4.ErrorResponse.Clear, Microsoft.PointOfService.ErrorResponse.Clear},
             {SignatureCaptureEvents.V1_4.ErrorResponse.ContinueInput, Microsoft.PointOfService.ErrorResponse.ContinueInput},
             {SignatureCaptureEvents.V1_4.ErrorResponse.Retry, Microsoft.PointOfService.ErrorResponse.Retry},
-            {SignatureCaptureService.V1_4.ErrorResponse.Clear, Microsoft.PointOfService.ErrorResponse.Clear},
-            {SignatureCaptureService.V1_4.ErrorResponse.ContinueInput, Microsoft.PointOfService.ErrorResponse.ContinueInput},
-            {SignatureCaptureService.V1_4.ErrorResponse.Retry, Microsoft.PointOfService.ErrorResponse.Retry},
+            {SignatureCaptureContract.V1_4.ErrorResponse.Clear, Microsoft.PointOfService.ErrorResponse.Clear},
+            {SignatureCaptureContract.V1_4.ErrorResponse.ContinueInput, Microsoft.PointOfService.ErrorResponse.ContinueInput},
+            {SignatureCaptureContract.V1_4.ErrorResponse.Retry, Microsoft.PointOfService.ErrorResponse.Retry},
         };
 
         public virtual void OpenSession(string ConsumerID, string EndpointAddress)
@@ -1862,11 +1862,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException oe)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), oe);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[oe.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[oe.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = oe.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, oe.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, oe.Message);
             }
             catch (Exception e)
             {
@@ -1884,18 +1884,18 @@ namespace TorteRo.SignatureCapture
                 {
                     // The device is opened on the session's worker thread. Every later device call
                     // also runs on that thread, so the device is always touched from one thread.
-                    base.OpenDeviceCore(sessionContext);
+                    OpenDeviceCore(sessionContext);
                 };
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(targetMethod);
             }
             catch (Microsoft.PointOfService.PosControlException oe)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), oe);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[oe.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[oe.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = oe.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, oe.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, oe.Message);
             }
             catch (Exception e)
             {
@@ -1918,11 +1918,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException oe)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), oe);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[oe.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[oe.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = oe.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, oe.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, oe.Message);
             }
             catch (Exception e)
             {
@@ -1944,11 +1944,11 @@ namespace TorteRo.SignatureCapture
             catch (Microsoft.PointOfService.PosControlException oe)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), oe);
-                SignatureCaptureService.V1_4.ErrorCode value = (SignatureCaptureService.V1_4.ErrorCode)Convert[oe.ErrorCode];
-                SignatureCaptureService.V1_4.UposException unifiedPosException = new SignatureCaptureService.V1_4.UposException();
+                SignatureCaptureContract.V1_4.ErrorCode value = (SignatureCaptureContract.V1_4.ErrorCode)Convert[oe.ErrorCode];
+                SignatureCaptureContract.V1_4.UposException unifiedPosException = new SignatureCaptureContract.V1_4.UposException();
                 unifiedPosException.ErrorCode = value;
                 unifiedPosException.ErrorCodeExtended = oe.ErrorCodeExtended;
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(unifiedPosException, oe.Message);
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(unifiedPosException, oe.Message);
             }
             catch (Exception e)
             {
@@ -1957,7 +1957,7 @@ namespace TorteRo.SignatureCapture
             }
         }
 
-        public virtual SignatureCaptureService.V1_4.UposVersion GetWSPOSVersion()
+        public virtual SignatureCaptureContract.V1_4.UposVersion GetWSPOSVersion()
         {
             return _wsposVersion;
         }
@@ -2168,7 +2168,7 @@ namespace TorteRo.SignatureCapture
                         // A response given for a DirectIO event is stored as DirectIOData. If it
                         // is not, res is null, the following line throws, and the outer catch logs
                         // it.
-                        SignatureCaptureService.V1_4.DirectIOData res = sessionContext.DeviceEventResponse as SignatureCaptureService.V1_4.DirectIOData;
+                        SignatureCaptureContract.V1_4.DirectIOData res = sessionContext.DeviceEventResponse as SignatureCaptureContract.V1_4.DirectIOData;
                         e.Data = res.Data;
                         e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)res.Obj);
                     }
@@ -2261,7 +2261,7 @@ namespace TorteRo.SignatureCapture
                         // This cast throws if the stored response is not an ErrorResponse. The
                         // outer catch logs the exception, and e.ErrorResponse keeps whatever value
                         // it already had.
-                        SignatureCaptureService.V1_4.ErrorResponse res = (SignatureCaptureService.V1_4.ErrorResponse)sessionContext.DeviceEventResponse;
+                        SignatureCaptureContract.V1_4.ErrorResponse res = (SignatureCaptureContract.V1_4.ErrorResponse)sessionContext.DeviceEventResponse;
                         e.ErrorResponse = (Microsoft.PointOfService.ErrorResponse)EventConvert[res];
                     }
                     else
@@ -2429,7 +2429,7 @@ namespace TorteRo.SignatureCapture
 
         #region Method & Codes
 
-        public virtual SignatureCaptureService.V1_4.SignatureCaptureEvent PollForUPOSEvent(string ConsumerID)
+        public virtual SignatureCaptureContract.V1_4.SignatureCaptureEvent PollForUPOSEvent(string ConsumerID)
         {
             try
             {
@@ -2439,9 +2439,9 @@ namespace TorteRo.SignatureCapture
                     // Polling is allowed only when the session was opened without a callback
                     // endpoint. In callback mode the event handlers never signal
                     // DeviceEventHappened, so a poll would only time out.
-                    throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(new SignatureCaptureService.V1_4.UposException
+                    throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(new SignatureCaptureContract.V1_4.UposException
                     {
-                        ErrorCode = SignatureCaptureService.V1_4.ErrorCode.Illegal
+                        ErrorCode = SignatureCaptureContract.V1_4.ErrorCode.Illegal
                     }, "bi-direction mode.", new System.ServiceModel.FaultCode("Server"));
                 }
 
@@ -2480,8 +2480,8 @@ namespace TorteRo.SignatureCapture
                     if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.DirectIOEventArgs)
                     {
                         Microsoft.PointOfService.DirectIOEventArgs directIOEventArgs = sessionContext.DeviceEventArgs as Microsoft.PointOfService.DirectIOEventArgs;
-                        SignatureCaptureService.V1_4.SignatureCaptureEvent event0 = new SignatureCaptureService.V1_4.SignatureCaptureEvent();
-                        event0.DirectIOEvent = new SignatureCaptureService.V1_4.DirectIOEvent
+                        SignatureCaptureContract.V1_4.SignatureCaptureEvent event0 = new SignatureCaptureContract.V1_4.SignatureCaptureEvent();
+                        event0.DirectIOEvent = new SignatureCaptureContract.V1_4.DirectIOEvent
                         {
                             Source = sessionContext.Device.ToString(),
                             EventID = directIOEventArgs.EventId,
@@ -2495,10 +2495,10 @@ namespace TorteRo.SignatureCapture
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.DataEventArgs)
                     {
                         Microsoft.PointOfService.DataEventArgs dataEventArgs = sessionContext.DeviceEventArgs as Microsoft.PointOfService.DataEventArgs;
-                        SignatureCaptureService.V1_4.SignatureCaptureEvent event0 = new SignatureCaptureService.V1_4.SignatureCaptureEvent();
+                        SignatureCaptureContract.V1_4.SignatureCaptureEvent event0 = new SignatureCaptureContract.V1_4.SignatureCaptureEvent();
                         if (sessionContext.EventRequestProperties == null)
                         {
-                            event0.DataEvent = new SignatureCaptureService.V1_4.DataEvent
+                            event0.DataEvent = new SignatureCaptureContract.V1_4.DataEvent
                             {
                                 Source = sessionContext.Device.ToString(),
                                 EventID = dataEventArgs.EventId,
@@ -2511,7 +2511,7 @@ namespace TorteRo.SignatureCapture
                             Microsoft.PointOfService.SignatureCapture device = ConcretizationDevice(sessionContext.Device);
                             System.Type type = device.GetType();
 
-                            SignatureCaptureService.V1_4.ParameterList prop = new SignatureCaptureService.V1_4.ParameterList();
+                            SignatureCaptureContract.V1_4.ParameterList prop = new SignatureCaptureContract.V1_4.ParameterList();
                             foreach (string str in sessionContext.EventRequestProperties)
                             {
                                 // Reflection is used here without a null check, because
@@ -2520,7 +2520,7 @@ namespace TorteRo.SignatureCapture
                                 object obj = type.GetProperty(str).GetValue(device, null);
                                 prop.Add(str, obj);
                             }
-                            event0.DataContainedEvent = new SignatureCaptureService.V1_4.DataContainedEvent
+                            event0.DataContainedEvent = new SignatureCaptureContract.V1_4.DataContainedEvent
                             {
                                 Source = sessionContext.Device.ToString(),
                                 EventID = dataEventArgs.EventId,
@@ -2534,16 +2534,16 @@ namespace TorteRo.SignatureCapture
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.DeviceErrorEventArgs)
                     {
                         Microsoft.PointOfService.DeviceErrorEventArgs deviceErrorEventArgs = sessionContext.DeviceEventArgs as Microsoft.PointOfService.DeviceErrorEventArgs;
-                        SignatureCaptureService.V1_4.SignatureCaptureEvent event0 = new SignatureCaptureService.V1_4.SignatureCaptureEvent();
-                        event0.ErrorEvent = new SignatureCaptureService.V1_4.ErrorEvent
+                        SignatureCaptureContract.V1_4.SignatureCaptureEvent event0 = new SignatureCaptureContract.V1_4.SignatureCaptureEvent();
+                        event0.ErrorEvent = new SignatureCaptureContract.V1_4.ErrorEvent
                         {
                             Source = sessionContext.Device.ToString(),
                             EventID = deviceErrorEventArgs.EventId,
                             TimeStamp = deviceErrorEventArgs.TimeStamp,
-                            ErrorCode = (SignatureCaptureService.V1_4.ErrorCode)EventConvert[deviceErrorEventArgs.ErrorCode],
+                            ErrorCode = (SignatureCaptureContract.V1_4.ErrorCode)EventConvert[deviceErrorEventArgs.ErrorCode],
                             ErrorCodeExtended = deviceErrorEventArgs.ErrorCodeExtended,
-                            ErrorLocus = (SignatureCaptureService.V1_4.ErrorLocus)EventConvert[deviceErrorEventArgs.ErrorLocus],
-                            ErrorResponse = (SignatureCaptureService.V1_4.ErrorResponse)EventConvert[deviceErrorEventArgs.ErrorResponse],
+                            ErrorLocus = (SignatureCaptureContract.V1_4.ErrorLocus)EventConvert[deviceErrorEventArgs.ErrorLocus],
+                            ErrorResponse = (SignatureCaptureContract.V1_4.ErrorResponse)EventConvert[deviceErrorEventArgs.ErrorResponse],
                         };
                         return event0;
                     }
@@ -2551,7 +2551,7 @@ namespace TorteRo.SignatureCapture
                     {
                         // This Device does not provide OutputCompleteEvent.
                         Microsoft.PointOfService.OutputCompleteEventArgs outputCompleteEventArgs = sessionContext.DeviceEventArgs as Microsoft.PointOfService.OutputCompleteEventArgs;
-                        SignatureCaptureService.V1_4.SignatureCaptureEvent event0 = new SignatureCaptureService.V1_4.SignatureCaptureEvent();
+                        SignatureCaptureContract.V1_4.SignatureCaptureEvent event0 = new SignatureCaptureContract.V1_4.SignatureCaptureEvent();
 
                         // The returned event has no member set, because this device raises no
                         // output-complete event.
@@ -2560,8 +2560,8 @@ namespace TorteRo.SignatureCapture
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.StatusUpdateEventArgs)
                     {
                         Microsoft.PointOfService.StatusUpdateEventArgs statusUpdateEventArgs = sessionContext.DeviceEventArgs as Microsoft.PointOfService.StatusUpdateEventArgs;
-                        SignatureCaptureService.V1_4.SignatureCaptureEvent event0 = new SignatureCaptureService.V1_4.SignatureCaptureEvent();
-                        event0.StatusUpdateEvent = new SignatureCaptureService.V1_4.StatusUpdateEvent
+                        SignatureCaptureContract.V1_4.SignatureCaptureEvent event0 = new SignatureCaptureContract.V1_4.SignatureCaptureEvent();
+                        event0.StatusUpdateEvent = new SignatureCaptureContract.V1_4.StatusUpdateEvent
                         {
                             Source = sessionContext.Device.ToString(),
                             EventID = statusUpdateEventArgs.EventId,
@@ -2574,9 +2574,9 @@ namespace TorteRo.SignatureCapture
                     {
                         // This is reached only if DeviceEventArgs is null or of an args type not
                         // listed above. The client receives a Failure fault.
-                        throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(new SignatureCaptureService.V1_4.UposException
+                        throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(new SignatureCaptureContract.V1_4.UposException
                         {
-                            ErrorCode = SignatureCaptureService.V1_4.ErrorCode.Failure
+                            ErrorCode = SignatureCaptureContract.V1_4.ErrorCode.Failure
                         }, "Invalid Device Event type.", new System.ServiceModel.FaultCode("Server"));
                     }
                 }
@@ -2601,7 +2601,7 @@ namespace TorteRo.SignatureCapture
             }
         }
 
-        public virtual void SetEventResponse(string ConsumerID, SignatureCaptureService.V1_4.SignatureCaptureEventResponse Response)
+        public virtual void SetEventResponse(string ConsumerID, SignatureCaptureContract.V1_4.SignatureCaptureEventResponse Response)
         {
             try
             {
@@ -2610,9 +2610,9 @@ namespace TorteRo.SignatureCapture
                 // the return value of the callback instead.
                 if (sessionContext.ConsumerEventPort != null)
                 {
-                    throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(new SignatureCaptureService.V1_4.UposException
+                    throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(new SignatureCaptureContract.V1_4.UposException
                     {
-                        ErrorCode = SignatureCaptureService.V1_4.ErrorCode.Illegal
+                        ErrorCode = SignatureCaptureContract.V1_4.ErrorCode.Illegal
                     }, "bi-direction mode.", new System.ServiceModel.FaultCode("Server"));
                 }
                 if (Response.DirectIOEventResponse != null)
@@ -2620,18 +2620,18 @@ namespace TorteRo.SignatureCapture
                     Microsoft.PointOfService.DirectIOEventArgs directIOEventArgs = sessionContext.DeviceEventArgs as Microsoft.PointOfService.DirectIOEventArgs;
                     if (directIOEventArgs == null)
                     {
-                        throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(new SignatureCaptureService.V1_4.UposException
+                        throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(new SignatureCaptureContract.V1_4.UposException
                         {
-                            ErrorCode = SignatureCaptureService.V1_4.ErrorCode.Illegal
+                            ErrorCode = SignatureCaptureContract.V1_4.ErrorCode.Illegal
                         }, "Invalid Operation.", new System.ServiceModel.FaultCode("Server"));
                     }
                     // The response must name the event currently published. A late answer to an
                     // earlier event is rejected rather than applied to the current one.
                     if (Response.DirectIOEventResponse.EventID != directIOEventArgs.EventId)
                     {
-                        throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(new SignatureCaptureService.V1_4.UposException
+                        throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(new SignatureCaptureContract.V1_4.UposException
                         {
-                            ErrorCode = SignatureCaptureService.V1_4.ErrorCode.Illegal
+                            ErrorCode = SignatureCaptureContract.V1_4.ErrorCode.Illegal
                         }, "Invalid EventID.", new System.ServiceModel.FaultCode("Server"));
                     }
                     // DirectIO and error responses are stored for the waiting handler to read.
@@ -2643,16 +2643,16 @@ namespace TorteRo.SignatureCapture
                     Microsoft.PointOfService.DataEventArgs dataEventArgs = sessionContext.DeviceEventArgs as Microsoft.PointOfService.DataEventArgs;
                     if (dataEventArgs == null)
                     {
-                        throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(new SignatureCaptureService.V1_4.UposException
+                        throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(new SignatureCaptureContract.V1_4.UposException
                         {
-                            ErrorCode = SignatureCaptureService.V1_4.ErrorCode.Illegal
+                            ErrorCode = SignatureCaptureContract.V1_4.ErrorCode.Illegal
                         }, "Invalid Operation.", new System.ServiceModel.FaultCode("Server"));
                     }
                     if (Response.DataEventResponse.EventID != dataEventArgs.EventId)
                     {
-                        throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(new SignatureCaptureService.V1_4.UposException
+                        throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(new SignatureCaptureContract.V1_4.UposException
                         {
-                            ErrorCode = SignatureCaptureService.V1_4.ErrorCode.Illegal
+                            ErrorCode = SignatureCaptureContract.V1_4.ErrorCode.Illegal
                         }, "Invalid EventID.", new System.ServiceModel.FaultCode("Server"));
                     }
                 }
@@ -2661,16 +2661,16 @@ namespace TorteRo.SignatureCapture
                     Microsoft.PointOfService.DataEventArgs dataEventArgs = sessionContext.DeviceEventArgs as Microsoft.PointOfService.DataEventArgs;
                     if (dataEventArgs == null)
                     {
-                        throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(new SignatureCaptureService.V1_4.UposException
+                        throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(new SignatureCaptureContract.V1_4.UposException
                         {
-                            ErrorCode = SignatureCaptureService.V1_4.ErrorCode.Illegal
+                            ErrorCode = SignatureCaptureContract.V1_4.ErrorCode.Illegal
                         }, "Invalid Operation.", new System.ServiceModel.FaultCode("Server"));
                     }
                     if (Response.DataContainedEventResponse.EventID != dataEventArgs.EventId)
                     {
-                        throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(new SignatureCaptureService.V1_4.UposException
+                        throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(new SignatureCaptureContract.V1_4.UposException
                         {
-                            ErrorCode = SignatureCaptureService.V1_4.ErrorCode.Illegal
+                            ErrorCode = SignatureCaptureContract.V1_4.ErrorCode.Illegal
                         }, "Invalid EventID.", new System.ServiceModel.FaultCode("Server"));
                     }
                     // The clear and re-enable flags are read by the data event handler after its
@@ -2683,16 +2683,16 @@ namespace TorteRo.SignatureCapture
                     Microsoft.PointOfService.DeviceErrorEventArgs deviceErrorEventArgs = sessionContext.DeviceEventArgs as Microsoft.PointOfService.DeviceErrorEventArgs;
                     if (deviceErrorEventArgs == null)
                     {
-                        throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(new SignatureCaptureService.V1_4.UposException
+                        throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(new SignatureCaptureContract.V1_4.UposException
                         {
-                            ErrorCode = SignatureCaptureService.V1_4.ErrorCode.Illegal
+                            ErrorCode = SignatureCaptureContract.V1_4.ErrorCode.Illegal
                         }, "Invalid Operation.", new System.ServiceModel.FaultCode("Server"));
                     }
                     if (Response.ErrorEventResponse.EventID != deviceErrorEventArgs.EventId)
                     {
-                        throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(new SignatureCaptureService.V1_4.UposException
+                        throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(new SignatureCaptureContract.V1_4.UposException
                         {
-                            ErrorCode = SignatureCaptureService.V1_4.ErrorCode.Illegal
+                            ErrorCode = SignatureCaptureContract.V1_4.ErrorCode.Illegal
                         }, "Invalid EventID.", new System.ServiceModel.FaultCode("Server"));
                     }
                     sessionContext.DeviceEventResponse = Response.ErrorEventResponse.ErrorResponse;
@@ -2702,24 +2702,24 @@ namespace TorteRo.SignatureCapture
                     Microsoft.PointOfService.StatusUpdateEventArgs statusUpdateEventArgs = sessionContext.DeviceEventArgs as Microsoft.PointOfService.StatusUpdateEventArgs;
                     if (statusUpdateEventArgs == null)
                     {
-                        throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(new SignatureCaptureService.V1_4.UposException
+                        throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(new SignatureCaptureContract.V1_4.UposException
                         {
-                            ErrorCode = SignatureCaptureService.V1_4.ErrorCode.Illegal
+                            ErrorCode = SignatureCaptureContract.V1_4.ErrorCode.Illegal
                         }, "Invalid Operation.", new System.ServiceModel.FaultCode("Server"));
                     }
                     if (Response.StatusUpdateEventResponse.EventID != statusUpdateEventArgs.EventId)
                     {
-                        throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(new SignatureCaptureService.V1_4.UposException
+                        throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(new SignatureCaptureContract.V1_4.UposException
                         {
-                            ErrorCode = SignatureCaptureService.V1_4.ErrorCode.Illegal
+                            ErrorCode = SignatureCaptureContract.V1_4.ErrorCode.Illegal
                         }, "Invalid EventID.", new System.ServiceModel.FaultCode("Server"));
                     }
                 }
                 else
                 {
-                    throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(new SignatureCaptureService.V1_4.UposException
+                    throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(new SignatureCaptureContract.V1_4.UposException
                     {
-                        ErrorCode = SignatureCaptureService.V1_4.ErrorCode.Illegal
+                        ErrorCode = SignatureCaptureContract.V1_4.ErrorCode.Illegal
                     }, "Invalid EventResponse argument.", new System.ServiceModel.FaultCode("Server"));
                 }
                 // The waiting device event handler is released only after the response has been
@@ -2757,9 +2757,9 @@ namespace TorteRo.SignatureCapture
             // Check type of argument
             if (!IsValidSessionID(consumerID))
             {
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(new SignatureCaptureService.V1_4.UposException
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(new SignatureCaptureContract.V1_4.UposException
                 {
-                    ErrorCode = SignatureCaptureService.V1_4.ErrorCode.Illegal
+                    ErrorCode = SignatureCaptureContract.V1_4.ErrorCode.Illegal
                 }, "Invalid sessionID.", new System.ServiceModel.FaultCode("Server"));
             }
 
@@ -2768,9 +2768,9 @@ namespace TorteRo.SignatureCapture
             {
                 if (IsExistSession(consumerID))
                 {
-                    throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(new SignatureCaptureService.V1_4.UposException
+                    throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(new SignatureCaptureContract.V1_4.UposException
                     {
-                        ErrorCode = SignatureCaptureService.V1_4.ErrorCode.Illegal
+                        ErrorCode = SignatureCaptureContract.V1_4.ErrorCode.Illegal
                     }, "Duplicated sessionID.", new System.ServiceModel.FaultCode("Server"));
                 }
             }
@@ -2778,9 +2778,9 @@ namespace TorteRo.SignatureCapture
             {
                 if (!IsExistSession(consumerID))
                 {
-                    throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(new SignatureCaptureService.V1_4.UposException
+                    throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(new SignatureCaptureContract.V1_4.UposException
                     {
-                        ErrorCode = SignatureCaptureService.V1_4.ErrorCode.Illegal
+                        ErrorCode = SignatureCaptureContract.V1_4.ErrorCode.Illegal
                     }, "Not Active sessionID.", new System.ServiceModel.FaultCode("Server"));
                 }
             }
@@ -2837,15 +2837,32 @@ namespace TorteRo.SignatureCapture
             }
         }
 
+        /// <summary>
+        /// Creates the device named by the session's configured device name, opens it and hands its
+        /// events to the session; DisposeDevice detaches the same four handlers.
+        /// </summary>
+        protected virtual void OpenDeviceCore(ISessionContext sessionContext)
+        {
+            Microsoft.PointOfService.PosExplorer posExplorer = new Microsoft.PointOfService.PosExplorer();
+            Microsoft.PointOfService.DeviceInfo deviceInfo = posExplorer.GetDevice(Microsoft.PointOfService.DeviceType.SignatureCapture, sessionContext.DeviceName);
+            sessionContext.Device = posExplorer.CreateInstance(deviceInfo);
+            Microsoft.PointOfService.SignatureCapture device = ConcretizationDevice(sessionContext.Device);
+            device.Open();
+            device.DirectIOEvent += new Microsoft.PointOfService.DirectIOEventHandler(sessionContext.DeviceDirectIOEventHandler);
+            device.ErrorEvent += new Microsoft.PointOfService.DeviceErrorEventHandler(sessionContext.DeviceErrorEventHandler);
+            device.StatusUpdateEvent += new Microsoft.PointOfService.StatusUpdateEventHandler(sessionContext.DeviceStatusUpdateEventHandler);
+            device.DataEvent += new Microsoft.PointOfService.DataEventHandler(sessionContext.DeviceDataEventHandler);
+        }
+
         protected virtual Microsoft.PointOfService.SignatureCapture ConcretizationDevice(Microsoft.PointOfService.PosDevice device)
         {
             // A null device means the device was never opened or was already closed. This becomes
             // a Closed UPOS fault instead of a NullReferenceException.
             if (device == null)
             {
-                throw new System.ServiceModel.FaultException<SignatureCaptureService.V1_4.UposException>(new SignatureCaptureService.V1_4.UposException
+                throw new System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>(new SignatureCaptureContract.V1_4.UposException
                 {
-                    ErrorCode = SignatureCaptureService.V1_4.ErrorCode.Closed
+                    ErrorCode = SignatureCaptureContract.V1_4.ErrorCode.Closed
                 }, "Closed", new System.ServiceModel.FaultCode("Server"));
             }
             // This uses "as", so a device of another type yields null and the caller fails on
