@@ -10,7 +10,6 @@ using System.Globalization;
 using System.Threading;
 using OpenPOS.Extension;
 using CATLogs = UnifiedPOS.ElectronicValueRW.V1_4.CATLogs;
-using PaymentCondition = UnifiedPOS.ElectronicValueRW.V1_4.PaymentCondition;
 
 namespace Microsoft.PointOfService
 {
@@ -132,7 +131,7 @@ namespace Microsoft.PointOfService
         public string CardCompanyId { get { return ""; } }
         public string CenterResultCode { get { return ""; } }
         public string DailyLog { get { return ""; } }
-        public PaymentCondition PaymentCondition { get { return PaymentCondition.Lump; } }
+        public UnifiedPOS.ElectronicValueRW.V1_4.PaymentCondition PaymentCondition { get { return UnifiedPOS.ElectronicValueRW.V1_4.PaymentCondition.Lump; } }
         public string PaymentDetail { get { return ""; } }
 
         public void ClearOutput()
