@@ -10,7 +10,6 @@ using System.Globalization;
 using System.Threading;
 using OpenPOS.Extension;
 using CATLogs = UnifiedPOS.ElectronicValueRW.V1_4.CATLogs;
-using PaymentCondition = UnifiedPOS.ElectronicValueRW.V1_4.PaymentCondition;
 
 namespace Microsoft.PointOfService
 {
