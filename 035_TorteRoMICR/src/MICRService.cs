@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.ServiceModel;
 using TorteRo.Common;
-using TorteRo.XML;
 using UnifiedPOS.MICR.V1_4;
 using System.Configuration;
 

@@ -1224,6 +1224,23 @@ namespace TorteRo.MICR
             }
         }
 
+        /// <summary>
+        /// Finds the device named by the endpoint's ConfigDeviceBehavior, opens it and attaches the
+        /// four device events that DisposeDevice detaches. Runs on the session's worker thread.
+        /// </summary>
+        protected virtual void OpenDeviceOnWorkerThread(ISessionContext sessionContext)
+        {
+            var posExplorer = new PosExplorer();
+            var deviceInfo = posExplorer.GetDevice(DeviceType.Micr, sessionContext.DeviceName);
+            sessionContext.Device = posExplorer.CreateInstance(deviceInfo);
+            var device = ConcretizationDevice(sessionContext.Device);
+            device.Open();
+            device.DirectIOEvent += sessionContext.DeviceDirectIOEventHandler;
+            device.ErrorEvent += sessionContext.DeviceErrorEventHandler;
+            device.StatusUpdateEvent += sessionContext.DeviceStatusUpdateEventHandler;
+            device.DataEvent += sessionContext.DeviceDataEventHandler;
+        }
+
         public virtual void CloseDevice(string ConsumerID)
         {
             try
@@ -2529,7 +2546,7 @@ namespace TorteRo.MICR
                 {Microsoft.PointOfService.ErrorCode.Closed,ErrorCode.Closed},
                 {Microsoft.PointOfService.ErrorCode.Deprecated,ErrorCode.Deprecated},
                 {Microsoft.PointOfService.ErrorCode.Disabled,ErrorCode.Disabled},
-                {Microsoft.PointOfService.ErrorCode.Existing,ErrorCode.Exists},
+                {Microsoft.PointOfService.ErrorCode.Exists,ErrorCode.Exists},
                 {Microsoft.PointOfService.ErrorCode.Extended,ErrorCode.Extended},
                 {Microsoft.PointOfService.ErrorCode.Failure,ErrorCode.Failure},
                 {Microsoft.PointOfService.ErrorCode.Illegal,ErrorCode.Illegal},
@@ -2544,7 +2561,7 @@ namespace TorteRo.MICR
                 {ErrorCode.Closed,Microsoft.PointOfService.ErrorCode.Closed},
                 {ErrorCode.Deprecated,Microsoft.PointOfService.ErrorCode.Deprecated},
                 {ErrorCode.Disabled,Microsoft.PointOfService.ErrorCode.Disabled},
-                {ErrorCode.Exists,Microsoft.PointOfService.ErrorCode.Existing},
+                {ErrorCode.Exists,Microsoft.PointOfService.ErrorCode.Exists},
                 {ErrorCode.Extended,Microsoft.PointOfService.ErrorCode.Extended},
                 {ErrorCode.Failure,Microsoft.PointOfService.ErrorCode.Failure},
                 {ErrorCode.Illegal,Microsoft.PointOfService.ErrorCode.Illegal},
@@ -2580,7 +2597,7 @@ namespace TorteRo.MICR
                 {Microsoft.PointOfService.ErrorCode.Closed, UnifiedPOS.MICREvents.V1_4.ErrorCode.Closed},
                 {Microsoft.PointOfService.ErrorCode.Deprecated, UnifiedPOS.MICREvents.V1_4.ErrorCode.Deprecated},
                 {Microsoft.PointOfService.ErrorCode.Disabled, UnifiedPOS.MICREvents.V1_4.ErrorCode.Disabled},
-                {Microsoft.PointOfService.ErrorCode.Existing, UnifiedPOS.MICREvents.V1_4.ErrorCode.Exists},
+                {Microsoft.PointOfService.ErrorCode.Exists, UnifiedPOS.MICREvents.V1_4.ErrorCode.Exists},
                 {Microsoft.PointOfService.ErrorCode.Extended, UnifiedPOS.MICREvents.V1_4.ErrorCode.Extended},
                 {Microsoft.PointOfService.ErrorCode.Failure, UnifiedPOS.MICREvents.V1_4.ErrorCode.Failure},
                 {Microsoft.PointOfService.ErrorCode.Illegal, UnifiedPOS.MICREvents.V1_4.ErrorCode.Illegal},
@@ -2595,7 +2612,7 @@ namespace TorteRo.MICR
                 {UnifiedPOS.MICREvents.V1_4.ErrorCode.Closed, Microsoft.PointOfService.ErrorCode.Closed},
                 {UnifiedPOS.MICREvents.V1_4.ErrorCode.Deprecated, Microsoft.PointOfService.ErrorCode.Deprecated},
                 {UnifiedPOS.MICREvents.V1_4.ErrorCode.Disabled, Microsoft.PointOfService.ErrorCode.Disabled},
-                {UnifiedPOS.MICREvents.V1_4.ErrorCode.Exists, Microsoft.PointOfService.ErrorCode.Existing},
+                {UnifiedPOS.MICREvents.V1_4.ErrorCode.Exists, Microsoft.PointOfService.ErrorCode.Exists},
                 {UnifiedPOS.MICREvents.V1_4.ErrorCode.Extended, Microsoft.PointOfService.ErrorCode.Extended},
                 {UnifiedPOS.MICREvents.V1_4.ErrorCode.Failure, Microsoft.PointOfService.ErrorCode.Failure},
                 {UnifiedPOS.MICREvents.V1_4.ErrorCode.Illegal, Microsoft.PointOfService.ErrorCode.Illegal},
