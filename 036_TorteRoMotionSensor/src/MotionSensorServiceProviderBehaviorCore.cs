@@ -940,7 +940,9 @@ public class MotionSensorServiceProviderBehaviorCore : ServiceProviderBehavior, 
                 () => {
                     // Handlers are attached before Open so that no event raised during opening is
                     // missed.
-                    Microsoft.PointOfService.MotionSensor device = new Microsoft.PointOfService.MotionSensor(sessionContext.DeviceName);
+                    PosExplorer posExplorer = new PosExplorer();
+                    DeviceInfo deviceInfo = posExplorer.GetDevice(Microsoft.PointOfService.DeviceType.MotionSensor, sessionContext.DeviceName);
+                    Microsoft.PointOfService.MotionSensor device = (Microsoft.PointOfService.MotionSensor)posExplorer.CreateInstance(deviceInfo);
                     // Subscribe to the device events before opening it.
                     device.DirectIOEvent += sessionContext.DeviceDirectIOEventHandler;
                     device.StatusUpdateEvent += sessionContext.DeviceStatusUpdateEventHandler;
