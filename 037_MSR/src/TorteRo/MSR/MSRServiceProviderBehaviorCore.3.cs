@@ -112,7 +112,7 @@ namespace TorteRo.MSR
                         // therefore receive different bytes for the same track. It runs inside the
                         // delegate, so a conversion failure surfaces through the same catch blocks
                         // as a device error.
-                        value = ConvCpNet2WsProp(session_context.IsLegacySO, session_context.CodePageConversion, original);
+                        value = ConvertDeviceBytesToWSPOSBytes(session_context.IsLegacySO, session_context.CodePageConversion, original);
                     }
                 );
                 return value;
@@ -146,7 +146,7 @@ namespace TorteRo.MSR
                     () =>
                     {
                         var original = ConcretizationDevice(session_context.Device).Track1DiscretionaryData;
-                        value = ConvCpNet2WsProp(session_context.IsLegacySO, session_context.CodePageConversion, original);
+                        value = ConvertDeviceBytesToWSPOSBytes(session_context.IsLegacySO, session_context.CodePageConversion, original);
                     }
                 );
                 return value;
@@ -179,7 +179,7 @@ namespace TorteRo.MSR
                     () =>
                     {
                         var original = ConcretizationDevice(session_context.Device).Track2Data;
-                        value = ConvCpNet2WsProp(session_context.IsLegacySO, session_context.CodePageConversion, original);
+                        value = ConvertDeviceBytesToWSPOSBytes(session_context.IsLegacySO, session_context.CodePageConversion, original);
                     }
                 );
                 return value;
@@ -213,7 +213,7 @@ namespace TorteRo.MSR
                     () =>
                     {
                         var original = ConcretizationDevice(session_context.Device).Track2DiscretionaryData;
-                        value = ConvCpNet2WsProp(session_context.IsLegacySO, session_context.CodePageConversion, original);
+                        value = ConvertDeviceBytesToWSPOSBytes(session_context.IsLegacySO, session_context.CodePageConversion, original);
                     }
                 );
                 return value;
@@ -246,7 +246,7 @@ namespace TorteRo.MSR
                     () =>
                     {
                         var original = ConcretizationDevice(session_context.Device).Track3Data;
-                        value = ConvCpNet2WsProp(session_context.IsLegacySO, session_context.CodePageConversion, original);
+                        value = ConvertDeviceBytesToWSPOSBytes(session_context.IsLegacySO, session_context.CodePageConversion, original);
                     }
                 );
                 return value;
@@ -279,7 +279,7 @@ namespace TorteRo.MSR
                     () =>
                     {
                         var original = ConcretizationDevice(session_context.Device).Track4Data;
-                        value = ConvCpNet2WsProp(session_context.IsLegacySO, session_context.CodePageConversion, original);
+                        value = ConvertDeviceBytesToWSPOSBytes(session_context.IsLegacySO, session_context.CodePageConversion, original);
                     }
                 );
                 return value;

@@ -77,10 +77,10 @@ namespace TorteRo.MSR
                                     networkTimeoutRetry = true;
                                     if (sessionContext.IsClosed)
                                     {
-                                        LogWriteLineException(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                        LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                         break;
                                     }
-                                    LogWriteLineException(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                    LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                 }
                                 else break;
                             }
@@ -163,10 +163,10 @@ namespace TorteRo.MSR
                                     networkTimeoutRetry = true;
                                     if (sessionContext.IsClosed)
                                     {
-                                        LogWriteLineException(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                        LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                         break;
                                     }
-                                    LogWriteLineException(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                    LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                 }
                                 else break;
                             }
@@ -235,14 +235,14 @@ namespace TorteRo.MSR
                                     networkTimeoutRetry = true;
                                     if (sessionContext.IsClosed)
                                     {
-                                        LogWriteLineException(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                        LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                         // When the session has closed, the error is answered with
                                         // Clear so the device layer does not act on a response
                                         // that nobody gave.
                                         e.ErrorResponse = Microsoft.PointOfService.ErrorResponse.Clear;
                                         break;
                                     }
-                                    LogWriteLineException(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                    LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                 }
                                 else break;
                             }
@@ -307,10 +307,10 @@ namespace TorteRo.MSR
                                     networkTimeoutRetry = true;
                                     if (sessionContext.IsClosed)
                                     {
-                                        LogWriteLineException(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                        LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                         break;
                                     }
-                                    LogWriteLineException(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                    LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                 }
                                 else break;
                             }
@@ -370,10 +370,10 @@ namespace TorteRo.MSR
                                     networkTimeoutRetry = true;
                                     if (sessionContext.IsClosed)
                                     {
-                                        LogWriteLineException(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                        LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                         break;
                                     }
-                                    LogWriteLineException(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                    LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                 }
                                 else break;
                             }

@@ -83,7 +83,7 @@ namespace TorteRo.MSR
                 {
                     // Authentication data arrives in the service binary format and is converted
                     // using the session's legacy flag and code page before it reaches the device.
-                    byte[] dataResponse = ConvertByteArrayARTSBinaryToByteArrayOSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, Response);
+                    byte[] dataResponse = ConvertWSPOSBytesToDeviceBytes(sessionContext.IsLegacySO, sessionContext.CodePageConversion, Response);
 
                     ConcretizationDevice(sessionContext.Device).AuthenticateDevice(dataResponse);
 
@@ -112,7 +112,7 @@ namespace TorteRo.MSR
 
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
                 {
-                    byte[] dataResponse = ConvertByteArrayARTSBinaryToByteArrayOSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, Response);
+                    byte[] dataResponse = ConvertWSPOSBytesToDeviceBytes(sessionContext.IsLegacySO, sessionContext.CodePageConversion, Response);
 
                     ConcretizationDevice(sessionContext.Device).DeauthenticateDevice(dataResponse);
 
@@ -145,7 +145,7 @@ namespace TorteRo.MSR
                     byte[] data = ConcretizationDevice(sessionContext.Device).RetrieveDeviceAuthenticationData();
                     // The device's authentication bytes are converted back into the service binary
                     // format before being returned.
-                    result = ConvertByteArrayOSBinaryToByteArrayARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, data);
+                    result = ConvertDeviceBytesToWSPOSBytes(sessionContext.IsLegacySO, sessionContext.CodePageConversion, data);
 
                 }));
                 // The captured result is only valid if the delegate has finished running before
@@ -207,10 +207,10 @@ namespace TorteRo.MSR
                 // therefore stops the write before anything is sent to the device.
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
                 {
-                    byte[] dataTrack1Data = ConvertByteArrayARTSBinaryToByteArrayOSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, Track1Data);
-                    byte[] dataTrack2Data = ConvertByteArrayARTSBinaryToByteArrayOSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, Track2Data);
-                    byte[] dataTrack3Data = ConvertByteArrayARTSBinaryToByteArrayOSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, Track3Data);
-                    byte[] dataTrack4Data = ConvertByteArrayARTSBinaryToByteArrayOSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, Track4Data);
+                    byte[] dataTrack1Data = ConvertWSPOSBytesToDeviceBytes(sessionContext.IsLegacySO, sessionContext.CodePageConversion, Track1Data);
+                    byte[] dataTrack2Data = ConvertWSPOSBytesToDeviceBytes(sessionContext.IsLegacySO, sessionContext.CodePageConversion, Track2Data);
+                    byte[] dataTrack3Data = ConvertWSPOSBytesToDeviceBytes(sessionContext.IsLegacySO, sessionContext.CodePageConversion, Track3Data);
+                    byte[] dataTrack4Data = ConvertWSPOSBytesToDeviceBytes(sessionContext.IsLegacySO, sessionContext.CodePageConversion, Track4Data);
 
                     ConcretizationDevice(sessionContext.Device).WriteTracks(dataTrack1Data, dataTrack2Data, dataTrack3Data, dataTrack4Data, Timeout);
 
@@ -308,7 +308,7 @@ namespace TorteRo.MSR
                     // The incoming payload is converted from the service's binary form into the
                     // device's string form before DirectIO. Both conversions take the session's
                     // legacy flag and code page setting.
-                    string objMessage = ConvertByteArrayARTSBinaryToStringOSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, message);
+                    string objMessage = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, message);
 
                     result = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, objMessage);
 
@@ -333,9 +333,9 @@ namespace TorteRo.MSR
         }
 
         /// <summary>
-        /// Release runs as a fixed sequence on the worker thread. Events are frozen, session data
-        /// is detached, the claim is released, session data is reattached, and the caller's
-        /// FreezeEvents setting is restored.
+        /// Release runs as a fixed sequence on the worker thread. Events are frozen, running
+        /// handlers are waited out, the claim is released, temporary files are deleted, and the
+        /// caller's FreezeEvents setting is restored.
         /// </summary>
         public virtual void Release (string ConsumerID)
         {
@@ -353,14 +353,14 @@ namespace TorteRo.MSR
                     // data is removed and the claim is dropped.
                     ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
 
-                    // Session data is removed before Release and added back afterwards, in that
-                    // order. If Release throws, the re-add and the FreezeEvents restore on the
-                    // following lines do not run.
-                    RemoveSessionDatas(sessionContext);
+                    // Running event handlers are waited out before Release, and the temporary
+                    // files are deleted after it. If Release throws, the deletion and the
+                    // FreezeEvents restore on the following lines do not run.
+                    WaitForEventHandlerReturned(sessionContext);
 
                     ConcretizationDevice(sessionContext.Device).Release();
 
-                    AddSessionDatas(sessionContext);
+                    DeleteAsyncTemporaryFiles(sessionContext);
 
                     ConcretizationDevice(sessionContext.Device).FreezeEvents = save_freezeEvents;
                 }));

@@ -1,7 +1,6 @@
 using Microsoft.PointOfService;
 using System;
 using TorteRo.Common;
-using TorteRo.Common.Log;
 using UnifiedPOS.MSR.V1_4;
 using System.ServiceModel;
 using System.Reflection;
@@ -274,7 +273,7 @@ namespace TorteRo.MSR
         }
 
         /// <summary>
-        /// Returns AdditionalSecurityInformation after CharConversion for this session.
+        /// Returns AdditionalSecurityInformation after ConvertDeviceBytesToWSPOSBytes for this session.
         /// </summary>
         public virtual byte[] GetAdditionalSecurityInformation(string ConsumerID)
         {
@@ -291,10 +290,10 @@ namespace TorteRo.MSR
                     // when the device is read.
                     byte[] results
                         = ConcretizationDevice(session.Device).AdditionalSecurityInformation;
-                    // CharConversion uses the session's IsLegacySO and CodePageConversion flags,
+                    // ConvertDeviceBytesToWSPOSBytes uses the session's IsLegacySO and CodePageConversion flags,
                     // so two sessions on the same device can get differently converted bytes for
                     // the same reading.
-                    value = CharConversion(
+                    value = ConvertDeviceBytesToWSPOSBytes(
                         session.IsLegacySO, session.CodePageConversion, results);
                 }));
                 return value;
@@ -315,7 +314,7 @@ namespace TorteRo.MSR
         }
 
         /// <summary>
-        /// Track data getters return the device bytes after CharConversion; the matching length
+        /// Track data getters return the device bytes after ConvertDeviceBytesToWSPOSBytes; the matching length
         /// getters below return the device's own length value.
         /// </summary>
         public virtual byte[] GetTrack1EncryptedData(string ConsumerID)
@@ -329,7 +328,7 @@ namespace TorteRo.MSR
                 {
                     byte[] results
                         = ConcretizationDevice(session.Device).Track1EncryptedData;
-                    value = CharConversion(
+                    value = ConvertDeviceBytesToWSPOSBytes(
                         session.IsLegacySO, session.CodePageConversion, results);
                 }));
                 return value;
@@ -388,7 +387,7 @@ namespace TorteRo.MSR
                 {
                     byte[] results
                         = ConcretizationDevice(session.Device).Track2EncryptedData;
-                    value = CharConversion(
+                    value = ConvertDeviceBytesToWSPOSBytes(
                         session.IsLegacySO, session.CodePageConversion, results);
                 }));
                 return value;
@@ -445,7 +444,7 @@ namespace TorteRo.MSR
                 {
                     byte[] results
                         = ConcretizationDevice(session.Device).Track3EncryptedData;
-                    value = CharConversion(
+                    value = ConvertDeviceBytesToWSPOSBytes(
                         session.IsLegacySO, session.CodePageConversion, results);
                 }));
                 return value;
@@ -502,7 +501,7 @@ namespace TorteRo.MSR
                 {
                     byte[] results
                         = ConcretizationDevice(session.Device).Track4EncryptedData;
-                    value = CharConversion(
+                    value = ConvertDeviceBytesToWSPOSBytes(
                         session.IsLegacySO, session.CodePageConversion, results);
                 }));
                 return value;
@@ -579,7 +578,7 @@ namespace TorteRo.MSR
             try
             {
                 // The capability string comes back unconverted, unlike the byte array properties,
-                // so CharConversion is not applied here.
+                // so ConvertDeviceBytesToWSPOSBytes is not applied here.
                 string value = null;
                 ISessionContext session = GetSessionContext(ConsumerID);
                 session.DeviceThread.ExecuteOnWorkerThread(
@@ -603,7 +602,7 @@ namespace TorteRo.MSR
         }
 
         /// <summary>
-        /// Card authentication data is converted with CharConversion the same way as the track
+        /// Card authentication data is converted with ConvertDeviceBytesToWSPOSBytes the same way as the track
         /// data.
         /// </summary>
         public virtual byte[] GetCardAuthenticationData(string ConsumerID)
@@ -617,7 +616,7 @@ namespace TorteRo.MSR
                 {
                     byte[] results
                         = ConcretizationDevice(session.Device).CardAuthenticationData;
-                    value = CharConversion(
+                    value = ConvertDeviceBytesToWSPOSBytes(
                         session.IsLegacySO, session.CodePageConversion, results);
                 }));
                 return value;
@@ -639,7 +638,7 @@ namespace TorteRo.MSR
 
         /// <summary>
         /// The length comes from the device and is not recomputed from the converted array, which
-        /// may differ in size after CharConversion.
+        /// may differ in size after ConvertDeviceBytesToWSPOSBytes.
         /// </summary>
         public virtual int GetCardAuthenticationDataLength(string ConsumerID)
         {

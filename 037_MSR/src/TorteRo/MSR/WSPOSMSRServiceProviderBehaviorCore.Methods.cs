@@ -692,27 +692,16 @@ namespace TorteRo.MSR
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
                     // The device is created on the session's worker thread, and every later access
-                    // to it goes through that same thread.
-                    Microsoft.PointOfService.Msr msr = Common.PosExplorer.CreateInstance(sessionContext.DeviceName) as Microsoft.PointOfService.Msr;
-
-                    // A name that is unknown, or that resolves to something other than an Msr, is
-                    // reported as NoExist and reaches the client as a fault.
-                    if (msr == null)
-                        throw new PosControlException(
-                            global::TorteRo.MSR.Properties.Resources.ID99_ERMSG_DEVICENOTFOUND, Microsoft.PointOfService.ErrorCode.NoExist);
-
-                    // The device must be assigned before the DeviceProperty is built, because the
-                    // next lines read it back from sessionContext.Device.
-                    this.AssignDevice(sessionContext, msr);
-
-                    DeviceProperty dp = new DeviceProperty();
-                    dp.Device = ConcretizationDevice(sessionContext.Device);
-                    // Only these three properties are registered with the DeviceProperty. A
-                    // further property has to be added here to be included.
-                    dp.Add(SRString._DeviceEnabled);
-                    dp.Add(SRString._FreezeEvents);
-                    dp.Add(SRString._PowerNotify);
-                    sessionContext.DeviceProperty = dp;
+                    // to it goes through that same thread. It is found by the DeviceName taken
+                    // from the endpoint configuration.
+                    PosExplorer posExplorer = new PosExplorer();
+                    DeviceInfo deviceInfo = posExplorer.GetDevice(Microsoft.PointOfService.DeviceType.Msr, sessionContext.DeviceName);
+                    sessionContext.Device = posExplorer.CreateInstance(deviceInfo);
+                    ConcretizationDevice(sessionContext.Device).Open();
+                    ConcretizationDevice(sessionContext.Device).DirectIOEvent += sessionContext.DeviceDirectIOEventHandler;
+                    ConcretizationDevice(sessionContext.Device).ErrorEvent += sessionContext.DeviceErrorEventHandler;
+                    ConcretizationDevice(sessionContext.Device).StatusUpdateEvent += sessionContext.DeviceStatusUpdateEventHandler;
+                    ConcretizationDevice(sessionContext.Device).DataEvent += sessionContext.DeviceDataEventHandler;
                 });
             }
             catch (Microsoft.PointOfService.PosControlException ex)
