@@ -1919,21 +1919,16 @@ namespace TorteRo.POSPower
 						// The device instance is created for the name configured on the endpoint.
 						// It is created and opened on the session's worker thread, and all later
 						// calls use that same thread.
-						sessionContext.Device = PosDeviceManager.CreateDevice(typeof(PosPower),sessionContext.DeviceName);
+						PosExplorer posExplorer = new PosExplorer();
+						sessionContext.Device = posExplorer.CreateInstance(posExplorer.GetDevice(DeviceType.PosPower, sessionContext.DeviceName));
 						sessionContext.Device.Open(); 
 						// AutoDisable is always turned off, so the device stays enabled after it
 						// delivers an event.
 						if (sessionContext.Device.AutoDisable == true) 
 							sessionContext.Device.AutoDisable = false; 
-						// The handler delegates are kept in the session context, so DisposeDevice
-						// can unsubscribe the same instances.
-						sessionContext.DeviceDirectIOEventHandler = new DirectIOEventHandler(sessionContext.DeviceDirectIOEvent);
+						// DisposeDevice unsubscribes the same session handlers.
 						ConcretizationDevice(sessionContext.Device).DirectIOEvent += sessionContext.DeviceDirectIOEventHandler;
-						sessionContext.DeviceStatusUpdateEventHandler = new StatusUpdateEventHandler(sessionContext.DeviceStatusUpdateEvent);
 						ConcretizationDevice(sessionContext.Device).StatusUpdateEvent += sessionContext.DeviceStatusUpdateEventHandler;
-						// The legacy flag chosen here controls how every later DirectIO payload is
-						// converted between string and ARTS binary.
-						sessionContext.IsLegacySO = new Legacy().IsLegacy(ConcretizationDevice(sessionContext.Device));
 					});
 			}
 			catch (PosControlException posEx) {
