@@ -2095,6 +2095,18 @@ namespace TorteRo.Gate
             return;
         }
 
+        protected virtual void OpenDeviceCore(ISessionContext sessionContext)
+        {
+            // The device is found by the DeviceName from the endpoint configuration, opened, and
+            // then wired to the two events DisposeDevice detaches again.
+            PosExplorer posExplorer = new PosExplorer();
+            DeviceInfo deviceInfo = posExplorer.GetDevice(Microsoft.PointOfService.DeviceType.Gate, sessionContext.DeviceName);
+            sessionContext.Device = posExplorer.CreateInstance(deviceInfo);
+            ConcretizationDevice(sessionContext.Device).Open();
+            ConcretizationDevice(sessionContext.Device).DirectIOEvent += sessionContext.DeviceDirectIOEventHandler;
+            ConcretizationDevice(sessionContext.Device).StatusUpdateEvent += sessionContext.DeviceStatusUpdateEventHandler;
+        }
+
         protected virtual Microsoft.PointOfService.Gate ConcretizationDevice(Microsoft.PointOfService.PosDevice device)
         {
             // Turns a session without an open device into a UposException fault with ErrorCode
