@@ -5,7 +5,6 @@ using System.Windows;
 using Microsoft.PointOfService;
 
 using UnifiedPOS.ItemDispenser.V1_4;
-using UnifiedPOSBehaviors;
 using TorteRo.Common;
 using System.Configuration;
 
