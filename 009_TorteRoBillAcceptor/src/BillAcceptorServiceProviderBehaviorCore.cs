@@ -2164,6 +2164,10 @@ namespace TorteRo.BillAcceptor
                             {
                                 try
                                 {
+<<<<<<< HEAD
+=======
+                                    tryAgain = false;
+>>>>>>> h3
                                     eventPort.DataEvent(
                                             sessionContext.ConsumerID,
                                             sessionContext.Device.ToString(),
@@ -2241,6 +2245,10 @@ namespace TorteRo.BillAcceptor
                             {
                                 try
                                 {
+<<<<<<< HEAD
+=======
+                                    tryAgain = false;
+>>>>>>> h3
                                     string str = (string)e.Object;
                                     string deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 
@@ -2481,6 +2489,10 @@ namespace TorteRo.BillAcceptor
                             {
                                 try
                                 {
+<<<<<<< HEAD
+=======
+                                    tryAgain = false;
+>>>>>>> h3
                                     eventPort.StatusUpdateEvent(
                                             sessionContext.ConsumerID,
                                             sessionContext.Device.ToString(),

@@ -1594,6 +1594,10 @@ namespace TorteRo.CashDrawer
                             {
                                 try
                                 {
+<<<<<<< HEAD
+=======
+                                    tryAgain = false;
+>>>>>>> h3
                                     string str = (string)e.Object;
                                     string deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 
@@ -1834,6 +1838,10 @@ namespace TorteRo.CashDrawer
                             {
                                 try
                                 {
+<<<<<<< HEAD
+=======
+                                    tryAgain = false;
+>>>>>>> h3
                                     eventPort.StatusUpdateEvent(
                                             sessionContext.ConsumerID,
                                             sessionContext.Device.ToString(),

@@ -1725,6 +1725,10 @@ namespace TorteRo.ItemDispenser
                             {
                                 try
                                 {
+<<<<<<< HEAD
+=======
+                                    tryAgain = false;
+>>>>>>> h3
                                     string str = (string)e.Object;
                                     string deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 
@@ -1965,6 +1969,10 @@ namespace TorteRo.ItemDispenser
                             {
                                 try
                                 {
+<<<<<<< HEAD
+=======
+                                    tryAgain = false;
+>>>>>>> h3
                                     eventPort.StatusUpdateEvent(
                                             sessionContext.ConsumerID,
                                             sessionContext.Device.ToString(),

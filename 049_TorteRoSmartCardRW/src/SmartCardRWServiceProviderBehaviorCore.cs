@@ -2240,6 +2240,10 @@ namespace TorteRo.SmartCardRW
                             {
                                 try
                                 {
+<<<<<<< HEAD
+=======
+                                    tryAgain = false;
+>>>>>>> h3
                                     eventPort.DataEvent(
                                             sessionContext.ConsumerID,
                                             sessionContext.Device.ToString(),
@@ -2317,6 +2321,10 @@ namespace TorteRo.SmartCardRW
                             {
                                 try
                                 {
+<<<<<<< HEAD
+=======
+                                    tryAgain = false;
+>>>>>>> h3
                                     string str = (string)e.Object;
                                     string deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 
@@ -2413,6 +2421,10 @@ namespace TorteRo.SmartCardRW
                             {
                                 try
                                 {
+<<<<<<< HEAD
+=======
+                                    tryAgain = false;
+>>>>>>> h3
                                     UnifiedPOS.SmartCardRWEvents.V1_4.ErrorResponse res =
                                         eventPort.ErrorEvent(
                                             sessionContext.ConsumerID,
@@ -2513,6 +2525,10 @@ namespace TorteRo.SmartCardRW
                             {
                                 try
                                 {
+<<<<<<< HEAD
+=======
+                                    tryAgain = false;
+>>>>>>> h3
                                     eventPort.OutputCompleteEvent(
                                             sessionContext.ConsumerID,
                                             sessionContext.Device.ToString(),
@@ -2590,6 +2606,10 @@ namespace TorteRo.SmartCardRW
                             {
                                 try
                                 {
+<<<<<<< HEAD
+=======
+                                    tryAgain = false;
+>>>>>>> h3
                                     eventPort.StatusUpdateEvent(
                                             sessionContext.ConsumerID,
                                             sessionContext.Device.ToString(),
