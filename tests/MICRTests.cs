@@ -1,10 +1,6 @@
 using System;
 using System.IO;
 using System.ServiceModel;
-<<<<<<< HEAD
-using System.Threading;
-=======
->>>>>>> h7
 using System.Threading.Tasks;
 using UnifiedPOS.MICR.V1_4;
 using Xunit;
@@ -15,11 +11,7 @@ namespace WSPOS.Tests
     public class MICRTests
     {
         [Fact]
-<<<<<<< HEAD
-        public void AFedCheckIsReadBetweenInsertionAndItsEnd()
-=======
         public async Task AFedCheckIsReadBetweenInsertionAndItsEnd()
->>>>>>> h7
         {
             MICR micr = new ChannelFactory<MICR>(new BasicHttpBinding(), "http://localhost:8080/WSPOS/MICR").CreateChannel();
             string id = Guid.NewGuid().ToString();
@@ -32,15 +24,9 @@ namespace WSPOS.Tests
             micr.SetDeviceEnabled(id, true);
             micr.SetDataEventEnabled(id, true);
             Task insertion = Task.Run(() => micr.BeginInsertion(id, 20000));
-<<<<<<< HEAD
-            Thread.Sleep(500);
-            File.AppendAllText(HostFixture.DevicePath("Micr.in"), "t021000021t 123456789o 1234\n");
-            Assert.True(insertion.Wait(30000));
-=======
             await Task.Delay(500);
             File.AppendAllText(HostFixture.DevicePath("Micr.in"), "t021000021t 123456789o 1234\n");
             await insertion;
->>>>>>> h7
             micr.EndInsertion(id);
 
             MICREvent polled = micr.PollForUPOSEvent(id);

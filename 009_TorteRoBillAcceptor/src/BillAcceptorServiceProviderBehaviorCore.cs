@@ -2164,10 +2164,7 @@ namespace TorteRo.BillAcceptor
                             {
                                 try
                                 {
-<<<<<<< HEAD
-=======
                                     tryAgain = false;
->>>>>>> h3
                                     eventPort.DataEvent(
                                             sessionContext.ConsumerID,
                                             sessionContext.Device.ToString(),
@@ -2245,10 +2242,7 @@ namespace TorteRo.BillAcceptor
                             {
                                 try
                                 {
-<<<<<<< HEAD
-=======
                                     tryAgain = false;
->>>>>>> h3
                                     string str = (string)e.Object;
                                     string deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 
@@ -2489,10 +2483,7 @@ namespace TorteRo.BillAcceptor
                             {
                                 try
                                 {
-<<<<<<< HEAD
-=======
                                     tryAgain = false;
->>>>>>> h3
                                     eventPort.StatusUpdateEvent(
                                             sessionContext.ConsumerID,
                                             sessionContext.Device.ToString(),

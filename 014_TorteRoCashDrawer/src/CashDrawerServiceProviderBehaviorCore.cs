@@ -1594,10 +1594,7 @@ namespace TorteRo.CashDrawer
                             {
                                 try
                                 {
-<<<<<<< HEAD
-=======
                                     tryAgain = false;
->>>>>>> h3
                                     string str = (string)e.Object;
                                     string deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 
@@ -1838,10 +1835,7 @@ namespace TorteRo.CashDrawer
                             {
                                 try
                                 {
-<<<<<<< HEAD
-=======
                                     tryAgain = false;
->>>>>>> h3
                                     eventPort.StatusUpdateEvent(
                                             sessionContext.ConsumerID,
                                             sessionContext.Device.ToString(),

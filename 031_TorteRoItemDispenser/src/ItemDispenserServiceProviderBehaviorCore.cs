@@ -1725,10 +1725,7 @@ namespace TorteRo.ItemDispenser
                             {
                                 try
                                 {
-<<<<<<< HEAD
-=======
                                     tryAgain = false;
->>>>>>> h3
                                     string str = (string)e.Object;
                                     string deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 
@@ -1969,10 +1966,7 @@ namespace TorteRo.ItemDispenser
                             {
                                 try
                                 {
-<<<<<<< HEAD
-=======
                                     tryAgain = false;
->>>>>>> h3
                                     eventPort.StatusUpdateEvent(
                                             sessionContext.ConsumerID,
                                             sessionContext.Device.ToString(),

@@ -2240,10 +2240,7 @@ namespace TorteRo.SmartCardRW
                             {
                                 try
                                 {
-<<<<<<< HEAD
-=======
                                     tryAgain = false;
->>>>>>> h3
                                     eventPort.DataEvent(
                                             sessionContext.ConsumerID,
                                             sessionContext.Device.ToString(),
@@ -2321,10 +2318,7 @@ namespace TorteRo.SmartCardRW
                             {
                                 try
                                 {
-<<<<<<< HEAD
-=======
                                     tryAgain = false;
->>>>>>> h3
                                     string str = (string)e.Object;
                                     string deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 
@@ -2421,10 +2415,7 @@ namespace TorteRo.SmartCardRW
                             {
                                 try
                                 {
-<<<<<<< HEAD
-=======
                                     tryAgain = false;
->>>>>>> h3
                                     UnifiedPOS.SmartCardRWEvents.V1_4.ErrorResponse res =
                                         eventPort.ErrorEvent(
                                             sessionContext.ConsumerID,
@@ -2525,10 +2516,7 @@ namespace TorteRo.SmartCardRW
                             {
                                 try
                                 {
-<<<<<<< HEAD
-=======
                                     tryAgain = false;
->>>>>>> h3
                                     eventPort.OutputCompleteEvent(
                                             sessionContext.ConsumerID,
                                             sessionContext.Device.ToString(),
@@ -2606,10 +2594,7 @@ namespace TorteRo.SmartCardRW
                             {
                                 try
                                 {
-<<<<<<< HEAD
-=======
                                     tryAgain = false;
->>>>>>> h3
                                     eventPort.StatusUpdateEvent(
                                             sessionContext.ConsumerID,
                                             sessionContext.Device.ToString(),
