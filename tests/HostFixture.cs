@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net.Http;
 using System.Text;
 using System.Threading;
 using Xunit;
@@ -19,13 +20,15 @@ namespace WSPOS.Tests
 
         public HostFixture()
         {
-            host = Process.Start(new ProcessStartInfo("mono", "TorteRo.Common.ConsoleHost.exe")
+            ProcessStartInfo start = new ProcessStartInfo("mono", "TorteRo.Common.ConsoleHost.exe")
             {
                 WorkingDirectory = BinFolder,
                 UseShellExecute = false,
                 RedirectStandardInput = true,
                 RedirectStandardOutput = true,
-            });
+            };
+            start.EnvironmentVariables["MONO_THREADS_PER_CPU"] = ThreadsPerCpu;
+            host = Process.Start(start);
             string line;
             while ((line = host.StandardOutput.ReadLine()) != null && line != "Press Enter to End.")
             {
@@ -33,6 +36,22 @@ namespace WSPOS.Tests
             }
             // The rest is read on as well, so a host that keeps writing never blocks on a full pipe.
             new Thread(() => host.StandardOutput.ReadToEnd()) { IsBackground = true }.Start();
+            WaitUntilServing();
+        }
+
+        /// <summary>
+        /// Mono's thread pool grows slowly; every service of the host needs threads of its own, so
+        /// the host and the service host start with a larger pool (as the README's commands do).
+        /// </summary>
+        public const string ThreadsPerCpu = "150";
+
+        /// <summary>The services answer only some seconds after they are opened.</summary>
+        public static void WaitUntilServing()
+        {
+            using (HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(120) })
+            {
+                client.GetAsync("http://localhost:8080/WSPOS/Scanner").Wait();
+            }
         }
 
         /// <summary>What the host printed while it started its services.</summary>

@@ -23,13 +23,14 @@ namespace WSPOS.Tests
                 UseShellExecute = false,
             };
             start.EnvironmentVariables["MONO_EVENTLOG_TYPE"] = "local:" + eventLog;
+            start.EnvironmentVariables["MONO_THREADS_PER_CPU"] = HostFixture.ThreadsPerCpu;
             Process service = Process.Start(start);
-            using (HttpClient client = new HttpClient())
+            using (HttpClient client = new HttpClient { Timeout = System.TimeSpan.FromSeconds(120) })
             {
                 try
                 {
                     HttpStatusCode status = 0;
-                    for (int i = 0; i < 60 && status != HttpStatusCode.OK; i++)
+                    for (int i = 0; i < 120 && status == 0; i++)
                     {
                         Thread.Sleep(500);
                         try { status = client.GetAsync("http://localhost:8080/clientaccesspolicy.xml").Result.StatusCode; }

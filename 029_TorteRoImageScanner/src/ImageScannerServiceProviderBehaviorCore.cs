@@ -1708,6 +1708,27 @@ namespace TorteRo.ImageScanner
                         ConcretizationDevice(sessionContext.Device).ErrorEvent += sessionContext.DeviceErrorEventHandler;
                         ConcretizationDevice(sessionContext.Device).StatusUpdateEvent += sessionContext.DeviceStatusUpdateEventHandler;
                         ConcretizationDevice(sessionContext.Device).DataEvent += sessionContext.DeviceDataEventHandler;
+
+                        // Power notification is switched on only when the session asks for it and
+                        // the device reports Advanced power reporting; otherwise the device
+                        // default is kept.
+                        if (sessionContext.PowerNotify == Common.SwitchType.Enabled)
+                        {
+                            if ((ConcretizationDevice(sessionContext.Device).CapPowerReporting & Microsoft.PointOfService.PowerReporting.Advanced) == Microsoft.PointOfService.PowerReporting.Advanced)
+                            {
+                                ConcretizationDevice(sessionContext.Device).PowerNotify = Microsoft.PointOfService.PowerNotification.Enabled;
+                            }
+                        }
+                        // DeviceEnabled is set before FreezeEvents is cleared, so events are
+                        // released only once the device is already enabled.
+                        if (sessionContext.DeviceEnabled == Common.SwitchType.Enabled)
+                        {
+                            ConcretizationDevice(sessionContext.Device).DeviceEnabled = true;
+                        }
+                        if (sessionContext.FreezeEvents == Common.SwitchType.Disabled)
+                        {
+                            ConcretizationDevice(sessionContext.Device).FreezeEvents = false;
+                        }
                     });
             }
             catch(Microsoft.PointOfService.PosControlException ex)

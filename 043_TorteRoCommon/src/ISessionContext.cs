@@ -32,6 +32,9 @@ namespace TorteRo.Common
         IList<string> EventRequestProperties { get; set; }
         bool IsLegacySO { get; set; }
         bool CodePageConversion { get; set; }
+        SwitchType PowerNotify { get; set; }
+        SwitchType DeviceEnabled { get; set; }
+        SwitchType FreezeEvents { get; set; }
 
         #region event handlers
 

@@ -263,5 +263,26 @@ namespace TorteRo.Common
 			get;
 			set;
 		}
+
+		/// <summary>
+		/// Device settings the session asks for when its device is opened.
+		/// </summary>
+		public SwitchType PowerNotify
+		{
+			get;
+			set;
+		}
+
+		public SwitchType DeviceEnabled
+		{
+			get;
+			set;
+		}
+
+		public SwitchType FreezeEvents
+		{
+			get;
+			set;
+		}
 	}
 }
