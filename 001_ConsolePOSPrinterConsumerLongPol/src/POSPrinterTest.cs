@@ -42,10 +42,9 @@ namespace Console_POSPrinterConsumerLongPollingSample
 
             for (int i = 0; i < 5; i++)
             {
-                // The format string has no placeholder, so i is ignored and every line prints the
-                // same text.
+                // Each line ends with its number, so the five printed lines can be told apart.
                 posPrinter.PrintNormal
-                    (this.consumerID, PrinterStation.Receipt, ConvertStringToARTSBinary(string.Format("12あ\r\n", i)));
+                    (this.consumerID, PrinterStation.Receipt, ConvertStringToARTSBinary(string.Format("12あ{0}\r\n", i)));
             }
 
             Console.WriteLine("Press ENTER to Disable, Release, Close");

@@ -139,7 +139,7 @@ namespace TorteRo.POSPrinter
                     // which goes through the general catch and is rethrown, not turned into a
                     // UposException fault.
                     string s = (string)Obj;
-                    string converted = ConvertStringToDeviceCodePage(sessionContext.IsLegacySO, sessionContext.CodePageConversion, s);
+                    string converted = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, s);
                     // posdirectIOData is assigned inside the lambda and read just after
                     // ExecuteOnWorkerThread returns. The lambda must have completed by that point,
                     // or the empty instance created above is what gets returned.
@@ -517,10 +517,10 @@ namespace TorteRo.POSPrinter
                                     retry = true;
                                     if (sessionContext.IsClosed)
                                     {
-                                        LogWriteLine(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                        LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                         break;
                                     }
-                                    LogWriteLine(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                    LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                 }
                                 else
                                 {
@@ -580,10 +580,10 @@ namespace TorteRo.POSPrinter
                                 // The outgoing Object must be a string or null. Its text is
                                 // converted with the session's legacy and code-page settings
                                 // before it is sent.
-                                string converted = ConvertStringToDeviceCodePage(sessionContext.IsLegacySO, sessionContext.CodePageConversion, s);
+                                string converted = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, s);
                                 UnifiedPOS.POSPrinterEvents.V1_4.DirectIOData directIOData = consumerEventPort.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, converted);
                                 e.Data = directIOData.Data;
-                                e.Object = (object)ConvertEventARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)directIOData.Obj);
+                                e.Object = (object)ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)directIOData.Obj);
                             }
                             catch (Exception ex)
                             {
@@ -594,10 +594,10 @@ namespace TorteRo.POSPrinter
                                     retry = true;
                                     if (sessionContext.IsClosed)
                                     {
-                                        LogWriteLine(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                        LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                         break;
                                     }
-                                    LogWriteLine(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                    LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                 }
                                 else
                                 {
@@ -669,14 +669,14 @@ namespace TorteRo.POSPrinter
                                     retry = true;
                                     if (sessionContext.IsClosed)
                                     {
-                                        LogWriteLine(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                        LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                         // When the session is closed during a network failure, the
                                         // error is answered with Clear so the device does not wait
                                         // for a retry.
                                         e.ErrorResponse = ErrorResponse.Clear;
                                         break;
                                     }
-                                    LogWriteLine(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                    LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                 }
                                 else
                                 {

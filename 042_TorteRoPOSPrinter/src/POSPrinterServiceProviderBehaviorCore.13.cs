@@ -3,9 +3,7 @@ using System.Reflection;
 using UnifiedPOS;
 using UnifiedPOS.POSPrinter.V1_4;
 using TorteRo.Common;
-using TorteRo.POSPrinter.Baseline;
 using System.Diagnostics;
-using TorteRo.Common.Exceptions;
 using System.ServiceModel;
 
 namespace TorteRo.POSPrinter
@@ -134,6 +132,30 @@ namespace TorteRo.POSPrinter
             // catches nor translates them.
             return base.ConvertStringToARTSBinary(isLegacySO, codePageConversion, str);
         }            
+
+        /// <summary>
+        /// Turns every line break of the text (CR LF, CR or LF) into the line break of this host.
+        /// </summary>
+        private string ConvertTextToLocalLineBreakChar(string text)
+        {
+            return text == null ? null : text.Replace("\r\n", "\n").Replace("\r", "\n").Replace("\n", Environment.NewLine);
+        }
+
+        /// <summary>
+        /// Called on the device thread before the device is released. The devices served here
+        /// are not shared, so there is nothing to apply; a provider of shared devices overrides it.
+        /// </summary>
+        protected virtual void ApplyDeviceSharingSetting(ISessionContext sessionContext)
+        {
+        }
+
+        /// <summary>
+        /// Called on the device thread after the device is released; nothing to do for devices
+        /// that are not shared.
+        /// </summary>
+        protected virtual void AfterDeviceRelease(ISessionContext sessionContext)
+        {
+        }
 
         #endregion
     }

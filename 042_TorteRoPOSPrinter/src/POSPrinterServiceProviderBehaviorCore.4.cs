@@ -319,9 +319,9 @@ namespace TorteRo.POSPrinter
 
         public virtual UnifiedPOS.POSPrinter.V1_4.Rotation GetRotateSpecial(string ConsumerID)
         {
-            // The fallback is RotationNormal rather than default(Rotation), so an unassigned
+            // The fallback is Normal rather than default(Rotation), so an unassigned
             // result still names a defined rotation.
-            UnifiedPOS.POSPrinter.V1_4.Rotation result = Rotation.RotationNormal;
+            UnifiedPOS.POSPrinter.V1_4.Rotation result = Rotation.Normal;
             try
             {
                 ISessionContext session = GetSessionContext(ConsumerID);

@@ -4,7 +4,6 @@ using System.Reflection;
 using System.ServiceModel;
 using UnifiedPOS.POSPrinter.V1_4;
 using TorteRo.Common;
-using TorteRo.Common.V1_4;
 
 namespace TorteRo.POSPrinter
 {

@@ -8,8 +8,6 @@ namespace TorteRo.POSPrinter
     using Microsoft.PointOfService;
     using UnifiedPOS.POSPrinter.V1_4;
     using TorteRo.Common;
-    using TorteRo.Common.DataContracts;
-    using TorteRo.Common.Device;
     using ErrorCode = UnifiedPOS.POSPrinter.V1_4.ErrorCode;
     using PrinterCartridgeStates = UnifiedPOS.POSPrinter.V1_4.PrinterCartridgeStates;
     using PrinterSide = UnifiedPOS.POSPrinter.V1_4.PrinterSide;

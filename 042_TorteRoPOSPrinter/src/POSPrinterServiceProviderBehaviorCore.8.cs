@@ -797,9 +797,8 @@ namespace TorteRo.POSPrinter
         {
             try
             {
-                // The three steps must run in this order. A device must be opened before it can be
-                // claimed, and claimed before it can be enabled. If Claim or the enable step
-                // throws, the device stays open or claimed and the error goes back to the caller.
+                // The device is created from the DeviceName of the endpoint configuration and
+                // opened; the client claims and enables it with its own calls.
                 ISessionContext session_context = GetSessionContext(ConsumerID);
                 // Device access is marshalled onto the session's own device thread. Every get and
                 // set on this class does the same, so all calls for one session reach the device
@@ -807,9 +806,14 @@ namespace TorteRo.POSPrinter
                 session_context.DeviceThread.ExecuteOnWorkerThread
                     (delegate()
                          {
+                             PosExplorer posExplorer = new PosExplorer();
+                             DeviceInfo deviceInfo = posExplorer.GetDevice(Microsoft.PointOfService.DeviceType.PosPrinter, session_context.DeviceName);
+                             session_context.Device = posExplorer.CreateInstance(deviceInfo);
                              ((PosCommon)ConcretizationDevice(session_context.Device)).Open();
-                             ((PosCommon)ConcretizationDevice(session_context.Device)).Claim(session_context.SafeClaimTimeout);
-                             ((PosCommon)ConcretizationDevice(session_context.Device)).DeviceEnabled = true;
+                             ConcretizationDevice(session_context.Device).DirectIOEvent += session_context.DeviceDirectIOEventHandler;
+                             ConcretizationDevice(session_context.Device).ErrorEvent += session_context.DeviceErrorEventHandler;
+                             ConcretizationDevice(session_context.Device).OutputCompleteEvent += session_context.DeviceOutputCompleteEventHandler;
+                             ConcretizationDevice(session_context.Device).StatusUpdateEvent += session_context.DeviceStatusUpdateEventHandler;
                          });
             }
             catch (PosControlException e)

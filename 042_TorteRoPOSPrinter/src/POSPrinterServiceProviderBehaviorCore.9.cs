@@ -339,7 +339,7 @@ namespace TorteRo.POSPrinter
                 {
                     // Code page conversion must run before line break conversion. The line break
                     // step then works on text already in the target code page.
-                    string LocalData = GetTargetCodePage(context.IsLegacySO, context.CodePageConversion, Data);
+                    string LocalData = ConvertARTSBinaryToString(context.IsLegacySO, context.CodePageConversion, Data);
                     // Symbology is cast straight from the int, without the Convert lookup used for
                     // Station and TextPosition. The caller's number is passed to the device
                     // unchanged.
@@ -429,7 +429,7 @@ namespace TorteRo.POSPrinter
                     // Code page conversion runs first, then line break conversion, the same order
                     // as in PrintNormal. Changing the order here alone would make the two print
                     // paths produce different bytes.
-                    string LocalData = GetTargetCodePage(context.IsLegacySO, context.CodePageConversion, Data);
+                    string LocalData = ConvertARTSBinaryToString(context.IsLegacySO, context.CodePageConversion, Data);
                     ConcretizationDevice(context.Device).PrintImmediate((Microsoft.PointOfService.PrinterStation)Convert[Station], ConvertTextToLocalLineBreakChar(LocalData));
                 }));
             }
@@ -459,7 +459,7 @@ namespace TorteRo.POSPrinter
                 {
                     // Data is converted on the worker thread, where the context's IsLegacySO and
                     // CodePageConversion settings are read when the call runs.
-                    string LocalData = GetTargetCodePage(context.IsLegacySO, context.CodePageConversion, Data);
+                    string LocalData = ConvertARTSBinaryToString(context.IsLegacySO, context.CodePageConversion, Data);
                     ConcretizationDevice(context.Device).PrintNormal((Microsoft.PointOfService.PrinterStation)Convert[Station], ConvertTextToLocalLineBreakChar(LocalData));
                 }));
             }
@@ -490,8 +490,8 @@ namespace TorteRo.POSPrinter
                 {
                     // Each string is converted on its own. An empty or null Data1 does not stop
                     // Data2 from being converted and sent.
-                    string LocalData1 = GetTargetCodePage(context.IsLegacySO, context.CodePageConversion, Data1);
-                    string LocalData2 = GetTargetCodePage(context.IsLegacySO, context.CodePageConversion, Data2);
+                    string LocalData1 = ConvertARTSBinaryToString(context.IsLegacySO, context.CodePageConversion, Data1);
+                    string LocalData2 = ConvertARTSBinaryToString(context.IsLegacySO, context.CodePageConversion, Data2);
                     // Both strings get the same line break conversion before the single device
                     // call, so the two stations receive matching text handling.
                     ConcretizationDevice(context.Device).PrintTwoNormal((Microsoft.PointOfService.PrinterStation)Convert[Station], ConvertTextToLocalLineBreakChar(LocalData1), ConvertTextToLocalLineBreakChar(LocalData2));
@@ -596,7 +596,7 @@ namespace TorteRo.POSPrinter
                 {
                     // Logo text goes through the same code page and line break conversion as
                     // printed text. Stored logos then match what PrintNormal would send.
-                    string LocalData = GetTargetCodePage(context.IsLegacySO, context.CodePageConversion, Data);
+                    string LocalData = ConvertARTSBinaryToString(context.IsLegacySO, context.CodePageConversion, Data);
                     ConcretizationDevice(context.Device).SetLogo((Microsoft.PointOfService.PrinterLogoLocation)Convert[Location], ConvertTextToLocalLineBreakChar(LocalData));
                 }));
             }
@@ -655,7 +655,7 @@ namespace TorteRo.POSPrinter
                 {
                     // Validation gets the converted text, so the device checks the same bytes a
                     // later PrintNormal with this Data would send.
-                    string LocalData = GetTargetCodePage(context.IsLegacySO, context.CodePageConversion, Data);
+                    string LocalData = ConvertARTSBinaryToString(context.IsLegacySO, context.CodePageConversion, Data);
                     ConcretizationDevice(context.Device).ValidateData((Microsoft.PointOfService.PrinterStation)Convert[Station], ConvertTextToLocalLineBreakChar(LocalData));
                 }));
             }

@@ -6,6 +6,8 @@ using Microsoft.PointOfService;
 using TorteRo.Common;
 using UnifiedPOS.POSPrinter.V1_4;
 using ErrorCode = UnifiedPOS.POSPrinter.V1_4.ErrorCode;
+using PrinterStation = UnifiedPOS.POSPrinter.V1_4.PrinterStation;
+using CharacterSetCapability = UnifiedPOS.POSPrinter.V1_4.CharacterSetCapability;
 
 namespace TorteRo.POSPrinter
 {
