@@ -6,7 +6,6 @@ namespace TorteRo.LineDisplay
 	using Microsoft.PointOfService;
 	using UposException = UnifiedPOS.LineDisplay.V1_4.UposException;
 	using ErrorCode = UnifiedPOS.LineDisplay.V1_4.ErrorCode;
-	using DeviceState = UnifiedPOS.LineDisplay.V1_4.DeviceState;
 	using Common;
 
 	using LineDisplayDevice = UnifiedPOS.LineDisplay.V1_4.LineDisplay;

@@ -693,13 +693,13 @@ namespace TorteRo.LineDisplay
 
                 // A null EndpointAddress opens the session without an event callback channel. In
                 // that case the event handler passed to CreateSessionContext stays null.
-                LineDisplayEvent eventHandler = null;
+                UnifiedPOS.LineDisplayEvents.V1_4.LineDisplayEvent eventHandler = null;
                 if (EndpointAddress != null)
                 {
                     // The channel is built from the client endpoint configuration named
                     // "LineDisplayEventPort", with its address replaced by the one the caller
                     // supplied.
-                    ChannelFactory<LineDisplayEvent> factry = new ChannelFactory<LineDisplayEvent>("LineDisplayEventPort", new EndpointAddress(EndpointAddress));
+                    ChannelFactory<UnifiedPOS.LineDisplayEvents.V1_4.LineDisplayEvent> factry = new ChannelFactory<UnifiedPOS.LineDisplayEvents.V1_4.LineDisplayEvent>("LineDisplayEventPort", new EndpointAddress(EndpointAddress));
                     eventHandler = factry.CreateChannel();
                 }
                 ISessionContext context = CreateSessionContext(ConsumerID, eventHandler);
@@ -775,32 +775,15 @@ namespace TorteRo.LineDisplay
                 // call for this session also reaches the device on that thread.
                 session.DeviceThread.ExecuteOnWorkerThread(delegate ()
                 {
-                    //LineDisplay State to Free
-                    //__Free はなんでも実行可能
-                    State = LineDisplayState.__Free;
-
-                    // Creates an instance of the Device class.
-
-                    session.Device = new TorteRo.LineDisplay.Microsoft.Device(session.IsLegacySO);
-                    // Gets Device.
+                    // The device is found by the DeviceName of the endpoint configuration, created
+                    // and opened; the client claims and enables it with its own calls.
+                    Microsoft.PointOfService.PosExplorer posExplorer = new Microsoft.PointOfService.PosExplorer();
+                    Microsoft.PointOfService.DeviceInfo deviceInfo = posExplorer.GetDevice(Microsoft.PointOfService.DeviceType.LineDisplay, session.DeviceName);
+                    session.Device = posExplorer.CreateInstance(deviceInfo);
                     var device = ConcretizationDevice(session.Device);
-
-
-                    // LegacySO setting Property
-                    device.UseCompatibleModeForSO = session.IsLegacySO;
-
-                    // The configured DeviceName replaces the device default only when one was set
-                    // for the endpoint.
-                    if (session.DeviceName != null)
-                    {
-                        device.DeviceName = session.DeviceName;
-                    }
-
-                    // Does claim for a Device exclusive use.
-                    device.Claim(this.ClaimDeviceTimeout);
-
-                    // It sets the state of device.  
-                    device.DeviceEnabled = true;
+                    device.Open();
+                    device.DirectIOEvent += session.DeviceDirectIOEventHandler;
+                    device.StatusUpdateEvent += session.DeviceStatusUpdateEventHandler;
                 });
 
             }
@@ -956,7 +939,7 @@ namespace TorteRo.LineDisplay
                     // Text is converted according to the session's code page setting and whether
                     // it uses a legacy service object. AddStringBackSlash is then applied to the
                     // converted string. The same order is used in DisplayTextAt.
-                    string conv = ConvertEncodingCodePage(session.IsLegacySO, session.CodePageConversion, Data);
+                    string conv = ConvertARTSBinaryToString(session.IsLegacySO, session.CodePageConversion, Data);
                     ConcretizationDevice(session.Device).DisplayText(AddStringBackSlash(conv), (Microsoft.PointOfService.DisplayTextMode)Convert[Attribute]);
                 });
             }
@@ -993,7 +976,7 @@ namespace TorteRo.LineDisplay
                 ISessionContext session = GetSessionContext(ConsumerID);
                 session.DeviceThread.ExecuteOnWorkerThread(delegate ()
                 {
-                    string conv = ConvertEncodingCodePage(session.IsLegacySO, session.CodePageConversion, Data);
+                    string conv = ConvertARTSBinaryToString(session.IsLegacySO, session.CodePageConversion, Data);
                     // Row and Column are passed through unchecked. The device checks their range
                     // and reports any error as a PosControlException, which becomes a fault.
                     ConcretizationDevice(session.Device).DisplayTextAt(Row, Column, AddStringBackSlash(conv), (Microsoft.PointOfService.DisplayTextMode)Convert[Attribute]);

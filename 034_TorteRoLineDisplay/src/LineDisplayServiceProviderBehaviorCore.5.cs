@@ -182,7 +182,7 @@ namespace TorteRo.LineDisplay
 
                         Microsoft.PointOfService.LineDisplay device =
                             ConcretizationDevice(sessionContext.Device);
-                        device.DefineGlyph(GlyphCode, Glyph);
+                        device.DefineGlyph(GlyphCode, tempGlyph0);
                     }));
             }
             catch (PosControlException e)
@@ -422,20 +422,20 @@ namespace TorteRo.LineDisplay
                     {
                         // FreezeEvents is saved and set to true so that no device events fire
                         // while the temporary files are removed and the claim is dropped. The
-                        // saved value is written back only after Release and TempFileClear have
+                        // saved value is written back only after Release and DeleteAsyncTemporaryFiles have
                         // both completed.
                         bool dFreezeEvents = ConcretizationDevice(sessionContext.Device).FreezeEvents;
                         ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
 
-                        // 一時ファイルを削除
-                        ReleaseProcess(sessionContext);
+                        // Wait until a running event handler has returned.
+                        WaitForEventHandlerReturned(sessionContext);
 
                         Microsoft.PointOfService.LineDisplay device =
                             ConcretizationDevice(sessionContext.Device);
                         device.Release();
 
                         // 一時ファイル情報初期化
-                        TempFileClear(sessionContext);
+                        DeleteAsyncTemporaryFiles(sessionContext);
 
                         // This restores the caller's FreezeEvents value. It is reached only when
                         // every earlier step in this lambda succeeds.

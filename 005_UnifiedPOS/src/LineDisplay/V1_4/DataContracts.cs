@@ -1,0 +1,366 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace UnifiedPOS.LineDisplay.V1_4
+{
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public partial class UposVersion
+    {
+        [DataMember]
+        public int Major { get; set; }
+        [DataMember]
+        public int Minor { get; set; }
+        [DataMember]
+        public int Build { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public partial class UposException
+    {
+        [DataMember]
+        public ErrorCode ErrorCode { get; set; }
+        [DataMember]
+        public int ErrorCodeExtended { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public partial class DirectIOData
+    {
+        [DataMember]
+        public int Data { get; set; }
+        [DataMember]
+        public object Obj { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public partial class Statistic
+    {
+        [DataMember]
+        public string Name { get; set; }
+        [DataMember]
+        public string Value { get; set; }
+    }
+
+    [CollectionDataContract(ItemName = "Statistic", Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public partial class StatisticList : List<Statistic>
+    {
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public partial class LineDisplayEvent
+    {
+        [DataMember]
+        public DirectIOEvent DirectIOEvent { get; set; }
+        [DataMember]
+        public StatusUpdateEvent StatusUpdateEvent { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public partial class LineDisplayEventResponse
+    {
+        [DataMember]
+        public DirectIOEventResponse DirectIOEventResponse { get; set; }
+        [DataMember]
+        public StatusUpdateEventResponse StatusUpdateEventResponse { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public partial class DirectIOEvent
+    {
+        [DataMember]
+        public string Source { get; set; }
+        [DataMember]
+        public int EventID { get; set; }
+        [DataMember]
+        public DateTime TimeStamp { get; set; }
+        [DataMember]
+        public int EventNumber { get; set; }
+        [DataMember]
+        public int Data { get; set; }
+        [DataMember]
+        public object Obj { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public partial class DirectIOEventResponse
+    {
+        [DataMember]
+        public int EventID { get; set; }
+        [DataMember]
+        public DirectIOData DirectIOData { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public partial class StatusUpdateEvent
+    {
+        [DataMember]
+        public string Source { get; set; }
+        [DataMember]
+        public int EventID { get; set; }
+        [DataMember]
+        public DateTime TimeStamp { get; set; }
+        [DataMember]
+        public int Status { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public partial class StatusUpdateEventResponse
+    {
+        [DataMember]
+        public int EventID { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public enum ErrorCode
+    {
+        [EnumMember]
+        Closed = 0,
+        [EnumMember]
+        Claimed = 1,
+        [EnumMember]
+        NotClaimed = 2,
+        [EnumMember]
+        NoService = 3,
+        [EnumMember]
+        Disabled = 4,
+        [EnumMember]
+        Illegal = 5,
+        [EnumMember]
+        NoHardware = 6,
+        [EnumMember]
+        Offline = 7,
+        [EnumMember]
+        NoExist = 8,
+        [EnumMember]
+        Exists = 9,
+        [EnumMember]
+        Failure = 10,
+        [EnumMember]
+        Timeout = 11,
+        [EnumMember]
+        Busy = 12,
+        [EnumMember]
+        Extended = 13,
+        [EnumMember]
+        Deprecated = 14,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public enum PowerReporting
+    {
+        [EnumMember]
+        None = 0,
+        [EnumMember]
+        Standard = 1,
+        [EnumMember]
+        Advanced = 2,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public enum PowerNotification
+    {
+        [EnumMember]
+        Disabled = 0,
+        [EnumMember]
+        Enabled = 1,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public enum PowerState
+    {
+        [EnumMember]
+        Unknown = 0,
+        [EnumMember]
+        Online = 1,
+        [EnumMember]
+        Off = 2,
+        [EnumMember]
+        Offline = 3,
+        [EnumMember]
+        OffOffline = 4,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public enum ControlState
+    {
+        [EnumMember]
+        Closed = 0,
+        [EnumMember]
+        Idle = 1,
+        [EnumMember]
+        Busy = 2,
+        [EnumMember]
+        Error = 3,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public enum HealthCheckLevel
+    {
+        [EnumMember]
+        Internal = 0,
+        [EnumMember]
+        External = 1,
+        [EnumMember]
+        Interactive = 2,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public enum CompareFirmwareResult
+    {
+        [EnumMember]
+        Older = 0,
+        [EnumMember]
+        Same = 1,
+        [EnumMember]
+        Newer = 2,
+        [EnumMember]
+        Different = 3,
+        [EnumMember]
+        Unknown = 4,
+    }
+
+    [CollectionDataContract(ItemName = "CharacterSet", Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public partial class CharacterSetList : List<int>
+    {
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public partial class RangeOfCharacters
+    {
+        [DataMember]
+        public int From { get; set; }
+        [DataMember]
+        public int To { get; set; }
+    }
+
+    [CollectionDataContract(ItemName = "RangeOfCharacters", Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public partial class CustomGlyphList : List<RangeOfCharacters>
+    {
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public partial class DisplayScreenMode
+    {
+        [DataMember]
+        public int Rows { get; set; }
+        [DataMember]
+        public int Columns { get; set; }
+    }
+
+    [CollectionDataContract(ItemName = "DisplayScreenMode", Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public partial class DisplayScreenModeList : List<DisplayScreenMode>
+    {
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public enum CharacterSetCapability
+    {
+        [EnumMember]
+        Numeric = 0,
+        [EnumMember]
+        Alpha = 1,
+        [EnumMember]
+        Ascii = 2,
+        [EnumMember]
+        Kana = 3,
+        [EnumMember]
+        Kanji = 4,
+        [EnumMember]
+        Unicode = 5,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public enum DisplayBlink
+    {
+        [EnumMember]
+        None = 0,
+        [EnumMember]
+        All = 1,
+        [EnumMember]
+        Each = 2,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public enum DisplayReadBack
+    {
+        [EnumMember]
+        None = 0,
+        [EnumMember]
+        Single = 1,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public enum DisplayReverse
+    {
+        [EnumMember]
+        None = 0,
+        [EnumMember]
+        All = 1,
+        [EnumMember]
+        Each = 2,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public enum DisplayMarqueeFormat
+    {
+        [EnumMember]
+        Walk = 0,
+        [EnumMember]
+        Place = 1,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public enum DisplayMarqueeType
+    {
+        [EnumMember]
+        None = 0,
+        [EnumMember]
+        Up = 1,
+        [EnumMember]
+        Down = 2,
+        [EnumMember]
+        Left = 3,
+        [EnumMember]
+        Right = 4,
+        [EnumMember]
+        Init = 5,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public enum DisplayTextMode
+    {
+        [EnumMember]
+        Normal = 0,
+        [EnumMember]
+        Blink = 1,
+        [EnumMember]
+        Reverse = 2,
+        [EnumMember]
+        BlinkReverse = 3,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public enum DisplayScrollText
+    {
+        [EnumMember]
+        Up = 0,
+        [EnumMember]
+        Down = 1,
+        [EnumMember]
+        Left = 2,
+        [EnumMember]
+        Right = 3,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/LineDisplay/")]
+    public enum DisplaySetDescriptor
+    {
+        [EnumMember]
+        Off = 0,
+        [EnumMember]
+        On = 1,
+        [EnumMember]
+        Blink = 2,
+    }
+}
