@@ -8,7 +8,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Threading;
 
 namespace Microsoft.PointOfService
 {
@@ -90,7 +89,7 @@ namespace Microsoft.PointOfService
         private static readonly PrinterStation[] stations = { PrinterStation.Journal, PrinterStation.Receipt, PrinterStation.Slip };
         private static readonly PrinterStation[] twoStations = { PrinterStation.TwoReceiptJournal, PrinterStation.TwoSlipJournal, PrinterStation.TwoReceiptSlip };
 
-        private readonly object printLock = new object();
+        private readonly OrderedOutput output = new OrderedOutput();
         private readonly Dictionary<PrinterStation, int> lineChars = stations.ToDictionary(s => s, s => 42);
         private readonly Dictionary<PrinterStation, int> lineHeight = stations.ToDictionary(s => s, s => 24);
         private readonly Dictionary<PrinterStation, int> lineSpacing = stations.ToDictionary(s => s, s => 30);
@@ -101,9 +100,6 @@ namespace Microsoft.PointOfService
         private List<string> transaction;
         private List<string> page;
         private int characterSet = (int)CharacterSetCapability.Ascii;
-        private int nextTicket;
-        private int turn;
-        private int cleared;
         private bool slipInserted;
         private PrinterSide side = PrinterSide.Side1;
         private Rectangle printArea;
@@ -290,7 +286,7 @@ namespace Microsoft.PointOfService
         }
 
         /// <summary>Drops the asynchronous output not yet done.</summary>
-        public void ClearOutput() { VerifyClaimed(); Interlocked.Increment(ref cleared); }
+        public void ClearOutput() { VerifyClaimed(); output.DropAll(); }
 
         public void ClearPrintArea() { VerifyEnabled(); if (page == null) throw Illegal("Not in page mode."); page.Clear(); }
 
@@ -478,29 +474,9 @@ namespace Microsoft.PointOfService
                 foreach (string line in lines) WriteOutput(line);
                 return;
             }
-            int ticket, generation = cleared;
-            lock (printLock)
+            OutputId = output.Queue(QueueOutput, () =>
             {
-                ticket = nextTicket++;
-            }
-            OutputId = QueueOutput(() =>
-            {
-                lock (printLock)
-                {
-                    while (turn != ticket) Monitor.Wait(printLock);
-                    try
-                    {
-                        if (generation == cleared)
-                        {
-                            foreach (string line in lines) WriteOutput(line);
-                        }
-                    }
-                    finally
-                    {
-                        turn++;
-                        Monitor.PulseAll(printLock);
-                    }
-                }
+                foreach (string line in lines) WriteOutput(line);
             });
         }
 

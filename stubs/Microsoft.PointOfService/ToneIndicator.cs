@@ -1,0 +1,124 @@
+// Stand-in for POS for .NET (Microsoft.PointOfService): a simulated tone indicator. Each Sound or
+// SoundImmediate appends the tones it sounds (pitch, duration, volume, cycles and waits) as one
+// line to devices/<DeviceType>.out; with AsyncMode set, Sound does so later, in the order asked,
+// and an OutputCompleteEvent with its OutputId follows. The device type is the name a service
+// built it with, else ToneIndicator.
+
+namespace Microsoft.PointOfService
+{
+    public class ToneIndicator : PosDevice
+    {
+        private readonly OrderedOutput output = new OrderedOutput();
+        private int tone1Pitch = 1000;
+        private int tone1Duration = 100;
+        private int tone1Volume = 100;
+        private int tone2Pitch;
+        private int tone2Duration;
+        private int tone2Volume = 100;
+        private int interToneWait;
+        private int melodyVolume = 100;
+
+        public ToneIndicator()
+        {
+        }
+
+        /// <summary>The form a service builds directly: the device name, a claim timeout and whether to claim at once.</summary>
+        public ToneIndicator(string deviceName, int timeout, bool claim)
+        {
+            Name = deviceName;
+            ClaimTimeout = timeout;
+            ClaimAtOpen = claim;
+        }
+
+        public string Name { get; private set; }
+
+        public override string DeviceTypeName { get { return Name ?? base.DeviceTypeName; } }
+        public int ClaimTimeout { get; private set; }
+        public bool ClaimAtOpen { get; private set; }
+
+        public override void Open()
+        {
+            base.Open();
+            if (ClaimAtOpen)
+            {
+                Claim(ClaimTimeout);
+            }
+        }
+
+        public int CapMelody { get { return 0; } }
+        public bool CapPitch { get { return true; } }
+        public bool CapVolume { get { return true; } }
+
+        public bool AsyncMode { get; set; }
+        public int MelodyType { get; set; }
+
+        /// <summary>The ID of the last asynchronous Sound.</summary>
+        public int OutputId { get; private set; }
+
+        public int Tone1Pitch { get { return tone1Pitch; } set { tone1Pitch = NotNegative(value); } }
+        public int Tone1Duration { get { return tone1Duration; } set { tone1Duration = NotNegative(value); } }
+        public int Tone1Volume { get { return tone1Volume; } set { tone1Volume = InVolumeRange(value); } }
+        public int Tone2Pitch { get { return tone2Pitch; } set { tone2Pitch = NotNegative(value); } }
+        public int Tone2Duration { get { return tone2Duration; } set { tone2Duration = NotNegative(value); } }
+        public int Tone2Volume { get { return tone2Volume; } set { tone2Volume = InVolumeRange(value); } }
+        public int InterToneWait { get { return interToneWait; } set { interToneWait = NotNegative(value); } }
+        public int MelodyVolume { get { return melodyVolume; } set { melodyVolume = InVolumeRange(value); } }
+
+        /// <summary>
+        /// Sounds the two tones numberOfCycles times (-1: until ClearOutput, asynchronous only),
+        /// interSoundWait milliseconds apart.
+        /// </summary>
+        public void Sound(int numberOfCycles, int interSoundWait)
+        {
+            VerifyEnabled();
+            if (numberOfCycles == 0 || numberOfCycles < -1 || (numberOfCycles == -1 && !AsyncMode) || interSoundWait < 0)
+            {
+                throw new PosControlException("Bad number of cycles or wait.", ErrorCode.Illegal);
+            }
+            string line = string.Format("Sound: {0}, {1} ms between cycles", Tones(numberOfCycles == -1 ? "cycles until ClearOutput" : numberOfCycles + " cycles"), interSoundWait);
+            if (!AsyncMode)
+            {
+                WriteOutput(line);
+                return;
+            }
+            Emit(line);
+        }
+
+        /// <summary>Sounds the two tones once, at once, whatever AsyncMode says.</summary>
+        public void SoundImmediate()
+        {
+            VerifyEnabled();
+            WriteOutput("SoundImmediate: " + Tones("1 cycle"));
+        }
+
+        /// <summary>Drops the asynchronous sounds not yet done.</summary>
+        public void ClearOutput()
+        {
+            VerifyClaimed();
+            output.DropAll();
+        }
+
+        private void Emit(string line)
+        {
+            OutputId = output.Queue(QueueOutput, () => WriteOutput(line));
+        }
+
+        private string Tones(string cycles)
+        {
+            return string.Format("{0} of tone1 {1} Hz {2} ms volume {3}, tone2 {4} Hz {5} ms volume {6}, {7} ms between tones",
+                cycles, tone1Pitch, tone1Duration, tone1Volume, tone2Pitch, tone2Duration, tone2Volume, interToneWait);
+        }
+
+        private static int NotNegative(int value)
+        {
+            if (value < 0) throw new PosControlException("Value must not be negative.", ErrorCode.Illegal);
+            return value;
+        }
+
+        private static int InVolumeRange(int value)
+        {
+            if (value < 0 || value > 100) throw new PosControlException("Volume must be 0 to 100.", ErrorCode.Illegal);
+            return value;
+        }
+    }
+}
