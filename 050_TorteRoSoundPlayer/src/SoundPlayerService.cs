@@ -3,8 +3,6 @@ using System.Linq;
 using System.ServiceModel;
 
 using TorteRo.Common;
-using   TorteRo.DeviceDriver;
-using   TorteRo.DeviceBase;
 using System.Configuration;
 
 using UnifiedPOS.SoundPlayer;

@@ -1604,13 +1604,13 @@ namespace TorteRo.SoundPlayer
 								switch (statistic0)
 								{
 									case "":
-										device.ResetStatistics(StatisticCategories.All);
+										device.ResetStatistics(Microsoft.PointOfService.StatisticCategories.All);
 										break;
 									case "M_":
-										device.ResetStatistics(StatisticCategories.Manufacturer);
+										device.ResetStatistics(Microsoft.PointOfService.StatisticCategories.Manufacturer);
 										break;
 									case "U_":
-										device.ResetStatistics(StatisticCategories.Upos);
+										device.ResetStatistics(Microsoft.PointOfService.StatisticCategories.Upos);
 										break;
 									default:
 										device.ResetStatistic(statistic0);
@@ -1669,13 +1669,13 @@ namespace TorteRo.SoundPlayer
 								switch (statistic0)
 								{
 									case "":
-										result = device.RetrieveStatistics(StatisticCategories.All);
+										result = device.RetrieveStatistics(Microsoft.PointOfService.StatisticCategories.All);
 										break;
 									case "M_":
-										result = device.RetrieveStatistics(StatisticCategories.Manufacturer);
+										result = device.RetrieveStatistics(Microsoft.PointOfService.StatisticCategories.Manufacturer);
 										break;
 									case "U_":
-										result = device.RetrieveStatistics(StatisticCategories.Upos);
+										result = device.RetrieveStatistics(Microsoft.PointOfService.StatisticCategories.Upos);
 										break;
 									default:
 										result = device.RetrieveStatistic(statistic0);
@@ -1735,13 +1735,13 @@ namespace TorteRo.SoundPlayer
 								switch (statistic0.Name)
 								{
 									case "":
-										device.UpdateStatistics(StatisticCategories.All, statistic0.Value);
+										device.UpdateStatistics(Microsoft.PointOfService.StatisticCategories.All, statistic0.Value);
 										break;
 									case "M_":
-										device.UpdateStatistics(StatisticCategories.Manufacturer, statistic0.Value);
+										device.UpdateStatistics(Microsoft.PointOfService.StatisticCategories.Manufacturer, statistic0.Value);
 										break;
 									case "U_":
-										device.UpdateStatistics(StatisticCategories.Upos, statistic0.Value);
+										device.UpdateStatistics(Microsoft.PointOfService.StatisticCategories.Upos, statistic0.Value);
 										break;
 									default:
 										device.UpdateStatistic(statistic0.Name, statistic0.Value);
@@ -2536,10 +2536,10 @@ namespace TorteRo.SoundPlayer
 			//POS for .NET 	UnifiedPOS
 			{Microsoft.PointOfService.PowerReporting.Advanced,UnifiedPOS.SoundPlayer.V1_4.PowerReporting .Advanced},
 			{Microsoft.PointOfService.PowerReporting.None ,UnifiedPOS.SoundPlayer.V1_4.PowerReporting .None},
-			{Microsoft.PointOfService.PowerReporting.Simple,UnifiedPOS.SoundPlayer.V1_4.PowerReporting .Simple},
+			{Microsoft.PointOfService.PowerReporting.Standard,UnifiedPOS.SoundPlayer.V1_4.PowerReporting .Standard},
 			{UnifiedPOS.SoundPlayer.V1_4.PowerReporting .Advanced,Microsoft.PointOfService.PowerReporting.Advanced},
 			{UnifiedPOS.SoundPlayer.V1_4.PowerReporting .None,Microsoft.PointOfService.PowerReporting.None},
-			{UnifiedPOS.SoundPlayer.V1_4.PowerReporting .Simple,Microsoft.PointOfService.PowerReporting.Simple},
+			{UnifiedPOS.SoundPlayer.V1_4.PowerReporting .Standard,Microsoft.PointOfService.PowerReporting.Standard},
 			{Microsoft.PointOfService.PowerNotification.Disabled,UnifiedPOS.SoundPlayer.V1_4.PowerNotification .Disabled},
 			{Microsoft.PointOfService.PowerNotification.Enabled,UnifiedPOS.SoundPlayer.V1_4.PowerNotification .Enabled},
 			{UnifiedPOS.SoundPlayer.V1_4.PowerNotification .Disabled,Microsoft.PointOfService.PowerNotification.Disabled},

@@ -1,12 +1,16 @@
-// Stand-in for POS for .NET (Microsoft.PointOfService): a simulated tone indicator. Each Sound or
-// SoundImmediate appends the tones it sounds (pitch, duration, volume, cycles and waits) as one
-// line to devices/<DeviceType>.out; with AsyncMode set, Sound does so later, in the order asked,
-// and an OutputCompleteEvent with its OutputId follows. The device type is the name a service
-// built it with, else ToneIndicator.
+// Stand-in for POS for .NET (Microsoft.PointOfService): a simulated tone indicator, which also
+// plays sound files as the SoundPlayer of OpenPOS.Extension. Each Sound or SoundImmediate appends
+// the tones it sounds (pitch, duration, volume, cycles and waits) as one line to
+// devices/<DeviceType>.out; with AsyncMode set, Sound does so later, in the order asked, and an
+// OutputCompleteEvent with its OutputId follows. PlaySound always works that way. The device type
+// is the name a service built it with (e.g. SoundPlayer), else ToneIndicator.
+using System.IO;
+using OpenPOS.Extension;
+using UnifiedPOS.SoundPlayer.V1_4;
 
 namespace Microsoft.PointOfService
 {
-    public class ToneIndicator : PosDevice
+    public class ToneIndicator : PosDevice, ISoundPlayer116
     {
         private readonly OrderedOutput output = new OrderedOutput();
         private int tone1Pitch = 1000;
@@ -17,6 +21,7 @@ namespace Microsoft.PointOfService
         private int tone2Volume = 100;
         private int interToneWait;
         private int melodyVolume = 100;
+        private int volume = 100;
 
         public ToneIndicator()
         {
@@ -102,6 +107,42 @@ namespace Microsoft.PointOfService
         {
             OutputId = output.Queue(QueueOutput, () => WriteOutput(line));
         }
+
+        #region SoundPlayer (ISoundPlayer116)
+
+        public string CapAssociatedHardTotalsDevice { get { return ""; } }
+        public bool CapMultiPlay { get { return true; } }
+        public string[] CapSoundTypeList { get { return new[] { "WAV", "MP3" }; } }
+        public CapStorage CapStorage { get { return CapStorage.HostOnly; } }
+        public string[] DeviceSoundList { get { return new string[0]; } }
+
+        /// <summary>The IDs of the sounds asked for and not yet done.</summary>
+        public int[] OutputIdList { get { return output.Pending; } }
+
+        public Storage Storage
+        {
+            get { return Storage.Host; }
+            set { if (value != Storage.Host) throw new PosControlException("Only sounds of the host are played.", ErrorCode.Illegal); }
+        }
+
+        public int Volume { get { return volume; } set { volume = InVolumeRange(value); } }
+
+        /// <summary>Plays a sound file of the host later; the output line names the file, its size and the volume.</summary>
+        public void PlaySound(string fileName, bool loop)
+        {
+            VerifyEnabled();
+            if (!File.Exists(fileName)) throw new PosControlException("No such sound file: " + fileName, ErrorCode.NoExist);
+            Emit(string.Format("PlaySound: {0} ({1} bytes) at volume {2}{3}", Path.GetFileName(fileName), new FileInfo(fileName).Length, volume, loop ? ", in a loop" : ""));
+        }
+
+        /// <summary>Drops a sound not yet done.</summary>
+        public void StopSound(int outputId)
+        {
+            VerifyEnabled();
+            if (!output.Drop(outputId)) throw new PosControlException("No such sound playing.", ErrorCode.Illegal);
+        }
+
+        #endregion
 
         private string Tones(string cycles)
         {
