@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using System.ServiceModel;
+
+namespace UnifiedPOS.SpeechSynthesisEvents.V1_4
+{
+    [ServiceContractAttribute(Namespace = "http://www.nrf-arts.org/UnifiedPOS/SpeechSynthesisEvents/")]
+    public interface SpeechSynthesisEvent
+    {
+        [OperationContractAttribute(Action = "http://www.nrf-arts.org/UnifiedPOS/SpeechSynthesisEvents/DirectIOEvent", ReplyAction = "http://www.nrf-arts.org/UnifiedPOS/SpeechSynthesisEvents/DirectIOEventResponse")]
+        DirectIOData DirectIOEvent(string ConsumerID, string Source, int EventID, DateTime TimeStamp, int EventNumber, int Data, object Obj);
+
+        [OperationContractAttribute(Action = "http://www.nrf-arts.org/UnifiedPOS/SpeechSynthesisEvents/ErrorEvent", ReplyAction = "http://www.nrf-arts.org/UnifiedPOS/SpeechSynthesisEvents/ErrorEventResponse")]
+        ErrorResponse ErrorEvent(string ConsumerID, string Source, int EventID, DateTime TimeStamp, ErrorCode ErrorCode, int ErrorCodeExtended, ErrorLocus ErrorLocus, ErrorResponse ErrorResponse);
+
+        [OperationContractAttribute(Action = "http://www.nrf-arts.org/UnifiedPOS/SpeechSynthesisEvents/OutputCompleteEvent", ReplyAction = "http://www.nrf-arts.org/UnifiedPOS/SpeechSynthesisEvents/OutputCompleteEventResponse")]
+        void OutputCompleteEvent(string ConsumerID, string Source, int EventID, DateTime TimeStamp, int OutputID);
+
+        [OperationContractAttribute(Action = "http://www.nrf-arts.org/UnifiedPOS/SpeechSynthesisEvents/StatusUpdateEvent", ReplyAction = "http://www.nrf-arts.org/UnifiedPOS/SpeechSynthesisEvents/StatusUpdateEventResponse")]
+        void StatusUpdateEvent(string ConsumerID, string Source, int EventID, DateTime TimeStamp, int Status);
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/SpeechSynthesisEvents/")]
+    public partial class DirectIOData
+    {
+        [DataMember]
+        public int Data { get; set; }
+        [DataMember]
+        public object Obj { get; set; }
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/SpeechSynthesisEvents/")]
+    public enum ErrorCode
+    {
+        [EnumMember]
+        Closed = 0,
+        [EnumMember]
+        Claimed = 1,
+        [EnumMember]
+        NotClaimed = 2,
+        [EnumMember]
+        NoService = 3,
+        [EnumMember]
+        Disabled = 4,
+        [EnumMember]
+        Illegal = 5,
+        [EnumMember]
+        NoHardware = 6,
+        [EnumMember]
+        Offline = 7,
+        [EnumMember]
+        NoExist = 8,
+        [EnumMember]
+        Exists = 9,
+        [EnumMember]
+        Failure = 10,
+        [EnumMember]
+        Timeout = 11,
+        [EnumMember]
+        Busy = 12,
+        [EnumMember]
+        Extended = 13,
+        [EnumMember]
+        Deprecated = 14,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/SpeechSynthesisEvents/")]
+    public enum ErrorLocus
+    {
+        [EnumMember]
+        Input = 0,
+        [EnumMember]
+        InputData = 1,
+        [EnumMember]
+        Output = 2,
+    }
+
+    [DataContract(Namespace = "http://www.nrf-arts.org/UnifiedPOS/SpeechSynthesisEvents/")]
+    public enum ErrorResponse
+    {
+        [EnumMember]
+        Clear = 0,
+        [EnumMember]
+        Retry = 1,
+    }
+}
