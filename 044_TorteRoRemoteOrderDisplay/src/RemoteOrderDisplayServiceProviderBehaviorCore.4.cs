@@ -20,6 +20,45 @@ namespace TorteRo.RemoteOrderDisplay
         #region Standard UCL device services
 
         /// <summary>
+        /// Opens the device named by the endpoint's ConfigDeviceBehavior, as the Scanner service
+        /// does: it is created, opened and wired to the session's event handlers on the session's
+        /// device thread.
+        /// </summary>
+        public virtual void OpenDevice(String ConsumerID)
+        {
+            try
+            {
+                ISessionContext context = GetSessionContext(ConsumerID);
+                context.DeviceThread.ExecuteOnWorkerThread(delegate
+                {
+                    Microsoft.PointOfService.PosExplorer posExplorer = new Microsoft.PointOfService.PosExplorer();
+                    Microsoft.PointOfService.DeviceInfo deviceInfo = posExplorer.GetDevice(Microsoft.PointOfService.DeviceType.RemoteOrderDisplay, context.DeviceName);
+                    context.Device = posExplorer.CreateInstance(deviceInfo);
+                    Microsoft.PointOfService.RemoteOrderDisplay device = ConcretizationDevice(context.Device);
+                    device.Open();
+                    device.DirectIOEvent += context.DeviceDirectIOEventHandler;
+                    device.ErrorEvent += context.DeviceErrorEventHandler;
+                    device.OutputCompleteEvent += context.DeviceOutputCompleteEventHandler;
+                    device.StatusUpdateEvent += context.DeviceStatusUpdateEventHandler;
+                    device.DataEvent += context.DeviceDataEventHandler;
+                });
+            }
+            catch (PosControlException posex)
+            {
+                LogWriteLineException(MethodInfo.GetCurrentMethod(), posex);
+                UposException fault = new UposException();
+                fault.ErrorCode = (ErrorCode)Convert[posex.ErrorCode];
+                fault.ErrorCodeExtended = posex.ErrorCodeExtended;
+                throw new FaultException<UposException>(fault, posex.Message);
+            }
+            catch (Exception ex)
+            {
+                LogWriteLineException(MethodInfo.GetCurrentMethod(), ex);
+                throw;
+            }
+        }
+
+        /// <summary>
         /// Every operation in this file follows the same pattern. It looks up the session by
         /// ConsumerID, runs the device call inside ExecuteOnWorkerThread on that session's device
         /// thread, and turns a PosControlException into a typed FaultException&lt;UposException&gt;
@@ -309,17 +348,17 @@ namespace TorteRo.RemoteOrderDisplay
                 ISessionContext context = GetSessionContext(ConsumerID);
                 context.DeviceThread.ExecuteOnWorkerThread(delegate ()
                 {
-                    // The text makes a round trip on the device thread. enDisplayDataString
+                    // The text makes a round trip on the device thread. ConvertStringToARTSBinary
                     // applies the session's legacy flag and code page conversion setting, and
-                    // deDisplayDataString turns the resulting block back into the string the
-                    // device receives. Both steps use settings taken from this session's context.
-                    String block = enDisplayDataString(context.IsLegacySO, context.CodePageConversion, Data);
+                    // ConvertUnicodeARTSBinaryToUnicodeString turns the resulting block back into
+                    // the string the device receives.
+                    String block = ConvertStringToARTSBinary(context.IsLegacySO, context.CodePageConversion, Data);
                     ConcretizationDevice(context.Device).DisplayData(
                         (Microsoft.PointOfService.DeviceUnits)Units,
                         (int)Row,
                         (int)Column,
                         (Microsoft.PointOfService.VideoAttributes)Attribute,
-                        deDisplayDataString(block));
+                        BinaryConversionHelper.ConvertUnicodeARTSBinaryToUnicodeString(block));
                 });
             }
             catch (PosControlException posex)

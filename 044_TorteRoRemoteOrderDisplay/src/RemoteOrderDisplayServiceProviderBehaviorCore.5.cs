@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.Remoting.Messaging;
 using System.ServiceModel;
 using UnifiedPOS.RemoteOrderDisplayEvents.V1_4;
 using UnifiedPOS.RemoteOrderDisplay.V1_4;
@@ -53,11 +52,11 @@ namespace TorteRo.RemoteOrderDisplay
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate ()
                 {
-                    // Obj has to be a string, or the cast throws. It goes through the same ARTS
-                    // binary conversion in both directions, using the session's legacy and code
-                    // page settings.
+                    // Obj has to be a string, or the cast throws. It is converted from ARTS binary
+                    // for the device, and the reply back to ARTS binary, using the session's
+                    // legacy and code page settings.
                     string objString = (string)Obj;
-                    string objSOConvert = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, objString);
+                    string objSOConvert = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, objString);
 
                     directIOData = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, objSOConvert);
 
@@ -100,9 +99,9 @@ namespace TorteRo.RemoteOrderDisplay
                     ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
                     // Pending event waits are cancelled before Release, so a handler blocked on a
                     // client reply does not keep the release waiting.
-                    CancelEventWaitHandle(sessionContext);
+                    WaitForEventHandlerReturned(sessionContext);
                     ConcretizationDevice(sessionContext.Device).Release();
-                    AfterReleaseHandler(sessionContext);
+                    DeleteAsyncTemporaryFiles(sessionContext);
                     // The earlier FreezeEvents value is only put back if Release and the
                     // after-release step succeed. If either throws, the events stay frozen.
                     ConcretizationDevice(sessionContext.Device).FreezeEvents = freezeEvents;
@@ -319,7 +318,7 @@ namespace TorteRo.RemoteOrderDisplay
             {
                 // This value is returned only if the delegate never assigns a result. Device
                 // errors throw instead of falling back to it.
-                result = UnifiedPOS.RemoteOrderDisplay.V1_4.CompareFirmwareResult.UnknownError;
+                result = UnifiedPOS.RemoteOrderDisplay.V1_4.CompareFirmwareResult.Unknown;
 
                 // The firmware location is fetched into a temporary file that the device can read.
                 // The file name is recorded so the file is deleted when the device is closed, not
@@ -413,7 +412,7 @@ namespace TorteRo.RemoteOrderDisplay
                     // client call has finished or been given up.
                     Thread eventNotifyThread = new Thread(delegate ()
                     {
-                        RemoteOrderDisplayEvent uposConsumerEvent = ConcretizationConsumerEventPort(sessionContext.ConsumerEventPort);
+                        UnifiedPOS.RemoteOrderDisplayEvents.V1_4.RemoteOrderDisplayEvent uposConsumerEvent = ConcretizationConsumerEventPort(sessionContext.ConsumerEventPort);
 
                         bool retryEvent = false;
                         // A timeout or an unreachable endpoint repeats the same callback with no
@@ -483,10 +482,10 @@ namespace TorteRo.RemoteOrderDisplay
                                     // against a client that is gone.
                                     if (sessionContext.IsClosed == true)
                                     {
-                                        LogWriteLine(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                        LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                         break;
                                     }
-                                    LogWriteLine(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                    LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                 }
                                 else
                                 {
@@ -559,7 +558,7 @@ namespace TorteRo.RemoteOrderDisplay
                 {
                     Thread eventNotifyThread = new Thread(delegate ()
                     {
-                        RemoteOrderDisplayEvent uposConsumerEvent = ConcretizationConsumerEventPort(sessionContext.ConsumerEventPort);
+                        UnifiedPOS.RemoteOrderDisplayEvents.V1_4.RemoteOrderDisplayEvent uposConsumerEvent = ConcretizationConsumerEventPort(sessionContext.ConsumerEventPort);
 
                         bool retryEvent = false;
 
@@ -590,10 +589,10 @@ namespace TorteRo.RemoteOrderDisplay
                                     retryEvent = true;
                                     if (sessionContext.IsClosed == true)
                                     {
-                                        LogWriteLine(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                        LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                         break;
                                     }
-                                    LogWriteLine(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                    LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                 }
                                 else
                                 {
@@ -664,7 +663,7 @@ namespace TorteRo.RemoteOrderDisplay
                 {
                     Thread eventNotifyThread = new Thread(delegate ()
                     {
-                        RemoteOrderDisplayEvent uposConsumerEvent = ConcretizationConsumerEventPort(sessionContext.ConsumerEventPort);
+                        UnifiedPOS.RemoteOrderDisplayEvents.V1_4.RemoteOrderDisplayEvent uposConsumerEvent = ConcretizationConsumerEventPort(sessionContext.ConsumerEventPort);
 
                         bool retryEvent = false;
 
@@ -687,7 +686,7 @@ namespace TorteRo.RemoteOrderDisplay
                                     retryEvent = true;
                                     if (sessionContext.IsClosed == true)
                                     {
-                                        LogWriteLine(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                        LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                         // When the client cannot be reached and the session is
                                         // closed, the error is cleared rather than left with the
                                         // device's default response, so the device does not wait
@@ -695,7 +694,7 @@ namespace TorteRo.RemoteOrderDisplay
                                         e.ErrorResponse = Microsoft.PointOfService.ErrorResponse.Clear;
                                         break;
                                     }
-                                    LogWriteLine(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                    LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                 }
                                 else
                                 {
@@ -765,7 +764,7 @@ namespace TorteRo.RemoteOrderDisplay
                 {
                     Thread eventNotifyThread = new Thread(delegate ()
                     {
-                        RemoteOrderDisplayEvent uposConsumerEvent = ConcretizationConsumerEventPort(sessionContext.ConsumerEventPort);
+                        UnifiedPOS.RemoteOrderDisplayEvents.V1_4.RemoteOrderDisplayEvent uposConsumerEvent = ConcretizationConsumerEventPort(sessionContext.ConsumerEventPort);
 
                         bool retryEvent = false;
 
@@ -783,10 +782,10 @@ namespace TorteRo.RemoteOrderDisplay
                                     retryEvent = true;
                                     if (sessionContext.IsClosed == true)
                                     {
-                                        LogWriteLine(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
+                                        LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, and session closed.");
                                         break;
                                     }
-                                    LogWriteLine(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
+                                    LogWriteLineMessage(MethodBase.GetCurrentMethod(), "Network timeout when event notify, then retry.");
                                 }
                                 else
                                 {

@@ -57,13 +57,13 @@ namespace TorteRo.RemoteOrderDisplay
                                     retry = true;
                                     if (sessionContext.IsClosed)
                                     {
-                                        LogWriteLineError(MethodInfo.GetCurrentMethod(),
+                                        LogWriteLineMessage(MethodInfo.GetCurrentMethod(),
                                             "Network timeout when event notify, and session closed.");
                                         break;
                                     }
                                     else
                                     {
-                                        LogWriteLineError(MethodInfo.GetCurrentMethod(),
+                                        LogWriteLineMessage(MethodInfo.GetCurrentMethod(),
                                             "Network timeout when event notify, then retry.");
                                     }
                                 }
@@ -191,7 +191,7 @@ namespace TorteRo.RemoteOrderDisplay
                         {
                             Microsoft.PointOfService.RemoteOrderDisplay device = this.ConcretizationDevice(sessionContext.Device);
                             Type type = device.GetType();
-                            ParameterList parameters = new ParameterList();
+                            UnifiedPOS.RemoteOrderDisplay.V1_4.ParameterList parameters = new UnifiedPOS.RemoteOrderDisplay.V1_4.ParameterList();
                             foreach (string name in sessionContext.EventRequestProperties)
                             {
                                 // Each name must match a public property of the device type. An

@@ -16,10 +16,10 @@ namespace TorteRo.RemoteOrderDisplay
         {
             {Microsoft.PointOfService.PowerReporting.Advanced, UnifiedPOS.RemoteOrderDisplay.V1_4.PowerReporting.Advanced},
             {Microsoft.PointOfService.PowerReporting.None, UnifiedPOS.RemoteOrderDisplay.V1_4.PowerReporting.None},
-            {Microsoft.PointOfService.PowerReporting.Simple, UnifiedPOS.RemoteOrderDisplay.V1_4.PowerReporting.Simple},
+            {Microsoft.PointOfService.PowerReporting.Standard, UnifiedPOS.RemoteOrderDisplay.V1_4.PowerReporting.Standard},
             {UnifiedPOS.RemoteOrderDisplay.V1_4.PowerReporting.Advanced, Microsoft.PointOfService.PowerReporting.Advanced},
             {UnifiedPOS.RemoteOrderDisplay.V1_4.PowerReporting.None, Microsoft.PointOfService.PowerReporting.None},
-            {UnifiedPOS.RemoteOrderDisplay.V1_4.PowerReporting.Simple, Microsoft.PointOfService.PowerReporting.Simple},
+            {UnifiedPOS.RemoteOrderDisplay.V1_4.PowerReporting.Standard, Microsoft.PointOfService.PowerReporting.Standard},
 
             {Microsoft.PointOfService.PowerNotification.Disabled, UnifiedPOS.RemoteOrderDisplay.V1_4.PowerNotification.Disabled},
             {Microsoft.PointOfService.PowerNotification.Enabled, UnifiedPOS.RemoteOrderDisplay.V1_4.PowerNotification.Enabled},

@@ -6,12 +6,8 @@ using System.ServiceModel.Channels;
 using System.ServiceModel.Configuration;
 
 using TorteRo.Common;
-using TorteRo.EventSink;
-using UnifiedPOS.TwoWay;
-using UnifiedPOSWS1_4 = UnifiedPOS.WS1_4;
 
 using Microsoft.PointOfService;		// for UnifiedPOS.PosHelper
-using CommBehavior = TorteRo.Common.CommonBehavior;
 using RODInitiate = TorteRo.RemoteOrderDisplay.RemoteOrderDisplayServiceProviderBehaviorCore;
 using RemoteOrderDisplayContract = UnifiedPOS.RemoteOrderDisplay.V1_4.RemoteOrderDisplay;
 

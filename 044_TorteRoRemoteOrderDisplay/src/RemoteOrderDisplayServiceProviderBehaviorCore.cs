@@ -32,7 +32,6 @@ namespace TorteRo.RemoteOrderDisplay
         /// </summary>
         private UposVersion _deviceControlVersion;
         private UposVersion _wsposVersion;
-        protected static Dictionary<Enum, Enum> Convert;
 
         /// <summary>
         /// The parameterless constructor is private, so the service cannot be created without a

@@ -15,13 +15,13 @@ namespace UnifiedPOS.RemoteOrderDisplay.V1_4
         /// changes the serialized value even if its number stays the same.
         /// </summary>
         [EnumMemberAttribute()]
-        ROD_BDR_SINGLE = 0,
+        Single = 0,
         
         [EnumMemberAttribute()]
-        ROD_BDR_DOUBLE = 1,
+        Double = 1,
         
         [EnumMemberAttribute()]
-        ROD_BDR_SOLID = 2,
+        Solid = 2,
     }
     
     /// <summary>
@@ -32,23 +32,23 @@ namespace UnifiedPOS.RemoteOrderDisplay.V1_4
     public enum ClockFunction
     {
         [EnumMemberAttribute()]
-        ROD_CLK_START = 0,
+        Start = 0,
         
         [EnumMemberAttribute()]
-        ROD_CLK_PAUSE = 1,
+        Pause = 1,
         
         [EnumMemberAttribute()]
-        ROD_CLK_RESUME = 2,
+        Resume = 2,
         
         [EnumMemberAttribute()]
-        ROD_CLK_STOP = 3,
+        Stop = 3,
         
         /// <summary>
         /// MOVE is 4, after STOP; numbers are sequential from 0, so inserting a member mid-list
         /// shifts every later number seen by code that casts to int.
         /// </summary>
         [EnumMemberAttribute()]
-        ROD_CLK_MOVE = 4,
+        Move = 4,
     }
     
     /// <summary>
@@ -59,20 +59,16 @@ namespace UnifiedPOS.RemoteOrderDisplay.V1_4
     public enum ClockMode
     {
         [EnumMemberAttribute()]
-        ROD_CLK_SHORT = 0,
+        Short = 0,
         
         [EnumMemberAttribute()]
-        ROD_CLK_NORMAL = 1,
-        
-        /// <summary>
-        /// The wire name is the member name as written, including the lowercase suffix; changing
-        /// its spelling breaks the exchange with peers expecting this exact text.
-        /// </summary>
-        [EnumMemberAttribute()]
-        ROD_CLK_12_int = 2,
+        Normal = 1,
         
         [EnumMemberAttribute()]
-        ROD_CLK_24_int = 3,
+        TwelveHourLong = 2,
+        
+        [EnumMemberAttribute()]
+        TwentyFourHourLong = 3,
     }
     
     /// <summary>
