@@ -369,7 +369,7 @@ namespace Microsoft.PointOfService
         {
             lock (claimedBy)
             {
-                File.AppendAllText(DevicePath(".out"), text + Environment.NewLine, Encoding.UTF8);
+                File.AppendAllText(DevicePath(".out"), text + Environment.NewLine, new UTF8Encoding(false));
             }
         }
 

@@ -62,16 +62,12 @@ namespace Microsoft.PointOfService
 
     public enum CharacterSetCapability { Numeric = 0, Alpha = 1, Kana = 10, Kanji = 11, Unicode = 997, Ascii = 998 }
 
-    public enum MapMode { Dots = 1, Twips = 2, English = 3, Metric = 4 }
-
     public enum PageModePrintControl { PageMode = 1, PrintSave = 2, Normal = 3, Cancel = 4 }
 
     public enum PageModePrintDirection { None = 0, LeftToRight = 1, BottomToTop = 2, RightToLeft = 3, TopToBottom = 4 }
 
     [Flags]
     public enum PrinterPageModeDescriptor { None = 0, Bitmap = 1, Barcode = 2, BitImage = 4, Rectangle = 8 }
-
-    public enum Rotation { Normal = 0x0001, Right90 = 0x0101, Left90 = 0x0102, Rotate180 = 0x0103 }
 
     [Flags]
     public enum PrintRotation { Normal = 0x0001, Right90 = 0x0101, Left90 = 0x0102, Rotate180 = 0x0103, Barcode = 0x1000, Bitmap = 0x2000 }

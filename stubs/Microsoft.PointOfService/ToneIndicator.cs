@@ -7,6 +7,8 @@
 using System.IO;
 using OpenPOS.Extension;
 using UnifiedPOS.SoundPlayer.V1_4;
+using CapStorage = UnifiedPOS.SoundPlayer.V1_4.CapStorage;
+using Storage = UnifiedPOS.SoundPlayer.V1_4.Storage;
 
 namespace Microsoft.PointOfService
 {
