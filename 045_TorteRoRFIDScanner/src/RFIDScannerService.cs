@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Linq;
 using System.ServiceModel;
 
 using TorteRo.Common;

@@ -1272,6 +1272,13 @@ namespace TorteRo.RFIDScanner
 
 				sessionContext.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate ()
 				{
+					Microsoft.PointOfService.RFIDScanner device = ConcretizationDevice(sessionContext.Device);
+					device.Open();
+					device.DirectIOEvent += new DirectIOEventHandler(sessionContext.DeviceDirectIOEventHandler);
+					device.ErrorEvent += new DeviceErrorEventHandler(sessionContext.DeviceErrorEventHandler);
+					device.OutputCompleteEvent += new OutputCompleteEventHandler(sessionContext.DeviceOutputCompleteEventHandler);
+					device.StatusUpdateEvent += new StatusUpdateEventHandler(sessionContext.DeviceStatusUpdateEventHandler);
+					device.DataEvent += new DataEventHandler(sessionContext.DeviceDataEventHandler);
 				});
 			}
 			catch (PosControlException pce)
@@ -1913,7 +1920,7 @@ namespace TorteRo.RFIDScanner
 			{
 				var res = UPOS.CompareFirmwareResult.Unknown;
 				UriToTempFileHelper.UriToTempFileExecuteTargetMethod(FirmwareFileName,
-					isWillBeDelete: true, targetMethod: (tempFileName) =>
+					tempfileDelete: true, targetMethod: (tempFileName) =>
 					{
 						var sessionContext = GetSessionContext(ConsumerID);
 						sessionContext.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate ()
@@ -1944,7 +1951,7 @@ namespace TorteRo.RFIDScanner
 			try
 			{
 				UriToTempFileHelper.UriToTempFileExecuteTargetMethod(FirmwareFileName,
-					isWillBeDelete: false, targetMethod: (tempFileName) =>
+					tempfileDelete: false, targetMethod: (tempFileName) =>
 					{
 						var sessionContext = GetSessionContext(ConsumerID);
 						sessionContext.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate ()

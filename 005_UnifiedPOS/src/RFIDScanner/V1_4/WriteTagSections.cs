@@ -11,19 +11,19 @@ namespace UnifiedPOS.RFIDScanner.V1_4
     public enum WriteTagSections
     {
         [EnumMemberAttribute()]
-        RFID_CWT_NONE = 0,
+        None = 0,
         
         [EnumMemberAttribute()]
-        RFID_CWT_ID = 1,
+        ID = 1,
         
         [EnumMemberAttribute()]
-        RFID_CWT_USERDATA = 2,
+        UserData = 2,
         
         /// <summary>
-        /// The value 3 equals ID (1) plus USERDATA (2), but the enum has no Flags attribute, so
+        /// The value 3 equals ID (1) plus UserData (2), but the enum has no Flags attribute, so
         /// only the four listed members serialize.
         /// </summary>
         [EnumMemberAttribute()]
-        RFID_CWT_ALL = 3,
+        All = 3,
     }
 }
