@@ -265,6 +265,8 @@ namespace TorteRo.Scale
                     // Reads the weight and the tare first and passes both, truncated to int, along
                     // with the same Timeout.
                     WeightTareInfo weightTareInfo = ConcretizationDevice(sessionContext.Device).ReadLiveWeightWithTare((int)ConcretizationDevice(sessionContext.Device).ReadWeight(Timeout), (int)ConcretizationDevice(sessionContext.Device).TareWeight, Timeout);
+                    value.WeightData = weightTareInfo.WeightData;
+                    value.Tare = weightTareInfo.Tare;
                 });
                 return value;
             }
@@ -1818,7 +1820,15 @@ namespace TorteRo.Scale
 
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
-
+                    // The device is found by the DeviceName taken from endpoint configuration.
+                    PosExplorer posExplorer = new PosExplorer();
+                    DeviceInfo deviceInfo = posExplorer.GetDevice(DeviceType.Scale, sessionContext.DeviceName);
+                    sessionContext.Device = posExplorer.CreateInstance(deviceInfo);
+                    ConcretizationDevice(sessionContext.Device).Open();
+                    ConcretizationDevice(sessionContext.Device).DirectIOEvent += sessionContext.DeviceDirectIOEventHandler;
+                    ConcretizationDevice(sessionContext.Device).ErrorEvent += sessionContext.DeviceErrorEventHandler;
+                    ConcretizationDevice(sessionContext.Device).StatusUpdateEvent += sessionContext.DeviceStatusUpdateEventHandler;
+                    ConcretizationDevice(sessionContext.Device).DataEvent += sessionContext.DeviceDataEventHandler;
                 });
             }
             catch (PosControlException pe)
