@@ -22,7 +22,8 @@ namespace WSPOS.Tests
             string id = Guid.NewGuid().ToString();
             lights.OpenSession(id, null);
             lights.OpenDevice(id);
-            lights.Claim(id, 1000);
+            Assert.True(lights.GetDeviceEnabled(id));
+            lights.SetDeviceEnabled(id, false);
             FaultException<UposException> fault = Assert.Throws<FaultException<UposException>>(() => lights.SwitchOn(id, 1, 500, 250, 2, 1));
             Assert.Equal(ErrorCode.Disabled, fault.Detail.ErrorCode);
 

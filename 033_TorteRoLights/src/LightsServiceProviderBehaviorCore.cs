@@ -941,6 +941,7 @@ namespace TorteRo.Lights
                         ((Microsoft.PointOfService.PosCommon)sessionContext.Device).StatusUpdateEvent += new Microsoft.PointOfService.StatusUpdateEventHandler(sessionContext.DeviceStatusUpdateEventHandler);
 
                         ((Microsoft.PointOfService.PosCommon)this.ConcretizationDevice(sessionContext.Device)).Open();
+                        ((Microsoft.PointOfService.PosCommon)this.ConcretizationDevice(sessionContext.Device)).DeviceEnabled = true;
                     }
                 });
             }

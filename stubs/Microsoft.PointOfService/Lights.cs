@@ -31,6 +31,9 @@ namespace Microsoft.PointOfService
     {
         private readonly Dictionary<int, string> states = new Dictionary<int, string>();
 
+        /// <summary>Sharable: the service enables the lights as it opens them, before any claim.</summary>
+        protected override bool Exclusive { get { return false; } }
+
         public LightAlarms CapAlarm { get { VerifyOpen(); return LightAlarms.None | LightAlarms.Slow | LightAlarms.Medium | LightAlarms.Fast; } }
 
         public bool CapBlink { get { VerifyOpen(); return true; } }
