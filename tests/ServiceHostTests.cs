@@ -29,20 +29,17 @@ namespace WSPOS.Tests
             {
                 try
                 {
-                    HttpStatusCode status = 0;
-                    for (int i = 0; i < 120 && status == 0; i++)
-                    {
-                        Thread.Sleep(500);
-                        try { status = client.GetAsync("http://localhost:8080/clientaccesspolicy.xml").Result.StatusCode; }
-                        catch (System.AggregateException) { }
-                    }
-                    Assert.Equal(HttpStatusCode.OK, status);
-
                     string config = File.ReadAllText(Path.Combine(HostFixture.BinFolder, "TorteRo.Common.ServiceHost.exe.config"));
                     int services = config.Split(new[] { "<startService " }, System.StringSplitOptions.None).Length - 1;
-                    string[] started = Directory.GetFiles(eventLog, "*.log", SearchOption.AllDirectories)
-                        .Select(File.ReadAllText).Where(entry => entry.Contains("Start WS-POS Service Provider")).ToArray();
-                    Assert.Equal(services, started.Length);
+                    int started = 0;
+                    for (int i = 0; i < 240 && started < services; i++)
+                    {
+                        Thread.Sleep(500);
+                        started = Directory.Exists(eventLog) ? Directory.GetFiles(eventLog, "*.log", SearchOption.AllDirectories)
+                            .Select(File.ReadAllText).Count(entry => entry.Contains("Start WS-POS Service Provider")) : 0;
+                    }
+                    Assert.Equal(services, started);
+                    Assert.Equal(HttpStatusCode.OK, client.GetAsync("http://localhost:8080/clientaccesspolicy.xml").Result.StatusCode);
                 }
                 finally
                 {
