@@ -33,6 +33,9 @@ namespace WSPOS.Tests
             Assert.Equal("1234567890", Encoding.ASCII.GetString(reader.GetTrack1Data(id)));
             Assert.Equal("POINTS=120", Encoding.ASCII.GetString(reader.GetTrack2Data(id)));
             Assert.Equal(10, reader.GetRecvLength(id).Track1);
+            PointCardReadWriteStates readState = reader.GetReadState(id);
+            Assert.Equal(PointCardReadWriteState.Success, readState.Track1);
+            Assert.Equal(PointCardReadWriteState.Success, readState.Track2);
             reader.SetEventResponse(id, new PointCardRWEventResponse { DataEventResponse = new DataEventResponse { EventID = polled.DataEvent.EventID } });
             reader.PrintWrite(id, PointCardAreas.Front, 0, 0, TorteRo.Common.BinaryConversionHelper.ConvertUnicodeStringToUnicodeARTSBinary("THANK YOU"));
             polled = reader.PollForUPOSEvent(id);

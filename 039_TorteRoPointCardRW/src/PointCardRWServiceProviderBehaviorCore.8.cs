@@ -132,7 +132,15 @@ namespace TorteRo.PointCardRW
                 { UnifiedPOS.PointCardRW.V1_4.PointCardReadWriteState.Parity, Microsoft.PointOfService.PointCardReadWriteState.Parity },
                 { UnifiedPOS.PointCardRW.V1_4.PointCardReadWriteState.Start, Microsoft.PointOfService.PointCardReadWriteState.Start },
                 { UnifiedPOS.PointCardRW.V1_4.PointCardReadWriteState.Success, Microsoft.PointOfService.PointCardReadWriteState.Success },
-                { UnifiedPOS.PointCardRW.V1_4.PointCardReadWriteState.Verify, Microsoft.PointOfService.PointCardReadWriteState.Verify }
+                { UnifiedPOS.PointCardRW.V1_4.PointCardReadWriteState.Verify, Microsoft.PointOfService.PointCardReadWriteState.Verify },
+                { Microsoft.PointOfService.PointCardReadWriteState.Encode, UnifiedPOS.PointCardRW.V1_4.PointCardReadWriteState.Encode },
+                { Microsoft.PointOfService.PointCardReadWriteState.End, UnifiedPOS.PointCardRW.V1_4.PointCardReadWriteState.End },
+                { Microsoft.PointOfService.PointCardReadWriteState.Failure, UnifiedPOS.PointCardRW.V1_4.PointCardReadWriteState.Failure },
+                { Microsoft.PointOfService.PointCardReadWriteState.Lrc, UnifiedPOS.PointCardRW.V1_4.PointCardReadWriteState.Lrc },
+                { Microsoft.PointOfService.PointCardReadWriteState.Parity, UnifiedPOS.PointCardRW.V1_4.PointCardReadWriteState.Parity },
+                { Microsoft.PointOfService.PointCardReadWriteState.Start, UnifiedPOS.PointCardRW.V1_4.PointCardReadWriteState.Start },
+                { Microsoft.PointOfService.PointCardReadWriteState.Success, UnifiedPOS.PointCardRW.V1_4.PointCardReadWriteState.Success },
+                { Microsoft.PointOfService.PointCardReadWriteState.Verify, UnifiedPOS.PointCardRW.V1_4.PointCardReadWriteState.Verify }
             };
 
         private static Dictionary<Enum, Enum> EventConvert =
