@@ -101,6 +101,12 @@ namespace Microsoft.PointOfService
 
         public byte[] SoundData { get { VerifyOpen(); return soundData; } }
 
+        /// <summary>Whether a recording runs: one started, not stopped, whose RecordingTime is not over.</summary>
+        private bool Recording
+        {
+            get { return recording && (recordingTime == Forever || (DateTime.Now - recordingStarted).TotalSeconds <= recordingTime); }
+        }
+
         public void ClearInputProperties()
         {
             VerifyOpen();
@@ -116,7 +122,7 @@ namespace Microsoft.PointOfService
             }
             lock (recordLock)
             {
-                if (recording)
+                if (Recording)
                 {
                     throw new PosControlException("Already recording.", ErrorCode.Busy);
                 }
@@ -131,7 +137,7 @@ namespace Microsoft.PointOfService
             VerifyEnabled();
             lock (recordLock)
             {
-                if (!recording)
+                if (!Recording)
                 {
                     throw new PosControlException("Not recording.", ErrorCode.Illegal);
                 }
@@ -143,15 +149,11 @@ namespace Microsoft.PointOfService
         {
             lock (recordLock)
             {
-                if (!recording)
+                if (!Recording)
                 {
                     return;
                 }
                 recording = false;
-                if (recordingTime != Forever && (DateTime.Now - recordingStarted).TotalSeconds > recordingTime)
-                {
-                    return;
-                }
             }
             byte[] sound = Encoding.UTF8.GetBytes(line);
             QueueData(0, () => soundData = sound);

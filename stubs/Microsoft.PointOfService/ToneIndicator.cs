@@ -2,9 +2,14 @@
 // plays sound files as the SoundPlayer of OpenPOS.Extension. Each Sound or SoundImmediate appends
 // the tones it sounds (pitch, duration, volume, cycles and waits) as one line to
 // devices/<DeviceType>.out; with AsyncMode set, Sound does so later, in the order asked, and an
-// OutputCompleteEvent with its OutputId follows. PlaySound always works that way. The device type
-// is the name a service built it with (e.g. SoundPlayer), else ToneIndicator.
+// OutputCompleteEvent with its OutputId follows. PlaySound always works that way; a sound played
+// in a loop plays on until StopSound or ClearOutput ends it, and its OutputCompleteEvent follows
+// then. The device type is the name a service built it with (e.g. SoundPlayer), else ToneIndicator.
+using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using OpenPOS.Extension;
 using UnifiedPOS.SoundPlayer.V1_4;
 using CapStorage = UnifiedPOS.SoundPlayer.V1_4.CapStorage;
@@ -15,6 +20,7 @@ namespace Microsoft.PointOfService
     public class ToneIndicator : PosDevice, ISoundPlayer116
     {
         private readonly OrderedOutput output = new OrderedOutput();
+        private readonly List<int> looping = new List<int>();
         private int tone1Pitch = 1000;
         private int tone1Duration = 100;
         private int tone1Volume = 100;
@@ -103,6 +109,13 @@ namespace Microsoft.PointOfService
         {
             VerifyClaimed();
             output.DropAll();
+            EndLoops(id => true);
+        }
+
+        public override void Close()
+        {
+            base.Close();
+            EndLoops(id => true);
         }
 
         private void Emit(string line)
@@ -119,7 +132,7 @@ namespace Microsoft.PointOfService
         public string[] DeviceSoundList { get { return new string[0]; } }
 
         /// <summary>The IDs of the sounds asked for and not yet done.</summary>
-        public int[] OutputIdList { get { return output.Pending; } }
+        public int[] OutputIdList { get { int[] pending = output.Pending; lock (looping) return pending.Union(looping).ToArray(); } }
 
         public Storage Storage
         {
@@ -129,19 +142,43 @@ namespace Microsoft.PointOfService
 
         public int Volume { get { return volume; } set { volume = InVolumeRange(value); } }
 
-        /// <summary>Plays a sound file of the host later; the output line names the file, its size and the volume.</summary>
+        /// <summary>
+        /// Plays a sound file of the host later; the output line names the file, its size and the
+        /// volume. With loop it plays on, in OutputIdList, until StopSound or ClearOutput.
+        /// </summary>
         public void PlaySound(string fileName, bool loop)
         {
             VerifyEnabled();
             if (!File.Exists(fileName)) throw new PosControlException("No such sound file: " + fileName, ErrorCode.NoExist);
-            Emit(string.Format("PlaySound: {0} ({1} bytes) at volume {2}{3}", Path.GetFileName(fileName), new FileInfo(fileName).Length, volume, loop ? ", in a loop" : ""));
+            string line = string.Format("PlaySound: {0} ({1} bytes) at volume {2}{3}", Path.GetFileName(fileName), new FileInfo(fileName).Length, volume, loop ? ", in a loop" : "");
+            if (!loop)
+            {
+                Emit(line);
+                return;
+            }
+            int id = 0;
+            OutputId = output.Queue(inTurn => id = QueueOutput(() =>
+            {
+                inTurn();
+                lock (looping) while (looping.Contains(id)) Monitor.Wait(looping);
+            }), () => { WriteOutput(line); lock (looping) looping.Add(id); });
         }
 
-        /// <summary>Drops a sound not yet done.</summary>
+        /// <summary>Drops a sound not yet done, or ends one playing in a loop.</summary>
         public void StopSound(int outputId)
         {
             VerifyEnabled();
-            if (!output.Drop(outputId)) throw new PosControlException("No such sound playing.", ErrorCode.Illegal);
+            if (!output.Drop(outputId) && !EndLoops(id => id == outputId)) throw new PosControlException("No such sound playing.", ErrorCode.Illegal);
+        }
+
+        /// <summary>Ends the sounds playing in a loop that match; true when one did.</summary>
+        private bool EndLoops(Predicate<int> match)
+        {
+            lock (looping)
+            {
+                Monitor.PulseAll(looping);
+                return looping.RemoveAll(match) > 0;
+            }
         }
 
         #endregion
