@@ -18,7 +18,7 @@ namespace Microsoft.PointOfService
         public const int StatusDepositCount = 4;
         public const int StatusDepositJam = 5;
 
-        /// <summary>UnifiedPOS FullStatus values and the StatusUpdate values that report them.</summary>
+        /// <summary>UnifiedPOS FullStatus values and the StatusUpdate values that report them (23 for Ok).</summary>
         public const int StatusOk = 0;
         public const int StatusFull = 21;
         public const int StatusNearFull = 22;
@@ -238,7 +238,7 @@ namespace Microsoft.PointOfService
                 }
                 fullStatus = status;
             }
-            QueueStatusUpdate(status);
+            QueueStatusUpdate(status == StatusOk ? 23 : status);
         }
 
         private static string Format(SortedDictionary<int, int> counts)

@@ -332,10 +332,13 @@ namespace Microsoft.PointOfService
             }
         }
 
-        /// <summary>An image read from encoded bytes; it keeps its own stream, as GDI+ wants.</summary>
+        /// <summary>
+        /// An image read from encoded bytes; it keeps its own stream, as GDI+ wants. Image.FromStream,
+        /// unlike Mono's Bitmap(Stream), refuses bytes that are no image.
+        /// </summary>
         private static Image Load(byte[] bytes)
         {
-            return new Bitmap(new MemoryStream(bytes));
+            return Image.FromStream(new MemoryStream(bytes));
         }
 
         protected override void OnInput(string line)

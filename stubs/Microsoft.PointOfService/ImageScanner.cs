@@ -112,7 +112,8 @@ namespace Microsoft.PointOfService
             Bitmap frame;
             try
             {
-                frame = new Bitmap(new MemoryStream(File.ReadAllBytes(line.Trim())));
+                // Image.FromStream, unlike Mono's Bitmap(Stream), refuses a file that is no image.
+                frame = (Bitmap)Image.FromStream(new MemoryStream(File.ReadAllBytes(line.Trim())));
             }
             catch (Exception)
             {
