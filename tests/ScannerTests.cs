@@ -82,6 +82,16 @@ namespace WSPOS.Tests
                 Assert.True(receiver.DataReceived.Wait(20000));
                 Assert.Equal("12345670", Encoding.UTF8.GetString(scanner.GetScanData(id)));
                 scanner.CloseDevice(id);
+
+                receiver.DataReceived.Reset();
+                scanner.OpenDevice(id);
+                scanner.Claim(id, 1000);
+                scanner.SetDeviceEnabled(id, true);
+                scanner.SetDataEventEnabled(id, true);
+                Scan("12345671");
+                Assert.True(receiver.DataReceived.Wait(20000));
+                Assert.Equal("12345671", Encoding.UTF8.GetString(scanner.GetScanData(id)));
+                scanner.CloseDevice(id);
                 scanner.CloseSession(id);
             }
             finally

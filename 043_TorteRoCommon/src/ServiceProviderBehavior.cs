@@ -491,11 +491,12 @@ namespace TorteRo.Common
 		protected virtual void WaitForEventHandlerReturned(ISessionContext sessionContext)
 		{
 			// A long-polling session is released through SetEventResponseCalled, while a
-			// reverse-HTTP session is released by closing its client channel.
+			// reverse-HTTP handler that is running is released by closing its client channel;
+			// with no handler running the channel stays open for the session's later events.
 			if (sessionContext.ConsumerEventPort == null) {
 				sessionContext.SetEventResponseCalled.Signal();
 			}
-			else
+			else if (sessionContext.UPOSEventHandlingOnGoing)
 			{
 				// ReverseHTTP
 				if ((sessionContext.ConsumerEventPort as IClientChannel).State != CommunicationState.Closed)
