@@ -31,7 +31,7 @@ namespace TorteRo.Common
             }
             // The relative name resolves against the current directory that Main set to the exe
             // folder.
-            Stream fileStream = new FileStream(filename, FileMode.Open);
+            Stream fileStream = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
 
             int lastindex = filename.LastIndexOf(".");
             // The extension runs from the last dot to the end, so "clientaccesspolicy.xml" gives
