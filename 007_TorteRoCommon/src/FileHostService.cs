@@ -42,7 +42,7 @@ namespace TorteRo.Common
 
             // The path is relative, so it resolves against the working directory that Main sets to
             // the executable's folder; a missing file throws here.
-            Stream fileStream = new FileStream(filename, FileMode.Open);
+            Stream fileStream = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
 
             // For "clientaccesspolicy.xml" the index is 18 and the extension taken is ".xml", so
             // only the text/xml case is reached today.
