@@ -1451,6 +1451,9 @@ namespace TorteRo.Belt
 						catch (PosControlException)
 						{
 						}
+						catch (FaultException<UposException>)
+						{
+						}
 					}
 					if (retrySearch)
 					{
@@ -1948,13 +1951,18 @@ namespace TorteRo.Belt
 					ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
 					WaitForEventHandlerReturned(sessionContext);
 
-					ConcretizationDevice(sessionContext.Device).Release();
-					// Temporary firmware files are removed when the claim is released, as well as
-					// when the device is closed.
-					DeleteAsyncTemporaryFiles(sessionContext);
-
-					/* Restore value of FreezeEvents */
-					ConcretizationDevice(sessionContext.Device).FreezeEvents = devFreezeEvents;
+					try
+					{
+						ConcretizationDevice(sessionContext.Device).Release();
+						// Temporary firmware files are removed when the claim is released, as well as
+						// when the device is closed.
+						DeleteAsyncTemporaryFiles(sessionContext);
+					}
+					finally
+					{
+						/* Restore value of FreezeEvents */
+						ConcretizationDevice(sessionContext.Device).FreezeEvents = devFreezeEvents;
+					}
 				}));
 				return ;
 
@@ -2376,14 +2384,15 @@ namespace TorteRo.Belt
 						{
 							try
 							{
+								eventNotified = false;
 								/* Dereference for string type */
 								string s = (string) e.Object;
-								string obj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, s);
+								string obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, s);
 								// The client's reply is written back into the device event args,
 								// so the device sees the changed Data and Object.
 								UnifiedPOS.BeltEvents.V1_4.DirectIOData Response = eventHandler.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, obj);
 								e.Data = Response.Data;
-								e.Object = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string) Response.Obj);
+								e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string) Response.Obj);
 							}
 							catch (Exception ex)
 							{
@@ -2611,6 +2620,7 @@ namespace TorteRo.Belt
 						{
 							try
 							{
+								eventNotified = false;
 								// Status updates carry no reply; only delivery is retried.
 								eventHandler.StatusUpdateEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.Status);
 							}
