@@ -1438,6 +1438,9 @@ namespace TorteRo.Biometrics
                         catch (PosControlException)
                         {
                         }
+                        catch (FaultException<UposException>)
+                        {
+                        }
                     }
                     if (!restart)
                     {
@@ -2064,11 +2067,17 @@ namespace TorteRo.Biometrics
                     bool oldFreezeEvents = (ConcretizationDevice(sessionContext.Device)).FreezeEvents;
                     (ConcretizationDevice(sessionContext.Device)).FreezeEvents = true;
                     WaitForEventHandlerReturned(sessionContext);
-                    (ConcretizationDevice(sessionContext.Device)).Release();
-                    // Temporary firmware files kept for this session are removed once the claim is
-                    // given up.
-                    DeleteAsyncTemporaryFiles(sessionContext);
-                    (ConcretizationDevice(sessionContext.Device)).FreezeEvents = oldFreezeEvents;
+                    try
+                    {
+                        (ConcretizationDevice(sessionContext.Device)).Release();
+                        // Temporary firmware files kept for this session are removed once the claim is
+                        // given up.
+                        DeleteAsyncTemporaryFiles(sessionContext);
+                    }
+                    finally
+                    {
+                        (ConcretizationDevice(sessionContext.Device)).FreezeEvents = oldFreezeEvents;
+                    }
                 });
             }
             catch (PosControlException e)
@@ -2386,6 +2395,7 @@ namespace TorteRo.Biometrics
                         {
                             try
                             {
+                                network_timeout = false;
                                 if (sessionContext.EventRequestProperties != null)
                                 {
                                     var dev = ConcretizationDevice(sessionContext.Device);
@@ -2506,14 +2516,15 @@ namespace TorteRo.Biometrics
                         {
                             try
                             {
+                                network_timeout = false;
                                 // Obj travels as a string on the device side. It is converted to
                                 // and from the ARTS binary form using the session's legacy-SO and
                                 // code-page settings.
                                 var objStr = (string)e.Object;
-                                string bin = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, objStr);
+                                string bin = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, objStr);
                                 var clientTasks = consumerEventPort.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, bin);
                                 e.Data = clientTasks.Data;
-                                e.Object = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)clientTasks.Obj);
+                                e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)clientTasks.Obj);
                             }
                             catch (System.Exception ec)
                             {
@@ -2592,6 +2603,7 @@ namespace TorteRo.Biometrics
                         {
                             try
                             {
+                                network_timeout = false;
                                 // Codes are mapped through EventConvert because the event contract
                                 // declares its own enum types. A value with no entry throws
                                 // KeyNotFoundException, and that ends delivery without retry.
@@ -2754,6 +2766,7 @@ namespace TorteRo.Biometrics
                         {
                             try
                             {
+                                network_timeout = false;
                                 consumerEventPort.StatusUpdateEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.Status);
                             }
                             catch (System.Exception ec)
