@@ -1783,6 +1783,9 @@ namespace TorteRo.CAT
                             // counts as not claimed.
                             continue;
                         }
+                        catch (FaultException<POS14.UposException>)
+                        {
+                        }
                     }
                 } while (restart);
                 if (claimedConsumerID != null)
@@ -2357,10 +2360,15 @@ namespace TorteRo.CAT
                     // release.
                     ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
                     WaitForEventHandlerReturned(sessionContext);
-                    ConcretizationDevice(sessionContext.Device).Release();
-                    DeleteAsyncTemporaryFiles(sessionContext);
-
-                    ConcretizationDevice(sessionContext.Device).FreezeEvents = EventEnabled;
+                    try
+                    {
+                        ConcretizationDevice(sessionContext.Device).Release();
+                        DeleteAsyncTemporaryFiles(sessionContext);
+                    }
+                    finally
+                    {
+                        ConcretizationDevice(sessionContext.Device).FreezeEvents = EventEnabled;
+                    }
                 });
             }
             catch (Microsoft.PointOfService.PosControlException ex)
@@ -2717,17 +2725,18 @@ namespace TorteRo.CAT
                         {
                             try
                             {
+                                retry = false;
                                 // Obj must be a string or null. Any other type raises
                                 // InvalidCastException, which ends this attempt without a retry.
                                 String s = (String)e.Object;
-                                String convert = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, s);
+                                String convert = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, s);
 
                                 CATEvents14.DirectIOData DirectIOData =
                                     consumerEventPort.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp,
                                     e.EventNumber, e.Data, convert);
 
                                 e.Data = DirectIOData.Data;
-                                e.Object = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (String)DirectIOData.Obj);
+                                e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (String)DirectIOData.Obj);
                             }
                             catch (Exception ex)
                             {
@@ -2800,6 +2809,7 @@ namespace TorteRo.CAT
                         {
                             try
                             {
+                                retry = false;
                                 CATEvents14.ErrorResponse errResp = consumerEventPort.ErrorEvent(
                                     sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, (CATEvents14.ErrorCode)EventConvert[(System.Enum)e.ErrorCode],
                                     e.ErrorCodeExtended, (CATEvents14.ErrorLocus)EventConvert[(System.Enum)e.ErrorLocus], (CATEvents14.ErrorResponse)EventConvert[(System.Enum)e.ErrorResponse]);
@@ -2882,6 +2892,7 @@ namespace TorteRo.CAT
                         {
                             try
                             {
+                                retry = false;
                                 consumerEventPort.OutputCompleteEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.OutputId);
                             }
                             catch (Exception ex)
@@ -2946,6 +2957,7 @@ namespace TorteRo.CAT
                         {
                             try
                             {
+                                retry = false;
                                 consumerEventPort.StatusUpdateEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(),
                                                                     e.EventId, e.TimeStamp, e.Status);
                             }
