@@ -25,6 +25,7 @@ namespace TorteRo.CheckScanner
                 sessionIDs = GetAllSessionIDs();
 
                 string claimedConsumerID = null;
+                var failedIDs = new HashSet<string>();
 
                 // The scan repeats only when an InvalidOperationException is caught inside the
                 // loop body. That exception comes from the lookup or the Claimed read. The same
@@ -39,6 +40,13 @@ namespace TorteRo.CheckScanner
                     // Claimed wins. Later sessions are not queried.
                     foreach (string id in sessionIDs)
                     {
+                        // A session whose lookup or Claimed read already threw
+                        // InvalidOperationException is not queried again after a restart.
+                        if (failedIDs.Contains(id))
+                        {
+                            continue;
+                        }
+
                         // A session removed after the IDs were listed (KeyNotFoundException) is
                         // skipped. So is one whose device rejects the Claimed read
                         // (PosControlException). Both count as not claimed.
@@ -63,8 +71,9 @@ namespace TorteRo.CheckScanner
                             });
                         }
                         catch (KeyNotFoundException) { }
-                        catch (InvalidOperationException) { restart = true; break; }
+                        catch (InvalidOperationException) { failedIDs.Add(id); restart = true; break; }
                         catch (PosControlException) { }
+                        catch (FaultException<UnifiedPOS.CheckScanner.V1_4.UposException>) { }
                     }
 
                     if (!restart)
@@ -672,10 +681,16 @@ namespace TorteRo.CheckScanner
                     // Events stay frozen and event processing is stopped while Release runs.
                     // Processing is restarted before the saved freeze state is put back.
                     WaitForEventHandlerReturned(sessionContext);
-                    ((PosCommon)ConcretizationDevice(sessionContext.Device)).Release();
-                    StartProcessingDeviceEvents(sessionContext);
+                    try
+                    {
+                        ((PosCommon)ConcretizationDevice(sessionContext.Device)).Release();
+                    }
+                    finally
+                    {
+                        StartProcessingDeviceEvents(sessionContext);
 
-                    ((PosCommon)ConcretizationDevice(sessionContext.Device)).FreezeEvents = freezeEvents;
+                        ((PosCommon)ConcretizationDevice(sessionContext.Device)).FreezeEvents = freezeEvents;
+                    }
                 });
             }
             catch (PosControlException ex)
