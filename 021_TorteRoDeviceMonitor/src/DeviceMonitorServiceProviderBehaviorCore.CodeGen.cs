@@ -1184,6 +1184,7 @@ namespace TorteRo.DeviceMonitor
                             break;
                         }
                         catch (PosControlException) { }
+                        catch (FaultException<UnifiedPOS.DeviceMonitor.V1_4.UposException>) { }
                     }
                     if (!restart)
                     {
@@ -1784,16 +1785,21 @@ namespace TorteRo.DeviceMonitor
                             // FreezeEvents is held true while the claim is released, so no new
                             // device event starts during Release. Any handler already running is
                             // allowed to finish first. The caller's FreezeEvents value is restored
-                            // afterwards. If Release throws, the restore line is skipped and
-                            // events stay frozen.
+                            // afterwards, also when Release throws.
                             bool buffFreezeEvents = ConcretizationDevice(sessionContext.Device).FreezeEvents;
                             ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
                             WaitForEventHandlerReturned(sessionContext);
-                            ConcretizationDevice(sessionContext.Device).Release();
-                            // Temporary firmware files from this session are deleted once the
-                            // claim is given up.
-                            DeleteAsyncTemporaryFiles(sessionContext);
-                            ConcretizationDevice(sessionContext.Device).FreezeEvents = buffFreezeEvents;
+                            try
+                            {
+                                ConcretizationDevice(sessionContext.Device).Release();
+                                // Temporary firmware files from this session are deleted once the
+                                // claim is given up.
+                                DeleteAsyncTemporaryFiles(sessionContext);
+                            }
+                            finally
+                            {
+                                ConcretizationDevice(sessionContext.Device).FreezeEvents = buffFreezeEvents;
+                            }
                         }
                         ));
             }
@@ -2158,6 +2164,7 @@ namespace TorteRo.DeviceMonitor
                         // closed. Every other exception ends delivery after one attempt.
                         do
                         {
+                            retry = false;
                             try
                             {
                                 if (sessionContext.EventRequestProperties != null)
@@ -2293,12 +2300,13 @@ namespace TorteRo.DeviceMonitor
                         bool retry = false;
                         do
                         {
+                            retry = false;
                             try
                             {
                                 // The object payload must be a string, or null. Any other type
                                 // throws InvalidCastException and is logged without delivery.
                                 string objString = (string)e.Object;
-                                string codePageObject = ConvertARTSBinaryToString(sessionContext.IsLegacySO,
+                                string codePageObject = ConvertStringToARTSBinary(sessionContext.IsLegacySO,
                                     sessionContext.CodePageConversion, objString);
                                 UnifiedPOS.DeviceMonitorEvents.V1_4.DirectIOData data =
                                     consumerEventPort.DirectIOEvent(sessionContext.ConsumerID,
@@ -2308,7 +2316,7 @@ namespace TorteRo.DeviceMonitor
                                 // device as the DirectIO event result. If the call fails, the
                                 // original values stay.
                                 e.Data = data.Data;
-                                e.Object = ConvertStringToARTSBinary(sessionContext.IsLegacySO,
+                                e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO,
                                     sessionContext.CodePageConversion, (string)data.Obj);
                             }
                             catch (Exception ex)
@@ -2353,8 +2361,8 @@ namespace TorteRo.DeviceMonitor
                         UnifiedPOS.DeviceMonitor.V1_4.DirectIOData data =
                             sessionContext.DeviceEventResponse as UnifiedPOS.DeviceMonitor.V1_4.DirectIOData;
                         // This value is the DirectIOData stored by SetEventResponse. In this
-                        // branch the returned Obj goes through ConvertARTSBinaryToString, while
-                        // the bi-directional branch uses ConvertStringToARTSBinary.
+                        // branch the returned Obj goes through ConvertARTSBinaryToString, as in
+                        // the bi-directional branch.
                         e.Data = data.Data;
                         e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO,
                             sessionContext.CodePageConversion, (string)data.Obj);
@@ -2396,6 +2404,7 @@ namespace TorteRo.DeviceMonitor
                         bool retry = false;
                         do
                         {
+                            retry = false;
                             try
                             {
                                 // Error code, locus and response are each mapped through
@@ -2585,6 +2594,7 @@ namespace TorteRo.DeviceMonitor
                         bool retry = false;
                         do
                         {
+                            retry = false;
                             try
                             {
                                 // StatusUpdateEvent returns nothing, so the device receives no
