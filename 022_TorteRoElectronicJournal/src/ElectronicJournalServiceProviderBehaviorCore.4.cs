@@ -341,9 +341,12 @@ namespace TorteRo.ElectronicJournal
                         // result.
                         SessionContext.TempFileUploadUriPairs.Enqueue(new TempFileUploadUriPair(TempFileName, FileName));
                     }
-                    // This async-mode call is made directly, not through
+                    // This async-mode call is made through
                     // DeviceThread.ExecuteOnWorkerThread as the synchronous branch is.
-                    device.QueryContent(TempFileName, FromMarker, ToMarker);
+                    SessionContext.DeviceThread.ExecuteOnWorkerThread(delegate
+                    {
+                        device.QueryContent(TempFileName, FromMarker, ToMarker);
+                    });
                 }
             }
             catch (PosControlException exc)
@@ -901,15 +904,20 @@ namespace TorteRo.ElectronicJournal
                     // cleared around the release.
                     bool freezeEvents = ConcretizationDevice(SessionContext.Device).FreezeEvents;
                     ConcretizationDevice(SessionContext.Device).FreezeEvents = true;
-                    // Pending output and input are cleared while the device is still claimed,
-                    // before Release gives up the claim.
-                    ConcretizationDevice(SessionContext.Device).ClearOutput();
-                    ConcretizationDevice(SessionContext.Device).ClearInput();
-                    ConcretizationDevice(SessionContext.Device).Release();
-                    // The original FreezeEvents value is restored only when every earlier step
-                    // succeeds. An exception from ClearOutput, ClearInput or Release leaves
-                    // FreezeEvents set to true.
-                    ConcretizationDevice(SessionContext.Device).FreezeEvents = freezeEvents;
+                    try
+                    {
+                        // Pending output and input are cleared while the device is still claimed,
+                        // before Release gives up the claim.
+                        ConcretizationDevice(SessionContext.Device).ClearOutput();
+                        ConcretizationDevice(SessionContext.Device).ClearInput();
+                        ConcretizationDevice(SessionContext.Device).Release();
+                    }
+                    finally
+                    {
+                        // The original FreezeEvents value is restored also when ClearOutput,
+                        // ClearInput or Release throws.
+                        ConcretizationDevice(SessionContext.Device).FreezeEvents = freezeEvents;
+                    }
                 });
             }
             catch (PosControlException exc)
