@@ -326,15 +326,23 @@ namespace TorteRo.ElectronicJournal
 
                 // The Count check and the Dequeue are done under the lock so they stay paired. At
                 // most one queued file is uploaded per data event, and the upload finishes before
-                // the event is forwarded.
+                // the event is forwarded. A failed upload is logged and the event is still
+                // forwarded.
                 lock (sessionContext.TempFileUploadUriPairs)
                 {
                     if (sessionContext.TempFileUploadUriPairs.Count > 0)
                     {
                         TempFileUploadUriPair tempFileUploadUri = sessionContext.TempFileUploadUriPairs.Dequeue();
-                        using (WebClient ws = new WebClient())
+                        try
                         {
-                            ws.UploadFile(tempFileUploadUri.UploadUri, tempFileUploadUri.TempFileName);
+                            using (WebClient ws = new WebClient())
+                            {
+                                ws.UploadFile(tempFileUploadUri.UploadUri, tempFileUploadUri.TempFileName);
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            base.LogWriteLineException(MethodInfo.GetCurrentMethod(), ex);
                         }
                     }
                 }
