@@ -59,7 +59,7 @@ namespace TorteRo.FiscalPrinter
                                 // InvalidCastException here, which ends the loop without calling
                                 // the client.
                                 string setObject = (String)e.Object;
-                                string replyObject = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, setObject);
+                                string replyObject = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, setObject);
                                 UNIFIEDPOS_FISCALPRINTEREVENTS_V1_4.DirectIOData DirectIOEventResult = callbackCore.DirectIOEvent(
                                     sessionContext.ConsumerID,
                                     sessionContext.Device.ToString(),
@@ -71,7 +71,8 @@ namespace TorteRo.FiscalPrinter
                                 // The client's reply replaces Data and Object in place; this is
                                 // how the answer reaches the device.
                                 e.Data = DirectIOEventResult.Data;
-                                e.Object = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (String)DirectIOEventResult.Obj);
+                                e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (String)DirectIOEventResult.Obj);
+                                retry = false;
                             }
                             catch (Exception exp)
                             {
@@ -178,6 +179,7 @@ namespace TorteRo.FiscalPrinter
                                 // The response the client chose is what the device acts on once
                                 // the handler returns.
                                 e.ErrorResponse = (Microsoft.PointOfService.ErrorResponse)EventConvert[responseParam];
+                                retry = false;
                             }
                             catch (Exception exp)
                             {
@@ -278,6 +280,7 @@ namespace TorteRo.FiscalPrinter
                                     e.EventId,
                                     e.TimeStamp,
                                     e.OutputId);
+                                retry = false;
                             }
                             catch (Exception exp)
                             {
@@ -360,6 +363,7 @@ namespace TorteRo.FiscalPrinter
                                     e.EventId,
                                     e.TimeStamp,
                                     (Int32)e.Status);
+                                retry = false;
                             }
                             catch (Exception exp)
                             {
