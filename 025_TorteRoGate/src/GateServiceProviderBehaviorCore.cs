@@ -810,6 +810,9 @@ namespace TorteRo.Gate
                         catch (Microsoft.PointOfService.PosControlException)
                         {
                         }
+                        catch (FaultException<UnifiedPOS.Gate.V1_4.UposException>)
+                        {
+                        }
                     };
                     if (false == restart)
                     {
@@ -1139,14 +1142,20 @@ namespace TorteRo.Gate
                 {
                     // The order matters here. New events are frozen, running handlers are allowed
                     // to finish, and only then is the claim released and the temporary files
-                    // deleted. The caller's FreezeEvents setting is restored at the end. If
-                    // Release throws, the restore is skipped and events stay frozen.
+                    // deleted. The caller's FreezeEvents setting is restored at the end, also
+                    // when Release throws.
                     bool freezeEvents = ConcretizationDevice(sessionContext.Device).FreezeEvents;
                     ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
                     WaitForEventHandlerReturned(sessionContext);                    
-                    ConcretizationDevice(sessionContext.Device).Release();
-                    DeleteAsyncTemporaryFiles(sessionContext);
-                    ConcretizationDevice(sessionContext.Device).FreezeEvents = freezeEvents;
+                    try
+                    {
+                        ConcretizationDevice(sessionContext.Device).Release();
+                        DeleteAsyncTemporaryFiles(sessionContext);
+                    }
+                    finally
+                    {
+                        ConcretizationDevice(sessionContext.Device).FreezeEvents = freezeEvents;
+                    }
                 });
             }
             catch (Microsoft.PointOfService.PosControlException exception)
@@ -1527,20 +1536,21 @@ namespace TorteRo.Gate
                         bool retry = false;
                         do
                         {
+                            retry = false;
                             try
                             {
                                 string str = (string)e.Object;
                                 // Obj is converted with the session's legacy flag and code page
                                 // setting. The same pair is used for the reverse conversion of the
                                 // reply.
-                                string strForSend = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                                string strForSend = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
                                 // The client's returned Data and Obj are copied back into the
                                 // event args. This is how the device sees the client's answer to a
                                 // DirectIO event.
                                 UnifiedPOS.GateEvents.V1_4.DirectIOData resData = consumerEventPort.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, strForSend);
 
                                 e.Data = resData.Data;
-                                e.Object = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)(resData.Obj));
+                                e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)(resData.Obj));
                             }
                             catch (Exception ex)
                             {
@@ -1762,6 +1772,7 @@ namespace TorteRo.Gate
                         bool retry = false;
                         do
                         {
+                            retry = false;
                             try
                             {
                                 // Sent as one-way information. Nothing from the reply is copied
