@@ -1639,6 +1639,9 @@ namespace TorteRo.GestureControl
                         catch(PosControlException)
                         {
                         }
+                        catch(FaultException<UnifiedPOS.GestureControl.V1_4.UposException>)
+                        {
+                        }
                     }
                     if (!isRestart)
                     {
@@ -2063,11 +2066,17 @@ namespace TorteRo.GestureControl
                         // Waits for any event forwarding already in progress to return before
                         // Release. Otherwise a handler could still be using the claimed device.
                         WaitForEventHandlerReturned(sessionContext);
-                        ConcretizationDevice(sessionContext.Device).Release();
-                        // Temporary firmware files are removed here as well as at close, because a
-                        // released device may be claimed next by another consumer.
-                        DeleteAsyncTemporaryFiles(sessionContext);
-                        ConcretizationDevice(sessionContext.Device).FreezeEvents = freezeEventsBuf;
+                        try
+                        {
+                            ConcretizationDevice(sessionContext.Device).Release();
+                            // Temporary firmware files are removed here as well as at close, because a
+                            // released device may be claimed next by another consumer.
+                            DeleteAsyncTemporaryFiles(sessionContext);
+                        }
+                        finally
+                        {
+                            ConcretizationDevice(sessionContext.Device).FreezeEvents = freezeEventsBuf;
+                        }
                     }
                 );
             }
@@ -2891,13 +2900,14 @@ namespace TorteRo.GestureControl
                             bool isRetry = false;
                             do
                             {
+                                isRetry = false;
                                 try
                                 {
                                     // The DirectIO object crosses the wire as ARTS binary text.
                                     // The consumer may change Data and Obj, and the changes are
                                     // written back into the args so the device sees them.
                                     string str = (string) e.Object;
-                                    string inputString = base.ConvertARTSBinaryToString(sessionContext.IsLegacySO,
+                                    string inputString = base.ConvertStringToARTSBinary(sessionContext.IsLegacySO,
                                         sessionContext.CodePageConversion, str);
                                     UnifiedPOS.GestureControlEvents.V1_4.DirectIOData retDirectIOData
                                         = consumerEventPort.DirectIOEvent(
@@ -2910,7 +2920,7 @@ namespace TorteRo.GestureControl
                                         inputString
                                     );
                                     e.Data = retDirectIOData.Data;
-                                    e.Object = base.ConvertStringToARTSBinary(sessionContext.IsLegacySO,
+                                    e.Object = base.ConvertARTSBinaryToString(sessionContext.IsLegacySO,
                                             sessionContext.CodePageConversion,
                                             (string)(retDirectIOData.Obj));
                                 }
@@ -3009,6 +3019,7 @@ namespace TorteRo.GestureControl
                             bool isRetry = false;
                             do
                             {
+                                isRetry = false;
                                 try
                                 {
                                     UnifiedPOS.GestureControlEvents.V1_4.ErrorResponse retErrorResponse
@@ -3129,6 +3140,7 @@ namespace TorteRo.GestureControl
                             bool isRetry = false;
                             do
                             {
+                                isRetry = false;
                                 try
                                 {
                                     consumerEventPort.OutputCompleteEvent(
@@ -3226,6 +3238,7 @@ namespace TorteRo.GestureControl
                             bool isRetry = false;
                             do
                             {
+                                isRetry = false;
                                 try
                                 {
                                     consumerEventPort.StatusUpdateEvent(
