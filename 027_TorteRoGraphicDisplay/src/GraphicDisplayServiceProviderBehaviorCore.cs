@@ -1390,6 +1390,10 @@ namespace TorteRo.GraphicDisplay
                         {
                             //PosControlException casused by getting claimedConsumerID when device is disposed. just ignore.
                         }
+                        catch (FaultException<UposException>)
+                        {
+                            //FaultException caused by a session whose device is not opened or already closed. just ignore.
+                        }
                     }
                 }
                 while (retryLoop);
@@ -1728,11 +1732,17 @@ namespace TorteRo.GraphicDisplay
                     bool freezeEvents = ConcretizationDevice(sessionContext.Device).FreezeEvents;
                     ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
                     WaitForEventHandlerReturned(sessionContext);
-                    ConcretizationDevice(sessionContext.Device).Release();
-                    // Temporary firmware files are removed only after Release succeeds. If Release
-                    // throws, these files stay in place and the frozen state is not restored.
-                    DeleteAsyncTemporaryFiles(sessionContext);
-                    ConcretizationDevice(sessionContext.Device).FreezeEvents = freezeEvents;
+                    try
+                    {
+                        ConcretizationDevice(sessionContext.Device).Release();
+                        // Temporary firmware files are removed only after Release succeeds. If Release
+                        // throws, these files stay in place.
+                        DeleteAsyncTemporaryFiles(sessionContext);
+                    }
+                    finally
+                    {
+                        ConcretizationDevice(sessionContext.Device).FreezeEvents = freezeEvents;
+                    }
                 }));
             }
             catch (PosControlException e)
@@ -2313,10 +2323,11 @@ namespace TorteRo.GraphicDisplay
                         bool retry = false;
                         do
                         {
+                            retry = false;
                             try
                             {
                                 string objStr = (string)e.Object;
-                                string objIn = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, objStr);
+                                string objIn = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, objStr);
                                 UnifiedPOS.GraphicDisplayEvents.V1_4.DirectIOData retValue = eventPort.DirectIOEvent(sessionContext.ConsumerID,
                                    sessionContext.Device.ToString(), e.EventId, e.TimeStamp,
                                    e.EventNumber, e.Data, objIn);
@@ -2324,7 +2335,7 @@ namespace TorteRo.GraphicDisplay
                                 // After the Join above returns, the service object sees the new
                                 // Data and Object.
                                 e.Data = retValue.Data;
-                                e.Object = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)retValue.Obj);
+                                e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)retValue.Obj);
                             }
                             catch (Exception ex)
                             {
@@ -2396,6 +2407,7 @@ namespace TorteRo.GraphicDisplay
                         bool retry = false;
                         do
                         {
+                            retry = false;
                             try
                             {
                                 UnifiedPOS.GraphicDisplayEvents.V1_4.ErrorResponse retValue = eventPort.ErrorEvent(sessionContext.ConsumerID,
@@ -2487,6 +2499,7 @@ namespace TorteRo.GraphicDisplay
                         bool retry = false;
                         do
                         {
+                            retry = false;
                             try
                             {
                                 eventPort.OutputCompleteEvent(sessionContext.ConsumerID,
@@ -2557,6 +2570,7 @@ namespace TorteRo.GraphicDisplay
                         bool retry = false;
                         do
                         {
+                            retry = false;
                             try
                             {
                                 eventPort.StatusUpdateEvent(sessionContext.ConsumerID,
