@@ -1597,6 +1597,8 @@ namespace TorteRo.ImageScanner
                         }
                         catch (Microsoft.PointOfService.PosControlException)
                         { }
+                        catch (FaultException<UposException>)
+                        { }
                     }
                 } while (restart);
                 if (claimedConsumerID != null)
@@ -2020,12 +2022,18 @@ namespace TorteRo.ImageScanner
                         // FreezeEvents value is restored afterward.
                         WaitForEventHandlerReturned(sessionContext);
 
-                        // main processing
-                        ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).Release();
+                        try
+                        {
+                            // main processing
+                            ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).Release();
 
-                        // postcondition processing
-                        DeleteAsyncTemporaryFiles(sessionContext);
-                        ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).FreezeEvents = preFreezeEventsValue;
+                            // postcondition processing
+                            DeleteAsyncTemporaryFiles(sessionContext);
+                        }
+                        finally
+                        {
+                            ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).FreezeEvents = preFreezeEventsValue;
+                        }
                     });
             }
             catch(Microsoft.PointOfService.PosControlException ex)
@@ -2341,15 +2349,14 @@ namespace TorteRo.ImageScanner
                             delegate ()
                             {
                                 UnifiedPOS.ImageScannerEvents.V1_4.ImageScannerEvent eventPort = ConcretizationConsumerEventPort(sessionContext.ConsumerEventPort);
-                                // retry is never reset to false after a successful call, so the
-                                // loop ends only through a break; after one network failure a
-                                // later success keeps the loop running and the event is sent
-                                // again.
+                                // retry is reset to false at the start of each attempt, so the
+                                // event is sent again only after a network failure.
                                 bool retry = false;
                                 do
                                 {
                                     try
                                     {
+                                        retry = false;
                                         // With registered request properties, the listed device
                                         // properties are read by reflection at send time and go
                                         // out as a DataContainedEvent whose reply can ask to clear
@@ -2478,20 +2485,21 @@ namespace TorteRo.ImageScanner
                                 {
                                     try
                                     {
+                                        retry = false;
                                         // Arguments check processing
                                         string strobj = (string)e.Object;
                                         // Event payload strings are converted from the device form
                                         // to the ARTS binary string form before they reach the
                                         // consumer, and the reply is converted back, using the
                                         // session's legacy flag and code page setting.
-                                        string objstr = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, strobj);
+                                        string objstr = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, strobj);
 
                                         // Main processing
                                         UnifiedPOS.ImageScannerEvents.V1_4.DirectIOData di = eventPort.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, objstr);
 
                                         // Result processing
                                         e.Data = di.Data;
-                                        e.Object = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)di.Obj);
+                                        e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)di.Obj);
                                     }
                                     catch (Exception ex)
                                     {
@@ -2569,6 +2577,7 @@ namespace TorteRo.ImageScanner
                                 {
                                     try
                                     {
+                                        retry = false;
                                         UnifiedPOS.ImageScannerEvents.V1_4.ErrorResponse res = eventPort.ErrorEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp,
                                             (UnifiedPOS.ImageScannerEvents.V1_4.ErrorCode)EventConvert[e.ErrorCode],
                                             e.ErrorCodeExtended, (UnifiedPOS.ImageScannerEvents.V1_4.ErrorLocus)EventConvert[e.ErrorLocus],
@@ -2732,6 +2741,7 @@ namespace TorteRo.ImageScanner
                                 {
                                     try
                                     {
+                                        retry = false;
                                         eventPort.StatusUpdateEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.Status);
                                     }
                                     catch (Exception ex)
