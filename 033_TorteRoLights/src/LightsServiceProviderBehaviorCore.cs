@@ -770,8 +770,7 @@ namespace TorteRo.Lights
         {
             try
             {
-                // This is a live collection from the base class. Enumerating it while another
-                // thread adds or removes a session throws InvalidOperationException.
+                // The base class returns a copy of the session IDs.
                 ICollection<string> idList = base.GetAllSessionIDs();
                 string claimedConsumerID = null;
 
@@ -808,6 +807,9 @@ namespace TorteRo.Lights
                             break;
                         }
                         catch (PosControlException)
+                        {
+                        }
+                        catch (FaultException<UnifiedPOS.Lights.V1_4.UposException>)
                         {
                         }
                     }
@@ -940,7 +942,17 @@ namespace TorteRo.Lights
                         ((Microsoft.PointOfService.PosCommon)sessionContext.Device).DirectIOEvent += new Microsoft.PointOfService.DirectIOEventHandler(sessionContext.DeviceDirectIOEventHandler);
                         ((Microsoft.PointOfService.PosCommon)sessionContext.Device).StatusUpdateEvent += new Microsoft.PointOfService.StatusUpdateEventHandler(sessionContext.DeviceStatusUpdateEventHandler);
 
-                        ((Microsoft.PointOfService.PosCommon)this.ConcretizationDevice(sessionContext.Device)).Open();
+                        try
+                        {
+                            ((Microsoft.PointOfService.PosCommon)this.ConcretizationDevice(sessionContext.Device)).Open();
+                        }
+                        catch
+                        {
+                            ((Microsoft.PointOfService.PosCommon)sessionContext.Device).DirectIOEvent -= new Microsoft.PointOfService.DirectIOEventHandler(sessionContext.DeviceDirectIOEventHandler);
+                            ((Microsoft.PointOfService.PosCommon)sessionContext.Device).StatusUpdateEvent -= new Microsoft.PointOfService.StatusUpdateEventHandler(sessionContext.DeviceStatusUpdateEventHandler);
+                            sessionContext.Device = null;
+                            throw;
+                        }
                         ((Microsoft.PointOfService.PosCommon)this.ConcretizationDevice(sessionContext.Device)).DeviceEnabled = true;
                     }
                 });
@@ -1268,16 +1280,20 @@ namespace TorteRo.Lights
                     // handler does not act on a device that is no longer claimed.
                     this.WaitForEventHandlerReturned(sessionContext);
 
-                    // Release must happen after the wait above. Releasing first could fail a
-                    // handler that is still calling into the device.
-                    this.ConcretizationDevice(sessionContext.Device).Release();
+                    try
+                    {
+                        // Release must happen after the wait above. Releasing first could fail a
+                        // handler that is still calling into the device.
+                        this.ConcretizationDevice(sessionContext.Device).Release();
 
-                    // Firmware temp files stored on the session are removed together with the
-                    // claim.
-                    this.DeleteAsyncTemporaryFiles(sessionContext);
-
-                    // This is skipped if Release throws, and FreezeEvents then stays true.
-                    this.ConcretizationDevice(sessionContext.Device).FreezeEvents = preFreezeEvents;
+                        // Firmware temp files stored on the session are removed together with the
+                        // claim.
+                        this.DeleteAsyncTemporaryFiles(sessionContext);
+                    }
+                    finally
+                    {
+                        this.ConcretizationDevice(sessionContext.Device).FreezeEvents = preFreezeEvents;
+                    }
                 });
             }
             catch (PosControlException ex)
@@ -1705,10 +1721,11 @@ namespace TorteRo.Lights
                         {
                             try
                             {
+                                retry = false;
                                 // The device passes a string object, which is converted to the
                                 // wire's binary form before being sent to the consumer.
                                 string strObj = (string)e.Object;
-                                string str = base.ConvertARTSBinaryToString(deviceSessionContext.IsLegacySO, deviceSessionContext.CodePageConversion, strObj);
+                                string str = base.ConvertStringToARTSBinary(deviceSessionContext.IsLegacySO, deviceSessionContext.CodePageConversion, strObj);
                                 UnifiedPOS.LightsEvents.V1_4.DirectIOData duposDirectIOData = consumerEventPort.DirectIOEvent(deviceSessionContext.ConsumerID,
                                                                                                  deviceSessionContext.Device.ToString() as string,
                                                                                                  e.EventId,
@@ -1719,7 +1736,7 @@ namespace TorteRo.Lights
                                 // The consumer's reply is written back into the event args. This
                                 // is how a DirectIO event returns data to the device.
                                 e.Data = duposDirectIOData.Data;
-                                e.Object = base.ConvertStringToARTSBinary(deviceSessionContext.IsLegacySO, deviceSessionContext.CodePageConversion, (string)duposDirectIOData.Obj);
+                                e.Object = base.ConvertARTSBinaryToString(deviceSessionContext.IsLegacySO, deviceSessionContext.CodePageConversion, (string)duposDirectIOData.Obj);
                             }
                             catch (Exception ex)
                             {
@@ -1950,6 +1967,7 @@ namespace TorteRo.Lights
                             // used in polling mode.
                             try
                             {
+                                retry = false;
                                 consumerEventPort.StatusUpdateEvent(deviceSessionContext.ConsumerID,
                                                                     deviceSessionContext.Device.ToString() as string,
                                                                     e.EventId,
