@@ -1104,6 +1104,7 @@ namespace TorteRo.MICR
                         catch (KeyNotFoundException) { }
                         catch (InvalidOperationException) { isRetry = true; break; }
                         catch (PosControlException) { }
+                        catch (FaultException<UposException>) { }
                     }
                 }
                 // Only a found ID is encrypted; the no-claim case returns null rather than an
@@ -1543,9 +1544,15 @@ namespace TorteRo.MICR
                     var freezeEventsValue = ConcretizationDevice(sessionContext.Device).FreezeEvents;
                     ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
                     WaitForEventHandlerReturned(sessionContext);
-                    ConcretizationDevice(sessionContext.Device).Release();
-                    DeleteAsyncTemporaryFiles(sessionContext);
-                    ConcretizationDevice(sessionContext.Device).FreezeEvents = freezeEventsValue;
+                    try
+                    {
+                        ConcretizationDevice(sessionContext.Device).Release();
+                        DeleteAsyncTemporaryFiles(sessionContext);
+                    }
+                    finally
+                    {
+                        ConcretizationDevice(sessionContext.Device).FreezeEvents = freezeEventsValue;
+                    }
                 });
             }
             catch (PosControlException pe)
@@ -1855,6 +1862,7 @@ namespace TorteRo.MICR
                         {
                             try
                             {
+                                isKeepTrying = false;
                                 // When the consumer asked for properties, each named property is
                                 // read by reflection at event time and sent with the event. The
                                 // names were checked in SetEventRequestProperties, so GetProperty
@@ -1958,14 +1966,15 @@ namespace TorteRo.MICR
                         {
                             try
                             {
+                                isKeepTrying = false;
                                 // Object is always cast to string, so a device that raises a
                                 // non-string Object makes the cast throw. Outside the retry
                                 // conditions, that exception ends delivery.
                                 var legacyWrapperObj = (string)e.Object;
-                                var artsObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, legacyWrapperObj);
+                                var artsObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, legacyWrapperObj);
                                 var ret = targetPort.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, artsObj);
                                 e.Data = ret.Data;
-                                e.Object = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)ret.Obj);
+                                e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)ret.Obj);
                             }
                             catch (Exception ex)
                             {
@@ -2034,6 +2043,7 @@ namespace TorteRo.MICR
                         {
                             try
                             {
+                                isKeepTrying = false;
                                 var response = targetPort.ErrorEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp,
                                     (UnifiedPOS.MICREvents.V1_4.ErrorCode)EventConvert[e.ErrorCode], e.ErrorCodeExtended, (UnifiedPOS.MICREvents.V1_4.ErrorLocus)EventConvert[e.ErrorLocus],
                                     (UnifiedPOS.MICREvents.V1_4.ErrorResponse)EventConvert[e.ErrorResponse]);
@@ -2173,6 +2183,7 @@ namespace TorteRo.MICR
                         {
                             try
                             {
+                                isKeepTrying = false;
                                 targetPort.StatusUpdateEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.Status);
                             }
                             catch (Exception ex)
