@@ -46,6 +46,7 @@ namespace TorteRo.MSR
                         {
                             try
                             {
+                                networkTimeoutRetry = false;
                                 if (sessionContext.EventRequestProperties != null)
                                 {
                                     Msr msr = ConcretizationDevice(sessionContext.Device);
@@ -145,16 +146,17 @@ namespace TorteRo.MSR
                         {
                             try
                             {
+                                networkTimeoutRetry = false;
                                 var binaryObj = (string)e.Object;
                                 // The object is converted according to the session's IsLegacySO
                                 // and CodePageConversion before it is sent, and the reply object
                                 // is converted back before it is written into e.
-                                object directIODataObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, binaryObj);
+                                object directIODataObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, binaryObj);
                                 UnifiedPOS.MSREvents.V1_4.DirectIOData m = msrEvent.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, directIODataObj);
                                 // Writing into e is how the client's reply reaches the device
                                 // layer, which reads these values after the handler returns.
                                 e.Data = m.Data;
-                                e.Object = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (String)m.Obj);
+                                e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (String)m.Obj);
                             }
                             catch (Exception ex)
                             {
@@ -221,6 +223,7 @@ namespace TorteRo.MSR
                         {
                             try
                             {
+                                networkTimeoutRetry = false;
                                 // EventConvert translates between the Microsoft.PointOfService
                                 // enums and the web service enums, in both directions. A value
                                 // with no mapping throws inside the loop and ends it without
@@ -361,6 +364,7 @@ namespace TorteRo.MSR
                         {
                             try
                             {
+                                networkTimeoutRetry = false;
                                 msrEvent.StatusUpdateEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.Status);
                             }
                             catch (Exception ex)
