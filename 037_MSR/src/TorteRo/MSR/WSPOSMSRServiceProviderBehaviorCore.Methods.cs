@@ -518,9 +518,10 @@ namespace TorteRo.MSR
         {
             try
             {
-                // The ID list is taken once. A restart below goes through the same collection
-                // again from its start.
+                // The ID list is taken again before each restart. IDs whose probe already failed
+                // with an InvalidOperationException are not probed again.
                 ICollection<String> sessionIDs = this.GetAllSessionIDs();
+                List<string> failedIDs = new List<string>();
 
                 string claimedConsumerID = null;
 
@@ -540,6 +541,11 @@ namespace TorteRo.MSR
                             if (!(claimedConsumerID == null))
                             {
                                 break;
+                            }
+
+                            if (failedIDs.Contains(id))
+                            {
+                                continue;
                             }
 
                             // The session can be removed between listing its ID and this lookup.
@@ -565,10 +571,14 @@ namespace TorteRo.MSR
                             // changed while it was being enumerated, so the whole pass starts
                             // over. A claimed ID already found is kept, and the next pass stops at
                             // once.
+                            failedIDs.Add(id);
                             restart = true;
                             break;
                         }
                         catch (Microsoft.PointOfService.PosControlException)
+                        {
+                        }
+                        catch (FaultException<UnifiedPOS.MSR.V1_4.UposException>)
                         {
                         }
                     }
@@ -577,6 +587,8 @@ namespace TorteRo.MSR
                     {
                         break;
                     }
+
+                    sessionIDs = this.GetAllSessionIDs();
                 }
 
                 if (claimedConsumerID != null)
