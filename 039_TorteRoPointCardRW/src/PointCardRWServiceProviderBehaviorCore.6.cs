@@ -297,6 +297,7 @@ namespace TorteRo.PointCardRW {
                         UnifiedPOS.PointCardRWEvents.V1_4.PointCardRWEvent consumerEventPort = ConcretizationConsumerEventPort(sessionContext.ConsumerEventPort);
                         bool timeoutRecovery = false;
                         do {
+                            timeoutRecovery = false;
                             try {
                                 if(sessionContext.EventRequestProperties != null) {
                                     var device = ConcretizationDevice(sessionContext.Device);
@@ -401,6 +402,7 @@ namespace TorteRo.PointCardRW {
                         UnifiedPOS.PointCardRWEvents.V1_4.PointCardRWEvent consumerEventPort = ConcretizationConsumerEventPort(sessionContext.ConsumerEventPort);
                         bool timeoutRecovery = false;
                         do {
+                            timeoutRecovery = false;
                             try {
                                 // e.Object is cast to string, so a device that puts any other type
                                 // in Object ends delivery through the non-timeout branch below.
@@ -470,6 +472,7 @@ namespace TorteRo.PointCardRW {
                         UnifiedPOS.PointCardRWEvents.V1_4.PointCardRWEvent consumerEventPort = ConcretizationConsumerEventPort(sessionContext.ConsumerEventPort);
                         bool timeoutRecovery = false;
                         do {
+                            timeoutRecovery = false;
                             try {
                                 // Error code, locus and proposed response are each mapped through
                                 // EventConvert into the event-contract enums before the consumer
@@ -552,6 +555,7 @@ namespace TorteRo.PointCardRW {
                         UnifiedPOS.PointCardRWEvents.V1_4.PointCardRWEvent consumerEventPort = ConcretizationConsumerEventPort(sessionContext.ConsumerEventPort);
                         bool timeoutRecovery = false;
                         do {
+                            timeoutRecovery = false;
                             try {
                                 consumerEventPort.OutputCompleteEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.OutputId);
                             } catch(Exception ex) {
@@ -607,6 +611,7 @@ namespace TorteRo.PointCardRW {
                         UnifiedPOS.PointCardRWEvents.V1_4.PointCardRWEvent consumerEventPort = ConcretizationConsumerEventPort(sessionContext.ConsumerEventPort);
                         bool timeoutRecovery = false;
                         do {
+                            timeoutRecovery = false;
                             try {
                                 consumerEventPort.StatusUpdateEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.Status);
                             } catch(Exception ex) {
