@@ -1062,6 +1062,8 @@ namespace TorteRo.POSKeyboard
                         }
                         catch (Microsoft.PointOfService.PosControlException)
                         { }
+                        catch (System.ServiceModel.FaultException<UnifiedPOS.POSKeyboard.V1_4.UposException>)
+                        { }
                     }
                 } while (restart);
                 if (claimedConsumerID != null)
@@ -1404,11 +1406,17 @@ namespace TorteRo.POSKeyboard
                     bool prevFreezeEvents = ConcretizationDevice(sessionContext.Device).FreezeEvents;
                     ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
                     WaitForEventHandlerReturned(sessionContext);
-                    ConcretizationDevice(sessionContext.Device).Release();
-                    // Temporary firmware files registered for this session are deleted once the
-                    // device is released.
-                    DeleteAsyncTemporaryFiles(sessionContext);
-                    ConcretizationDevice(sessionContext.Device).FreezeEvents = prevFreezeEvents;
+                    try
+                    {
+                        ConcretizationDevice(sessionContext.Device).Release();
+                        // Temporary firmware files registered for this session are deleted once the
+                        // device is released.
+                        DeleteAsyncTemporaryFiles(sessionContext);
+                    }
+                    finally
+                    {
+                        ConcretizationDevice(sessionContext.Device).FreezeEvents = prevFreezeEvents;
+                    }
                 }));
             }
             catch (Microsoft.PointOfService.PosControlException ex)
@@ -1723,6 +1731,7 @@ namespace TorteRo.POSKeyboard
                         bool retry = false;
                         do
                         {
+                            retry = false;
                             try
                             {
                                 if (sessionContext.EventRequestProperties != null)
@@ -1834,15 +1843,16 @@ namespace TorteRo.POSKeyboard
                         bool retry = false;
                         do
                         {
+                            retry = false;
                             try
                             {
                                 string paramStr = (string)e.Object;
-                                string str = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, paramStr);
+                                string str = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, paramStr);
                                 POSKeyboardEvents.V1_4.DirectIOData response = eventConsumer.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, str);
                                 // The consumer's changes to Data and Obj are written back into the
                                 // event args so that they reach the device.
                                 e.Data = response.Data;
-                                e.Object = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)response.Obj);
+                                e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)response.Obj);
                             }
                             catch (Exception ex)
                             {
@@ -1918,6 +1928,7 @@ namespace TorteRo.POSKeyboard
                         bool retry = false;
                         do
                         {
+                            retry = false;
                             try
                             {
                                 POSKeyboardEvents.V1_4.ErrorResponse response = eventConsumer.ErrorEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, (POSKeyboardEvents.V1_4.ErrorCode)POSKeyboardServiceProviderBehaviorCore.EventConvert[e.ErrorCode], e.ErrorCodeExtended, (POSKeyboardEvents.V1_4.ErrorLocus)POSKeyboardServiceProviderBehaviorCore.EventConvert[e.ErrorLocus], (POSKeyboardEvents.V1_4.ErrorResponse)POSKeyboardServiceProviderBehaviorCore.EventConvert[e.ErrorResponse]);
@@ -2076,6 +2087,7 @@ namespace TorteRo.POSKeyboard
                         bool retry = false;
                         do
                         {
+                            retry = false;
                             try
                             {
                                 eventConsumer.StatusUpdateEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.Status);
