@@ -1811,6 +1811,8 @@ namespace TorteRo.POSPower
 						}
 						catch (PosControlException) {
 						}
+						catch (FaultException<UposException>) {
+						}
 					}
 				} while (restart);
 
@@ -2227,12 +2229,15 @@ namespace TorteRo.POSPower
 						var savedFreezeEvents = ConcretizationDevice(sessionContext.Device).FreezeEvents;
 						ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
 						WaitForEventHandlerReturned(sessionContext);
-						ConcretizationDevice(sessionContext.Device).Release();
-						// Temporary firmware files collected for this session are deleted after
-						// the claim is released.
-						DeleteAsyncTemporaryFiles(sessionContext);
-						// If Release throws, this line is skipped, and FreezeEvents stays true.
-						ConcretizationDevice(sessionContext.Device).FreezeEvents = savedFreezeEvents;
+						try {
+							ConcretizationDevice(sessionContext.Device).Release();
+							// Temporary firmware files collected for this session are deleted after
+							// the claim is released.
+							DeleteAsyncTemporaryFiles(sessionContext);
+						}
+						finally {
+							ConcretizationDevice(sessionContext.Device).FreezeEvents = savedFreezeEvents;
+						}
 					});
 			}
 			catch (PosControlException posEx) {
@@ -2635,13 +2640,13 @@ namespace TorteRo.POSPower
 									// The event object must be a string. It is converted to the
 									// form the client expects before it is sent.
 									var data2 = (string)e.Object;
-									var asciiObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, data2);
+									var asciiObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, data2);
 									// The client's reply is written back into the event arguments,
 									// which is how the device service receives the DirectIO
 									// response.
 									var args = posPowerEvent.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, asciiObj);
 									e.Data = args.Data;
-									e.Object = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)args.Obj);
+									e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)args.Obj);
 								}
 								catch (Exception ex) {
 									if (ex is System.TimeoutException || ex is EndpointNotFoundException) {
