@@ -187,11 +187,17 @@ namespace TorteRo.POSPrinter
                     // The sharing setting is applied before Release is called, while the session
                     // still holds the claim.
                     ApplyDeviceSharingSetting(sessionContext);
-                    ConcretizationDevice(sessionContext.Device).Release();
-                    AfterDeviceRelease(sessionContext);
-                    // This restores the caller's own freeze state rather than forcing false. If
-                    // Release throws, this line is skipped and events stay frozen.
-                    ConcretizationDevice(sessionContext.Device).FreezeEvents = release_freeze;
+                    try
+                    {
+                        ConcretizationDevice(sessionContext.Device).Release();
+                        AfterDeviceRelease(sessionContext);
+                    }
+                    finally
+                    {
+                        // This restores the caller's own freeze state rather than forcing false,
+                        // also when Release throws.
+                        ConcretizationDevice(sessionContext.Device).FreezeEvents = release_freeze;
+                    }
                 });
             }
             catch (PosControlException pce)
@@ -576,11 +582,12 @@ namespace TorteRo.POSPrinter
                         {
                             try
                             {
+                                retry = false;
                                 string s = (string)e.Object;
                                 // The outgoing Object must be a string or null. Its text is
                                 // converted with the session's legacy and code-page settings
                                 // before it is sent.
-                                string converted = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, s);
+                                string converted = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, s);
                                 UnifiedPOS.POSPrinterEvents.V1_4.DirectIOData directIOData = consumerEventPort.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, converted);
                                 e.Data = directIOData.Data;
                                 e.Object = (object)ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)directIOData.Obj);
@@ -656,6 +663,7 @@ namespace TorteRo.POSPrinter
                         {
                             try
                             {
+                                retry = false;
                                 // Error code, locus and suggested response are mapped to the event
                                 // contract through EventConvert. The client's chosen response is
                                 // mapped back and stored in e.
