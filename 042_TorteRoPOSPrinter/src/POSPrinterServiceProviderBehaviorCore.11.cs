@@ -42,6 +42,7 @@ namespace TorteRo.POSPrinter
                             bool needRetry = false;
                             do
                             {
+                                needRetry = false;
                                 try
                                 {
                                     callback.OutputCompleteEvent(
@@ -136,6 +137,7 @@ namespace TorteRo.POSPrinter
                             bool needRetry = false;
                             do
                             {
+                                needRetry = false;
                                 try
                                 {
                                     callback.StatusUpdateEvent(
