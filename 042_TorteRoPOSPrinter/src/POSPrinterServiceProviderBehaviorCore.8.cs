@@ -691,6 +691,9 @@ namespace TorteRo.POSPrinter
                         {
                             // ignore & continue
                         }
+                        catch (FaultException<UposException>)
+                        {
+                        }
                     }
                 }
 
