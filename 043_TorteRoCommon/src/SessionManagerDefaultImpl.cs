@@ -159,9 +159,12 @@ namespace TorteRo.Common
 
 		public virtual ICollection<string> GetAllSessionIDs()
 		{
-			// Returns the live key collection without a lock, so callers enumerating it while
-			// sessions change can get an exception.
-			return _sessions.Keys;
+			// Returns a copy of the key collection taken under the lock, so callers may enumerate
+			// it while sessions change.
+			lock(_sessions)
+			{
+				return new List<string>(_sessions.Keys);
+			}
 		}
 	}
 }
