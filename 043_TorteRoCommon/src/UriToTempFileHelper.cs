@@ -118,6 +118,10 @@ namespace TorteRo.Common
                     }
                     
                 }
+                catch (PosControlException)
+                {
+                    throw;
+                }
                 catch (Exception ex)
                 {
                     throw new PosControlException(ex.Message, ErrorCode.Failure, ex);
