@@ -1081,6 +1081,9 @@ namespace TorteRo.Scanner
                         catch (PosControlException)
                         {
                         }
+                        catch (FaultException<UnifiedPOS.Scanner.V1_4.UposException>)
+                        {
+                        }
                     }
                 }
 
@@ -1449,8 +1452,7 @@ namespace TorteRo.Scanner
                     {
                         // FreezeEvents is forced on before Release so that no new event handler
                         // starts while the claim is dropped. The caller's own setting is put back
-                        // afterwards. If Release throws, the restore line is skipped and events
-                        // stay frozen.
+                        // afterwards, also when Release throws.
                         bool save_FreezeEvents = ConcretizationDevice(sessionContext.Device).FreezeEvents;
                         ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
 
@@ -1458,10 +1460,15 @@ namespace TorteRo.Scanner
                         // Release. A handler can still be calling the client or waiting for
                         // SetEventResponse.
                         WaitForEventHandlerReturned(sessionContext);
-                        ConcretizationDevice(sessionContext.Device).Release();
-                        DeleteAsyncTemporaryFiles(sessionContext);
-
-                        ConcretizationDevice(sessionContext.Device).FreezeEvents = save_FreezeEvents;
+                        try
+                        {
+                            ConcretizationDevice(sessionContext.Device).Release();
+                            DeleteAsyncTemporaryFiles(sessionContext);
+                        }
+                        finally
+                        {
+                            ConcretizationDevice(sessionContext.Device).FreezeEvents = save_FreezeEvents;
+                        }
                     });
             }
             catch (PosControlException e)
@@ -1798,6 +1805,7 @@ namespace TorteRo.Scanner
                             bool tryAgain = false;
                             do
                             {
+                                tryAgain = false;
                                 try
                                 {
                                     // When event request properties were set, the client gets a
@@ -1944,10 +1952,11 @@ namespace TorteRo.Scanner
                             bool tryAgain = false;
                             do
                             {
+                                tryAgain = false;
                                 try
                                 {
                                     string str = (string)e.Object;
-                                    string deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                                    string deviceObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 
                                     UnifiedPOS.ScannerEvents.V1_4.DirectIOData res =
                                         eventPort.DirectIOEvent(
@@ -1962,7 +1971,7 @@ namespace TorteRo.Scanner
                                     // The client's DirectIO result is written back into the event
                                     // args. The device sees the reply once this handler returns.
                                     e.Data = res.Data;
-                                    e.Object = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)res.Obj);
+                                    e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)res.Obj);
                                 }
                                 catch (Exception ex)
                                 {
@@ -2040,6 +2049,7 @@ namespace TorteRo.Scanner
                             bool tryAgain = false;
                             do
                             {
+                                tryAgain = false;
                                 try
                                 {
                                     UnifiedPOS.ScannerEvents.V1_4.ErrorResponse res =
@@ -2213,6 +2223,7 @@ namespace TorteRo.Scanner
                             bool tryAgain = false;
                             do
                             {
+                                tryAgain = false;
                                 try
                                 {
                                     eventPort.StatusUpdateEvent(
