@@ -717,11 +717,17 @@ namespace TorteRo.SignatureCapture
                     // This must follow the freeze. A handler already in progress could otherwise
                     // be blocked waiting for a client response while the claim is dropped.
                     base.WaitForEventHandlerReturned(sessionContext);
-                    ConcretizationDevice(sessionContext.Device).Release();
-                    // Temporary files created for firmware operations are removed once the claim
-                    // is released.
-                    base.DeleteAsyncTemporaryFiles(sessionContext);
-                    ConcretizationDevice(sessionContext.Device).FreezeEvents = freezeEventsSave;
+                    try
+                    {
+                        ConcretizationDevice(sessionContext.Device).Release();
+                        // Temporary files created for firmware operations are removed once the claim
+                        // is released.
+                        base.DeleteAsyncTemporaryFiles(sessionContext);
+                    }
+                    finally
+                    {
+                        ConcretizationDevice(sessionContext.Device).FreezeEvents = freezeEventsSave;
+                    }
                 };
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(targetMethod);
             }
@@ -1638,6 +1644,7 @@ namespace TorteRo.SignatureCapture
                             sessionContext.DeviceThread.ExecuteOnWorkerThread(targetMethod);
                         }
                         catch (KeyNotFoundException) { }
+                        catch (System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>) { }
                         catch (InvalidOperationException) { restart = true; break; }
                         catch (Microsoft.PointOfService.PosControlException) { }
                     }
@@ -2125,14 +2132,14 @@ namespace TorteRo.SignatureCapture
                             failedDirectIOEvent = false;
                             try
                             {
-                                // The callback receives the DirectIO object converted from ARTS
+                                // The callback receives the DirectIO object converted to ARTS
                                 // binary. The client's reply is converted back and written into
                                 // the args, which is how the reply reaches the device.
                                 string str = (string)e.Object;
-                                var str0 = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                                var str0 = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
                                 SignatureCaptureEvents.V1_4.DirectIOData res = consumerEventPort.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, str0);
                                 e.Data = res.Data;
-                                e.Object = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)res.Obj);
+                                e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)res.Obj);
                             }
                             catch (Exception exception)
                             {
