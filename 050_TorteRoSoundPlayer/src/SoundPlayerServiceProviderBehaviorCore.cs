@@ -1184,6 +1184,8 @@ namespace TorteRo.SoundPlayer
 						}
 						catch (PosControlException)
 						{ }
+						catch (FaultException<UposException>)
+						{ }
 					}
 				} while (restart);
 				if (claimedConsumerID != null)
@@ -1545,16 +1547,22 @@ namespace TorteRo.SoundPlayer
 					new WorkerThreadHolder.TargetMethod(
 					delegate()
 					{
-						// The current value is saved first. The restore below is not reached if
-						// Release or the file deletion throws, which leaves events frozen.
+						// The current value is saved first. The restore below is reached also if
+						// Release or the file deletion throws.
 						var freezeEvent = ConcretizationDevice(sessionContext.Device).FreezeEvents;
 						ConcretizationDevice(sessionContext.Device).FreezeEvents = true; //No exception
 						WaitForEventHandlerReturned(sessionContext);
-						ConcretizationDevice(sessionContext.Device).Release();
-						// Temporary firmware files added by CompareFirmwareVersion and
-						// UpdateFirmware are deleted once the claim is given up.
-						DeleteAsyncTemporaryFiles(sessionContext);
-						ConcretizationDevice(sessionContext.Device).FreezeEvents = freezeEvent; //No exception
+						try
+						{
+							ConcretizationDevice(sessionContext.Device).Release();
+							// Temporary firmware files added by CompareFirmwareVersion and
+							// UpdateFirmware are deleted once the claim is given up.
+							DeleteAsyncTemporaryFiles(sessionContext);
+						}
+						finally
+						{
+							ConcretizationDevice(sessionContext.Device).FreezeEvents = freezeEvent; //No exception
+						}
 					}
 					)
 				);
@@ -2032,17 +2040,18 @@ namespace TorteRo.SoundPlayer
 
 						do
 						{
+							isRetry = false;
 							try
 							{
 								// Obj travels to the client as a converted string, and the reply
 								// is converted back. Both directions use the session's IsLegacySO
 								// and CodePageConversion settings.
 								String str = (String)e.Object;
-								String objDataParam = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+								String objDataParam = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 								UnifiedPOS.SoundPlayerEvents.V1_4.DirectIOData result = consumerEventPort.DirectIOEvent(sessionContext.ConsumerID,
 									sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, objDataParam);
 								e.Data = result.Data;
-								e.Object = (Object)ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (String)result.Obj);
+								e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (String)result.Obj);
 							}
 							catch (Exception exception)
 							{
@@ -2122,6 +2131,7 @@ namespace TorteRo.SoundPlayer
 
 						do
 						{
+							isRetry = false;
 							try
 							{
 								// Code, locus and response are mapped through EventConvert. The
@@ -2207,6 +2217,7 @@ namespace TorteRo.SoundPlayer
 
 						do
 						{
+							isRetry = false;
 							try
 							{
 								consumerEventPort.OutputCompleteEvent(sessionContext.ConsumerID,
@@ -2275,6 +2286,7 @@ namespace TorteRo.SoundPlayer
 
 						do
 						{
+							isRetry = false;
 							try
 							{
 								consumerEventPort.StatusUpdateEvent(sessionContext.ConsumerID,
