@@ -459,13 +459,13 @@ namespace TorteRo.VideoCapture
                                     // The event object travels to the client as a string in ARTS
                                     // binary form. The client's returned Data and Obj are written
                                     // back into e, so the device sees the client's changes.
-                                    string obj2 = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, obj1);
+                                    string obj2 = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, obj1);
                                     var res = ep.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, obj2);
                                     e.Data = res.Data;
                                     // The reply goes back through the reverse conversion, using
                                     // the same IsLegacySO and CodePageConversion settings as the
                                     // outgoing value.
-                                    e.Object = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)res.Obj);
+                                    e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)res.Obj);
                                 }
                                 catch (Exception ex)
                                 {
