@@ -149,6 +149,8 @@ namespace TorteRo.Common
                     PosControlException WPException = workerThreadException as PosControlException;
                     throw new PosControlException(WPException.Message, WPException.ErrorCode, WPException.ErrorCodeExtended, WPException);
                 }
+                else if (workerThreadException is System.ServiceModel.FaultException)
+                    throw workerThreadException;
                 else
                     throw new Exception(workerThreadException.Message, workerThreadException);
             }
