@@ -25,6 +25,8 @@ namespace WSPOS.Tests
             }
             scanner.OpenSession(id, null);
             scanner.OpenDevice(id);
+            Assert.Throws<FaultException<UposException>>(() => scanner.Release(id));
+            Assert.False(scanner.GetFreezeEvents(id));
             scanner.Claim(id, 1000);
             FaultException<UposException> fault = Assert.Throws<FaultException<UposException>>(() => scanner.BeginInsertion(id, 1000));
             Assert.Equal(ErrorCode.Disabled, fault.Detail.ErrorCode);

@@ -28,11 +28,13 @@ namespace WSPOS.Tests
             Scanner scanner = Connect();
             string id = Guid.NewGuid().ToString();
             scanner.OpenSession(id, null);
+            Assert.Null(scanner.GetEncryptedClaimedConsumerID());
             scanner.OpenDevice(id);
             FaultException<UposException> fault = Assert.Throws<FaultException<UposException>>(() => scanner.SetDeviceEnabled(id, true));
             Assert.Equal(ErrorCode.NotClaimed, fault.Detail.ErrorCode);
 
             scanner.Claim(id, 1000);
+            Assert.NotNull(scanner.GetEncryptedClaimedConsumerID());
             scanner.SetDeviceEnabled(id, true);
             scanner.SetDecodeData(id, true);
             scanner.SetDataEventEnabled(id, true);
