@@ -1045,6 +1045,9 @@ namespace TorteRo.BillDispenser
                         catch (PosControlException)
                         {
                         }
+                        catch (FaultException<UposException>)
+                        {
+                        }
                     }
                 }
                 while (restart);
@@ -1396,9 +1399,15 @@ namespace TorteRo.BillDispenser
                     bool oldFreezeEvents = ConcretizationDevice(sessionContext.Device).FreezeEvents;
                     ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
                     WaitForEventHandlerReturned(sessionContext);
-                    ConcretizationDevice(sessionContext.Device).Release();
-                    DeleteAsyncTemporaryFiles(sessionContext);
-                    ConcretizationDevice(sessionContext.Device).FreezeEvents = oldFreezeEvents;
+                    try
+                    {
+                        ConcretizationDevice(sessionContext.Device).Release();
+                        DeleteAsyncTemporaryFiles(sessionContext);
+                    }
+                    finally
+                    {
+                        ConcretizationDevice(sessionContext.Device).FreezeEvents = oldFreezeEvents;
+                    }
                 });
             }
             catch (PosControlException e)
@@ -1755,7 +1764,7 @@ namespace TorteRo.BillDispenser
                             try
                             {
                                 string bin = (string)e.Object;
-                                string asciiStr = ConvertARTSBinaryToString(
+                                string asciiStr = ConvertStringToARTSBinary(
                                     sessionContext.IsLegacySO,
                                     sessionContext.CodePageConversion,
                                     bin);
@@ -1768,7 +1777,7 @@ namespace TorteRo.BillDispenser
                                     e.Data,
                                     asciiStr);
                                 e.Data = response.Data;
-                                e.Object = ConvertStringToARTSBinary(
+                                e.Object = ConvertARTSBinaryToString(
                                     sessionContext.IsLegacySO,
                                     sessionContext.CodePageConversion,
                                     (string)response.Obj);
