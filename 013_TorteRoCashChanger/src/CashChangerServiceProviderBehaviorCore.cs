@@ -1634,6 +1634,9 @@ namespace TorteRo.CashChanger
                         catch (PosControlException)
                         {
                         }
+                        catch (FaultException<UposException>)
+                        {
+                        }
                     }
                 }
                 while (restart);
@@ -2101,9 +2104,15 @@ namespace TorteRo.CashChanger
                     bool oldFreezeEvents = ConcretizationDevice(sessionContext.Device).FreezeEvents;
                     ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
                     WaitForEventHandlerReturned(sessionContext);
-                    ConcretizationDevice(sessionContext.Device).Release();
-                    DeleteAsyncTemporaryFiles(sessionContext);
-                    ConcretizationDevice(sessionContext.Device).FreezeEvents = oldFreezeEvents;
+                    try
+                    {
+                        ConcretizationDevice(sessionContext.Device).Release();
+                        DeleteAsyncTemporaryFiles(sessionContext);
+                    }
+                    finally
+                    {
+                        ConcretizationDevice(sessionContext.Device).FreezeEvents = oldFreezeEvents;
+                    }
                 });
             }
             catch (PosControlException e)
@@ -2466,7 +2475,7 @@ namespace TorteRo.CashChanger
                             try
                             {
                                 string bin = (string)e.Object;
-                                string asciiStr = ConvertARTSBinaryToString(
+                                string asciiStr = ConvertStringToARTSBinary(
                                     sessionContext.IsLegacySO,
                                     sessionContext.CodePageConversion,
                                     bin);
@@ -2479,7 +2488,7 @@ namespace TorteRo.CashChanger
                                     e.Data,
                                     asciiStr);
                                 e.Data = response.Data;
-                                e.Object = ConvertStringToARTSBinary(
+                                e.Object = ConvertARTSBinaryToString(
                                     sessionContext.IsLegacySO,
                                     sessionContext.CodePageConversion,
                                     (string)response.Obj);
