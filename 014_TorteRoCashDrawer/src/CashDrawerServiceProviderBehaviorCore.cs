@@ -811,6 +811,9 @@ namespace TorteRo.CashDrawer
                         catch (PosControlException)
                         {
                         }
+                        catch (FaultException<UnifiedPOS.CashDrawer.V1_4.UposException>)
+                        {
+                        }
                     }
                 }
 
@@ -1121,8 +1124,7 @@ namespace TorteRo.CashDrawer
                     {
                         // FreezeEvents is forced on before Release so that no new event handler
                         // starts while the claim is dropped. The caller's own setting is put back
-                        // afterwards. If Release throws, the restore line is skipped and events
-                        // stay frozen.
+                        // afterwards, even when Release throws.
                         bool save_FreezeEvents = ConcretizationDevice(sessionContext.Device).FreezeEvents;
                         ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
 
@@ -1130,10 +1132,15 @@ namespace TorteRo.CashDrawer
                         // Release. A handler can still be calling the client or waiting for
                         // SetEventResponse.
                         WaitForEventHandlerReturned(sessionContext);
-                        ConcretizationDevice(sessionContext.Device).Release();
-                        DeleteAsyncTemporaryFiles(sessionContext);
-
-                        ConcretizationDevice(sessionContext.Device).FreezeEvents = save_FreezeEvents;
+                        try
+                        {
+                            ConcretizationDevice(sessionContext.Device).Release();
+                            DeleteAsyncTemporaryFiles(sessionContext);
+                        }
+                        finally
+                        {
+                            ConcretizationDevice(sessionContext.Device).FreezeEvents = save_FreezeEvents;
+                        }
                     });
             }
             catch (PosControlException e)
@@ -1596,7 +1603,7 @@ namespace TorteRo.CashDrawer
                                 {
                                     tryAgain = false;
                                     string str = (string)e.Object;
-                                    string deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                                    string deviceObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 
                                     UnifiedPOS.CashDrawerEvents.V1_4.DirectIOData res =
                                         eventPort.DirectIOEvent(
@@ -1611,7 +1618,7 @@ namespace TorteRo.CashDrawer
                                     // The client's DirectIO result is written back into the event
                                     // args. The device sees the reply once this handler returns.
                                     e.Data = res.Data;
-                                    e.Object = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)res.Obj);
+                                    e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)res.Obj);
                                 }
                                 catch (Exception ex)
                                 {
