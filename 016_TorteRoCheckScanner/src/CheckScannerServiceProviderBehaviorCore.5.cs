@@ -336,13 +336,14 @@ namespace TorteRo.CheckScanner
                             UnifiedPOS.CheckScannerEvents.V1_4.CheckScannerEvent consumerEventPort = ConcretizationConsumerEventPort(sessionContext.ConsumerEventPort);
 
                             var networkTimeOut = false;
-                            // The loop repeats only while networkTimeOut is true, and nothing
-                            // inside it sets the flag back to false. A timeout or unreachable
-                            // endpoint keeps delivery going, and a closed session ends it.
+                            // The loop repeats only while networkTimeOut is true; each attempt
+                            // clears it first. A timeout or unreachable endpoint keeps delivery
+                            // going, and a closed session ends it.
                             do
                             {
                                 try
                                 {
+                                    networkTimeOut = false;
                                     if (sessionContext.EventRequestProperties != null)
                                     {
                                         Microsoft.PointOfService.CheckScanner device = ConcretizationDevice(sessionContext.Device);
@@ -482,6 +483,7 @@ namespace TorteRo.CheckScanner
                             {
                                 try
                                 {
+                                    networkTimeOut = false;
                                     // The event object must be a string, because it is converted
                                     // to ARTS binary for the wire using the session's legacy and
                                     // code page settings.
@@ -577,6 +579,7 @@ namespace TorteRo.CheckScanner
                             {
                                 try
                                 {
+                                    networkTimeOut = false;
                                     // Error code, locus and response are mapped between the event
                                     // contract's enums and Microsoft.PointOfService through
                                     // EventConvert. The client's chosen response replaces
@@ -751,6 +754,7 @@ namespace TorteRo.CheckScanner
                             {
                                 try
                                 {
+                                    networkTimeOut = false;
                                     consumerEventPort.StatusUpdateEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.Status);
                                 }
                                 catch (Exception e2)
