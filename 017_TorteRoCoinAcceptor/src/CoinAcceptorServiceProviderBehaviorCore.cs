@@ -1137,6 +1137,9 @@ namespace TorteRo.CoinAcceptor
                         catch (PosControlException)
                         {
                         }
+                        catch (FaultException<UposException>)
+                        {
+                        }
                     }
                 }
                 while (restart);
@@ -1547,9 +1550,15 @@ namespace TorteRo.CoinAcceptor
                     bool oldFreezeEvents = ConcretizationDevice(sessionContext.Device).FreezeEvents;
                     ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
                     WaitForEventHandlerReturned(sessionContext);
-                    ConcretizationDevice(sessionContext.Device).Release();
-                    DeleteAsyncTemporaryFiles(sessionContext);
-                    ConcretizationDevice(sessionContext.Device).FreezeEvents = oldFreezeEvents;
+                    try
+                    {
+                        ConcretizationDevice(sessionContext.Device).Release();
+                        DeleteAsyncTemporaryFiles(sessionContext);
+                    }
+                    finally
+                    {
+                        ConcretizationDevice(sessionContext.Device).FreezeEvents = oldFreezeEvents;
+                    }
                 });
             }
             catch (PosControlException e)
@@ -1912,7 +1921,7 @@ namespace TorteRo.CoinAcceptor
                             try
                             {
                                 string bin = (string)e.Object;
-                                string asciiStr = ConvertARTSBinaryToString(
+                                string asciiStr = ConvertStringToARTSBinary(
                                     sessionContext.IsLegacySO,
                                     sessionContext.CodePageConversion,
                                     bin);
@@ -1925,7 +1934,7 @@ namespace TorteRo.CoinAcceptor
                                     e.Data,
                                     asciiStr);
                                 e.Data = response.Data;
-                                e.Object = ConvertStringToARTSBinary(
+                                e.Object = ConvertARTSBinaryToString(
                                     sessionContext.IsLegacySO,
                                     sessionContext.CodePageConversion,
                                     (string)response.Obj);
