@@ -704,6 +704,9 @@ namespace TorteRo.CoinDispenser
                         catch (PosControlException)
                         {
                         }
+                        catch (FaultException<UposException>)
+                        {
+                        }
                     }
                 }
                 while (restart);
@@ -1044,9 +1047,15 @@ namespace TorteRo.CoinDispenser
                     bool oldFreezeEvents = ConcretizationDevice(sessionContext.Device).FreezeEvents;
                     ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
                     WaitForEventHandlerReturned(sessionContext);
-                    ConcretizationDevice(sessionContext.Device).Release();
-                    DeleteAsyncTemporaryFiles(sessionContext);
-                    ConcretizationDevice(sessionContext.Device).FreezeEvents = oldFreezeEvents;
+                    try
+                    {
+                        ConcretizationDevice(sessionContext.Device).Release();
+                        DeleteAsyncTemporaryFiles(sessionContext);
+                    }
+                    finally
+                    {
+                        ConcretizationDevice(sessionContext.Device).FreezeEvents = oldFreezeEvents;
+                    }
                 });
             }
             catch (PosControlException e)
@@ -1403,7 +1412,7 @@ namespace TorteRo.CoinDispenser
                             try
                             {
                                 string bin = (string)e.Object;
-                                string asciiStr = ConvertARTSBinaryToString(
+                                string asciiStr = ConvertStringToARTSBinary(
                                     sessionContext.IsLegacySO,
                                     sessionContext.CodePageConversion,
                                     bin);
@@ -1416,7 +1425,7 @@ namespace TorteRo.CoinDispenser
                                     e.Data,
                                     asciiStr);
                                 e.Data = response.Data;
-                                e.Object = ConvertStringToARTSBinary(
+                                e.Object = ConvertARTSBinaryToString(
                                     sessionContext.IsLegacySO,
                                     sessionContext.CodePageConversion,
                                     (string)response.Obj);
