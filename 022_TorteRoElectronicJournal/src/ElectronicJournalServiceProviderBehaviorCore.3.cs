@@ -300,6 +300,7 @@ namespace TorteRo.ElectronicJournal
 							break;
 						} catch(PosControlException) {
 							// Ignore
+						} catch(FaultException<UnifiedPOS.ElectronicJournal.V1_4.UposException>) {
 						}
 					}
 				}
