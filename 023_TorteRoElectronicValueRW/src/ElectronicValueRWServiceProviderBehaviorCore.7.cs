@@ -303,6 +303,9 @@ namespace TorteRo.ElectronicValueRW
                         catch (PosControlException)
                         {
                         }
+                        catch (FaultException<UnifiedPOS.ElectronicValueRW.V1_4.UposException>)
+                        {
+                        }
                     }
                 }
 
@@ -756,8 +759,7 @@ namespace TorteRo.ElectronicValueRW
                     {
                         // FreezeEvents is forced on before Release so that no new event handler
                         // starts while the claim is dropped. The caller's own setting is put back
-                        // afterwards. If Release throws, the restore line is skipped and events
-                        // stay frozen.
+                        // afterwards, also when Release throws.
                         bool save_FreezeEvents = ConcretizationDevice(sessionContext.Device).FreezeEvents;
                         ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
 
@@ -765,10 +767,15 @@ namespace TorteRo.ElectronicValueRW
                         // Release. A handler can still be calling the client or waiting for
                         // SetEventResponse.
                         WaitForEventHandlerReturned(sessionContext);
-                        ConcretizationDevice(sessionContext.Device).Release();
-                        DeleteAsyncTemporaryFiles(sessionContext);
-
-                        ConcretizationDevice(sessionContext.Device).FreezeEvents = save_FreezeEvents;
+                        try
+                        {
+                            ConcretizationDevice(sessionContext.Device).Release();
+                            DeleteAsyncTemporaryFiles(sessionContext);
+                        }
+                        finally
+                        {
+                            ConcretizationDevice(sessionContext.Device).FreezeEvents = save_FreezeEvents;
+                        }
                     });
             }
             catch (PosControlException e)
@@ -1256,7 +1263,7 @@ namespace TorteRo.ElectronicValueRW
                                 try
                                 {
                                     string str = (string)e.Object;
-                                    string deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                                    string deviceObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 
                                     UnifiedPOS.ElectronicValueRWEvents.V1_4.DirectIOData res =
                                         eventPort.DirectIOEvent(
@@ -1271,7 +1278,7 @@ namespace TorteRo.ElectronicValueRW
                                     // The client's DirectIO result is written back into the event
                                     // args. The device sees the reply once this handler returns.
                                     e.Data = res.Data;
-                                    e.Object = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)res.Obj);
+                                    e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)res.Obj);
                                 }
                                 catch (Exception ex)
                                 {
