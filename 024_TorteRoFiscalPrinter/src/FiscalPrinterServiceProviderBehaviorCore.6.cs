@@ -173,6 +173,10 @@ namespace TorteRo.FiscalPrinter
             {
               continue;
             }
+            catch (FaultException<UnifiedPOS.FiscalPrinter.V1_4.UposException>)
+            {
+              continue;
+            }
           }
         } while (__TryAgain);
         return __ClaimedConsumerID != null ? EncryptConsumerID(__ClaimedConsumerID) : null;
