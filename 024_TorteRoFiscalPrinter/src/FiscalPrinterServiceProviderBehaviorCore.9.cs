@@ -672,14 +672,19 @@ namespace TorteRo.FiscalPrinter
                     // Waits for event handlers still running before the release.
                     WaitForEventHandlerReturned(context);
 
-                    ddev.Release();
+                    try
+                    {
+                        ddev.Release();
 
-                    // Deletes the temporary files of asynchronous output after Release.
-                    DeleteAsyncTemporaryFiles(context);
-
-                    // Restores the value saved above rather than forcing false, so a consumer that
-                    // had events frozen keeps them frozen.
-                    ddev.FreezeEvents = backup;
+                        // Deletes the temporary files of asynchronous output after Release.
+                        DeleteAsyncTemporaryFiles(context);
+                    }
+                    finally
+                    {
+                        // Restores the value saved above rather than forcing false, so a consumer that
+                        // had events frozen keeps them frozen.
+                        ddev.FreezeEvents = backup;
+                    }
                 });
             }
             catch (Microsoft.PointOfService.PosControlException posex)
