@@ -935,6 +935,9 @@ namespace TorteRo.HardTotals
                         catch (PosControlException)
                         {
                         }
+                        catch (FaultException<UnifiedPOS.HardTotals.V1_4.UposException>)
+                        {
+                        }
                     }
                 }
 
@@ -1245,8 +1248,7 @@ namespace TorteRo.HardTotals
                     {
                         // FreezeEvents is forced on before Release so that no new event handler
                         // starts while the claim is dropped. The caller's own setting is put back
-                        // afterwards. If Release throws, the restore line is skipped and events
-                        // stay frozen.
+                        // afterwards, even when Release throws.
                         bool save_FreezeEvents = ConcretizationDevice(sessionContext.Device).FreezeEvents;
                         ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
 
@@ -1254,10 +1256,15 @@ namespace TorteRo.HardTotals
                         // Release. A handler can still be calling the client or waiting for
                         // SetEventResponse.
                         WaitForEventHandlerReturned(sessionContext);
-                        ConcretizationDevice(sessionContext.Device).Release();
-                        DeleteAsyncTemporaryFiles(sessionContext);
-
-                        ConcretizationDevice(sessionContext.Device).FreezeEvents = save_FreezeEvents;
+                        try
+                        {
+                            ConcretizationDevice(sessionContext.Device).Release();
+                            DeleteAsyncTemporaryFiles(sessionContext);
+                        }
+                        finally
+                        {
+                            ConcretizationDevice(sessionContext.Device).FreezeEvents = save_FreezeEvents;
+                        }
                     });
             }
             catch (PosControlException e)
@@ -2032,8 +2039,9 @@ namespace TorteRo.HardTotals
                             {
                                 try
                                 {
+                                    tryAgain = false;
                                     string str = (string)e.Object;
-                                    string deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                                    string deviceObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 
                                     UnifiedPOS.HardTotalsEvents.V1_4.DirectIOData res =
                                         eventPort.DirectIOEvent(
@@ -2048,7 +2056,7 @@ namespace TorteRo.HardTotals
                                     // The client's DirectIO result is written back into the event
                                     // args. The device sees the reply once this handler returns.
                                     e.Data = res.Data;
-                                    e.Object = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)res.Obj);
+                                    e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)res.Obj);
                                 }
                                 catch (Exception ex)
                                 {
@@ -2138,6 +2146,7 @@ namespace TorteRo.HardTotals
                             {
                                 try
                                 {
+                                    tryAgain = false;
                                     eventPort.StatusUpdateEvent(
                                             sessionContext.ConsumerID,
                                             sessionContext.Device.ToString(),
