@@ -1078,6 +1078,9 @@ namespace TorteRo.IndividualRecognition
                         catch (PosControlException)
                         {
                         }
+                        catch (FaultException<UnifiedPOS.IndividualRecognition.V1_4.UposException>)
+                        {
+                        }
                     }
                 }
 
@@ -1446,8 +1449,7 @@ namespace TorteRo.IndividualRecognition
                     {
                         // FreezeEvents is forced on before Release so that no new event handler
                         // starts while the claim is dropped. The caller's own setting is put back
-                        // afterwards. If Release throws, the restore line is skipped and events
-                        // stay frozen.
+                        // afterwards, even when Release throws.
                         bool save_FreezeEvents = ConcretizationDevice(sessionContext.Device).FreezeEvents;
                         ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
 
@@ -1455,10 +1457,15 @@ namespace TorteRo.IndividualRecognition
                         // Release. A handler can still be calling the client or waiting for
                         // SetEventResponse.
                         WaitForEventHandlerReturned(sessionContext);
-                        ConcretizationDevice(sessionContext.Device).Release();
-                        DeleteAsyncTemporaryFiles(sessionContext);
-
-                        ConcretizationDevice(sessionContext.Device).FreezeEvents = save_FreezeEvents;
+                        try
+                        {
+                            ConcretizationDevice(sessionContext.Device).Release();
+                            DeleteAsyncTemporaryFiles(sessionContext);
+                        }
+                        finally
+                        {
+                            ConcretizationDevice(sessionContext.Device).FreezeEvents = save_FreezeEvents;
+                        }
                     });
             }
             catch (PosControlException e)
@@ -1797,6 +1804,7 @@ namespace TorteRo.IndividualRecognition
                             {
                                 try
                                 {
+                                    tryAgain = false;
                                     // When event request properties were set, the client gets a
                                     // DataContainedEvent carrying those property values. Its reply
                                     // can ask for ClearInputProperties and for DataEventEnabled to
@@ -1943,8 +1951,9 @@ namespace TorteRo.IndividualRecognition
                             {
                                 try
                                 {
+                                    tryAgain = false;
                                     string str = (string)e.Object;
-                                    string deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                                    string deviceObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 
                                     UnifiedPOS.IndividualRecognitionEvents.V1_4.DirectIOData res =
                                         eventPort.DirectIOEvent(
@@ -1959,7 +1968,7 @@ namespace TorteRo.IndividualRecognition
                                     // The client's DirectIO result is written back into the event
                                     // args. The device sees the reply once this handler returns.
                                     e.Data = res.Data;
-                                    e.Object = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)res.Obj);
+                                    e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)res.Obj);
                                 }
                                 catch (Exception ex)
                                 {
@@ -2039,6 +2048,7 @@ namespace TorteRo.IndividualRecognition
                             {
                                 try
                                 {
+                                    tryAgain = false;
                                     UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorResponse res =
                                         eventPort.ErrorEvent(
                                             sessionContext.ConsumerID,
@@ -2144,6 +2154,7 @@ namespace TorteRo.IndividualRecognition
                             {
                                 try
                                 {
+                                    tryAgain = false;
                                     eventPort.StatusUpdateEvent(
                                             sessionContext.ConsumerID,
                                             sessionContext.Device.ToString(),
