@@ -904,6 +904,9 @@ namespace TorteRo.ItemDispenser
                         catch (PosControlException)
                         {
                         }
+                        catch (FaultException<UnifiedPOS.ItemDispenser.V1_4.UposException>)
+                        {
+                        }
                     }
                 }
 
@@ -1214,8 +1217,7 @@ namespace TorteRo.ItemDispenser
                     {
                         // FreezeEvents is forced on before Release so that no new event handler
                         // starts while the claim is dropped. The caller's own setting is put back
-                        // afterwards. If Release throws, the restore line is skipped and events
-                        // stay frozen.
+                        // afterwards, even when Release throws.
                         bool save_FreezeEvents = ConcretizationDevice(sessionContext.Device).FreezeEvents;
                         ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
 
@@ -1223,10 +1225,15 @@ namespace TorteRo.ItemDispenser
                         // Release. A handler can still be calling the client or waiting for
                         // SetEventResponse.
                         WaitForEventHandlerReturned(sessionContext);
-                        ConcretizationDevice(sessionContext.Device).Release();
-                        DeleteAsyncTemporaryFiles(sessionContext);
-
-                        ConcretizationDevice(sessionContext.Device).FreezeEvents = save_FreezeEvents;
+                        try
+                        {
+                            ConcretizationDevice(sessionContext.Device).Release();
+                            DeleteAsyncTemporaryFiles(sessionContext);
+                        }
+                        finally
+                        {
+                            ConcretizationDevice(sessionContext.Device).FreezeEvents = save_FreezeEvents;
+                        }
                     });
             }
             catch (PosControlException e)
@@ -1727,7 +1734,7 @@ namespace TorteRo.ItemDispenser
                                 {
                                     tryAgain = false;
                                     string str = (string)e.Object;
-                                    string deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                                    string deviceObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 
                                     UnifiedPOS.ItemDispenserEvents.V1_4.DirectIOData res =
                                         eventPort.DirectIOEvent(
@@ -1742,7 +1749,7 @@ namespace TorteRo.ItemDispenser
                                     // The client's DirectIO result is written back into the event
                                     // args. The device sees the reply once this handler returns.
                                     e.Data = res.Data;
-                                    e.Object = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)res.Obj);
+                                    e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)res.Obj);
                                 }
                                 catch (Exception ex)
                                 {
