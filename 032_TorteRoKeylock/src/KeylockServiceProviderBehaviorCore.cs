@@ -873,6 +873,9 @@ public class KeylockServiceProviderBehaviorCore : ServiceProviderBehavior, Unifi
                     catch (PosControlException) {
                         // NOP
                     }
+                    catch (FaultException<UnifiedPOS.Keylock.V1_4.UposException>) {
+                        // NOP
+                    }
                 }
             } while (restartEnumeration);
 
@@ -1181,10 +1184,14 @@ public class KeylockServiceProviderBehaviorCore : ServiceProviderBehavior, Unifi
                     // runs against a device that is being released.
                     this.ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
                     this.WaitForEventHandlerReturned(sessionContext);
-                    this.ConcretizationDevice(sessionContext.Device).Release();
-                    this.DeleteAsyncTemporaryFiles(sessionContext);
-                    // restore to state which it was in.
-                    this.ConcretizationDevice(sessionContext.Device).FreezeEvents = saveFreezeEvents;
+                    try {
+                        this.ConcretizationDevice(sessionContext.Device).Release();
+                        this.DeleteAsyncTemporaryFiles(sessionContext);
+                    }
+                    finally {
+                        // restore to state which it was in.
+                        this.ConcretizationDevice(sessionContext.Device).FreezeEvents = saveFreezeEvents;
+                    }
                 }));
         }
         catch (PosControlException e) {
@@ -1557,13 +1564,14 @@ public class KeylockServiceProviderBehaviorCore : ServiceProviderBehavior, Unifi
                         bool retry = false;
                         do {
                             try {
+                                retry = false;
                                 var inString = (string)e.Object;
-                                var outString = this.ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, inString);
+                                var outString = this.ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, inString);
                                 // The client's DirectIO reply is copied back into the event args
                                 // below, so the device sees the values the client returned.
                                 var resultValue = eventPort.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, outString);
                                 e.Data = resultValue.Data;
-                                e.Object = this.ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)resultValue.Obj);
+                                e.Object = this.ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)resultValue.Obj);
                             }
                             catch (Exception ex) {
                                 // Only network timeouts and unreachable endpoints are retried, and
@@ -1769,6 +1777,7 @@ public class KeylockServiceProviderBehaviorCore : ServiceProviderBehavior, Unifi
                         bool retry = false;
                         do {
                             try {
+                                retry = false;
                                 eventPort.StatusUpdateEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.Status);
                             }
                             catch (Exception ex) {
