@@ -650,6 +650,10 @@ namespace TorteRo.LineDisplay
                         {
                             //ClaimしているConsumerIDを探すだけなのでスルー
                         }
+                        catch (FaultException<UposException>)
+                        {
+                            //ClaimしているConsumerIDを探すだけなのでスルー
+                        }
                     }
                 }
                 // Only the encrypted form of the consumer id ever leaves this method.
