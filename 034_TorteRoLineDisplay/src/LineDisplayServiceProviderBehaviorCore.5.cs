@@ -422,8 +422,8 @@ namespace TorteRo.LineDisplay
                     {
                         // FreezeEvents is saved and set to true so that no device events fire
                         // while the temporary files are removed and the claim is dropped. The
-                        // saved value is written back only after Release and DeleteAsyncTemporaryFiles have
-                        // both completed.
+                        // saved value is written back after Release and DeleteAsyncTemporaryFiles, also
+                        // when one of them throws.
                         bool dFreezeEvents = ConcretizationDevice(sessionContext.Device).FreezeEvents;
                         ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
 
@@ -432,14 +432,18 @@ namespace TorteRo.LineDisplay
 
                         Microsoft.PointOfService.LineDisplay device =
                             ConcretizationDevice(sessionContext.Device);
-                        device.Release();
+                        try
+                        {
+                            device.Release();
 
-                        // 一時ファイル情報初期化
-                        DeleteAsyncTemporaryFiles(sessionContext);
-
-                        // This restores the caller's FreezeEvents value. It is reached only when
-                        // every earlier step in this lambda succeeds.
-                        ConcretizationDevice(sessionContext.Device).FreezeEvents = dFreezeEvents;
+                            // 一時ファイル情報初期化
+                            DeleteAsyncTemporaryFiles(sessionContext);
+                        }
+                        finally
+                        {
+                            // This restores the caller's FreezeEvents value.
+                            ConcretizationDevice(sessionContext.Device).FreezeEvents = dFreezeEvents;
+                        }
                     }));
             }
             catch (PosControlException e)
