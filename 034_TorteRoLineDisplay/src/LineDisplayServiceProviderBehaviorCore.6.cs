@@ -201,6 +201,7 @@ namespace TorteRo.LineDisplay
                             {
                                 try
                                 {
+                                    retryOn = false;
                                     string temp = (string)e.Object;
                                     // The event object goes out as ARTS binary and the consumer's
                                     // reply is converted back, both with the session's legacy and
@@ -460,6 +461,7 @@ namespace TorteRo.LineDisplay
                             {
                                 try
                                 {
+                                    retryOn = false;
                                     consumerEventPort.StatusUpdateEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.Status);
                                 }
                                 catch (Exception ex)
