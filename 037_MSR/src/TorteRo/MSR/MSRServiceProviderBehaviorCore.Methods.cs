@@ -354,15 +354,20 @@ namespace TorteRo.MSR
                     ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
 
                     // Running event handlers are waited out before Release, and the temporary
-                    // files are deleted after it. If Release throws, the deletion and the
-                    // FreezeEvents restore on the following lines do not run.
+                    // files are deleted after it. If Release throws, the deletion does not run,
+                    // but the FreezeEvents restore still does.
                     WaitForEventHandlerReturned(sessionContext);
 
-                    ConcretizationDevice(sessionContext.Device).Release();
+                    try
+                    {
+                        ConcretizationDevice(sessionContext.Device).Release();
 
-                    DeleteAsyncTemporaryFiles(sessionContext);
-
-                    ConcretizationDevice(sessionContext.Device).FreezeEvents = save_freezeEvents;
+                        DeleteAsyncTemporaryFiles(sessionContext);
+                    }
+                    finally
+                    {
+                        ConcretizationDevice(sessionContext.Device).FreezeEvents = save_freezeEvents;
+                    }
                 }));
             }
             catch (Microsoft.PointOfService.PosControlException ex)
