@@ -2085,6 +2085,7 @@ namespace TorteRo.PINPad
                             break;
                         }
                         catch (Microsoft.PointOfService.PosControlException) { }
+                        catch (FaultException<UnifiedPOS.PINPad.V1_4.UposException>) { }
                     }
                     if (!restartEnumeration)
                     {
@@ -2681,14 +2682,20 @@ namespace TorteRo.PINPad
                     var freezeEvents = ConcretizationDevice(sessionContext.Device).FreezeEvents;
                     // Events are frozen and running handlers are allowed to finish before Release,
                     // so no event is delivered halfway through releasing the claim. The saved
-                    // value is restored at the end only if every step succeeds.
+                    // value is restored at the end even if Release fails.
                     ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
                     WaitForEventHandlerReturned(sessionContext);
-                    ConcretizationDevice(sessionContext.Device).Release();
-                    // Temporary firmware files from earlier compare or update calls are deleted
-                    // once the claim is given up.
-                    DeleteAsyncTemporaryFiles(sessionContext);
-                    ConcretizationDevice(sessionContext.Device).FreezeEvents = freezeEvents;
+                    try
+                    {
+                        ConcretizationDevice(sessionContext.Device).Release();
+                        // Temporary firmware files from earlier compare or update calls are deleted
+                        // once the claim is given up.
+                        DeleteAsyncTemporaryFiles(sessionContext);
+                    }
+                    finally
+                    {
+                        ConcretizationDevice(sessionContext.Device).FreezeEvents = freezeEvents;
+                    }
                 });
             }
             catch (Microsoft.PointOfService.PosControlException ex)
@@ -3033,6 +3040,7 @@ namespace TorteRo.PINPad
                                 // attempt.
                                 do
                                 {
+                                    IsCommunicationFailed = false;
                                     try
                                     {
                                         // When event request properties are set, the named device
@@ -3162,10 +3170,11 @@ namespace TorteRo.PINPad
                                 var IsCommunicationFailed = false;
                                 do
                                 {
+                                    IsCommunicationFailed = false;
                                     try
                                     {
                                         var data = (string)e.Object;
-                                        var _obj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, data);
+                                        var _obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, data);
                                         var result = consumerEventPort.DirectIOEvent(
                                                                     sessionContext.ConsumerID, sessionContext.Device.ToString(),
                                                                     e.EventId, e.TimeStamp, e.EventNumber, 
@@ -3173,7 +3182,7 @@ namespace TorteRo.PINPad
                                         // The client's Data and Obj are written back into the
                                         // event args, so the device sees the client's reply.
                                         e.Data = result.Data;
-                                        e.Object = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)result.Obj);
+                                        e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)result.Obj);
                                     }
                                     catch (Exception ex)
                                     {
@@ -3252,6 +3261,7 @@ namespace TorteRo.PINPad
                                 var IsCommunicationFailed = false;
                                 do
                                 {
+                                    IsCommunicationFailed = false;
                                     try
                                     {
                                         var result = consumerEventPort.ErrorEvent(
@@ -3427,6 +3437,7 @@ namespace TorteRo.PINPad
                                 var IsCommunicationFailed = false;
                                 do
                                 {
+                                    IsCommunicationFailed = false;
                                     try
                                     {
                                         consumerEventPort.StatusUpdateEvent(
