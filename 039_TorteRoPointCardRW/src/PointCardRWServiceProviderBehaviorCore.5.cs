@@ -73,6 +73,9 @@ namespace TorteRo.PointCardRW
                         {
                             // noop
                         }
+                        catch (FaultException<UposException>)
+                        {
+                        }
                     }
                     if (restart) continue;
                     break;
@@ -203,6 +206,7 @@ namespace TorteRo.PointCardRW
                         // Any failure disposes the half-created device, so a failed open leaves no
                         // device behind on the session.
                         DisposeDevice(session);
+                        session.Device = null;
                         // Rethrowing with "throw e" resets the stack trace. A PosControlException
                         // still reaches the fault mapping below.
                         throw e;
@@ -727,15 +731,21 @@ namespace TorteRo.PointCardRW
                     // release.
                     var FreezeEvents = ConcretizationDevice(session.Device).FreezeEvents;
                     // Events are frozen while resources are released, so device events are not
-                    // delivered in the middle of the release sequence. If any step below throws,
-                    // the restore on the last line is skipped and the device is left frozen.
+                    // delivered in the middle of the release sequence. The saved value is put
+                    // back even if Release throws.
                     ConcretizationDevice(session.Device).FreezeEvents = true;
                     // Runs before the device's own Release, while the claim is still held.
                     WaitForEventHandlerReturned(session);
-                    ConcretizationDevice(session.Device).Release();
-                    // Runs only after the device has released its claim.
-                    DeleteAsyncTemporaryFiles(session);
-                    ConcretizationDevice(session.Device).FreezeEvents = FreezeEvents;
+                    try
+                    {
+                        ConcretizationDevice(session.Device).Release();
+                        // Runs only after the device has released its claim.
+                        DeleteAsyncTemporaryFiles(session);
+                    }
+                    finally
+                    {
+                        ConcretizationDevice(session.Device).FreezeEvents = FreezeEvents;
+                    }
                 });
             }
             catch (PosControlException exception)
