@@ -614,6 +614,8 @@ namespace TorteRo.RemoteOrderDisplay
                         }
                         catch (Microsoft.PointOfService.PosControlException)
                         {}
+                        catch (System.ServiceModel.FaultException<UposException>)
+                        {}
                     }
                 }
 
