@@ -100,11 +100,17 @@ namespace TorteRo.RemoteOrderDisplay
                     // Pending event waits are cancelled before Release, so a handler blocked on a
                     // client reply does not keep the release waiting.
                     WaitForEventHandlerReturned(sessionContext);
-                    ConcretizationDevice(sessionContext.Device).Release();
-                    DeleteAsyncTemporaryFiles(sessionContext);
-                    // The earlier FreezeEvents value is only put back if Release and the
-                    // after-release step succeed. If either throws, the events stay frozen.
-                    ConcretizationDevice(sessionContext.Device).FreezeEvents = freezeEvents;
+                    try
+                    {
+                        ConcretizationDevice(sessionContext.Device).Release();
+                        DeleteAsyncTemporaryFiles(sessionContext);
+                    }
+                    finally
+                    {
+                        // The earlier FreezeEvents value is put back even if Release or the
+                        // after-release step throws.
+                        ConcretizationDevice(sessionContext.Device).FreezeEvents = freezeEvents;
+                    }
                 });
             }
             catch (Microsoft.PointOfService.PosControlException e)
@@ -421,6 +427,7 @@ namespace TorteRo.RemoteOrderDisplay
                         // thread busy for as long as the client stays unreachable.
                         do
                         {
+                            retryEvent = false;
                             try
                             {
                                 // When the client asked for named properties, the data event
@@ -564,6 +571,7 @@ namespace TorteRo.RemoteOrderDisplay
 
                         do
                         {
+                            retryEvent = false;
                             try
                             {
                                 // Object is cast to string, so a non-string Object makes the cast
@@ -669,6 +677,7 @@ namespace TorteRo.RemoteOrderDisplay
 
                         do
                         {
+                            retryEvent = false;
                             try
                             {
                                 UnifiedPOS.RemoteOrderDisplayEvents.V1_4.ErrorResponse uposEventResponse = uposConsumerEvent.ErrorEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(),
@@ -770,6 +779,7 @@ namespace TorteRo.RemoteOrderDisplay
 
                         do
                         {
+                            retryEvent = false;
                             try
                             {
                                 uposConsumerEvent.OutputCompleteEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(),
