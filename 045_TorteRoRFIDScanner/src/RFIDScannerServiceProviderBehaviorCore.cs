@@ -1193,6 +1193,8 @@ namespace TorteRo.RFIDScanner
 						{ retry = true; break; }
 						catch (Microsoft.PointOfService.PosControlException)
 						{ continue; }
+						catch (FaultException<UPOS.UposException>)
+						{ continue; }
 					}
 				} while (retry);
 				return (claimedConsumerID != null) ? this.EncryptConsumerID(claimedConsumerID) : null;
@@ -1762,9 +1764,15 @@ namespace TorteRo.RFIDScanner
 					bool bakFreezeEvents = ConcretizationDevice(sessionContext.Device).FreezeEvents;
 					ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
 					WaitForEventHandlerReturned(sessionContext);
-					ConcretizationDevice(sessionContext.Device).Release();
-					DeleteAsyncTemporaryFiles(sessionContext);
-					ConcretizationDevice(sessionContext.Device).FreezeEvents = bakFreezeEvents;
+					try
+					{
+						ConcretizationDevice(sessionContext.Device).Release();
+						DeleteAsyncTemporaryFiles(sessionContext);
+					}
+					finally
+					{
+						ConcretizationDevice(sessionContext.Device).FreezeEvents = bakFreezeEvents;
+					}
 				});
 			}
 			catch (PosControlException pce)
@@ -2091,10 +2099,10 @@ namespace TorteRo.RFIDScanner
 							try
 							{
 								string tmpSource = (string)e.Object;
-								string ConvertSource = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, tmpSource);
+								string ConvertSource = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, tmpSource);
 								UnifiedPOS.RFIDScannerEvents.V1_4.DirectIOData response = ep.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, ConvertSource);
 								e.Data = response.Data;
-								e.Object = (object)ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)response.Obj);
+								e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)response.Obj);
 							}
 							catch (Exception ex)
 							{
