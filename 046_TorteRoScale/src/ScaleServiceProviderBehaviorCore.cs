@@ -1722,6 +1722,7 @@ namespace TorteRo.Scale
                         catch (KeyNotFoundException) { }
                         catch (InvalidOperationException) { restart = true; break; }
                         catch (PosControlException) { }
+                        catch (FaultException<UposException>) { }
                     }
                 } while (restart);
 
@@ -2105,9 +2106,15 @@ namespace TorteRo.Scale
                     bool temp = ConcretizationDevice(sessionContext.Device).FreezeEvents;
                     ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
                     WaitForEventHandlerReturned(sessionContext);
-                    ConcretizationDevice(sessionContext.Device).Release();
-                    DeleteAsyncTemporaryFiles(sessionContext);
-                    ConcretizationDevice(sessionContext.Device).FreezeEvents = temp;
+                    try
+                    {
+                        ConcretizationDevice(sessionContext.Device).Release();
+                        DeleteAsyncTemporaryFiles(sessionContext);
+                    }
+                    finally
+                    {
+                        ConcretizationDevice(sessionContext.Device).FreezeEvents = temp;
+                    }
                 });
             }
             catch (PosControlException pe)
@@ -2573,14 +2580,14 @@ namespace TorteRo.Scale
                             {
                                 retry = false;
                                 string o = (string)e.Object;
-                                string obj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, o);
+                                string obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, o);
                                 UnifiedPOS.ScaleEvents.V1_4.DirectIOData directIOData = scaleEvent.DirectIOEvent(
                                     sessionContext.ConsumerID, sessionContext.Device.ToString(),
                                     e.EventId, e.TimeStamp, e.EventNumber, e.Data, obj);
                                 // The consumer's reply is written back into e, so the library sees
                                 // the updated Data and Object after this handler returns.
                                 e.Data = directIOData.Data;
-                                e.Object = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)(directIOData.Obj));
+                                e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)(directIOData.Obj));
                             }
                             catch (Exception ex)
                             {
