@@ -1417,6 +1417,9 @@ namespace TorteRo.SoundRecorder
                         catch (PosControlException)
                         {
                         }
+                        catch (FaultException<UnifiedPOS.SoundRecorder.V1_4.UposException>)
+                        {
+                        }
                     }
                 }
 
@@ -1841,8 +1844,7 @@ namespace TorteRo.SoundRecorder
                     {
                         // FreezeEvents is forced on before Release so that no new event handler
                         // starts while the claim is dropped. The caller's own setting is put back
-                        // afterwards. If Release throws, the restore line is skipped and events
-                        // stay frozen.
+                        // afterwards, also when Release throws.
                         bool save_FreezeEvents = ConcretizationDevice(sessionContext.Device).FreezeEvents;
                         ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
 
@@ -1850,10 +1852,15 @@ namespace TorteRo.SoundRecorder
                         // Release. A handler can still be calling the client or waiting for
                         // SetEventResponse.
                         WaitForEventHandlerReturned(sessionContext);
-                        ConcretizationDevice(sessionContext.Device).Release();
-                        DeleteAsyncTemporaryFiles(sessionContext);
-
-                        ConcretizationDevice(sessionContext.Device).FreezeEvents = save_FreezeEvents;
+                        try
+                        {
+                            ConcretizationDevice(sessionContext.Device).Release();
+                            DeleteAsyncTemporaryFiles(sessionContext);
+                        }
+                        finally
+                        {
+                            ConcretizationDevice(sessionContext.Device).FreezeEvents = save_FreezeEvents;
+                        }
                     });
             }
             catch (PosControlException e)
@@ -2190,6 +2197,7 @@ namespace TorteRo.SoundRecorder
                             bool tryAgain = false;
                             do
                             {
+                                tryAgain = false;
                                 try
                                 {
                                     eventPort.DataEvent(
@@ -2277,10 +2285,11 @@ namespace TorteRo.SoundRecorder
                             bool tryAgain = false;
                             do
                             {
+                                tryAgain = false;
                                 try
                                 {
                                     string str = (string)e.Object;
-                                    string deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                                    string deviceObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 
                                     UnifiedPOS.SoundRecorderEvents.V1_4.DirectIOData res =
                                         eventPort.DirectIOEvent(
@@ -2295,7 +2304,7 @@ namespace TorteRo.SoundRecorder
                                     // The client's DirectIO result is written back into the event
                                     // args. The device sees the reply once this handler returns.
                                     e.Data = res.Data;
-                                    e.Object = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)res.Obj);
+                                    e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)res.Obj);
                                 }
                                 catch (Exception ex)
                                 {
@@ -2373,6 +2382,7 @@ namespace TorteRo.SoundRecorder
                             bool tryAgain = false;
                             do
                             {
+                                tryAgain = false;
                                 try
                                 {
                                     UnifiedPOS.SoundRecorderEvents.V1_4.ErrorResponse res =
@@ -2546,6 +2556,7 @@ namespace TorteRo.SoundRecorder
                             bool tryAgain = false;
                             do
                             {
+                                tryAgain = false;
                                 try
                                 {
                                     eventPort.StatusUpdateEvent(
