@@ -1429,6 +1429,8 @@ namespace TorteRo.SpeechSynthesis
 						}
 						catch (PosControlException)
 						{ }
+						catch (FaultException<UposException>)
+						{ }
 					}
 				} while (restart);
 				if (claimedConsumerID != null)
@@ -1792,16 +1794,22 @@ namespace TorteRo.SpeechSynthesis
 					new WorkerThreadHolder.TargetMethod(
 					delegate()
 					{
-						// The current value is saved first. The restore below is not reached if
-						// Release or the file deletion throws, which leaves events frozen.
+						// The current value is saved first. The restore below is reached also if
+						// Release or the file deletion throws.
 						var freezeEvent = ConcretizationDevice(sessionContext.Device).FreezeEvents;
 						ConcretizationDevice(sessionContext.Device).FreezeEvents = true; //No exception
 						WaitForEventHandlerReturned(sessionContext);
-						ConcretizationDevice(sessionContext.Device).Release();
-						// Temporary firmware files added by CompareFirmwareVersion and
-						// UpdateFirmware are deleted once the claim is given up.
-						DeleteAsyncTemporaryFiles(sessionContext);
-						ConcretizationDevice(sessionContext.Device).FreezeEvents = freezeEvent; //No exception
+						try
+						{
+							ConcretizationDevice(sessionContext.Device).Release();
+							// Temporary firmware files added by CompareFirmwareVersion and
+							// UpdateFirmware are deleted once the claim is given up.
+							DeleteAsyncTemporaryFiles(sessionContext);
+						}
+						finally
+						{
+							ConcretizationDevice(sessionContext.Device).FreezeEvents = freezeEvent; //No exception
+						}
 					}
 					)
 				);
@@ -2342,17 +2350,18 @@ namespace TorteRo.SpeechSynthesis
 
 						do
 						{
+							isRetry = false;
 							try
 							{
 								// Obj travels to the client as a converted string, and the reply
 								// is converted back. Both directions use the session's IsLegacySO
 								// and CodePageConversion settings.
 								String str = (String)e.Object;
-								String objDataParam = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+								String objDataParam = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 								UnifiedPOS.SpeechSynthesisEvents.V1_4.DirectIOData result = consumerEventPort.DirectIOEvent(sessionContext.ConsumerID,
 									sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, objDataParam);
 								e.Data = result.Data;
-								e.Object = (Object)ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (String)result.Obj);
+								e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (String)result.Obj);
 							}
 							catch (Exception exception)
 							{
@@ -2432,6 +2441,7 @@ namespace TorteRo.SpeechSynthesis
 
 						do
 						{
+							isRetry = false;
 							try
 							{
 								// Code, locus and response are mapped through EventConvert. The
@@ -2517,6 +2527,7 @@ namespace TorteRo.SpeechSynthesis
 
 						do
 						{
+							isRetry = false;
 							try
 							{
 								consumerEventPort.OutputCompleteEvent(sessionContext.ConsumerID,
@@ -2585,6 +2596,7 @@ namespace TorteRo.SpeechSynthesis
 
 						do
 						{
+							isRetry = false;
 							try
 							{
 								consumerEventPort.StatusUpdateEvent(sessionContext.ConsumerID,
