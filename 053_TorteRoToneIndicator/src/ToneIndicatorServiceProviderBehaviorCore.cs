@@ -1442,6 +1442,9 @@ namespace TorteRo.ToneIndicator
                         catch (PosControlException)
                         {
                         }
+                        catch (FaultException<UnifiedPOS.ToneIndicator.V1_4.UposException>)
+                        {
+                        }
                     }
                 }
 
@@ -1838,8 +1841,7 @@ namespace TorteRo.ToneIndicator
                     {
                         // FreezeEvents is forced on before Release so that no new event handler
                         // starts while the claim is dropped. The caller's own setting is put back
-                        // afterwards. If Release throws, the restore line is skipped and events
-                        // stay frozen.
+                        // afterwards, also when Release throws.
                         bool save_FreezeEvents = ConcretizationDevice(sessionContext.Device).FreezeEvents;
                         ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
 
@@ -1847,10 +1849,15 @@ namespace TorteRo.ToneIndicator
                         // Release. A handler can still be calling the client or waiting for
                         // SetEventResponse.
                         WaitForEventHandlerReturned(sessionContext);
-                        ConcretizationDevice(sessionContext.Device).Release();
-                        DeleteAsyncTemporaryFiles(sessionContext);
-
-                        ConcretizationDevice(sessionContext.Device).FreezeEvents = save_FreezeEvents;
+                        try
+                        {
+                            ConcretizationDevice(sessionContext.Device).Release();
+                            DeleteAsyncTemporaryFiles(sessionContext);
+                        }
+                        finally
+                        {
+                            ConcretizationDevice(sessionContext.Device).FreezeEvents = save_FreezeEvents;
+                        }
                     });
             }
             catch (PosControlException e)
@@ -2188,10 +2195,11 @@ namespace TorteRo.ToneIndicator
                             bool tryAgain = false;
                             do
                             {
+                                tryAgain = false;
                                 try
                                 {
                                     string str = (string)e.Object;
-                                    string deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                                    string deviceObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 
                                     UnifiedPOS.ToneIndicatorEvents.V1_4.DirectIOData res =
                                         eventPort.DirectIOEvent(
@@ -2206,7 +2214,7 @@ namespace TorteRo.ToneIndicator
                                     // The client's DirectIO result is written back into the event
                                     // args. The device sees the reply once this handler returns.
                                     e.Data = res.Data;
-                                    e.Object = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)res.Obj);
+                                    e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)res.Obj);
                                 }
                                 catch (Exception ex)
                                 {
@@ -2284,6 +2292,7 @@ namespace TorteRo.ToneIndicator
                             bool tryAgain = false;
                             do
                             {
+                                tryAgain = false;
                                 try
                                 {
                                     UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorResponse res =
@@ -2459,6 +2468,7 @@ namespace TorteRo.ToneIndicator
                             bool tryAgain = false;
                             do
                             {
+                                tryAgain = false;
                                 try
                                 {
                                     eventPort.StatusUpdateEvent(
