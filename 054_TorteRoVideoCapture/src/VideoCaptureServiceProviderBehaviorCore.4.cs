@@ -303,6 +303,9 @@ namespace TorteRo.VideoCapture
                         catch (PosControlException)
                         {
                         }
+                        catch (FaultException<UposException>)
+                        {
+                        }
                     }
                 }
 
@@ -696,13 +699,16 @@ namespace TorteRo.VideoCapture
                         // Running event handlers return before the claim is dropped.
                         WaitForEventHandlerReturned(sessionContext);
 
-                        ConcretizationDevice(sessionContext.Device).Release();
+                        try
+                        {
+                            ConcretizationDevice(sessionContext.Device).Release();
 
-                        DeleteAsyncTemporaryFiles(sessionContext);
-
-                        // Runs only if every step above succeeded. An exception earlier leaves
-                        // FreezeEvents set to true.
-                        ConcretizationDevice(sessionContext.Device).FreezeEvents = FreezeEvents;
+                            DeleteAsyncTemporaryFiles(sessionContext);
+                        }
+                        finally
+                        {
+                            ConcretizationDevice(sessionContext.Device).FreezeEvents = FreezeEvents;
+                        }
                     });
             }
             catch (PosControlException pe)
