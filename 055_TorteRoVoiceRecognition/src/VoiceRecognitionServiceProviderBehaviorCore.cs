@@ -1146,6 +1146,9 @@ namespace UnifiedPOS.WSPOSBehavior.VoiceRecognition
                         catch (PosControlException)
                         {
                         }
+                        catch (FaultException<UnifiedPOS.VoiceRecognition.V1_4.UposException>)
+                        {
+                        }
                     }
                 }
 
@@ -1654,8 +1657,7 @@ namespace UnifiedPOS.WSPOSBehavior.VoiceRecognition
                     {
                         // FreezeEvents is forced on before Release so that no new event handler
                         // starts while the claim is dropped. The caller's own setting is put back
-                        // afterwards. If Release throws, the restore line is skipped and events
-                        // stay frozen.
+                        // afterwards, also when Release throws.
                         bool save_FreezeEvents = ConcretizationDevice(sessionContext.Device).FreezeEvents;
                         ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
 
@@ -1663,10 +1665,15 @@ namespace UnifiedPOS.WSPOSBehavior.VoiceRecognition
                         // Release. A handler can still be calling the client or waiting for
                         // SetEventResponse.
                         WaitForEventHandlerReturned(sessionContext);
-                        ConcretizationDevice(sessionContext.Device).Release();
-                        DeleteAsyncTemporaryFiles(sessionContext);
-
-                        ConcretizationDevice(sessionContext.Device).FreezeEvents = save_FreezeEvents;
+                        try
+                        {
+                            ConcretizationDevice(sessionContext.Device).Release();
+                            DeleteAsyncTemporaryFiles(sessionContext);
+                        }
+                        finally
+                        {
+                            ConcretizationDevice(sessionContext.Device).FreezeEvents = save_FreezeEvents;
+                        }
                     });
             }
             catch (PosControlException e)
@@ -2003,6 +2010,7 @@ namespace UnifiedPOS.WSPOSBehavior.VoiceRecognition
                             bool tryAgain = false;
                             do
                             {
+                                tryAgain = false;
                                 try
                                 {
                                     // When event request properties were set, the client gets a
@@ -2149,10 +2157,11 @@ namespace UnifiedPOS.WSPOSBehavior.VoiceRecognition
                             bool tryAgain = false;
                             do
                             {
+                                tryAgain = false;
                                 try
                                 {
                                     string str = (string)e.Object;
-                                    string deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                                    string deviceObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 
                                     UnifiedPOS.VoiceRecognitionEvents.V1_4.DirectIOData res =
                                         eventPort.DirectIOEvent(
@@ -2167,7 +2176,7 @@ namespace UnifiedPOS.WSPOSBehavior.VoiceRecognition
                                     // The client's DirectIO result is written back into the event
                                     // args. The device sees the reply once this handler returns.
                                     e.Data = res.Data;
-                                    e.Object = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)res.Obj);
+                                    e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)res.Obj);
                                 }
                                 catch (Exception ex)
                                 {
@@ -2245,6 +2254,7 @@ namespace UnifiedPOS.WSPOSBehavior.VoiceRecognition
                             bool tryAgain = false;
                             do
                             {
+                                tryAgain = false;
                                 try
                                 {
                                     UnifiedPOS.VoiceRecognitionEvents.V1_4.ErrorResponse res =
@@ -2418,6 +2428,7 @@ namespace UnifiedPOS.WSPOSBehavior.VoiceRecognition
                             bool tryAgain = false;
                             do
                             {
+                                tryAgain = false;
                                 try
                                 {
                                     eventPort.StatusUpdateEvent(
