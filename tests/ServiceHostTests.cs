@@ -8,7 +8,7 @@ using Xunit;
 
 namespace WSPOS.Tests
 {
-    /// <summary>The Windows-service host (part 007), run by mono-service; not at once with the console host.</summary>
+    /// <summary>The Windows-service host (TorteRo.Common.ServiceHost), run by mono-service; not at once with the console host.</summary>
     [Collection("service host")]
     public class ServiceHostTests
     {

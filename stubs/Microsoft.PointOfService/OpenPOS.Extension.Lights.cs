@@ -1,5 +1,5 @@
 // Stand-in for OpenPOS.Extension, outside code that adds UnifiedPOS 1.16 members to POS for .NET
-// devices: the Lights members that part 033 calls. A device that does not implement ILights116
+// devices: the Lights members that TorteRo.Lights calls. A device that does not implement ILights116
 // has no light patterns.
 using System.Collections.Generic;
 using Microsoft.PointOfService;

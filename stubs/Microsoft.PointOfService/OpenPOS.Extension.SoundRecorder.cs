@@ -1,5 +1,5 @@
 // Stand-in for OpenPOS.Extension, outside code that adds UnifiedPOS 1.16 members to POS for .NET
-// devices: the SoundRecorder members that part 051 calls. Storage values are UnifiedPOS's
+// devices: the SoundRecorder members that TorteRo.SoundRecorder calls. Storage values are UnifiedPOS's
 // (SREC_CST_* and SREC_ST_*).
 namespace OpenPOS.Extension
 {

@@ -1,5 +1,5 @@
 // Stand-in for OpenPOS.Extension, outside code that adds UnifiedPOS 1.16 members to POS for .NET
-// devices: the VoiceRecognition members that part 055 calls. POS for .NET has no voice
+// devices: the VoiceRecognition members that TorteRo.VoiceRecognition calls. POS for .NET has no voice
 // recognition class; a device that implements IVoiceRecognition116 serves them.
 namespace OpenPOS.Extension
 {
