@@ -2307,7 +2307,7 @@ namespace TorteRo.Belt
 					System.Threading.Thread eventNotifierThread = new System.Threading.Thread(new System.Threading.ThreadStart(() =>
 						{
 						BeltEvent eventHandler = ConcretizationConsumerEventPort(sessionContext.ConsumerEventPort);
-						bool eventNotified = false;
+						bool retry = false;
 						do
 						{
 							try
@@ -2318,7 +2318,7 @@ namespace TorteRo.Belt
 								if (ex is System.TimeoutException || ex is System.ServiceModel.EndpointNotFoundException)
 								{
 									/* Event notification timeout, Retry notification or making flush data */
-									eventNotified = true;
+									retry = true;
 
 									if (sessionContext.IsClosed)
 									{
@@ -2336,7 +2336,7 @@ namespace TorteRo.Belt
 							}
 
 						}
-						while (eventNotified);/* Retry event notification. when network timeout error happened be continue to notify event */
+						while (retry);/* Retry event notification. when network timeout error happened be continue to notify event */
 					}));
 					eventNotifierThread.Start();
 					eventNotifierThread.Join();
@@ -2379,12 +2379,12 @@ namespace TorteRo.Belt
 						// The callback proxy was created in OpenSession; here it is cast back to
 						// the Belt event contract.
 						BeltEvent eventHandler = ConcretizationConsumerEventPort(sessionContext.ConsumerEventPort);
-						bool eventNotified = false;
+						bool retry = false;
 						do
 						{
 							try
 							{
-								eventNotified = false;
+								retry = false;
 								/* Dereference for string type */
 								string s = (string) e.Object;
 								string obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, s);
@@ -2401,7 +2401,7 @@ namespace TorteRo.Belt
 								if (ex is System.TimeoutException || ex is System.ServiceModel.EndpointNotFoundException)
 								{
 									/* Event notification timeout, Retry notification or making flush data */
-									eventNotified = true;
+									retry = true;
 
 									// Retries stop once the session is closed; otherwise a closed
 									// session would keep the device thread waiting here
@@ -2422,7 +2422,7 @@ namespace TorteRo.Belt
 							}
 
 						}
-						while (eventNotified);/* Retry event notification. when network timeout error happened be continue to notify event */
+						while (retry);/* Retry event notification. when network timeout error happened be continue to notify event */
 					}));
 					eventNotifierThread.Start();
 					eventNotifierThread.Join();
@@ -2470,7 +2470,7 @@ namespace TorteRo.Belt
 					System.Threading.Thread eventNotifierThread = new System.Threading.Thread(new System.Threading.ThreadStart(() =>
 						{
 						BeltEvent eventHandler = ConcretizationConsumerEventPort(sessionContext.ConsumerEventPort);
-						bool eventNotified = false;
+						bool retry = false;
 						do
 						{
 							try
@@ -2481,7 +2481,7 @@ namespace TorteRo.Belt
 								if (ex is System.TimeoutException || ex is System.ServiceModel.EndpointNotFoundException)
 								{
 									/* Event notification timeout, Retry notification or making flush data */
-									eventNotified = true;
+									retry = true;
 
 									if (sessionContext.IsClosed)
 									{
@@ -2502,7 +2502,7 @@ namespace TorteRo.Belt
 							}
 
 						}
-						while (eventNotified);/* Retry event notification. when network timeout error happened be continue to notify event */
+						while (retry);/* Retry event notification. when network timeout error happened be continue to notify event */
 					}));
 					eventNotifierThread.Start();
 					eventNotifierThread.Join();
@@ -2548,7 +2548,7 @@ namespace TorteRo.Belt
 					System.Threading.Thread eventNotifierThread = new System.Threading.Thread(new System.Threading.ThreadStart(() =>
 						{
 						BeltEvent eventHandler = ConcretizationConsumerEventPort(sessionContext.ConsumerEventPort);
-						bool eventNotified = false;
+						bool retry = false;
 						do
 						{
 							try
@@ -2559,7 +2559,7 @@ namespace TorteRo.Belt
 								if (ex is System.TimeoutException || ex is System.ServiceModel.EndpointNotFoundException)
 								{
 									/* Event notification timeout, Retry notification or making flush data */
-									eventNotified = true;
+									retry = true;
 
 									if (sessionContext.IsClosed)
 									{
@@ -2577,7 +2577,7 @@ namespace TorteRo.Belt
 							}
 
 						}
-						while (eventNotified);/* Retry event notification. when network timeout error happened be continue to notify event */
+						while (retry);/* Retry event notification. when network timeout error happened be continue to notify event */
 					}));
 					eventNotifierThread.Start();
 					eventNotifierThread.Join();
@@ -2615,12 +2615,12 @@ namespace TorteRo.Belt
 					System.Threading.Thread eventNotifierThread = new System.Threading.Thread(new System.Threading.ThreadStart(() =>
 						{
 						BeltEvent eventHandler = ConcretizationConsumerEventPort(sessionContext.ConsumerEventPort);
-						bool eventNotified = false;
+						bool retry = false;
 						do
 						{
 							try
 							{
-								eventNotified = false;
+								retry = false;
 								// Status updates carry no reply; only delivery is retried.
 								eventHandler.StatusUpdateEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.Status);
 							}
@@ -2629,7 +2629,7 @@ namespace TorteRo.Belt
 								if (ex is System.TimeoutException || ex is System.ServiceModel.EndpointNotFoundException)
 								{
 									/* Event notification timeout, Retry notification or making flush data */
-									eventNotified = true;
+									retry = true;
 
 									if (sessionContext.IsClosed)
 									{
@@ -2647,7 +2647,7 @@ namespace TorteRo.Belt
 							}
 
 						}
-						while (eventNotified);/* Retry event notification. when network timeout error happened be continue to notify event */
+						while (retry);/* Retry event notification. when network timeout error happened be continue to notify event */
 					}));
 					eventNotifierThread.Start();
 					eventNotifierThread.Join();
