@@ -132,7 +132,7 @@ namespace TorteRo.Belt
 		{
 			try
 			{
-				int res = (int) 0;
+				int res = 0;
 
 				ISessionContext sessionContext = GetSessionContext(ConsumerID);
 				sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
@@ -189,7 +189,7 @@ namespace TorteRo.Belt
 		{
 			try
 			{
-				int res = (int) 0;
+				int res = 0;
 
 				ISessionContext sessionContext = GetSessionContext(ConsumerID);
 				sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
@@ -275,7 +275,7 @@ namespace TorteRo.Belt
 		{
 			try
 			{
-				int res = (int) 0;
+				int res = 0;
 
 				ISessionContext sessionContext = GetSessionContext(ConsumerID);
 				sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
@@ -332,7 +332,7 @@ namespace TorteRo.Belt
 		{
 			try
 			{
-				int res = (int) 0;
+				int res = 0;
 
 				ISessionContext sessionContext = GetSessionContext(ConsumerID);
 				sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
@@ -622,7 +622,7 @@ namespace TorteRo.Belt
 		{
 			try
 			{
-				int res = (int) 0;
+				int res = 0;
 
 				ISessionContext sessionContext = GetSessionContext(ConsumerID);
 				sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
@@ -651,7 +651,7 @@ namespace TorteRo.Belt
 		{
 			try
 			{
-				int res = (int) 0;
+				int res = 0;
 
 				ISessionContext sessionContext = GetSessionContext(ConsumerID);
 				sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
@@ -835,7 +835,7 @@ namespace TorteRo.Belt
 					// The cast to the library enum type selects the library-to-contract entry.
 					// Convert keys on the boxed enum, and boxed enums of different types never
 					// compare equal even when their numbers match.
-					res = (PowerReporting)Convert[(Microsoft.PointOfService.PowerReporting)ConcretizationDevice(sessionContext.Device).CapPowerReporting];
+					res = (PowerReporting)Convert[ConcretizationDevice(sessionContext.Device).CapPowerReporting];
 				}));
 				return res;
 			}
@@ -1096,7 +1096,7 @@ namespace TorteRo.Belt
 				{
 					// Same rule as CapPowerReporting: the key must be the library
 					// PowerNotification type to find the contract value.
-					res = (PowerNotification)Convert[(Microsoft.PointOfService.PowerNotification)ConcretizationDevice(sessionContext.Device).PowerNotify];
+					res = (PowerNotification)Convert[ConcretizationDevice(sessionContext.Device).PowerNotify];
 				}));
 				return res;
 			}
@@ -1155,7 +1155,7 @@ namespace TorteRo.Belt
 				ISessionContext sessionContext = GetSessionContext(ConsumerID);
 				sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
 				{
-					res = (PowerState)Convert[(Microsoft.PointOfService.PowerState)ConcretizationDevice(sessionContext.Device).PowerState];
+					res = (PowerState)Convert[ConcretizationDevice(sessionContext.Device).PowerState];
 				}));
 				return res;
 			}
@@ -1184,7 +1184,7 @@ namespace TorteRo.Belt
 				ISessionContext sessionContext = GetSessionContext(ConsumerID);
 				sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
 				{
-					res = (ControlState)Convert[(Microsoft.PointOfService.ControlState)ConcretizationDevice(sessionContext.Device).State];
+					res = (ControlState)Convert[ConcretizationDevice(sessionContext.Device).State];
 				}));
 				return res;
 			}
@@ -1874,7 +1874,7 @@ namespace TorteRo.Belt
 				{
 					// Timeout goes to the device unchanged. Its unit and its special values are
 					// those of the device's Claim.
-					ConcretizationDevice(sessionContext.Device).Claim((int)Timeout);
+					ConcretizationDevice(sessionContext.Device).Claim(Timeout);
 				}));
 				return ;
 
@@ -1904,18 +1904,17 @@ namespace TorteRo.Belt
 				sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(() =>
 				{
 					/* Dereference for string type */
-					string s = (string) Obj;
 					// Converts between the contract's binary text form and the device string,
 					// honouring the session's legacy and code-page settings.
-					string obj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, s);
-					dirData = ConcretizationDevice(sessionContext.Device).DirectIO((int)Command, (int)Data, obj);
+					string obj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string) Obj);
+					dirData = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, obj);
 				}));
 				UnifiedPOS.Belt.V1_4.DirectIOData Response = new DirectIOData();
-				Response.Data = (int)dirData.Data;
+				Response.Data = dirData.Data;
 				
 				// The reply Object from the device is also expected to be a string.
 				Response.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string) dirData.Object);
-				return (DirectIOData)Response;
+				return Response;
 			}
 		
 			catch(PosControlException posControlException)
@@ -1992,9 +1991,7 @@ namespace TorteRo.Belt
 				{
 					Microsoft.PointOfService.Belt concretizedDevice = ConcretizationDevice(sessionContext.Device);
 					List<string> statNames = new List<string>();
-					// The cast needs StatisticList to actually be a List<Statistic> at run time;
-					// otherwise it throws InvalidCastException.
-					foreach (Statistic pair in (List<Statistic>)StatisticsBuffer)
+					foreach (Statistic pair in StatisticsBuffer)
 					{
 						statNames.Add(pair.Name);
 					}
@@ -2072,7 +2069,7 @@ namespace TorteRo.Belt
 					List<string> statNames = new List<string>();
 					// Same buffer rules as ResetStatistics. The device returns the result as one
 					// string.
-					foreach (Statistic pair in (List<Statistic>)StatisticsBuffer)
+					foreach (Statistic pair in StatisticsBuffer)
 					{
 						statNames.Add(pair.Name);
 					}
@@ -2141,7 +2138,7 @@ namespace TorteRo.Belt
 				{
 					Microsoft.PointOfService.Belt concretizedDevice = ConcretizationDevice(sessionContext.Device);
 					List<Microsoft.PointOfService.Statistic> statList = new List<Microsoft.PointOfService.Statistic>();
-					foreach (Statistic pair in (List<Statistic>)StatisticsBuffer)
+					foreach (Statistic pair in StatisticsBuffer)
 					{
 						// Each entry carries both name and value. The single-entry category
 						// shortcuts below apply the one value to every statistic in the category.
@@ -2386,8 +2383,7 @@ namespace TorteRo.Belt
 							{
 								retry = false;
 								/* Dereference for string type */
-								string s = (string) e.Object;
-								string obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, s);
+								string obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string) e.Object);
 								// The client's reply is written back into the device event args,
 								// so the device sees the changed Data and Object.
 								UnifiedPOS.BeltEvents.V1_4.DirectIOData Response = eventHandler.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, obj);
@@ -2746,11 +2742,11 @@ namespace TorteRo.Belt
 						eventArgsWrapper.DirectIOEvent.Source = sessionContext.Device.ToString();
 						eventArgsWrapper.DirectIOEvent.EventID = e.EventId;
 						eventArgsWrapper.DirectIOEvent.TimeStamp = e.TimeStamp;
-						eventArgsWrapper.DirectIOEvent.EventNumber = (int)e.EventNumber;
-						eventArgsWrapper.DirectIOEvent.Data = (int)e.Data;
+						eventArgsWrapper.DirectIOEvent.EventNumber = e.EventNumber;
+						eventArgsWrapper.DirectIOEvent.Data = e.Data;
 						// The device-side string is converted back to the contract's binary form
 						// using the same session settings as DirectIO.
-						eventArgsWrapper.DirectIOEvent.Obj = ConvertStringToARTSBinary((bool)sessionContext.IsLegacySO, (bool)sessionContext.CodePageConversion, (string)e.Object);
+						eventArgsWrapper.DirectIOEvent.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)e.Object);
 
 						return eventArgsWrapper;
 					}
@@ -2799,7 +2795,7 @@ namespace TorteRo.Belt
 						eventArgsWrapper.StatusUpdateEvent.Source = sessionContext.Device.ToString();
 						eventArgsWrapper.StatusUpdateEvent.EventID = e.EventId;
 						eventArgsWrapper.StatusUpdateEvent.TimeStamp = e.TimeStamp;
-						eventArgsWrapper.StatusUpdateEvent.Status = (int)e.Status;
+						eventArgsWrapper.StatusUpdateEvent.Status = e.Status;
 
 						return eventArgsWrapper;
 					}
@@ -2986,21 +2982,21 @@ namespace TorteRo.Belt
 
 			Microsoft.PointOfService.Belt device = ConcretizationDevice(sessionContext.Device);
 
-			if (((PosCommon)device).State == Microsoft.PointOfService.ControlState.Closed)
+			if (device.State == Microsoft.PointOfService.ControlState.Closed)
 			{
 				return;
 			}
 
 			/* Disable event notification and wait returned event handler */
-			((PosCommon)device).FreezeEvents = true;
+			device.FreezeEvents = true;
 			WaitForEventHandlerReturned(sessionContext);
 
 			/* Close device and dispose */
-			((PosCommon)device).Close();
+			device.Close();
 
 			/* Remove Device Event */
-			((PosCommon)device).DirectIOEvent -= sessionContext.DeviceDirectIOEventHandler;
-			((PosCommon)device).StatusUpdateEvent -= sessionContext.DeviceStatusUpdateEventHandler;
+			device.DirectIOEvent -= sessionContext.DeviceDirectIOEventHandler;
+			device.StatusUpdateEvent -= sessionContext.DeviceStatusUpdateEventHandler;
 
 			/* Remove device object */
 			sessionContext.Device = null;
