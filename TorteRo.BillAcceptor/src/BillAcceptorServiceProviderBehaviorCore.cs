@@ -2251,7 +2251,7 @@ namespace TorteRo.BillAcceptor
                                 {
                                     tryAgain = false;
                                     string str = (string)e.Object;
-                                    string deviceObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                                    string binaryObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 
                                     UnifiedPOS.BillAcceptorEvents.V1_4.DirectIOData res =
                                         eventPort.DirectIOEvent(
@@ -2261,7 +2261,7 @@ namespace TorteRo.BillAcceptor
                                             e.TimeStamp,
                                             e.EventNumber,
                                             e.Data,
-                                            deviceObj);
+                                            binaryObj);
 
                                     // The client's DirectIO result is written back into the event
                                     // args. The device sees the reply once this handler returns.
