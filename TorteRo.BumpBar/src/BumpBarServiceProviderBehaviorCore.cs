@@ -2270,7 +2270,7 @@ namespace TorteRo.BumpBar
                                 {
                                     tryAgain = false;
                                     string str = (string)e.Object;
-                                    string deviceObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                                    string binaryObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 
                                     UnifiedPOS.BumpBarEvents.V1_4.DirectIOData res =
                                         eventPort.DirectIOEvent(
@@ -2280,7 +2280,7 @@ namespace TorteRo.BumpBar
                                             e.TimeStamp,
                                             e.EventNumber,
                                             e.Data,
-                                            deviceObj);
+                                            binaryObj);
 
                                     // The client's DirectIO result is written back into the event
                                     // args. The device sees the reply once this handler returns.
