@@ -1603,7 +1603,7 @@ namespace TorteRo.CashDrawer
                                 {
                                     tryAgain = false;
                                     string str = (string)e.Object;
-                                    string deviceObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                                    string binaryObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 
                                     UnifiedPOS.CashDrawerEvents.V1_4.DirectIOData res =
                                         eventPort.DirectIOEvent(
@@ -1613,7 +1613,7 @@ namespace TorteRo.CashDrawer
                                             e.TimeStamp,
                                             e.EventNumber,
                                             e.Data,
-                                            deviceObj);
+                                            binaryObj);
 
                                     // The client's DirectIO result is written back into the event
                                     // args. The device sees the reply once this handler returns.
