@@ -1716,8 +1716,7 @@ namespace TorteRo.BumpBar
                         // Obj must be a string or null. Anything else fails the cast. The text is
                         // converted to the device's form according to the session's legacy and
                         // code-page settings.
-                        string str = (string)Obj;
-                        string deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                        string deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)Obj);
 
                         res = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, deviceObj);
                     });
@@ -2269,8 +2268,7 @@ namespace TorteRo.BumpBar
                                 try
                                 {
                                     tryAgain = false;
-                                    string str = (string)e.Object;
-                                    string binaryObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                                    string binaryObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)e.Object);
 
                                     UnifiedPOS.BumpBarEvents.V1_4.DirectIOData res =
                                         eventPort.DirectIOEvent(
