@@ -1083,8 +1083,7 @@ namespace TorteRo.CashDrawer
                         // Obj must be a string or null. Anything else fails the cast. The text is
                         // converted to the device's form according to the session's legacy and
                         // code-page settings.
-                        string str = (string)Obj;
-                        string deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                        string deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)Obj);
 
                         res = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, deviceObj);
                     });
@@ -1602,8 +1601,7 @@ namespace TorteRo.CashDrawer
                                 try
                                 {
                                     tryAgain = false;
-                                    string str = (string)e.Object;
-                                    string binaryObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                                    string binaryObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)e.Object);
 
                                     UnifiedPOS.CashDrawerEvents.V1_4.DirectIOData res =
                                         eventPort.DirectIOEvent(
