@@ -441,9 +441,9 @@ namespace TorteRo.CashChanger
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    var a = ConcretizationDevice(sessionContext.Device).CurrencyCashList;
-                    ((BillList)result.Bills).AddRange(a.Bills);
-                    ((CoinList)result.Coins).AddRange(a.Coins);
+                    var cashList = ConcretizationDevice(sessionContext.Device).CurrencyCashList;
+                    ((BillList)result.Bills).AddRange(cashList.Bills);
+                    ((CoinList)result.Coins).AddRange(cashList.Coins);
                 });
 
                 return result;
@@ -748,9 +748,9 @@ namespace TorteRo.CashChanger
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    var a = ConcretizationDevice(sessionContext.Device).DepositCashList;
-                    ((BillList)result.Bills).AddRange(a.Bills);
-                    ((CoinList)result.Coins).AddRange(a.Coins);
+                    var cashList = ConcretizationDevice(sessionContext.Device).DepositCashList;
+                    ((BillList)result.Bills).AddRange(cashList.Bills);
+                    ((CoinList)result.Coins).AddRange(cashList.Coins);
                 });
 
                 return result;
@@ -926,9 +926,9 @@ namespace TorteRo.CashChanger
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    var a = ConcretizationDevice(sessionContext.Device).ExitCashList;
-                    ((BillList)result.Bills).AddRange(a.Bills);
-                    ((CoinList)result.Coins).AddRange(a.Coins);
+                    var cashList = ConcretizationDevice(sessionContext.Device).ExitCashList;
+                    ((BillList)result.Bills).AddRange(cashList.Bills);
+                    ((CoinList)result.Coins).AddRange(cashList.Coins);
                 });
 
                 return result;
@@ -1797,16 +1797,16 @@ namespace TorteRo.CashChanger
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    var a = new System.Collections.Generic.List<Microsoft.PointOfService.CashCount>();
+                    var counts = new System.Collections.Generic.List<Microsoft.PointOfService.CashCount>();
                     foreach (UnifiedPOS.CashChanger.V1_4.CashCount element in ((System.Collections.Generic.List<UnifiedPOS.CashChanger.V1_4.CashCount>)CashCounts))
                     {
-                        a.Add(new Microsoft.PointOfService.CashCount(
+                        counts.Add(new Microsoft.PointOfService.CashCount(
                             (Microsoft.PointOfService.CashCountType)Convert[element.Type],
                             element.NominalValue,
                             element.Count));
                     }
 
-                    ConcretizationDevice(sessionContext.Device).AdjustCashCounts(a);
+                    ConcretizationDevice(sessionContext.Device).AdjustCashCounts(counts);
                 });
             }
             catch (PosControlException e)
@@ -1854,16 +1854,16 @@ namespace TorteRo.CashChanger
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    var a = new System.Collections.Generic.List<Microsoft.PointOfService.CashCount>();
+                    var counts = new System.Collections.Generic.List<Microsoft.PointOfService.CashCount>();
                     foreach (UnifiedPOS.CashChanger.V1_4.CashCount element in ((System.Collections.Generic.List<UnifiedPOS.CashChanger.V1_4.CashCount>)CashCounts))
                     {
-                        a.Add(new Microsoft.PointOfService.CashCount(
+                        counts.Add(new Microsoft.PointOfService.CashCount(
                             (Microsoft.PointOfService.CashCountType)Convert[element.Type],
                             element.NominalValue,
                             element.Count));
                     }
 
-                    ConcretizationDevice(sessionContext.Device).DispenseCash(a.ToArray());
+                    ConcretizationDevice(sessionContext.Device).DispenseCash(counts.ToArray());
                 });
             }
             catch (PosControlException e)
@@ -1981,9 +1981,9 @@ namespace TorteRo.CashChanger
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    var a = ConcretizationDevice(sessionContext.Device).ReadCashCounts();
-                    result = new UnifiedPOS.CashChanger.V1_4.CashCounts() { Counts = new CashCountList(), Discrepancy = a.Discrepancy };
-                    foreach (Microsoft.PointOfService.CashCount element in a.Counts)
+                    var deviceCounts = ConcretizationDevice(sessionContext.Device).ReadCashCounts();
+                    result = new UnifiedPOS.CashChanger.V1_4.CashCounts() { Counts = new CashCountList(), Discrepancy = deviceCounts.Discrepancy };
+                    foreach (Microsoft.PointOfService.CashCount element in deviceCounts.Counts)
                     {
                         UnifiedPOS.CashChanger.V1_4.CashCount cc = new UnifiedPOS.CashChanger.V1_4.CashCount();
                         cc.NominalValue = element.NominalValue;
@@ -2137,7 +2137,7 @@ namespace TorteRo.CashChanger
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    var a = ConcretizationDevice(sessionContext.Device);
+                    var device = ConcretizationDevice(sessionContext.Device);
                     var names = new System.Collections.Generic.List<string>();
                     foreach (UnifiedPOS.CashChanger.V1_4.Statistic element in ((System.Collections.Generic.List<UnifiedPOS.CashChanger.V1_4.Statistic>)StatisticsBuffer))
                     {
@@ -2147,33 +2147,33 @@ namespace TorteRo.CashChanger
                     switch (names.Count)
                     {
                         case 0:
-                            ((PosCommon)a).ResetStatistics();
+                            ((PosCommon)device).ResetStatistics();
                             return;
                         case 1:
                             string name = names[0];
                             switch (name)
                             {
                                 case "":
-                                    ((PosCommon)a).ResetStatistics(
+                                    ((PosCommon)device).ResetStatistics(
                                         Microsoft.PointOfService.StatisticCategories.All);
                                     break;
                                 case "M_":
-                                    ((PosCommon)a).ResetStatistics(
+                                    ((PosCommon)device).ResetStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Manufacturer);
 
                                     break;
                                 case "U_":
-                                    ((PosCommon)a).ResetStatistics(
+                                    ((PosCommon)device).ResetStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Upos);
                                     break;
                                 default:
-                                    ((PosCommon)a).ResetStatistic(name);
+                                    ((PosCommon)device).ResetStatistic(name);
                                     break;
                             }
 
                             return;
                         default:
-                            ((PosCommon)a).ResetStatistics(names.ToArray());
+                            ((PosCommon)device).ResetStatistics(names.ToArray());
                             break;
                     }
                 });
@@ -2201,7 +2201,7 @@ namespace TorteRo.CashChanger
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    var a = ConcretizationDevice(sessionContext.Device);
+                    var device = ConcretizationDevice(sessionContext.Device);
                     var names = new System.Collections.Generic.List<string>();
                     foreach (UnifiedPOS.CashChanger.V1_4.Statistic element in ((System.Collections.Generic.List<UnifiedPOS.CashChanger.V1_4.Statistic>)StatisticsBuffer))
                     {
@@ -2211,32 +2211,32 @@ namespace TorteRo.CashChanger
                     switch (names.Count)
                     {
                         case 0:
-                            res = ((PosCommon)a).RetrieveStatistics();
+                            res = ((PosCommon)device).RetrieveStatistics();
                             break;
                         case 1:
                             string name = names[0];
                             switch (name)
                             {
                                 case "":
-                                    res = ((PosCommon)a).RetrieveStatistics(
+                                    res = ((PosCommon)device).RetrieveStatistics(
                                         Microsoft.PointOfService.StatisticCategories.All);
                                     break;
                                 case "M_":
-                                    res = ((PosCommon)a).RetrieveStatistics(
+                                    res = ((PosCommon)device).RetrieveStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Manufacturer);
                                     break;
                                 case "U_":
-                                    res = ((PosCommon)a).RetrieveStatistics(
+                                    res = ((PosCommon)device).RetrieveStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Upos);
                                     break;
                                 default:
-                                    res = ((PosCommon)a).RetrieveStatistic(name);
+                                    res = ((PosCommon)device).RetrieveStatistic(name);
                                     break;
                             }
 
                             break;
                         default:
-                            res = ((PosCommon)a).RetrieveStatistics(names.ToArray());
+                            res = ((PosCommon)device).RetrieveStatistics(names.ToArray());
                             break;
                     }
                 });
@@ -2265,7 +2265,7 @@ namespace TorteRo.CashChanger
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    var a = ConcretizationDevice(sessionContext.Device);
+                    var device = ConcretizationDevice(sessionContext.Device);
                     var stats = new System.Collections.Generic.List<Microsoft.PointOfService.Statistic>();
                     foreach (UnifiedPOS.CashChanger.V1_4.Statistic element in ((System.Collections.Generic.List<UnifiedPOS.CashChanger.V1_4.Statistic>)StatisticsBuffer))
                     {
@@ -2275,32 +2275,32 @@ namespace TorteRo.CashChanger
                     switch (stats.Count)
                     {
                         case 0:
-                            ((PosCommon)a).UpdateStatistics(stats.ToArray());
+                            ((PosCommon)device).UpdateStatistics(stats.ToArray());
                             return;
                         case 1:
                             Microsoft.PointOfService.Statistic stat = stats[0];
                             switch (stat.Name)
                             {
                                 case "":
-                                    ((PosCommon)a).UpdateStatistics(
+                                    ((PosCommon)device).UpdateStatistics(
                                         Microsoft.PointOfService.StatisticCategories.All, stat.Value);
                                     break;
                                 case "M_":
-                                    ((PosCommon)a).UpdateStatistics(
+                                    ((PosCommon)device).UpdateStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Manufacturer, stat.Value);
                                     break;
                                 case "U_":
-                                    ((PosCommon)a).UpdateStatistics(
+                                    ((PosCommon)device).UpdateStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Upos, stat.Value);
                                     break;
                                 default:
-                                    ((PosCommon)a).UpdateStatistic(stat.Name, stat.Value);
+                                    ((PosCommon)device).UpdateStatistic(stat.Name, stat.Value);
                                     break;
                             }
 
                             return;
                         default:
-                            ((PosCommon)a).UpdateStatistics(stats.ToArray());
+                            ((PosCommon)device).UpdateStatistics(stats.ToArray());
                             return;
                     }
                 });
@@ -2475,7 +2475,7 @@ namespace TorteRo.CashChanger
                             try
                             {
                                 string bin = (string)e.Object;
-                                string asciiStr = ConvertStringToARTSBinary(
+                                string binaryStr = ConvertStringToARTSBinary(
                                     sessionContext.IsLegacySO,
                                     sessionContext.CodePageConversion,
                                     bin);
@@ -2486,7 +2486,7 @@ namespace TorteRo.CashChanger
                                     e.TimeStamp,
                                     e.EventNumber,
                                     e.Data,
-                                    asciiStr);
+                                    binaryStr);
                                 e.Data = response.Data;
                                 e.Object = ConvertARTSBinaryToString(
                                     sessionContext.IsLegacySO,
