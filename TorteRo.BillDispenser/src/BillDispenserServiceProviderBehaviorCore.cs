@@ -256,8 +256,8 @@ namespace TorteRo.BillDispenser
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
                     var cashList = ConcretizationDevice(sessionContext.Device).CurrencyCashList;
-                    ((BillList)result.Bills).AddRange(cashList.Bills);
-                    ((CoinList)result.Coins).AddRange(cashList.Coins);
+                    result.Bills.AddRange(cashList.Bills);
+                    result.Coins.AddRange(cashList.Coins);
                 });
 
                 return result;
@@ -334,7 +334,7 @@ namespace TorteRo.BillDispenser
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    ((System.Collections.Generic.List<string>)result).AddRange(
+                    result.AddRange(
                         ConcretizationDevice(sessionContext.Device).CurrencyCodeList);
                 });
 
@@ -468,8 +468,8 @@ namespace TorteRo.BillDispenser
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
                     var cashList = ConcretizationDevice(sessionContext.Device).ExitCashList;
-                    ((BillList)result.Bills).AddRange(cashList.Bills);
-                    ((CoinList)result.Coins).AddRange(cashList.Coins);
+                    result.Bills.AddRange(cashList.Bills);
+                    result.Coins.AddRange(cashList.Coins);
                 });
 
                 return result;
@@ -1208,7 +1208,7 @@ namespace TorteRo.BillDispenser
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
                     var counts = new System.Collections.Generic.List<Microsoft.PointOfService.CashCount>();
-                    foreach (UnifiedPOS.BillDispenser.V1_4.CashCount element in ((System.Collections.Generic.List<UnifiedPOS.BillDispenser.V1_4.CashCount>)CashCounts))
+                    foreach (UnifiedPOS.BillDispenser.V1_4.CashCount element in CashCounts)
                     {
                         counts.Add(new Microsoft.PointOfService.CashCount(
                             (Microsoft.PointOfService.CashCountType)Convert[element.Type],
@@ -1242,7 +1242,7 @@ namespace TorteRo.BillDispenser
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
                     var counts = new System.Collections.Generic.List<Microsoft.PointOfService.CashCount>();
-                    foreach (UnifiedPOS.BillDispenser.V1_4.CashCount element in ((System.Collections.Generic.List<UnifiedPOS.BillDispenser.V1_4.CashCount>)CashCounts))
+                    foreach (UnifiedPOS.BillDispenser.V1_4.CashCount element in CashCounts)
                     {
                         counts.Add(new Microsoft.PointOfService.CashCount(
                             (Microsoft.PointOfService.CashCountType)Convert[element.Type],
@@ -1284,7 +1284,7 @@ namespace TorteRo.BillDispenser
                         cc.NominalValue = element.NominalValue;
                         cc.Count = element.Count;
                         cc.Type = (UnifiedPOS.BillDispenser.V1_4.CashCountType)Convert[element.Type];
-                        ((System.Collections.Generic.List<UnifiedPOS.BillDispenser.V1_4.CashCount>)result.Counts).Add(cc);
+                        result.Counts.Add(cc);
                     }
                 });
 
@@ -1362,8 +1362,7 @@ namespace TorteRo.BillDispenser
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    string str = (string)Obj;
-                    string cnvStr = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                    string cnvStr = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)Obj);
                     result = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, cnvStr);
                 });
 
@@ -1434,7 +1433,7 @@ namespace TorteRo.BillDispenser
                 {
                     var device = ConcretizationDevice(sessionContext.Device);
                     var names = new System.Collections.Generic.List<string>();
-                    foreach (UnifiedPOS.BillDispenser.V1_4.Statistic element in ((System.Collections.Generic.List<UnifiedPOS.BillDispenser.V1_4.Statistic>)StatisticsBuffer))
+                    foreach (UnifiedPOS.BillDispenser.V1_4.Statistic element in StatisticsBuffer)
                     {
                         names.Add(element.Name);
                     }
@@ -1442,33 +1441,33 @@ namespace TorteRo.BillDispenser
                     switch (names.Count)
                     {
                         case 0:
-                            ((PosCommon)device).ResetStatistics();
+                            device.ResetStatistics();
                             return;
                         case 1:
                             string name = names[0];
                             switch (name)
                             {
                                 case "":
-                                    ((PosCommon)device).ResetStatistics(
+                                    device.ResetStatistics(
                                         Microsoft.PointOfService.StatisticCategories.All);
                                     break;
                                 case "M_":
-                                    ((PosCommon)device).ResetStatistics(
+                                    device.ResetStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Manufacturer);
 
                                     break;
                                 case "U_":
-                                    ((PosCommon)device).ResetStatistics(
+                                    device.ResetStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Upos);
                                     break;
                                 default:
-                                    ((PosCommon)device).ResetStatistic(name);
+                                    device.ResetStatistic(name);
                                     break;
                             }
 
                             return;
                         default:
-                            ((PosCommon)device).ResetStatistics(names.ToArray());
+                            device.ResetStatistics(names.ToArray());
                             break;
                     }
                 });
@@ -1498,7 +1497,7 @@ namespace TorteRo.BillDispenser
                 {
                     var device = ConcretizationDevice(sessionContext.Device);
                     var names = new System.Collections.Generic.List<string>();
-                    foreach (UnifiedPOS.BillDispenser.V1_4.Statistic element in ((System.Collections.Generic.List<UnifiedPOS.BillDispenser.V1_4.Statistic>)StatisticsBuffer))
+                    foreach (UnifiedPOS.BillDispenser.V1_4.Statistic element in StatisticsBuffer)
                     {
                         names.Add(element.Name);
                     }
@@ -1506,32 +1505,32 @@ namespace TorteRo.BillDispenser
                     switch (names.Count)
                     {
                         case 0:
-                            res = ((PosCommon)device).RetrieveStatistics();
+                            res = device.RetrieveStatistics();
                             break;
                         case 1:
                             string name = names[0];
                             switch (name)
                             {
                                 case "":
-                                    res = ((PosCommon)device).RetrieveStatistics(
+                                    res = device.RetrieveStatistics(
                                         Microsoft.PointOfService.StatisticCategories.All);
                                     break;
                                 case "M_":
-                                    res = ((PosCommon)device).RetrieveStatistics(
+                                    res = device.RetrieveStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Manufacturer);
                                     break;
                                 case "U_":
-                                    res = ((PosCommon)device).RetrieveStatistics(
+                                    res = device.RetrieveStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Upos);
                                     break;
                                 default:
-                                    res = ((PosCommon)device).RetrieveStatistic(name);
+                                    res = device.RetrieveStatistic(name);
                                     break;
                             }
 
                             break;
                         default:
-                            res = ((PosCommon)device).RetrieveStatistics(names.ToArray());
+                            res = device.RetrieveStatistics(names.ToArray());
                             break;
                     }
                 });
@@ -1562,7 +1561,7 @@ namespace TorteRo.BillDispenser
                 {
                     var device = ConcretizationDevice(sessionContext.Device);
                     var stats = new System.Collections.Generic.List<Microsoft.PointOfService.Statistic>();
-                    foreach (UnifiedPOS.BillDispenser.V1_4.Statistic element in ((System.Collections.Generic.List<UnifiedPOS.BillDispenser.V1_4.Statistic>)StatisticsBuffer))
+                    foreach (UnifiedPOS.BillDispenser.V1_4.Statistic element in StatisticsBuffer)
                     {
                         stats.Add(new Microsoft.PointOfService.Statistic(element.Name, element.Value));
                     }
@@ -1570,32 +1569,32 @@ namespace TorteRo.BillDispenser
                     switch (stats.Count)
                     {
                         case 0:
-                            ((PosCommon)device).UpdateStatistics(stats.ToArray());
+                            device.UpdateStatistics(stats.ToArray());
                             return;
                         case 1:
                             Microsoft.PointOfService.Statistic stat = stats[0];
                             switch (stat.Name)
                             {
                                 case "":
-                                    ((PosCommon)device).UpdateStatistics(
+                                    device.UpdateStatistics(
                                         Microsoft.PointOfService.StatisticCategories.All, stat.Value);
                                     break;
                                 case "M_":
-                                    ((PosCommon)device).UpdateStatistics(
+                                    device.UpdateStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Manufacturer, stat.Value);
                                     break;
                                 case "U_":
-                                    ((PosCommon)device).UpdateStatistics(
+                                    device.UpdateStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Upos, stat.Value);
                                     break;
                                 default:
-                                    ((PosCommon)device).UpdateStatistic(stat.Name, stat.Value);
+                                    device.UpdateStatistic(stat.Name, stat.Value);
                                     break;
                             }
 
                             return;
                         default:
-                            ((PosCommon)device).UpdateStatistics(stats.ToArray());
+                            device.UpdateStatistics(stats.ToArray());
                             return;
                     }
                 });
@@ -1763,11 +1762,10 @@ namespace TorteRo.BillDispenser
                         {
                             try
                             {
-                                string bin = (string)e.Object;
                                 string binaryStr = ConvertStringToARTSBinary(
                                     sessionContext.IsLegacySO,
                                     sessionContext.CodePageConversion,
-                                    bin);
+                                    (string)e.Object);
                                 var response = eventPort.DirectIOEvent(
                                     sessionContext.ConsumerID,
                                     sessionContext.Device.ToString(),
