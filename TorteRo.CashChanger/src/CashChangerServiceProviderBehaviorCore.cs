@@ -442,8 +442,8 @@ namespace TorteRo.CashChanger
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
                     var cashList = ConcretizationDevice(sessionContext.Device).CurrencyCashList;
-                    ((BillList)result.Bills).AddRange(cashList.Bills);
-                    ((CoinList)result.Coins).AddRange(cashList.Coins);
+                    result.Bills.AddRange(cashList.Bills);
+                    result.Coins.AddRange(cashList.Coins);
                 });
 
                 return result;
@@ -520,7 +520,7 @@ namespace TorteRo.CashChanger
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    ((System.Collections.Generic.List<string>)result).AddRange(
+                    result.AddRange(
                         ConcretizationDevice(sessionContext.Device).CurrencyCodeList);
                 });
 
@@ -749,8 +749,8 @@ namespace TorteRo.CashChanger
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
                     var cashList = ConcretizationDevice(sessionContext.Device).DepositCashList;
-                    ((BillList)result.Bills).AddRange(cashList.Bills);
-                    ((CoinList)result.Coins).AddRange(cashList.Coins);
+                    result.Bills.AddRange(cashList.Bills);
+                    result.Coins.AddRange(cashList.Coins);
                 });
 
                 return result;
@@ -778,7 +778,7 @@ namespace TorteRo.CashChanger
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    ((System.Collections.Generic.List<string>)result).AddRange(
+                    result.AddRange(
                         ConcretizationDevice(sessionContext.Device).DepositCodeList);
                 });
 
@@ -813,7 +813,7 @@ namespace TorteRo.CashChanger
                         cc.NominalValue = element.NominalValue;
                         cc.Count = element.Count;
                         cc.Type = (UnifiedPOS.CashChanger.V1_4.CashCountType)Convert[element.Type];
-                        ((System.Collections.Generic.List<UnifiedPOS.CashChanger.V1_4.CashCount>)result).Add(cc);
+                        result.Add(cc);
                     }
                 });
 
@@ -927,8 +927,8 @@ namespace TorteRo.CashChanger
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
                     var cashList = ConcretizationDevice(sessionContext.Device).ExitCashList;
-                    ((BillList)result.Bills).AddRange(cashList.Bills);
-                    ((CoinList)result.Coins).AddRange(cashList.Coins);
+                    result.Bills.AddRange(cashList.Bills);
+                    result.Coins.AddRange(cashList.Coins);
                 });
 
                 return result;
@@ -1798,7 +1798,7 @@ namespace TorteRo.CashChanger
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
                     var counts = new System.Collections.Generic.List<Microsoft.PointOfService.CashCount>();
-                    foreach (UnifiedPOS.CashChanger.V1_4.CashCount element in ((System.Collections.Generic.List<UnifiedPOS.CashChanger.V1_4.CashCount>)CashCounts))
+                    foreach (UnifiedPOS.CashChanger.V1_4.CashCount element in CashCounts)
                     {
                         counts.Add(new Microsoft.PointOfService.CashCount(
                             (Microsoft.PointOfService.CashCountType)Convert[element.Type],
@@ -1855,7 +1855,7 @@ namespace TorteRo.CashChanger
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
                     var counts = new System.Collections.Generic.List<Microsoft.PointOfService.CashCount>();
-                    foreach (UnifiedPOS.CashChanger.V1_4.CashCount element in ((System.Collections.Generic.List<UnifiedPOS.CashChanger.V1_4.CashCount>)CashCounts))
+                    foreach (UnifiedPOS.CashChanger.V1_4.CashCount element in CashCounts)
                     {
                         counts.Add(new Microsoft.PointOfService.CashCount(
                             (Microsoft.PointOfService.CashCountType)Convert[element.Type],
@@ -1989,7 +1989,7 @@ namespace TorteRo.CashChanger
                         cc.NominalValue = element.NominalValue;
                         cc.Count = element.Count;
                         cc.Type = (UnifiedPOS.CashChanger.V1_4.CashCountType)Convert[element.Type];
-                        ((System.Collections.Generic.List<UnifiedPOS.CashChanger.V1_4.CashCount>)result.Counts).Add(cc);
+                        result.Counts.Add(cc);
                     }
                 });
 
@@ -2067,8 +2067,7 @@ namespace TorteRo.CashChanger
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    string str = (string)Obj;
-                    string cnvStr = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                    string cnvStr = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)Obj);
                     result = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, cnvStr);
                 });
 
@@ -2139,7 +2138,7 @@ namespace TorteRo.CashChanger
                 {
                     var device = ConcretizationDevice(sessionContext.Device);
                     var names = new System.Collections.Generic.List<string>();
-                    foreach (UnifiedPOS.CashChanger.V1_4.Statistic element in ((System.Collections.Generic.List<UnifiedPOS.CashChanger.V1_4.Statistic>)StatisticsBuffer))
+                    foreach (UnifiedPOS.CashChanger.V1_4.Statistic element in StatisticsBuffer)
                     {
                         names.Add(element.Name);
                     }
@@ -2147,33 +2146,33 @@ namespace TorteRo.CashChanger
                     switch (names.Count)
                     {
                         case 0:
-                            ((PosCommon)device).ResetStatistics();
+                            device.ResetStatistics();
                             return;
                         case 1:
                             string name = names[0];
                             switch (name)
                             {
                                 case "":
-                                    ((PosCommon)device).ResetStatistics(
+                                    device.ResetStatistics(
                                         Microsoft.PointOfService.StatisticCategories.All);
                                     break;
                                 case "M_":
-                                    ((PosCommon)device).ResetStatistics(
+                                    device.ResetStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Manufacturer);
 
                                     break;
                                 case "U_":
-                                    ((PosCommon)device).ResetStatistics(
+                                    device.ResetStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Upos);
                                     break;
                                 default:
-                                    ((PosCommon)device).ResetStatistic(name);
+                                    device.ResetStatistic(name);
                                     break;
                             }
 
                             return;
                         default:
-                            ((PosCommon)device).ResetStatistics(names.ToArray());
+                            device.ResetStatistics(names.ToArray());
                             break;
                     }
                 });
@@ -2203,7 +2202,7 @@ namespace TorteRo.CashChanger
                 {
                     var device = ConcretizationDevice(sessionContext.Device);
                     var names = new System.Collections.Generic.List<string>();
-                    foreach (UnifiedPOS.CashChanger.V1_4.Statistic element in ((System.Collections.Generic.List<UnifiedPOS.CashChanger.V1_4.Statistic>)StatisticsBuffer))
+                    foreach (UnifiedPOS.CashChanger.V1_4.Statistic element in StatisticsBuffer)
                     {
                         names.Add(element.Name);
                     }
@@ -2211,32 +2210,32 @@ namespace TorteRo.CashChanger
                     switch (names.Count)
                     {
                         case 0:
-                            res = ((PosCommon)device).RetrieveStatistics();
+                            res = device.RetrieveStatistics();
                             break;
                         case 1:
                             string name = names[0];
                             switch (name)
                             {
                                 case "":
-                                    res = ((PosCommon)device).RetrieveStatistics(
+                                    res = device.RetrieveStatistics(
                                         Microsoft.PointOfService.StatisticCategories.All);
                                     break;
                                 case "M_":
-                                    res = ((PosCommon)device).RetrieveStatistics(
+                                    res = device.RetrieveStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Manufacturer);
                                     break;
                                 case "U_":
-                                    res = ((PosCommon)device).RetrieveStatistics(
+                                    res = device.RetrieveStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Upos);
                                     break;
                                 default:
-                                    res = ((PosCommon)device).RetrieveStatistic(name);
+                                    res = device.RetrieveStatistic(name);
                                     break;
                             }
 
                             break;
                         default:
-                            res = ((PosCommon)device).RetrieveStatistics(names.ToArray());
+                            res = device.RetrieveStatistics(names.ToArray());
                             break;
                     }
                 });
@@ -2267,7 +2266,7 @@ namespace TorteRo.CashChanger
                 {
                     var device = ConcretizationDevice(sessionContext.Device);
                     var stats = new System.Collections.Generic.List<Microsoft.PointOfService.Statistic>();
-                    foreach (UnifiedPOS.CashChanger.V1_4.Statistic element in ((System.Collections.Generic.List<UnifiedPOS.CashChanger.V1_4.Statistic>)StatisticsBuffer))
+                    foreach (UnifiedPOS.CashChanger.V1_4.Statistic element in StatisticsBuffer)
                     {
                         stats.Add(new Microsoft.PointOfService.Statistic(element.Name, element.Value));
                     }
@@ -2275,32 +2274,32 @@ namespace TorteRo.CashChanger
                     switch (stats.Count)
                     {
                         case 0:
-                            ((PosCommon)device).UpdateStatistics(stats.ToArray());
+                            device.UpdateStatistics(stats.ToArray());
                             return;
                         case 1:
                             Microsoft.PointOfService.Statistic stat = stats[0];
                             switch (stat.Name)
                             {
                                 case "":
-                                    ((PosCommon)device).UpdateStatistics(
+                                    device.UpdateStatistics(
                                         Microsoft.PointOfService.StatisticCategories.All, stat.Value);
                                     break;
                                 case "M_":
-                                    ((PosCommon)device).UpdateStatistics(
+                                    device.UpdateStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Manufacturer, stat.Value);
                                     break;
                                 case "U_":
-                                    ((PosCommon)device).UpdateStatistics(
+                                    device.UpdateStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Upos, stat.Value);
                                     break;
                                 default:
-                                    ((PosCommon)device).UpdateStatistic(stat.Name, stat.Value);
+                                    device.UpdateStatistic(stat.Name, stat.Value);
                                     break;
                             }
 
                             return;
                         default:
-                            ((PosCommon)device).UpdateStatistics(stats.ToArray());
+                            device.UpdateStatistics(stats.ToArray());
                             return;
                     }
                 });
@@ -2474,11 +2473,10 @@ namespace TorteRo.CashChanger
                         {
                             try
                             {
-                                string bin = (string)e.Object;
                                 string binaryStr = ConvertStringToARTSBinary(
                                     sessionContext.IsLegacySO,
                                     sessionContext.CodePageConversion,
-                                    bin);
+                                    (string)e.Object);
                                 var response = eventPort.DirectIOEvent(
                                     sessionContext.ConsumerID,
                                     sessionContext.Device.ToString(),
