@@ -1836,10 +1836,10 @@ namespace TorteRo.Biometrics
                         (BirDataTypes)SampleBIR.DataType, SampleBIR.FormatOwner, SampleBIR.FormatId, (BirPurpose)Convert[SampleBIR.Purpose],
                         (Microsoft.PointOfService.SensorType)Convert[SampleBIR.SensorType], SampleBIR.BiometricDataBlock);
 
-                    Microsoft.PointOfService.BiometricsInformationRecord pobir = new Microsoft.PointOfService.BiometricsInformationRecord(new System.Version(PrematchDataBIR.Version.Major, PrematchDataBIR.Version.Minor, PrematchDataBIR.Version.Build),
+                    Microsoft.PointOfService.BiometricsInformationRecord prematchBir = new Microsoft.PointOfService.BiometricsInformationRecord(new System.Version(PrematchDataBIR.Version.Major, PrematchDataBIR.Version.Minor, PrematchDataBIR.Version.Build),
                         (BirDataTypes)PrematchDataBIR.DataType, PrematchDataBIR.FormatOwner, PrematchDataBIR.FormatId, (BirPurpose)Convert[PrematchDataBIR.Purpose],
                         (Microsoft.PointOfService.SensorType)Convert[PrematchDataBIR.SensorType], PrematchDataBIR.BiometricDataBlock);
-                    ret = ConcretizationDevice(sessionContext.Device).ProcessPrematchData(bir, pobir);
+                    ret = ConcretizationDevice(sessionContext.Device).ProcessPrematchData(bir, prematchBir);
                 });
                 BiometricsInformationRecord result = new BiometricsInformationRecord();
                 result.BiometricDataBlock = ret.GetBiometricDataBlock();
@@ -2031,8 +2031,8 @@ namespace TorteRo.Biometrics
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
                     string objStr = (string)Obj;
-                    string bin = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, objStr);
-                    ret = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, bin);
+                    string deviceStr = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, objStr);
+                    ret = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, deviceStr);
                 });
                 // This conversion runs after the worker call returns, so it uses the ret filled in
                 // by the device.
@@ -2119,8 +2119,8 @@ namespace TorteRo.Biometrics
                             dev.ResetStatistics();
                             break;
                         case 1:
-                            var phyName = names[0];
-                            switch (phyName)
+                            var statName = names[0];
+                            switch (statName)
                             {
                                 case "":
                                     dev.ResetStatistics(StatisticCategories.All);
@@ -2132,7 +2132,7 @@ namespace TorteRo.Biometrics
                                     dev.ResetStatistics(StatisticCategories.Upos);
                                     break;
                                 default:
-                                    dev.ResetStatistic(phyName);
+                                    dev.ResetStatistic(statName);
                                     break;
                             }
                             break;
@@ -2181,8 +2181,8 @@ namespace TorteRo.Biometrics
                             res = dev.RetrieveStatistics();
                             break;
                         case 1:
-                            var phyName = names[0];
-                            switch (phyName)
+                            var statName = names[0];
+                            switch (statName)
                             {
                                 case "":
                                     res = dev.RetrieveStatistics(StatisticCategories.All);
@@ -2194,7 +2194,7 @@ namespace TorteRo.Biometrics
                                     res = dev.RetrieveStatistics(StatisticCategories.Upos);
                                     break;
                                 default:
-                                    res = dev.RetrieveStatistic(phyName);
+                                    res = dev.RetrieveStatistic(statName);
                                     break;
                             }
                             break;
@@ -2522,9 +2522,9 @@ namespace TorteRo.Biometrics
                                 // code-page settings.
                                 var objStr = (string)e.Object;
                                 string bin = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, objStr);
-                                var clientTasks = consumerEventPort.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, bin);
-                                e.Data = clientTasks.Data;
-                                e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)clientTasks.Obj);
+                                var response = consumerEventPort.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, bin);
+                                e.Data = response.Data;
+                                e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)response.Obj);
                             }
                             catch (System.Exception ec)
                             {
@@ -2649,8 +2649,8 @@ namespace TorteRo.Biometrics
                     sessionContext.DeviceEventHappened.Signal();
                     if (sessionContext.SetEventResponseCalled.Wait(sessionContext.EventResponseTimeout))
                     {
-                        var clientTasks = (ErrorResponse)sessionContext.DeviceEventResponse;
-                        e.ErrorResponse = (Microsoft.PointOfService.ErrorResponse)EventConvert[clientTasks];
+                        var errorResponse = (ErrorResponse)sessionContext.DeviceEventResponse;
+                        e.ErrorResponse = (Microsoft.PointOfService.ErrorResponse)EventConvert[errorResponse];
                     }
                     else
                     {
