@@ -2030,8 +2030,7 @@ namespace TorteRo.Biometrics
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
-                    string objStr = (string)Obj;
-                    string deviceStr = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, objStr);
+                    string deviceStr = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)Obj);
                     ret = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, deviceStr);
                 });
                 // This conversion runs after the worker call returns, so it uses the ret filled in
@@ -2520,8 +2519,7 @@ namespace TorteRo.Biometrics
                                 // Obj travels as a string on the device side. It is converted to
                                 // and from the ARTS binary form using the session's legacy-SO and
                                 // code-page settings.
-                                var objStr = (string)e.Object;
-                                string bin = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, objStr);
+                                string bin = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)e.Object);
                                 var response = consumerEventPort.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, bin);
                                 e.Data = response.Data;
                                 e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)response.Obj);
