@@ -2311,7 +2311,7 @@ namespace TorteRo.CAT
         {
             try
             {
-                Microsoft.PointOfService.DirectIOData DirectIOData = new Microsoft.PointOfService.DirectIOData();
+                Microsoft.PointOfService.DirectIOData deviceResult = new Microsoft.PointOfService.DirectIOData();
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
@@ -2320,14 +2320,14 @@ namespace TorteRo.CAT
                     String s = (String)Obj;
                     String convert = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, s);
 
-                    DirectIOData = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, convert);
+                    deviceResult = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, convert);
                 });
 
                 // The sessionContext captured here was set before the worker call, because the
                 // lambda assigns it outside the worker.
                 POS14.DirectIOData rs = new POS14.DirectIOData();
-                rs.Data = DirectIOData.Data;
-                rs.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (String)DirectIOData.Object);
+                rs.Data = deviceResult.Data;
+                rs.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (String)deviceResult.Object);
                 return rs;
             }
             catch (Microsoft.PointOfService.PosControlException ex)
@@ -2731,12 +2731,12 @@ namespace TorteRo.CAT
                                 String s = (String)e.Object;
                                 String convert = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, s);
 
-                                CATEvents14.DirectIOData DirectIOData =
+                                CATEvents14.DirectIOData response =
                                     consumerEventPort.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp,
                                     e.EventNumber, e.Data, convert);
 
-                                e.Data = DirectIOData.Data;
-                                e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (String)DirectIOData.Obj);
+                                e.Data = response.Data;
+                                e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (String)response.Obj);
                             }
                             catch (Exception ex)
                             {
