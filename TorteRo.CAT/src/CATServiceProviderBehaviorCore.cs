@@ -59,7 +59,7 @@ namespace TorteRo.CAT
                 POS14.UposException uposEx = new POS14.UposException();
                 // An error code missing from the Convert table raises KeyNotFoundException here.
                 // That exception leaves the method without passing through the catch below.
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -87,7 +87,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -115,7 +115,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -143,7 +143,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -171,7 +171,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -199,7 +199,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -227,7 +227,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -255,7 +255,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -283,7 +283,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -303,7 +303,7 @@ namespace TorteRo.CAT
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    cl = (POS14.CATLogs)Convert[(System.Enum)ConcretizationDevice(sessionContext.Device).CapDailyLog];
+                    cl = (POS14.CATLogs)Convert[ConcretizationDevice(sessionContext.Device).CapDailyLog];
                 });
 
                 return cl;
@@ -312,7 +312,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -340,7 +340,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -368,7 +368,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -396,7 +396,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -424,7 +424,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -452,7 +452,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -480,7 +480,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -511,7 +511,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -539,7 +539,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -567,7 +567,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -595,7 +595,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -620,7 +620,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -648,7 +648,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -676,7 +676,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -706,7 +706,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -726,7 +726,7 @@ namespace TorteRo.CAT
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    pc = (POS14.PaymentCondition)Convert[(System.Enum)ConcretizationDevice(sessionContext.Device).PaymentCondition];
+                    pc = (POS14.PaymentCondition)Convert[ConcretizationDevice(sessionContext.Device).PaymentCondition];
                 });
 
                 return pc;
@@ -735,7 +735,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -763,7 +763,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -782,7 +782,7 @@ namespace TorteRo.CAT
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    pm = (POS14.PaymentMedia)Convert[(System.Enum)ConcretizationDevice(sessionContext.Device).PaymentMedia];
+                    pm = (POS14.PaymentMedia)Convert[ConcretizationDevice(sessionContext.Device).PaymentMedia];
                 });
 
                 return pm;
@@ -791,7 +791,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -809,14 +809,14 @@ namespace TorteRo.CAT
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    ConcretizationDevice(sessionContext.Device).PaymentMedia = (Microsoft.PointOfService.PaymentMedia)Convert[(System.Enum)PaymentMedia];
+                    ConcretizationDevice(sessionContext.Device).PaymentMedia = (Microsoft.PointOfService.PaymentMedia)Convert[PaymentMedia];
                 });
             }
             catch (Microsoft.PointOfService.PosControlException ex)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -844,7 +844,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -872,7 +872,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -900,7 +900,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -925,7 +925,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -953,7 +953,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -972,7 +972,7 @@ namespace TorteRo.CAT
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    crt = (POS14.CreditTransactionType)Convert[(System.Enum)ConcretizationDevice(sessionContext.Device).TransactionType];
+                    crt = (POS14.CreditTransactionType)Convert[ConcretizationDevice(sessionContext.Device).TransactionType];
                 });
 
                 return crt;
@@ -981,7 +981,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -996,7 +996,7 @@ namespace TorteRo.CAT
         {
             try
             {
-                Decimal dc = (Decimal)0;
+                Decimal dc = 0;
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
@@ -1009,7 +1009,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1037,7 +1037,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1065,7 +1065,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1093,7 +1093,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1121,7 +1121,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1140,7 +1140,7 @@ namespace TorteRo.CAT
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    dl = (POS14.DealingLogStatus)Convert[(System.Enum)ConcretizationDevice(sessionContext.Device).LogStatus];
+                    dl = (POS14.DealingLogStatus)Convert[ConcretizationDevice(sessionContext.Device).LogStatus];
                 });
 
                 return dl;
@@ -1149,7 +1149,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1164,7 +1164,7 @@ namespace TorteRo.CAT
         {
             try
             {
-                Decimal dc = (Decimal)0;
+                Decimal dc = 0;
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
@@ -1177,7 +1177,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1196,7 +1196,7 @@ namespace TorteRo.CAT
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    pr = (POS14.PowerReporting)Convert[(System.Enum)ConcretizationDevice(sessionContext.Device).CapPowerReporting];
+                    pr = (POS14.PowerReporting)Convert[ConcretizationDevice(sessionContext.Device).CapPowerReporting];
                 });
 
                 return pr;
@@ -1205,7 +1205,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1233,7 +1233,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1261,7 +1261,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1289,7 +1289,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1317,7 +1317,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1345,7 +1345,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1370,7 +1370,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1398,7 +1398,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1423,7 +1423,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1442,7 +1442,7 @@ namespace TorteRo.CAT
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    pn = (POS14.PowerNotification)Convert[(System.Enum)ConcretizationDevice(sessionContext.Device).PowerNotify];
+                    pn = (POS14.PowerNotification)Convert[ConcretizationDevice(sessionContext.Device).PowerNotify];
                 });
 
                 return pn;
@@ -1451,7 +1451,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1469,14 +1469,14 @@ namespace TorteRo.CAT
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    ConcretizationDevice(sessionContext.Device).PowerNotify = (Microsoft.PointOfService.PowerNotification)Convert[(System.Enum)PowerNotify];
+                    ConcretizationDevice(sessionContext.Device).PowerNotify = (Microsoft.PointOfService.PowerNotification)Convert[PowerNotify];
                 });
             }
             catch (Microsoft.PointOfService.PosControlException ex)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1495,7 +1495,7 @@ namespace TorteRo.CAT
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    ps = (POS14.PowerState)Convert[(System.Enum)ConcretizationDevice(sessionContext.Device).PowerState];
+                    ps = (POS14.PowerState)Convert[ConcretizationDevice(sessionContext.Device).PowerState];
                 });
 
                 return ps;
@@ -1504,7 +1504,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1523,7 +1523,7 @@ namespace TorteRo.CAT
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    cs = (POS14.ControlState)Convert[(System.Enum)ConcretizationDevice(sessionContext.Device).State];
+                    cs = (POS14.ControlState)Convert[ConcretizationDevice(sessionContext.Device).State];
                 });
 
                 return cs;
@@ -1532,7 +1532,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1560,7 +1560,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1588,7 +1588,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1630,7 +1630,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1664,7 +1664,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1692,7 +1692,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1720,7 +1720,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1799,7 +1799,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1864,7 +1864,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1896,7 +1896,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1921,7 +1921,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1946,7 +1946,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1971,7 +1971,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -1989,14 +1989,14 @@ namespace TorteRo.CAT
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    ConcretizationDevice(sessionContext.Device).AccessDailyLog(SequenceNumber, (Microsoft.PointOfService.CatLogs)Convert[(System.Enum)Type], Timeout);
+                    ConcretizationDevice(sessionContext.Device).AccessDailyLog(SequenceNumber, (Microsoft.PointOfService.CatLogs)Convert[Type], Timeout);
                 });
             }
             catch (Microsoft.PointOfService.PosControlException ex)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -2021,7 +2021,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -2046,7 +2046,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -2071,7 +2071,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -2096,7 +2096,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -2121,7 +2121,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -2146,7 +2146,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -2171,7 +2171,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -2196,7 +2196,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -2221,7 +2221,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -2246,7 +2246,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -2264,14 +2264,14 @@ namespace TorteRo.CAT
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    ConcretizationDevice(sessionContext.Device).CheckHealth((Microsoft.PointOfService.HealthCheckLevel)Convert[(System.Enum)Level]);
+                    ConcretizationDevice(sessionContext.Device).CheckHealth((Microsoft.PointOfService.HealthCheckLevel)Convert[Level]);
                 });
             }
             catch (Microsoft.PointOfService.PosControlException ex)
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -2296,7 +2296,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -2317,8 +2317,7 @@ namespace TorteRo.CAT
                 {
                     // Obj must be a string or null. Text is converted by the session's legacy and
                     // code-page settings before and after the call.
-                    String s = (String)Obj;
-                    String convert = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, s);
+                    String convert = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (String)Obj);
 
                     deviceResult = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, convert);
                 });
@@ -2334,7 +2333,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -2375,7 +2374,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -2435,7 +2434,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -2496,7 +2495,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -2555,7 +2554,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -2581,7 +2580,7 @@ namespace TorteRo.CAT
                     {
                         // The temporary file is recorded so that closing the device deletes it.
                         sessionContext.TempFileNamesForDeleteWhenCloseDevice.Add(tempFileName);
-                        result = (POS14.CompareFirmwareResult)Convert[(System.Enum)ConcretizationDevice(sessionContext.Device).CompareFirmwareVersion(tempFileName)];
+                        result = (POS14.CompareFirmwareResult)Convert[ConcretizationDevice(sessionContext.Device).CompareFirmwareVersion(tempFileName)];
                     });
                 });
 
@@ -2591,7 +2590,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -2620,7 +2619,7 @@ namespace TorteRo.CAT
             {
                 LogWriteLineException(MethodBase.GetCurrentMethod(), ex);
                 POS14.UposException uposEx = new POS14.UposException();
-                uposEx.ErrorCode = (POS14.ErrorCode)Convert[(System.Enum)ex.ErrorCode];
+                uposEx.ErrorCode = (POS14.ErrorCode)Convert[ex.ErrorCode];
                 uposEx.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<POS14.UposException>(uposEx, ex.Message);
             }
@@ -2728,8 +2727,7 @@ namespace TorteRo.CAT
                                 retry = false;
                                 // Obj must be a string or null. Any other type raises
                                 // InvalidCastException, which ends this attempt without a retry.
-                                String s = (String)e.Object;
-                                String convert = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, s);
+                                String convert = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (String)e.Object);
 
                                 CATEvents14.DirectIOData response =
                                     consumerEventPort.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp,
@@ -2811,10 +2809,10 @@ namespace TorteRo.CAT
                             {
                                 retry = false;
                                 CATEvents14.ErrorResponse errResp = consumerEventPort.ErrorEvent(
-                                    sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, (CATEvents14.ErrorCode)EventConvert[(System.Enum)e.ErrorCode],
-                                    e.ErrorCodeExtended, (CATEvents14.ErrorLocus)EventConvert[(System.Enum)e.ErrorLocus], (CATEvents14.ErrorResponse)EventConvert[(System.Enum)e.ErrorResponse]);
+                                    sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, (CATEvents14.ErrorCode)EventConvert[e.ErrorCode],
+                                    e.ErrorCodeExtended, (CATEvents14.ErrorLocus)EventConvert[e.ErrorLocus], (CATEvents14.ErrorResponse)EventConvert[e.ErrorResponse]);
 
-                                e.ErrorResponse = (Microsoft.PointOfService.ErrorResponse)EventConvert[(System.Enum)errResp];                        
+                                e.ErrorResponse = (Microsoft.PointOfService.ErrorResponse)EventConvert[errResp];                        
                             }
                             catch (Exception ex)
                             {
@@ -2850,7 +2848,7 @@ namespace TorteRo.CAT
                         // The reply is stored by SetEventResponse as a POS14.ErrorResponse.
                         // EventConvert holds a POS14-to-device entry for each of its three values.
                         POS14.ErrorResponse devErrResp = (POS14.ErrorResponse)sessionContext.DeviceEventResponse;
-                        e.ErrorResponse = (Microsoft.PointOfService.ErrorResponse)EventConvert[(System.Enum)devErrResp];
+                        e.ErrorResponse = (Microsoft.PointOfService.ErrorResponse)EventConvert[devErrResp];
                     }
                     else
                     {
@@ -3074,12 +3072,10 @@ namespace TorteRo.CAT
                         errorEvent.ErrorEvent.Source = sessionContext.Device.ToString();
                         errorEvent.ErrorEvent.EventID = e.EventId;
                         errorEvent.ErrorEvent.TimeStamp = e.TimeStamp;
-                        // The double cast through object unboxes the System.Enum value held by the
-                        // table as the target enum type.
-                        errorEvent.ErrorEvent.ErrorCode = (POS14.ErrorCode)(object)EventConvert[(System.Enum)e.ErrorCode];
+                        errorEvent.ErrorEvent.ErrorCode = (POS14.ErrorCode)EventConvert[e.ErrorCode];
                         errorEvent.ErrorEvent.ErrorCodeExtended = e.ErrorCodeExtended;
-                        errorEvent.ErrorEvent.ErrorLocus = (POS14.ErrorLocus)(object)EventConvert[(System.Enum)e.ErrorLocus];
-                        errorEvent.ErrorEvent.ErrorResponse = (POS14.ErrorResponse)(object)EventConvert[(System.Enum)e.ErrorResponse];
+                        errorEvent.ErrorEvent.ErrorLocus = (POS14.ErrorLocus)EventConvert[e.ErrorLocus];
+                        errorEvent.ErrorEvent.ErrorResponse = (POS14.ErrorResponse)EventConvert[e.ErrorResponse];
                         return errorEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.OutputCompleteEventArgs)
