@@ -630,20 +630,20 @@ namespace TorteRo.CheckScanner
                     // device object. The null case above needs no device access and skips this
                     // step.
                     sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate {
-                        Microsoft.PointOfService.CheckScanner obj2 = ConcretizationDevice(sessionContext.Device);
-                        Type type = obj2.GetType();
+                        Microsoft.PointOfService.CheckScanner device = ConcretizationDevice(sessionContext.Device);
+                        Type type = device.GetType();
                         // A fresh list replaces the old selection before any name is checked. From
                         // this point the previous selection is gone, whether or not validation
                         // succeeds.
                         sessionContext.EventRequestProperties = new List<string>();
-                        foreach (string str in list)
+                        foreach (string propertyName in list)
                         {
                             // The lookup runs against the runtime type of the device object, so a
                             // property declared only on a derived service object also passes.
                             // Matching is by exact, case-sensitive public name. A null entry makes
                             // GetProperty throw ArgumentNullException, and a name shared by
                             // several properties makes it throw AmbiguousMatchException.
-                            PropertyInfo property = type.GetProperty(str);
+                            PropertyInfo property = type.GetProperty(propertyName);
                             if (property == null)
                             {
                                 // Resetting to null before throwing means a rejected list never
@@ -654,11 +654,11 @@ namespace TorteRo.CheckScanner
                                 // ArgumentException is not a PosControlException. It is therefore
                                 // logged and rethrown by the general handler and never becomes a
                                 // typed UposException fault.
-                                throw new ArgumentException("Device does not have the specified property:" + str);
+                                throw new ArgumentException("Device does not have the specified property:" + propertyName);
                             }
                             // Names are stored exactly as given, so a duplicate name appears twice
                             // in the selection.
-                            sessionContext.EventRequestProperties.Add(str);
+                            sessionContext.EventRequestProperties.Add(propertyName);
                         }
                     });
                 }

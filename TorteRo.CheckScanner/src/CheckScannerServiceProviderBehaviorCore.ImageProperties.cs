@@ -235,11 +235,11 @@ namespace TorteRo.CheckScanner
                     ISessionContext l_SessionContext = GetSessionContext(ConsumerID);
                     l_SessionContext.DeviceThread.ExecuteOnWorkerThread(new TorteRo.Common.WorkerThreadHolder.TargetMethod(delegate
                     {
-                        Microsoft.PointOfService.CheckScanner jposDevice = this.ConcretizationDevice(l_SessionContext.Device);
+                        Microsoft.PointOfService.CheckScanner device = this.ConcretizationDevice(l_SessionContext.Device);
                         // Saving with the image's own RawFormat keeps the encoding the device
                         // produced instead of re-encoding it, so clients get the file format the
                         // scanner delivered and must read it as such.
-                        jposDevice.ImageData.Save(l_Stream, jposDevice.ImageData.RawFormat);
+                        device.ImageData.Save(l_Stream, device.ImageData.RawFormat);
                     }));
                     // ToArray returns a new array holding everything written so far, independent
                     // of the stream's position. If the delegate wrote nothing, the result is an
