@@ -64,7 +64,7 @@ namespace TorteRo.CheckScanner
 
                             sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                             {
-                                if (((PosCommon)ConcretizationDevice(sessionContext.Device)).Claimed)
+                                if (ConcretizationDevice(sessionContext.Device).Claimed)
                                 {
                                     claimedConsumerID = id;
                                 }
@@ -100,10 +100,10 @@ namespace TorteRo.CheckScanner
                 // message are passed on unchanged.
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ex);
                 var fault = new UnifiedPOS.CheckScanner.V1_4.UposException();
-                // The cast goes through object, so the mapped value must be boxed as the contract
-                // ErrorCode or its underlying integer type. Anything else throws
+                // The unboxing cast needs the mapped value to be the contract ErrorCode or its
+                // underlying integer type. Anything else throws
                 // InvalidCastException from inside this handler.
-                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)(object)Convert[ex.ErrorCode];
+                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)Convert[ex.ErrorCode];
                 fault.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.CheckScanner.V1_4.UposException>(fault, ex.Message);
             }
@@ -159,7 +159,7 @@ namespace TorteRo.CheckScanner
                         {
                             sessionContext.DeviceName = cfg.deviceName;
                             // Copied without scaling, unlike the two event timeouts below.
-                            sessionContext.ProviderSessionTimeout = (int)cfg.providerSessionTimeout;
+                            sessionContext.ProviderSessionTimeout = cfg.providerSessionTimeout;
                             // Positive values are multiplied by 1000, e.g. 30 becomes 30000. Zero
                             // and negative values pass through unscaled, so they keep their own
                             // meaning.
@@ -178,7 +178,7 @@ namespace TorteRo.CheckScanner
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ex);
                 var fault = new UnifiedPOS.CheckScanner.V1_4.UposException();
-                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)(object)Convert[ex.ErrorCode];
+                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)Convert[ex.ErrorCode];
                 fault.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.CheckScanner.V1_4.UposException>(fault, ex.Message);
             }
@@ -206,7 +206,7 @@ namespace TorteRo.CheckScanner
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ex);
                 var fault = new UnifiedPOS.CheckScanner.V1_4.UposException();
-                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)(object)Convert[ex.ErrorCode];
+                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)Convert[ex.ErrorCode];
                 fault.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.CheckScanner.V1_4.UposException>(fault, ex.Message);
             }
@@ -232,7 +232,7 @@ namespace TorteRo.CheckScanner
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ex);
                 var fault = new UnifiedPOS.CheckScanner.V1_4.UposException();
-                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)(object)Convert[ex.ErrorCode];
+                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)Convert[ex.ErrorCode];
                 fault.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.CheckScanner.V1_4.UposException>(fault, ex.Message);
             }
@@ -261,7 +261,7 @@ namespace TorteRo.CheckScanner
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ex);
                 var fault = new UnifiedPOS.CheckScanner.V1_4.UposException();
-                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)(object)Convert[ex.ErrorCode];
+                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)Convert[ex.ErrorCode];
                 fault.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.CheckScanner.V1_4.UposException>(fault, ex.Message);
             }
@@ -288,7 +288,7 @@ namespace TorteRo.CheckScanner
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ex);
                 var fault = new UnifiedPOS.CheckScanner.V1_4.UposException();
-                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)(object)Convert[ex.ErrorCode];
+                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)Convert[ex.ErrorCode];
                 fault.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.CheckScanner.V1_4.UposException>(fault, ex.Message);
             }
@@ -314,7 +314,7 @@ namespace TorteRo.CheckScanner
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ex);
                 var fault = new UnifiedPOS.CheckScanner.V1_4.UposException();
-                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)(object)Convert[ex.ErrorCode];
+                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)Convert[ex.ErrorCode];
                 fault.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.CheckScanner.V1_4.UposException>(fault, ex.Message);
             }
@@ -341,7 +341,7 @@ namespace TorteRo.CheckScanner
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ex);
                 var fault = new UnifiedPOS.CheckScanner.V1_4.UposException();
-                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)(object)Convert[ex.ErrorCode];
+                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)Convert[ex.ErrorCode];
                 fault.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.CheckScanner.V1_4.UposException>(fault, ex.Message);
             }
@@ -367,7 +367,7 @@ namespace TorteRo.CheckScanner
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ex);
                 var fault = new UnifiedPOS.CheckScanner.V1_4.UposException();
-                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)(object)Convert[ex.ErrorCode];
+                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)Convert[ex.ErrorCode];
                 fault.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.CheckScanner.V1_4.UposException>(fault, ex.Message);
             }
@@ -389,14 +389,14 @@ namespace TorteRo.CheckScanner
                     // Convert maps the contract enum to the Point of Service enum. The unboxing
                     // cast needs the mapped value to be CheckImageClear or its underlying integer
                     // type.
-                    ConcretizationDevice(sessionContext.Device).ClearImage((CheckImageClear)(object)Convert[By]);
+                    ConcretizationDevice(sessionContext.Device).ClearImage((CheckImageClear)Convert[By]);
                 });
             }
             catch (PosControlException ex)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ex);
                 var fault = new UnifiedPOS.CheckScanner.V1_4.UposException();
-                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)(object)Convert[ex.ErrorCode];
+                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)Convert[ex.ErrorCode];
                 fault.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.CheckScanner.V1_4.UposException>(fault, ex.Message);
             }
@@ -424,7 +424,7 @@ namespace TorteRo.CheckScanner
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ex);
                 var fault = new UnifiedPOS.CheckScanner.V1_4.UposException();
-                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)(object)Convert[ex.ErrorCode];
+                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)Convert[ex.ErrorCode];
                 fault.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.CheckScanner.V1_4.UposException>(fault, ex.Message);
             }
@@ -450,7 +450,7 @@ namespace TorteRo.CheckScanner
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ex);
                 var fault = new UnifiedPOS.CheckScanner.V1_4.UposException();
-                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)(object)Convert[ex.ErrorCode];
+                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)Convert[ex.ErrorCode];
                 fault.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.CheckScanner.V1_4.UposException>(fault, ex.Message);
             }
@@ -476,7 +476,7 @@ namespace TorteRo.CheckScanner
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ex);
                 var fault = new UnifiedPOS.CheckScanner.V1_4.UposException();
-                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)(object)Convert[ex.ErrorCode];
+                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)Convert[ex.ErrorCode];
                 fault.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.CheckScanner.V1_4.UposException>(fault, ex.Message);
             }
@@ -502,7 +502,7 @@ namespace TorteRo.CheckScanner
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ex);
                 var fault = new UnifiedPOS.CheckScanner.V1_4.UposException();
-                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)(object)Convert[ex.ErrorCode];
+                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)Convert[ex.ErrorCode];
                 fault.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.CheckScanner.V1_4.UposException>(fault, ex.Message);
             }
@@ -522,14 +522,14 @@ namespace TorteRo.CheckScanner
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
                     // Same mapping as in ClearImage, here into CheckImageLocate.
-                    ConcretizationDevice(sessionContext.Device).RetrieveMemory((CheckImageLocate)(object)Convert[By]);
+                    ConcretizationDevice(sessionContext.Device).RetrieveMemory((CheckImageLocate)Convert[By]);
                 });
             }
             catch (PosControlException ex)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ex);
                 var fault = new UnifiedPOS.CheckScanner.V1_4.UposException();
-                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)(object)Convert[ex.ErrorCode];
+                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)Convert[ex.ErrorCode];
                 fault.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.CheckScanner.V1_4.UposException>(fault, ex.Message);
             }
@@ -555,7 +555,7 @@ namespace TorteRo.CheckScanner
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ex);
                 var fault = new UnifiedPOS.CheckScanner.V1_4.UposException();
-                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)(object)Convert[ex.ErrorCode];
+                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)Convert[ex.ErrorCode];
                 fault.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.CheckScanner.V1_4.UposException>(fault, ex.Message);
             }
@@ -572,18 +572,17 @@ namespace TorteRo.CheckScanner
             {
                 var sessionContext = GetSessionContext(ConsumerID);
 
-                // Convert maps the level into HealthCheckLevel. CheckHealth, Claim, DirectIO,
-                // Release, Claimed and FreezeEvents are reached through PosCommon, hence the cast.
+                // Convert maps the level into HealthCheckLevel.
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    ((PosCommon)ConcretizationDevice(sessionContext.Device)).CheckHealth((HealthCheckLevel)(object)Convert[Level]);
+                    ConcretizationDevice(sessionContext.Device).CheckHealth((HealthCheckLevel)Convert[Level]);
                 });
             }
             catch (PosControlException ex)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ex);
                 var fault = new UnifiedPOS.CheckScanner.V1_4.UposException();
-                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)(object)Convert[ex.ErrorCode];
+                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)Convert[ex.ErrorCode];
                 fault.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.CheckScanner.V1_4.UposException>(fault, ex.Message);
             }
@@ -604,14 +603,14 @@ namespace TorteRo.CheckScanner
                 // event timeouts in OpenSession.
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    ((PosCommon)ConcretizationDevice(sessionContext.Device)).Claim(Timeout);
+                    ConcretizationDevice(sessionContext.Device).Claim(Timeout);
                 });
             }
             catch (PosControlException ex)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ex);
                 var fault = new UnifiedPOS.CheckScanner.V1_4.UposException();
-                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)(object)Convert[ex.ErrorCode];
+                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)Convert[ex.ErrorCode];
                 fault.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.CheckScanner.V1_4.UposException>(fault, ex.Message);
             }
@@ -639,22 +638,20 @@ namespace TorteRo.CheckScanner
                 {
                     // Obj must be a string or null; any other type makes this cast throw
                     // InvalidCastException.
-                    var inObj = (string)Obj;
-                    var innerObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, inObj);
+                    var innerObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)Obj);
 
-                    res = ((PosCommon)ConcretizationDevice(sessionContext.Device)).DirectIO(Command, Data, innerObj);
+                    res = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, innerObj);
                 });
 
                 // res.Object must also be a string or null for this cast. The conversion uses the
                 // same session settings as the inbound one.
-                var returnObj = new UnifiedPOS.CheckScanner.V1_4.DirectIOData() { Data = res.Data, Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)res.Object) } ;
-                return returnObj;
+                return new UnifiedPOS.CheckScanner.V1_4.DirectIOData() { Data = res.Data, Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)res.Object) } ;
             }
             catch (PosControlException ex)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ex);
                 var fault = new UnifiedPOS.CheckScanner.V1_4.UposException();
-                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)(object)Convert[ex.ErrorCode];
+                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)Convert[ex.ErrorCode];
                 fault.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.CheckScanner.V1_4.UposException>(fault, ex.Message);
             }
@@ -675,21 +672,21 @@ namespace TorteRo.CheckScanner
                 {
                     // The caller's FreezeEvents value is saved so it can be restored at the end,
                     // not forced back to false.
-                    var freezeEvents = ((PosCommon)ConcretizationDevice(sessionContext.Device)).FreezeEvents;
-                    ((PosCommon)ConcretizationDevice(sessionContext.Device)).FreezeEvents = true;
+                    var freezeEvents = ConcretizationDevice(sessionContext.Device).FreezeEvents;
+                    ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
 
                     // Events stay frozen and event processing is stopped while Release runs.
                     // Processing is restarted before the saved freeze state is put back.
                     WaitForEventHandlerReturned(sessionContext);
                     try
                     {
-                        ((PosCommon)ConcretizationDevice(sessionContext.Device)).Release();
+                        ConcretizationDevice(sessionContext.Device).Release();
                     }
                     finally
                     {
                         StartProcessingDeviceEvents(sessionContext);
 
-                        ((PosCommon)ConcretizationDevice(sessionContext.Device)).FreezeEvents = freezeEvents;
+                        ConcretizationDevice(sessionContext.Device).FreezeEvents = freezeEvents;
                     }
                 });
             }
@@ -697,7 +694,7 @@ namespace TorteRo.CheckScanner
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ex);
                 var fault = new UnifiedPOS.CheckScanner.V1_4.UposException();
-                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)(object)Convert[ex.ErrorCode];
+                fault.ErrorCode = (UnifiedPOS.CheckScanner.V1_4.ErrorCode)Convert[ex.ErrorCode];
                 fault.ErrorCodeExtended = ex.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.CheckScanner.V1_4.UposException>(fault, ex.Message);
             }

@@ -487,8 +487,7 @@ namespace TorteRo.CheckScanner
                                     // The event object must be a string, because it is converted
                                     // to ARTS binary for the wire using the session's legacy and
                                     // code page settings.
-                                    var obj = (string)e.Object;
-                                    var convertedObject = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, obj);
+                                    var convertedObject = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)e.Object);
                                     var eventResponse = consumerEventPort.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, convertedObject);
                                     // The client's Data and Obj are written back into the event
                                     // args so the device sees the reply. Obj is converted back
