@@ -56,7 +56,7 @@ namespace TorteRo.Belt
             _wsposVersion,
             ConfigurationManager.AppSettings.AllKeys.Contains("BeltService_ProviderSessionTimeoutCheckPeriod") ?
             int.Parse(ConfigurationManager.AppSettings["BeltService_ProviderSessionTimeoutCheckPeriod"])
-            : 1
+            : ProviderSessionTimeoutCheckPeriodDefaultValue
             )
         {
         }
