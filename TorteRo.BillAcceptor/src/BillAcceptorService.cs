@@ -53,7 +53,7 @@ using UnifiedPOS.BillAcceptor.V1_4;
             : base(DeviceControlDescription, _deviceControlVersion, _wsposVersion,
                         StringArrayContainsHelper.Contains
                               (ConfigurationManager.AppSettings.AllKeys, "BillAcceptorService_ProviderSessionTimeoutCheckPeriod") ?
-                        int.Parse (ConfigurationManager.AppSettings["BillAcceptorService_ProviderSessionTimeoutCheckPeriod"]) : 1)
+                        int.Parse (ConfigurationManager.AppSettings["BillAcceptorService_ProviderSessionTimeoutCheckPeriod"]) : ProviderSessionTimeoutCheckPeriodDefaultValue)
         {
 
         }
