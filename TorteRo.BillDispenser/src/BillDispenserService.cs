@@ -30,7 +30,7 @@ namespace TorteRo.BillDispenser
         /// present but non-numeric value makes int.Parse throw, so the service fails to construct.
         /// </summary>
         public BillDispenserService()
-            : base(DeviceControlDescription, _deviceControlVersion, _wsposVersion, (StringArrayContainsHelper.Contains(System.Configuration.ConfigurationManager.AppSettings.AllKeys, "BillDispenserService_ProviderSessionTimeoutCheckPeriod"))?(int.Parse(System.Configuration.ConfigurationManager.AppSettings["BillDispenserService_ProviderSessionTimeoutCheckPeriod"])):(1))
+            : base(DeviceControlDescription, _deviceControlVersion, _wsposVersion, (StringArrayContainsHelper.Contains(System.Configuration.ConfigurationManager.AppSettings.AllKeys, "BillDispenserService_ProviderSessionTimeoutCheckPeriod"))?(int.Parse(System.Configuration.ConfigurationManager.AppSettings["BillDispenserService_ProviderSessionTimeoutCheckPeriod"])):(ProviderSessionTimeoutCheckPeriodDefaultValue))
         {
         }
     }
