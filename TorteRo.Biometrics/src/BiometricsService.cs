@@ -26,7 +26,7 @@ namespace TorteRo.Biometrics
         /// present but non-numeric value makes int.Parse throw, so construction fails.
         /// </summary>
         public BiometricsService()
-            : base(DeviceControlDescription, _deviceControlVersion, _wsposVersion, StringArrayContainsHelper.Contains(ConfigurationManager.AppSettings.AllKeys, "BiometricsService_ProviderSessionTimeoutCheckPeriod") ? int.Parse(ConfigurationManager.AppSettings["BiometricsService_ProviderSessionTimeoutCheckPeriod"]) : 1)
+            : base(DeviceControlDescription, _deviceControlVersion, _wsposVersion, StringArrayContainsHelper.Contains(ConfigurationManager.AppSettings.AllKeys, "BiometricsService_ProviderSessionTimeoutCheckPeriod") ? int.Parse(ConfigurationManager.AppSettings["BiometricsService_ProviderSessionTimeoutCheckPeriod"]) : ProviderSessionTimeoutCheckPeriodDefaultValue)
         {
         }
         #endregion Construction and Destruction
