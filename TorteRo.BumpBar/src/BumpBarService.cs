@@ -50,7 +50,7 @@ namespace TorteRo.BumpBar
             _wsposVersion,
         (TorteRo.Common.StringArrayContainsHelper.Contains(System.Configuration.ConfigurationManager.AppSettings.AllKeys, "BumpBarService_ProviderSessionTimeoutCheckPeriod"))
             ? int.Parse(System.Configuration.ConfigurationManager.AppSettings["BumpBarService_ProviderSessionTimeoutCheckPeriod"])
-            : 1
+            : ProviderSessionTimeoutCheckPeriodDefaultValue
             )
         {
         }
