@@ -25,7 +25,7 @@ namespace TorteRo.CashChanger
     /// int.Parse throw, so the service cannot be constructed.
     /// </summary>
     public CashChangerService()
-      : base(DeviceControlDescription, _deviceControlVersion, _wsposVersion, Common.StringArrayContainsHelper.Contains(System.Configuration.ConfigurationManager.AppSettings.AllKeys, "CashChangerService_ProviderSessionTimeoutCheckPeriod") ? int.Parse(System.Configuration.ConfigurationManager.AppSettings["CashChangerService_ProviderSessionTimeoutCheckPeriod"]) : 1)
+      : base(DeviceControlDescription, _deviceControlVersion, _wsposVersion, Common.StringArrayContainsHelper.Contains(System.Configuration.ConfigurationManager.AppSettings.AllKeys, "CashChangerService_ProviderSessionTimeoutCheckPeriod") ? int.Parse(System.Configuration.ConfigurationManager.AppSettings["CashChangerService_ProviderSessionTimeoutCheckPeriod"]) : ProviderSessionTimeoutCheckPeriodDefaultValue)
     {
 
     }
