@@ -27,7 +27,7 @@ namespace TorteRo.CashDrawer
                   _wsposVersion,
                   global::TorteRo.Common.StringArrayContainsHelper.Contains(System.Configuration.ConfigurationManager.AppSettings.AllKeys, "CashDrawerService_ProviderSessionTimeoutCheckPeriod")
                   ? int.Parse(System.Configuration.ConfigurationManager.AppSettings["CashDrawerService_ProviderSessionTimeoutCheckPeriod"])
-                  : 1) { }
+                  : ProviderSessionTimeoutCheckPeriodDefaultValue) { }
     }
 
 }
