@@ -39,7 +39,7 @@ namespace TorteRo.CAT
             _deviceControlVersion, _wsposVersion,
             Common.StringArrayContainsHelper.Contains(ConfigurationManager.AppSettings.AllKeys,
                 "CATService_ProviderSessionTimeoutCheckPeriod")
-                ? int.Parse(ConfigurationManager.AppSettings["CATService_ProviderSessionTimeoutCheckPeriod"]) : 1)
+                ? int.Parse(ConfigurationManager.AppSettings["CATService_ProviderSessionTimeoutCheckPeriod"]) : ProviderSessionTimeoutCheckPeriodDefaultValue)
         {
         }
     }
