@@ -20,7 +20,7 @@ namespace TorteRo.CheckScanner
         /// instance serves all calls (Single, Multiple concurrency), so this runs once.
         /// </summary>
         public CheckScannerService()
-            : base(DeviceControlDescription, _deviceControlVersion, _wsposVersion, StringArrayContainsHelper.Contains(ConfigurationManager.AppSettings.AllKeys, "CheckScannerService_ProviderSessionTimeoutCheckPeriod") ? int.Parse(ConfigurationManager.AppSettings["CheckScannerService_ProviderSessionTimeoutCheckPeriod"]) : 1)
+            : base(DeviceControlDescription, _deviceControlVersion, _wsposVersion, StringArrayContainsHelper.Contains(ConfigurationManager.AppSettings.AllKeys, "CheckScannerService_ProviderSessionTimeoutCheckPeriod") ? int.Parse(ConfigurationManager.AppSettings["CheckScannerService_ProviderSessionTimeoutCheckPeriod"]) : ProviderSessionTimeoutCheckPeriodDefaultValue)
         {
         }
 
