@@ -441,9 +441,9 @@ namespace TorteRo.CashChanger
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    var a = ConcretizationDevice(sessionContext.Device).CurrencyCashList;
-                    ((BillList)result.Bills).AddRange(a.Bills);
-                    ((CoinList)result.Coins).AddRange(a.Coins);
+                    var cashList = ConcretizationDevice(sessionContext.Device).CurrencyCashList;
+                    result.Bills.AddRange(cashList.Bills);
+                    result.Coins.AddRange(cashList.Coins);
                 });
 
                 return result;
@@ -520,7 +520,7 @@ namespace TorteRo.CashChanger
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    ((System.Collections.Generic.List<string>)result).AddRange(
+                    result.AddRange(
                         ConcretizationDevice(sessionContext.Device).CurrencyCodeList);
                 });
 
@@ -748,9 +748,9 @@ namespace TorteRo.CashChanger
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    var a = ConcretizationDevice(sessionContext.Device).DepositCashList;
-                    ((BillList)result.Bills).AddRange(a.Bills);
-                    ((CoinList)result.Coins).AddRange(a.Coins);
+                    var cashList = ConcretizationDevice(sessionContext.Device).DepositCashList;
+                    result.Bills.AddRange(cashList.Bills);
+                    result.Coins.AddRange(cashList.Coins);
                 });
 
                 return result;
@@ -778,7 +778,7 @@ namespace TorteRo.CashChanger
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    ((System.Collections.Generic.List<string>)result).AddRange(
+                    result.AddRange(
                         ConcretizationDevice(sessionContext.Device).DepositCodeList);
                 });
 
@@ -813,7 +813,7 @@ namespace TorteRo.CashChanger
                         cc.NominalValue = element.NominalValue;
                         cc.Count = element.Count;
                         cc.Type = (UnifiedPOS.CashChanger.V1_4.CashCountType)Convert[element.Type];
-                        ((System.Collections.Generic.List<UnifiedPOS.CashChanger.V1_4.CashCount>)result).Add(cc);
+                        result.Add(cc);
                     }
                 });
 
@@ -926,9 +926,9 @@ namespace TorteRo.CashChanger
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    var a = ConcretizationDevice(sessionContext.Device).ExitCashList;
-                    ((BillList)result.Bills).AddRange(a.Bills);
-                    ((CoinList)result.Coins).AddRange(a.Coins);
+                    var cashList = ConcretizationDevice(sessionContext.Device).ExitCashList;
+                    result.Bills.AddRange(cashList.Bills);
+                    result.Coins.AddRange(cashList.Coins);
                 });
 
                 return result;
@@ -1797,16 +1797,16 @@ namespace TorteRo.CashChanger
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    var a = new System.Collections.Generic.List<Microsoft.PointOfService.CashCount>();
-                    foreach (UnifiedPOS.CashChanger.V1_4.CashCount element in ((System.Collections.Generic.List<UnifiedPOS.CashChanger.V1_4.CashCount>)CashCounts))
+                    var counts = new System.Collections.Generic.List<Microsoft.PointOfService.CashCount>();
+                    foreach (UnifiedPOS.CashChanger.V1_4.CashCount element in CashCounts)
                     {
-                        a.Add(new Microsoft.PointOfService.CashCount(
+                        counts.Add(new Microsoft.PointOfService.CashCount(
                             (Microsoft.PointOfService.CashCountType)Convert[element.Type],
                             element.NominalValue,
                             element.Count));
                     }
 
-                    ConcretizationDevice(sessionContext.Device).AdjustCashCounts(a);
+                    ConcretizationDevice(sessionContext.Device).AdjustCashCounts(counts);
                 });
             }
             catch (PosControlException e)
@@ -1854,16 +1854,16 @@ namespace TorteRo.CashChanger
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    var a = new System.Collections.Generic.List<Microsoft.PointOfService.CashCount>();
-                    foreach (UnifiedPOS.CashChanger.V1_4.CashCount element in ((System.Collections.Generic.List<UnifiedPOS.CashChanger.V1_4.CashCount>)CashCounts))
+                    var counts = new System.Collections.Generic.List<Microsoft.PointOfService.CashCount>();
+                    foreach (UnifiedPOS.CashChanger.V1_4.CashCount element in CashCounts)
                     {
-                        a.Add(new Microsoft.PointOfService.CashCount(
+                        counts.Add(new Microsoft.PointOfService.CashCount(
                             (Microsoft.PointOfService.CashCountType)Convert[element.Type],
                             element.NominalValue,
                             element.Count));
                     }
 
-                    ConcretizationDevice(sessionContext.Device).DispenseCash(a.ToArray());
+                    ConcretizationDevice(sessionContext.Device).DispenseCash(counts.ToArray());
                 });
             }
             catch (PosControlException e)
@@ -1981,15 +1981,15 @@ namespace TorteRo.CashChanger
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    var a = ConcretizationDevice(sessionContext.Device).ReadCashCounts();
-                    result = new UnifiedPOS.CashChanger.V1_4.CashCounts() { Counts = new CashCountList(), Discrepancy = a.Discrepancy };
-                    foreach (Microsoft.PointOfService.CashCount element in a.Counts)
+                    var deviceCounts = ConcretizationDevice(sessionContext.Device).ReadCashCounts();
+                    result = new UnifiedPOS.CashChanger.V1_4.CashCounts() { Counts = new CashCountList(), Discrepancy = deviceCounts.Discrepancy };
+                    foreach (Microsoft.PointOfService.CashCount element in deviceCounts.Counts)
                     {
                         UnifiedPOS.CashChanger.V1_4.CashCount cc = new UnifiedPOS.CashChanger.V1_4.CashCount();
                         cc.NominalValue = element.NominalValue;
                         cc.Count = element.Count;
                         cc.Type = (UnifiedPOS.CashChanger.V1_4.CashCountType)Convert[element.Type];
-                        ((System.Collections.Generic.List<UnifiedPOS.CashChanger.V1_4.CashCount>)result.Counts).Add(cc);
+                        result.Counts.Add(cc);
                     }
                 });
 
@@ -2067,8 +2067,7 @@ namespace TorteRo.CashChanger
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    string str = (string)Obj;
-                    string cnvStr = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                    string cnvStr = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)Obj);
                     result = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, cnvStr);
                 });
 
@@ -2137,9 +2136,9 @@ namespace TorteRo.CashChanger
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    var a = ConcretizationDevice(sessionContext.Device);
+                    var device = ConcretizationDevice(sessionContext.Device);
                     var names = new System.Collections.Generic.List<string>();
-                    foreach (UnifiedPOS.CashChanger.V1_4.Statistic element in ((System.Collections.Generic.List<UnifiedPOS.CashChanger.V1_4.Statistic>)StatisticsBuffer))
+                    foreach (UnifiedPOS.CashChanger.V1_4.Statistic element in StatisticsBuffer)
                     {
                         names.Add(element.Name);
                     }
@@ -2147,33 +2146,33 @@ namespace TorteRo.CashChanger
                     switch (names.Count)
                     {
                         case 0:
-                            ((PosCommon)a).ResetStatistics();
+                            device.ResetStatistics();
                             return;
                         case 1:
                             string name = names[0];
                             switch (name)
                             {
                                 case "":
-                                    ((PosCommon)a).ResetStatistics(
+                                    device.ResetStatistics(
                                         Microsoft.PointOfService.StatisticCategories.All);
                                     break;
                                 case "M_":
-                                    ((PosCommon)a).ResetStatistics(
+                                    device.ResetStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Manufacturer);
 
                                     break;
                                 case "U_":
-                                    ((PosCommon)a).ResetStatistics(
+                                    device.ResetStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Upos);
                                     break;
                                 default:
-                                    ((PosCommon)a).ResetStatistic(name);
+                                    device.ResetStatistic(name);
                                     break;
                             }
 
                             return;
                         default:
-                            ((PosCommon)a).ResetStatistics(names.ToArray());
+                            device.ResetStatistics(names.ToArray());
                             break;
                     }
                 });
@@ -2201,9 +2200,9 @@ namespace TorteRo.CashChanger
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    var a = ConcretizationDevice(sessionContext.Device);
+                    var device = ConcretizationDevice(sessionContext.Device);
                     var names = new System.Collections.Generic.List<string>();
-                    foreach (UnifiedPOS.CashChanger.V1_4.Statistic element in ((System.Collections.Generic.List<UnifiedPOS.CashChanger.V1_4.Statistic>)StatisticsBuffer))
+                    foreach (UnifiedPOS.CashChanger.V1_4.Statistic element in StatisticsBuffer)
                     {
                         names.Add(element.Name);
                     }
@@ -2211,32 +2210,32 @@ namespace TorteRo.CashChanger
                     switch (names.Count)
                     {
                         case 0:
-                            res = ((PosCommon)a).RetrieveStatistics();
+                            res = device.RetrieveStatistics();
                             break;
                         case 1:
                             string name = names[0];
                             switch (name)
                             {
                                 case "":
-                                    res = ((PosCommon)a).RetrieveStatistics(
+                                    res = device.RetrieveStatistics(
                                         Microsoft.PointOfService.StatisticCategories.All);
                                     break;
                                 case "M_":
-                                    res = ((PosCommon)a).RetrieveStatistics(
+                                    res = device.RetrieveStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Manufacturer);
                                     break;
                                 case "U_":
-                                    res = ((PosCommon)a).RetrieveStatistics(
+                                    res = device.RetrieveStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Upos);
                                     break;
                                 default:
-                                    res = ((PosCommon)a).RetrieveStatistic(name);
+                                    res = device.RetrieveStatistic(name);
                                     break;
                             }
 
                             break;
                         default:
-                            res = ((PosCommon)a).RetrieveStatistics(names.ToArray());
+                            res = device.RetrieveStatistics(names.ToArray());
                             break;
                     }
                 });
@@ -2265,9 +2264,9 @@ namespace TorteRo.CashChanger
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    var a = ConcretizationDevice(sessionContext.Device);
+                    var device = ConcretizationDevice(sessionContext.Device);
                     var stats = new System.Collections.Generic.List<Microsoft.PointOfService.Statistic>();
-                    foreach (UnifiedPOS.CashChanger.V1_4.Statistic element in ((System.Collections.Generic.List<UnifiedPOS.CashChanger.V1_4.Statistic>)StatisticsBuffer))
+                    foreach (UnifiedPOS.CashChanger.V1_4.Statistic element in StatisticsBuffer)
                     {
                         stats.Add(new Microsoft.PointOfService.Statistic(element.Name, element.Value));
                     }
@@ -2275,32 +2274,32 @@ namespace TorteRo.CashChanger
                     switch (stats.Count)
                     {
                         case 0:
-                            ((PosCommon)a).UpdateStatistics(stats.ToArray());
+                            device.UpdateStatistics(stats.ToArray());
                             return;
                         case 1:
                             Microsoft.PointOfService.Statistic stat = stats[0];
                             switch (stat.Name)
                             {
                                 case "":
-                                    ((PosCommon)a).UpdateStatistics(
+                                    device.UpdateStatistics(
                                         Microsoft.PointOfService.StatisticCategories.All, stat.Value);
                                     break;
                                 case "M_":
-                                    ((PosCommon)a).UpdateStatistics(
+                                    device.UpdateStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Manufacturer, stat.Value);
                                     break;
                                 case "U_":
-                                    ((PosCommon)a).UpdateStatistics(
+                                    device.UpdateStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Upos, stat.Value);
                                     break;
                                 default:
-                                    ((PosCommon)a).UpdateStatistic(stat.Name, stat.Value);
+                                    device.UpdateStatistic(stat.Name, stat.Value);
                                     break;
                             }
 
                             return;
                         default:
-                            ((PosCommon)a).UpdateStatistics(stats.ToArray());
+                            device.UpdateStatistics(stats.ToArray());
                             return;
                     }
                 });
@@ -2474,11 +2473,10 @@ namespace TorteRo.CashChanger
                         {
                             try
                             {
-                                string bin = (string)e.Object;
-                                string asciiStr = ConvertStringToARTSBinary(
+                                string binaryStr = ConvertStringToARTSBinary(
                                     sessionContext.IsLegacySO,
                                     sessionContext.CodePageConversion,
-                                    bin);
+                                    (string)e.Object);
                                 var response = eventPort.DirectIOEvent(
                                     sessionContext.ConsumerID,
                                     sessionContext.Device.ToString(),
@@ -2486,7 +2484,7 @@ namespace TorteRo.CashChanger
                                     e.TimeStamp,
                                     e.EventNumber,
                                     e.Data,
-                                    asciiStr);
+                                    binaryStr);
                                 e.Data = response.Data;
                                 e.Object = ConvertARTSBinaryToString(
                                     sessionContext.IsLegacySO,
