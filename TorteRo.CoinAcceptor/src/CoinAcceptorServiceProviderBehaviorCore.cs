@@ -258,7 +258,7 @@ namespace TorteRo.CoinAcceptor
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    ((System.Collections.Generic.List<string>)result).AddRange(
+                    result.AddRange(
                         ConcretizationDevice(sessionContext.Device).CurrencyCodeList);
                 });
 
@@ -389,8 +389,8 @@ namespace TorteRo.CoinAcceptor
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
                     var a = ConcretizationDevice(sessionContext.Device).DepositCashList;
-                    ((BillList)result.Bills).AddRange(a.Bills);
-                    ((CoinList)result.Coins).AddRange(a.Coins);
+                    result.Bills.AddRange(a.Bills);
+                    result.Coins.AddRange(a.Coins);
                 });
 
                 return result;
@@ -418,7 +418,7 @@ namespace TorteRo.CoinAcceptor
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    ((System.Collections.Generic.List<string>)result).AddRange(
+                    result.AddRange(
                         ConcretizationDevice(sessionContext.Device).DepositCodeList);
                 });
 
@@ -453,7 +453,7 @@ namespace TorteRo.CoinAcceptor
                         cc.NominalValue = element.NominalValue;
                         cc.Count = element.Count;
                         cc.Type = (UnifiedPOS.CoinAcceptor.V1_4.CashCountType)Convert[element.Type];
-                        ((System.Collections.Generic.List<UnifiedPOS.CoinAcceptor.V1_4.CashCount>)result).Add(cc);
+                        result.Add(cc);
                     }
                 });
 
@@ -1435,7 +1435,7 @@ namespace TorteRo.CoinAcceptor
                         cc.NominalValue = element.NominalValue;
                         cc.Count = element.Count;
                         cc.Type = (UnifiedPOS.CoinAcceptor.V1_4.CashCountType)Convert[element.Type];
-                        ((System.Collections.Generic.List<UnifiedPOS.CoinAcceptor.V1_4.CashCount>)result.Counts).Add(cc);
+                        result.Counts.Add(cc);
                     }
                 });
 
@@ -1593,33 +1593,33 @@ namespace TorteRo.CoinAcceptor
                     switch (names.Count)
                     {
                         case 0:
-                            ((PosCommon)a).ResetStatistics();
+                            a.ResetStatistics();
                             return;
                         case 1:
                             string name = names[0];
                             switch (name)
                             {
                                 case "":
-                                    ((PosCommon)a).ResetStatistics(
+                                    a.ResetStatistics(
                                         Microsoft.PointOfService.StatisticCategories.All);
                                     break;
                                 case "M_":
-                                    ((PosCommon)a).ResetStatistics(
+                                    a.ResetStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Manufacturer);
 
                                     break;
                                 case "U_":
-                                    ((PosCommon)a).ResetStatistics(
+                                    a.ResetStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Upos);
                                     break;
                                 default:
-                                    ((PosCommon)a).ResetStatistic(name);
+                                    a.ResetStatistic(name);
                                     break;
                             }
 
                             return;
                         default:
-                            ((PosCommon)a).ResetStatistics(names.ToArray());
+                            a.ResetStatistics(names.ToArray());
                             break;
                     }
                 });
@@ -1657,32 +1657,32 @@ namespace TorteRo.CoinAcceptor
                     switch (names.Count)
                     {
                         case 0:
-                            res = ((PosCommon)a).RetrieveStatistics();
+                            res = a.RetrieveStatistics();
                             break;
                         case 1:
                             string name = names[0];
                             switch (name)
                             {
                                 case "":
-                                    res = ((PosCommon)a).RetrieveStatistics(
+                                    res = a.RetrieveStatistics(
                                         Microsoft.PointOfService.StatisticCategories.All);
                                     break;
                                 case "M_":
-                                    res = ((PosCommon)a).RetrieveStatistics(
+                                    res = a.RetrieveStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Manufacturer);
                                     break;
                                 case "U_":
-                                    res = ((PosCommon)a).RetrieveStatistics(
+                                    res = a.RetrieveStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Upos);
                                     break;
                                 default:
-                                    res = ((PosCommon)a).RetrieveStatistic(name);
+                                    res = a.RetrieveStatistic(name);
                                     break;
                             }
 
                             break;
                         default:
-                            res = ((PosCommon)a).RetrieveStatistics(names.ToArray());
+                            res = a.RetrieveStatistics(names.ToArray());
                             break;
                     }
                 });
@@ -1721,32 +1721,32 @@ namespace TorteRo.CoinAcceptor
                     switch (stats.Count)
                     {
                         case 0:
-                            ((PosCommon)a).UpdateStatistics(stats.ToArray());
+                            a.UpdateStatistics(stats.ToArray());
                             return;
                         case 1:
                             Microsoft.PointOfService.Statistic stat = stats[0];
                             switch (stat.Name)
                             {
                                 case "":
-                                    ((PosCommon)a).UpdateStatistics(
+                                    a.UpdateStatistics(
                                         Microsoft.PointOfService.StatisticCategories.All, stat.Value);
                                     break;
                                 case "M_":
-                                    ((PosCommon)a).UpdateStatistics(
+                                    a.UpdateStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Manufacturer, stat.Value);
                                     break;
                                 case "U_":
-                                    ((PosCommon)a).UpdateStatistics(
+                                    a.UpdateStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Upos, stat.Value);
                                     break;
                                 default:
-                                    ((PosCommon)a).UpdateStatistic(stat.Name, stat.Value);
+                                    a.UpdateStatistic(stat.Name, stat.Value);
                                     break;
                             }
 
                             return;
                         default:
-                            ((PosCommon)a).UpdateStatistics(stats.ToArray());
+                            a.UpdateStatistics(stats.ToArray());
                             return;
                     }
                 });
