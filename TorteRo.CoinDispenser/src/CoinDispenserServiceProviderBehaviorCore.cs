@@ -932,7 +932,7 @@ namespace TorteRo.CoinDispenser
                         cc.NominalValue = element.NominalValue;
                         cc.Count = element.Count;
                         cc.Type = (UnifiedPOS.CoinDispenser.V1_4.CashCountType)Convert[element.Type];
-                        ((System.Collections.Generic.List<UnifiedPOS.CoinDispenser.V1_4.CashCount>)result.Counts).Add(cc);
+                        result.Counts.Add(cc);
                     }
                 });
 
@@ -1090,33 +1090,33 @@ namespace TorteRo.CoinDispenser
                     switch (names.Count)
                     {
                         case 0:
-                            ((PosCommon)a).ResetStatistics();
+                            a.ResetStatistics();
                             return;
                         case 1:
                             string name = names[0];
                             switch (name)
                             {
                                 case "":
-                                    ((PosCommon)a).ResetStatistics(
+                                    a.ResetStatistics(
                                         Microsoft.PointOfService.StatisticCategories.All);
                                     break;
                                 case "M_":
-                                    ((PosCommon)a).ResetStatistics(
+                                    a.ResetStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Manufacturer);
 
                                     break;
                                 case "U_":
-                                    ((PosCommon)a).ResetStatistics(
+                                    a.ResetStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Upos);
                                     break;
                                 default:
-                                    ((PosCommon)a).ResetStatistic(name);
+                                    a.ResetStatistic(name);
                                     break;
                             }
 
                             return;
                         default:
-                            ((PosCommon)a).ResetStatistics(names.ToArray());
+                            a.ResetStatistics(names.ToArray());
                             break;
                     }
                 });
@@ -1154,32 +1154,32 @@ namespace TorteRo.CoinDispenser
                     switch (names.Count)
                     {
                         case 0:
-                            res = ((PosCommon)a).RetrieveStatistics();
+                            res = a.RetrieveStatistics();
                             break;
                         case 1:
                             string name = names[0];
                             switch (name)
                             {
                                 case "":
-                                    res = ((PosCommon)a).RetrieveStatistics(
+                                    res = a.RetrieveStatistics(
                                         Microsoft.PointOfService.StatisticCategories.All);
                                     break;
                                 case "M_":
-                                    res = ((PosCommon)a).RetrieveStatistics(
+                                    res = a.RetrieveStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Manufacturer);
                                     break;
                                 case "U_":
-                                    res = ((PosCommon)a).RetrieveStatistics(
+                                    res = a.RetrieveStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Upos);
                                     break;
                                 default:
-                                    res = ((PosCommon)a).RetrieveStatistic(name);
+                                    res = a.RetrieveStatistic(name);
                                     break;
                             }
 
                             break;
                         default:
-                            res = ((PosCommon)a).RetrieveStatistics(names.ToArray());
+                            res = a.RetrieveStatistics(names.ToArray());
                             break;
                     }
                 });
@@ -1218,32 +1218,32 @@ namespace TorteRo.CoinDispenser
                     switch (stats.Count)
                     {
                         case 0:
-                            ((PosCommon)a).UpdateStatistics(stats.ToArray());
+                            a.UpdateStatistics(stats.ToArray());
                             return;
                         case 1:
                             Microsoft.PointOfService.Statistic stat = stats[0];
                             switch (stat.Name)
                             {
                                 case "":
-                                    ((PosCommon)a).UpdateStatistics(
+                                    a.UpdateStatistics(
                                         Microsoft.PointOfService.StatisticCategories.All, stat.Value);
                                     break;
                                 case "M_":
-                                    ((PosCommon)a).UpdateStatistics(
+                                    a.UpdateStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Manufacturer, stat.Value);
                                     break;
                                 case "U_":
-                                    ((PosCommon)a).UpdateStatistics(
+                                    a.UpdateStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Upos, stat.Value);
                                     break;
                                 default:
-                                    ((PosCommon)a).UpdateStatistic(stat.Name, stat.Value);
+                                    a.UpdateStatistic(stat.Name, stat.Value);
                                     break;
                             }
 
                             return;
                         default:
-                            ((PosCommon)a).UpdateStatistics(stats.ToArray());
+                            a.UpdateStatistics(stats.ToArray());
                             return;
                     }
                 });
