@@ -388,9 +388,9 @@ namespace TorteRo.CoinAcceptor
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    var a = ConcretizationDevice(sessionContext.Device).DepositCashList;
-                    result.Bills.AddRange(a.Bills);
-                    result.Coins.AddRange(a.Coins);
+                    var depositCashList = ConcretizationDevice(sessionContext.Device).DepositCashList;
+                    result.Bills.AddRange(depositCashList.Bills);
+                    result.Coins.AddRange(depositCashList.Coins);
                 });
 
                 return result;
@@ -1300,16 +1300,16 @@ namespace TorteRo.CoinAcceptor
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    var a = new System.Collections.Generic.List<Microsoft.PointOfService.CashCount>();
+                    var cashCounts = new System.Collections.Generic.List<Microsoft.PointOfService.CashCount>();
                     foreach (UnifiedPOS.CoinAcceptor.V1_4.CashCount element in ((System.Collections.Generic.List<UnifiedPOS.CoinAcceptor.V1_4.CashCount>)CashCounts))
                     {
-                        a.Add(new Microsoft.PointOfService.CashCount(
+                        cashCounts.Add(new Microsoft.PointOfService.CashCount(
                             (Microsoft.PointOfService.CashCountType)Convert[element.Type],
                             element.NominalValue,
                             element.Count));
                     }
 
-                    ConcretizationDevice(sessionContext.Device).AdjustCashCounts(a);
+                    ConcretizationDevice(sessionContext.Device).AdjustCashCounts(cashCounts);
                 });
             }
             catch (PosControlException e)
@@ -1427,9 +1427,9 @@ namespace TorteRo.CoinAcceptor
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    var a = ConcretizationDevice(sessionContext.Device).ReadCashCounts();
-                    result = new UnifiedPOS.CoinAcceptor.V1_4.CashCounts() { Counts = new CashCountList(), Discrepancy = a.Discrepancy };
-                    foreach (Microsoft.PointOfService.CashCount element in a.Counts)
+                    var cashCounts = ConcretizationDevice(sessionContext.Device).ReadCashCounts();
+                    result = new UnifiedPOS.CoinAcceptor.V1_4.CashCounts() { Counts = new CashCountList(), Discrepancy = cashCounts.Discrepancy };
+                    foreach (Microsoft.PointOfService.CashCount element in cashCounts.Counts)
                     {
                         UnifiedPOS.CoinAcceptor.V1_4.CashCount cc = new UnifiedPOS.CoinAcceptor.V1_4.CashCount();
                         cc.NominalValue = element.NominalValue;
@@ -1583,7 +1583,7 @@ namespace TorteRo.CoinAcceptor
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    var a = ConcretizationDevice(sessionContext.Device);
+                    var device = ConcretizationDevice(sessionContext.Device);
                     var names = new System.Collections.Generic.List<string>();
                     foreach (UnifiedPOS.CoinAcceptor.V1_4.Statistic element in ((System.Collections.Generic.List<UnifiedPOS.CoinAcceptor.V1_4.Statistic>)StatisticsBuffer))
                     {
@@ -1593,33 +1593,33 @@ namespace TorteRo.CoinAcceptor
                     switch (names.Count)
                     {
                         case 0:
-                            a.ResetStatistics();
+                            device.ResetStatistics();
                             return;
                         case 1:
                             string name = names[0];
                             switch (name)
                             {
                                 case "":
-                                    a.ResetStatistics(
+                                    device.ResetStatistics(
                                         Microsoft.PointOfService.StatisticCategories.All);
                                     break;
                                 case "M_":
-                                    a.ResetStatistics(
+                                    device.ResetStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Manufacturer);
 
                                     break;
                                 case "U_":
-                                    a.ResetStatistics(
+                                    device.ResetStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Upos);
                                     break;
                                 default:
-                                    a.ResetStatistic(name);
+                                    device.ResetStatistic(name);
                                     break;
                             }
 
                             return;
                         default:
-                            a.ResetStatistics(names.ToArray());
+                            device.ResetStatistics(names.ToArray());
                             break;
                     }
                 });
@@ -1647,7 +1647,7 @@ namespace TorteRo.CoinAcceptor
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    var a = ConcretizationDevice(sessionContext.Device);
+                    var device = ConcretizationDevice(sessionContext.Device);
                     var names = new System.Collections.Generic.List<string>();
                     foreach (UnifiedPOS.CoinAcceptor.V1_4.Statistic element in ((System.Collections.Generic.List<UnifiedPOS.CoinAcceptor.V1_4.Statistic>)StatisticsBuffer))
                     {
@@ -1657,32 +1657,32 @@ namespace TorteRo.CoinAcceptor
                     switch (names.Count)
                     {
                         case 0:
-                            res = a.RetrieveStatistics();
+                            res = device.RetrieveStatistics();
                             break;
                         case 1:
                             string name = names[0];
                             switch (name)
                             {
                                 case "":
-                                    res = a.RetrieveStatistics(
+                                    res = device.RetrieveStatistics(
                                         Microsoft.PointOfService.StatisticCategories.All);
                                     break;
                                 case "M_":
-                                    res = a.RetrieveStatistics(
+                                    res = device.RetrieveStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Manufacturer);
                                     break;
                                 case "U_":
-                                    res = a.RetrieveStatistics(
+                                    res = device.RetrieveStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Upos);
                                     break;
                                 default:
-                                    res = a.RetrieveStatistic(name);
+                                    res = device.RetrieveStatistic(name);
                                     break;
                             }
 
                             break;
                         default:
-                            res = a.RetrieveStatistics(names.ToArray());
+                            res = device.RetrieveStatistics(names.ToArray());
                             break;
                     }
                 });
@@ -1711,7 +1711,7 @@ namespace TorteRo.CoinAcceptor
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    var a = ConcretizationDevice(sessionContext.Device);
+                    var device = ConcretizationDevice(sessionContext.Device);
                     var stats = new System.Collections.Generic.List<Microsoft.PointOfService.Statistic>();
                     foreach (UnifiedPOS.CoinAcceptor.V1_4.Statistic element in ((System.Collections.Generic.List<UnifiedPOS.CoinAcceptor.V1_4.Statistic>)StatisticsBuffer))
                     {
@@ -1721,32 +1721,32 @@ namespace TorteRo.CoinAcceptor
                     switch (stats.Count)
                     {
                         case 0:
-                            a.UpdateStatistics(stats.ToArray());
+                            device.UpdateStatistics(stats.ToArray());
                             return;
                         case 1:
                             Microsoft.PointOfService.Statistic stat = stats[0];
                             switch (stat.Name)
                             {
                                 case "":
-                                    a.UpdateStatistics(
+                                    device.UpdateStatistics(
                                         Microsoft.PointOfService.StatisticCategories.All, stat.Value);
                                     break;
                                 case "M_":
-                                    a.UpdateStatistics(
+                                    device.UpdateStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Manufacturer, stat.Value);
                                     break;
                                 case "U_":
-                                    a.UpdateStatistics(
+                                    device.UpdateStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Upos, stat.Value);
                                     break;
                                 default:
-                                    a.UpdateStatistic(stat.Name, stat.Value);
+                                    device.UpdateStatistic(stat.Name, stat.Value);
                                     break;
                             }
 
                             return;
                         default:
-                            a.UpdateStatistics(stats.ToArray());
+                            device.UpdateStatistics(stats.ToArray());
                             return;
                     }
                 });
@@ -1920,11 +1920,11 @@ namespace TorteRo.CoinAcceptor
                         {
                             try
                             {
-                                string bin = (string)e.Object;
-                                string asciiStr = ConvertStringToARTSBinary(
+                                string deviceText = (string)e.Object;
+                                string artsBinaryText = ConvertStringToARTSBinary(
                                     sessionContext.IsLegacySO,
                                     sessionContext.CodePageConversion,
-                                    bin);
+                                    deviceText);
                                 var response = eventPort.DirectIOEvent(
                                     sessionContext.ConsumerID,
                                     sessionContext.Device.ToString(),
@@ -1932,7 +1932,7 @@ namespace TorteRo.CoinAcceptor
                                     e.TimeStamp,
                                     e.EventNumber,
                                     e.Data,
-                                    asciiStr);
+                                    artsBinaryText);
                                 e.Data = response.Data;
                                 e.Object = ConvertARTSBinaryToString(
                                     sessionContext.IsLegacySO,
@@ -2220,16 +2220,16 @@ namespace TorteRo.CoinAcceptor
                     if (sessionContext.DeviceEventArgs is DirectIOEventArgs)
                     {
                         var e = sessionContext.DeviceEventArgs as DirectIOEventArgs;
-                        var arg1 = new UnifiedPOS.CoinAcceptor.V1_4.CoinAcceptorEvent();
-                        arg1.DirectIOEvent = new UnifiedPOS.CoinAcceptor.V1_4.DirectIOEvent();
-                        arg1.DirectIOEvent.Source = sessionContext.Device.ToString();
-                        arg1.DirectIOEvent.EventID = e.EventId;
-                        arg1.DirectIOEvent.TimeStamp = e.TimeStamp;
-                        arg1.DirectIOEvent.EventNumber = e.EventNumber;
-                        arg1.DirectIOEvent.Data = e.Data;
-                        arg1.DirectIOEvent.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO,
+                        var arg = new UnifiedPOS.CoinAcceptor.V1_4.CoinAcceptorEvent();
+                        arg.DirectIOEvent = new UnifiedPOS.CoinAcceptor.V1_4.DirectIOEvent();
+                        arg.DirectIOEvent.Source = sessionContext.Device.ToString();
+                        arg.DirectIOEvent.EventID = e.EventId;
+                        arg.DirectIOEvent.TimeStamp = e.TimeStamp;
+                        arg.DirectIOEvent.EventNumber = e.EventNumber;
+                        arg.DirectIOEvent.Data = e.Data;
+                        arg.DirectIOEvent.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO,
                             sessionContext.CodePageConversion, (string)e.Object);
-                        return arg1;
+                        return arg;
                     }
                     else if (sessionContext.DeviceEventArgs is DataEventArgs)
                     {
@@ -2257,13 +2257,13 @@ namespace TorteRo.CoinAcceptor
                     else if (sessionContext.DeviceEventArgs is StatusUpdateEventArgs)
                     {
                         var e = sessionContext.DeviceEventArgs as StatusUpdateEventArgs;
-                        var arg1 = new UnifiedPOS.CoinAcceptor.V1_4.CoinAcceptorEvent();
-                        arg1.StatusUpdateEvent = new UnifiedPOS.CoinAcceptor.V1_4.StatusUpdateEvent();
-                        arg1.StatusUpdateEvent.Source = sessionContext.Device.ToString();
-                        arg1.StatusUpdateEvent.EventID = e.EventId;
-                        arg1.StatusUpdateEvent.TimeStamp = e.TimeStamp;
-                        arg1.StatusUpdateEvent.Status = e.Status;
-                        return arg1;
+                        var arg = new UnifiedPOS.CoinAcceptor.V1_4.CoinAcceptorEvent();
+                        arg.StatusUpdateEvent = new UnifiedPOS.CoinAcceptor.V1_4.StatusUpdateEvent();
+                        arg.StatusUpdateEvent.Source = sessionContext.Device.ToString();
+                        arg.StatusUpdateEvent.EventID = e.EventId;
+                        arg.StatusUpdateEvent.TimeStamp = e.TimeStamp;
+                        arg.StatusUpdateEvent.Status = e.Status;
+                        return arg;
                     }
 
                     throw new FaultException<UposException>(new UposException() { ErrorCode = ErrorCode.Failure },
