@@ -866,16 +866,16 @@ namespace TorteRo.CoinDispenser
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    var a = new System.Collections.Generic.List<Microsoft.PointOfService.CashCount>();
+                    var cashCounts = new System.Collections.Generic.List<Microsoft.PointOfService.CashCount>();
                     foreach (UnifiedPOS.CoinDispenser.V1_4.CashCount element in ((System.Collections.Generic.List<UnifiedPOS.CoinDispenser.V1_4.CashCount>)CashCounts))
                     {
-                        a.Add(new Microsoft.PointOfService.CashCount(
+                        cashCounts.Add(new Microsoft.PointOfService.CashCount(
                             (Microsoft.PointOfService.CashCountType)Convert[element.Type],
                             element.NominalValue,
                             element.Count));
                     }
 
-                    ConcretizationDevice(sessionContext.Device).AdjustCashCounts(a);
+                    ConcretizationDevice(sessionContext.Device).AdjustCashCounts(cashCounts);
                 });
             }
             catch (PosControlException e)
@@ -924,9 +924,9 @@ namespace TorteRo.CoinDispenser
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    var a = ConcretizationDevice(sessionContext.Device).ReadCashCounts();
-                    result = new UnifiedPOS.CoinDispenser.V1_4.CashCounts() { Counts = new CashCountList(), Discrepancy = a.Discrepancy };
-                    foreach (Microsoft.PointOfService.CashCount element in a.Counts)
+                    var cashCounts = ConcretizationDevice(sessionContext.Device).ReadCashCounts();
+                    result = new UnifiedPOS.CoinDispenser.V1_4.CashCounts() { Counts = new CashCountList(), Discrepancy = cashCounts.Discrepancy };
+                    foreach (Microsoft.PointOfService.CashCount element in cashCounts.Counts)
                     {
                         UnifiedPOS.CoinDispenser.V1_4.CashCount cc = new UnifiedPOS.CoinDispenser.V1_4.CashCount();
                         cc.NominalValue = element.NominalValue;
@@ -1080,7 +1080,7 @@ namespace TorteRo.CoinDispenser
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    var a = ConcretizationDevice(sessionContext.Device);
+                    var device = ConcretizationDevice(sessionContext.Device);
                     var names = new System.Collections.Generic.List<string>();
                     foreach (UnifiedPOS.CoinDispenser.V1_4.Statistic element in ((System.Collections.Generic.List<UnifiedPOS.CoinDispenser.V1_4.Statistic>)StatisticsBuffer))
                     {
@@ -1090,33 +1090,33 @@ namespace TorteRo.CoinDispenser
                     switch (names.Count)
                     {
                         case 0:
-                            a.ResetStatistics();
+                            device.ResetStatistics();
                             return;
                         case 1:
                             string name = names[0];
                             switch (name)
                             {
                                 case "":
-                                    a.ResetStatistics(
+                                    device.ResetStatistics(
                                         Microsoft.PointOfService.StatisticCategories.All);
                                     break;
                                 case "M_":
-                                    a.ResetStatistics(
+                                    device.ResetStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Manufacturer);
 
                                     break;
                                 case "U_":
-                                    a.ResetStatistics(
+                                    device.ResetStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Upos);
                                     break;
                                 default:
-                                    a.ResetStatistic(name);
+                                    device.ResetStatistic(name);
                                     break;
                             }
 
                             return;
                         default:
-                            a.ResetStatistics(names.ToArray());
+                            device.ResetStatistics(names.ToArray());
                             break;
                     }
                 });
@@ -1144,7 +1144,7 @@ namespace TorteRo.CoinDispenser
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    var a = ConcretizationDevice(sessionContext.Device);
+                    var device = ConcretizationDevice(sessionContext.Device);
                     var names = new System.Collections.Generic.List<string>();
                     foreach (UnifiedPOS.CoinDispenser.V1_4.Statistic element in ((System.Collections.Generic.List<UnifiedPOS.CoinDispenser.V1_4.Statistic>)StatisticsBuffer))
                     {
@@ -1154,32 +1154,32 @@ namespace TorteRo.CoinDispenser
                     switch (names.Count)
                     {
                         case 0:
-                            res = a.RetrieveStatistics();
+                            res = device.RetrieveStatistics();
                             break;
                         case 1:
                             string name = names[0];
                             switch (name)
                             {
                                 case "":
-                                    res = a.RetrieveStatistics(
+                                    res = device.RetrieveStatistics(
                                         Microsoft.PointOfService.StatisticCategories.All);
                                     break;
                                 case "M_":
-                                    res = a.RetrieveStatistics(
+                                    res = device.RetrieveStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Manufacturer);
                                     break;
                                 case "U_":
-                                    res = a.RetrieveStatistics(
+                                    res = device.RetrieveStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Upos);
                                     break;
                                 default:
-                                    res = a.RetrieveStatistic(name);
+                                    res = device.RetrieveStatistic(name);
                                     break;
                             }
 
                             break;
                         default:
-                            res = a.RetrieveStatistics(names.ToArray());
+                            res = device.RetrieveStatistics(names.ToArray());
                             break;
                     }
                 });
@@ -1208,7 +1208,7 @@ namespace TorteRo.CoinDispenser
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    var a = ConcretizationDevice(sessionContext.Device);
+                    var device = ConcretizationDevice(sessionContext.Device);
                     var stats = new System.Collections.Generic.List<Microsoft.PointOfService.Statistic>();
                     foreach (UnifiedPOS.CoinDispenser.V1_4.Statistic element in ((System.Collections.Generic.List<UnifiedPOS.CoinDispenser.V1_4.Statistic>)StatisticsBuffer))
                     {
@@ -1218,32 +1218,32 @@ namespace TorteRo.CoinDispenser
                     switch (stats.Count)
                     {
                         case 0:
-                            a.UpdateStatistics(stats.ToArray());
+                            device.UpdateStatistics(stats.ToArray());
                             return;
                         case 1:
                             Microsoft.PointOfService.Statistic stat = stats[0];
                             switch (stat.Name)
                             {
                                 case "":
-                                    a.UpdateStatistics(
+                                    device.UpdateStatistics(
                                         Microsoft.PointOfService.StatisticCategories.All, stat.Value);
                                     break;
                                 case "M_":
-                                    a.UpdateStatistics(
+                                    device.UpdateStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Manufacturer, stat.Value);
                                     break;
                                 case "U_":
-                                    a.UpdateStatistics(
+                                    device.UpdateStatistics(
                                         Microsoft.PointOfService.StatisticCategories.Upos, stat.Value);
                                     break;
                                 default:
-                                    a.UpdateStatistic(stat.Name, stat.Value);
+                                    device.UpdateStatistic(stat.Name, stat.Value);
                                     break;
                             }
 
                             return;
                         default:
-                            a.UpdateStatistics(stats.ToArray());
+                            device.UpdateStatistics(stats.ToArray());
                             return;
                     }
                 });
@@ -1411,11 +1411,11 @@ namespace TorteRo.CoinDispenser
                         {
                             try
                             {
-                                string bin = (string)e.Object;
-                                string asciiStr = ConvertStringToARTSBinary(
+                                string deviceText = (string)e.Object;
+                                string artsBinaryText = ConvertStringToARTSBinary(
                                     sessionContext.IsLegacySO,
                                     sessionContext.CodePageConversion,
-                                    bin);
+                                    deviceText);
                                 var response = eventPort.DirectIOEvent(
                                     sessionContext.ConsumerID,
                                     sessionContext.Device.ToString(),
@@ -1423,7 +1423,7 @@ namespace TorteRo.CoinDispenser
                                     e.TimeStamp,
                                     e.EventNumber,
                                     e.Data,
-                                    asciiStr);
+                                    artsBinaryText);
                                 e.Data = response.Data;
                                 e.Object = ConvertARTSBinaryToString(
                                     sessionContext.IsLegacySO,
@@ -1711,16 +1711,16 @@ namespace TorteRo.CoinDispenser
                     if (sessionContext.DeviceEventArgs is DirectIOEventArgs)
                     {
                         var e = sessionContext.DeviceEventArgs as DirectIOEventArgs;
-                        var arg1 = new UnifiedPOS.CoinDispenser.V1_4.CoinDispenserEvent();
-                        arg1.DirectIOEvent = new UnifiedPOS.CoinDispenser.V1_4.DirectIOEvent();
-                        arg1.DirectIOEvent.Source = sessionContext.Device.ToString();
-                        arg1.DirectIOEvent.EventID = e.EventId;
-                        arg1.DirectIOEvent.TimeStamp = e.TimeStamp;
-                        arg1.DirectIOEvent.EventNumber = e.EventNumber;
-                        arg1.DirectIOEvent.Data = e.Data;
-                        arg1.DirectIOEvent.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO,
+                        var arg = new UnifiedPOS.CoinDispenser.V1_4.CoinDispenserEvent();
+                        arg.DirectIOEvent = new UnifiedPOS.CoinDispenser.V1_4.DirectIOEvent();
+                        arg.DirectIOEvent.Source = sessionContext.Device.ToString();
+                        arg.DirectIOEvent.EventID = e.EventId;
+                        arg.DirectIOEvent.TimeStamp = e.TimeStamp;
+                        arg.DirectIOEvent.EventNumber = e.EventNumber;
+                        arg.DirectIOEvent.Data = e.Data;
+                        arg.DirectIOEvent.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO,
                             sessionContext.CodePageConversion, (string)e.Object);
-                        return arg1;
+                        return arg;
                     }
                     else if (sessionContext.DeviceEventArgs is DataEventArgs)
                     {
@@ -1743,13 +1743,13 @@ namespace TorteRo.CoinDispenser
                     else if (sessionContext.DeviceEventArgs is StatusUpdateEventArgs)
                     {
                         var e = sessionContext.DeviceEventArgs as StatusUpdateEventArgs;
-                        var arg1 = new UnifiedPOS.CoinDispenser.V1_4.CoinDispenserEvent();
-                        arg1.StatusUpdateEvent = new UnifiedPOS.CoinDispenser.V1_4.StatusUpdateEvent();
-                        arg1.StatusUpdateEvent.Source = sessionContext.Device.ToString();
-                        arg1.StatusUpdateEvent.EventID = e.EventId;
-                        arg1.StatusUpdateEvent.TimeStamp = e.TimeStamp;
-                        arg1.StatusUpdateEvent.Status = e.Status;
-                        return arg1;
+                        var arg = new UnifiedPOS.CoinDispenser.V1_4.CoinDispenserEvent();
+                        arg.StatusUpdateEvent = new UnifiedPOS.CoinDispenser.V1_4.StatusUpdateEvent();
+                        arg.StatusUpdateEvent.Source = sessionContext.Device.ToString();
+                        arg.StatusUpdateEvent.EventID = e.EventId;
+                        arg.StatusUpdateEvent.TimeStamp = e.TimeStamp;
+                        arg.StatusUpdateEvent.Status = e.Status;
+                        return arg;
                     }
 
                     throw new FaultException<UposException>(new UposException() { ErrorCode = ErrorCode.Failure },
