@@ -24,7 +24,7 @@ namespace TorteRo.CoinAcceptor
 		/// int.Parse throw and the service cannot be constructed.
 		/// </summary>
 		public CoinAcceptorService() : base(DeviceControlDescription, _deviceControlVersion, _wsposVersion,
-		TorteRo.Common.StringArrayContainsHelper.Contains(System.Configuration.ConfigurationManager.AppSettings.AllKeys,"CoinAcceptorService_ProviderSessionTimeoutCheckPeriod") ? int.Parse(System.Configuration.ConfigurationManager.AppSettings["CoinAcceptorService_ProviderSessionTimeoutCheckPeriod"]):1)
+		TorteRo.Common.StringArrayContainsHelper.Contains(System.Configuration.ConfigurationManager.AppSettings.AllKeys,"CoinAcceptorService_ProviderSessionTimeoutCheckPeriod") ? int.Parse(System.Configuration.ConfigurationManager.AppSettings["CoinAcceptorService_ProviderSessionTimeoutCheckPeriod"]):ProviderSessionTimeoutCheckPeriodDefaultValue)
 		{
 		}
 		#endregion
