@@ -33,7 +33,7 @@ namespace TorteRo.CoinDispenser
             _wsposVersion,
             StringArrayContainsHelper.Contains(ConfigurationManager.AppSettings.AllKeys, "CoinDispenserService_ProviderSessionTimeoutCheckPeriod")
                 ? int.Parse(ConfigurationManager.AppSettings["CoinDispenserService_ProviderSessionTimeoutCheckPeriod"])
-                : 1)
+                : ProviderSessionTimeoutCheckPeriodDefaultValue)
         {
         }
     }
