@@ -39,7 +39,7 @@ namespace TorteRo.DeviceMonitor
             : base(DeviceControlDescription, _deviceControlVersion, _wsposVersion,
                 StringArrayContainsHelper.Contains(ConfigurationManager.AppSettings.AllKeys, "DeviceMonitorService_ProviderSessionTimeoutCheckPeriod")
                     ? int.Parse(ConfigurationManager.AppSettings["DeviceMonitorService_ProviderSessionTimeoutCheckPeriod"])
-                    : 1)
+                    : ProviderSessionTimeoutCheckPeriodDefaultValue)
         {
         }       
     }
