@@ -34,7 +34,7 @@ namespace TorteRo.ElectronicJournal
         /// </summary>
         public ElectronicJournalService()
             : base(DeviceControlDescription, _deviceControlVersion, _wsposVersion,
-                 StringArrayContainsHelper.Contains(ConfigurationManager.AppSettings.AllKeys, "ElectronicJournalService_ProviderSessionTimeoutCheckPeriod") ? int.Parse(ConfigurationManager.AppSettings["ElectronicJournalService_ProviderSessionTimeoutCheckPeriod"]) : 1)
+                 StringArrayContainsHelper.Contains(ConfigurationManager.AppSettings.AllKeys, "ElectronicJournalService_ProviderSessionTimeoutCheckPeriod") ? int.Parse(ConfigurationManager.AppSettings["ElectronicJournalService_ProviderSessionTimeoutCheckPeriod"]) : ProviderSessionTimeoutCheckPeriodDefaultValue)
         {
             // Modify this constructor or base class constructor if you want to support asychronous events or a specific threading method, 
             // or want to initialize anything a certain way ahead of time (before WSPOSProviderCommonBehavior functionality is initialized). 
