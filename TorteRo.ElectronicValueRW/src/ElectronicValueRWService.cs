@@ -40,7 +40,7 @@ namespace TorteRo.ElectronicValueRW
                 , _wsposVersion
                 , TorteRo.Common.StringArrayContainsHelper.Contains(System.Configuration.ConfigurationManager.AppSettings.AllKeys, "ElectronicValueRWService_ProviderSessionTimeoutCheckPeriod")
                     ? int.Parse(System.Configuration.ConfigurationManager.AppSettings["ElectronicValueRWService_ProviderSessionTimeoutCheckPeriod"])
-                    : 1 // 未定義の場合のデフォルト値
+                    : ProviderSessionTimeoutCheckPeriodDefaultValue // 未定義の場合のデフォルト値
             )
         {
         }

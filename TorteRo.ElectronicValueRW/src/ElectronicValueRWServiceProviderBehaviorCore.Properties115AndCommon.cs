@@ -94,7 +94,7 @@ namespace TorteRo.ElectronicValueRW
             {
                 // The initial value only satisfies definite assignment for the captured local. A
                 // successful delegate always overwrites it before it is returned.
-                var retVal = (PaymentMedia)3;
+                var retVal = PaymentMedia.ElectronicMoney;
                 ISessionContext context = GetSessionContext(ConsumerID);
                 context.DeviceThread.ExecuteOnWorkerThread(
                             new WorkerThreadHolder.TargetMethod(() =>
