@@ -33,7 +33,7 @@ namespace TorteRo.FiscalPrinter
                     DeviceControlDescription,
                     _deviceControlVersion,
                     _wsposVersion,
-                    TorteRo.Common.StringArrayContainsHelper.Contains(ConfigurationManager.AppSettings.AllKeys, "FiscalPrinterService_ProviderSessionTimeoutCheckPeriod") ? int.Parse(ConfigurationManager.AppSettings["FiscalPrinterService_ProviderSessionTimeoutCheckPeriod"]) : 1
+                    TorteRo.Common.StringArrayContainsHelper.Contains(ConfigurationManager.AppSettings.AllKeys, "FiscalPrinterService_ProviderSessionTimeoutCheckPeriod") ? int.Parse(ConfigurationManager.AppSettings["FiscalPrinterService_ProviderSessionTimeoutCheckPeriod"]) : ProviderSessionTimeoutCheckPeriodDefaultValue
                 )
         {
         }
