@@ -30,7 +30,7 @@ namespace TorteRo.Gate
         public GateService()
             : base(DeviceControlDescription, _deviceControlVersion, _wsposVersion, 
                   Common.StringArrayContainsHelper.Contains(ConfigurationManager.AppSettings.AllKeys, "GateService_ProviderSessionTimeoutCheckPeriod") ? 
-                      int.Parse(ConfigurationManager.AppSettings["GateService_ProviderSessionTimeoutCheckPeriod"]) : 1)
+                      int.Parse(ConfigurationManager.AppSettings["GateService_ProviderSessionTimeoutCheckPeriod"]) : ProviderSessionTimeoutCheckPeriodDefaultValue)
         { }
 
     }
