@@ -26,7 +26,7 @@ namespace TorteRo.GestureControl
         /// fails to construct.
         /// </summary>
         public GestureControlService()
-            : base(DeviceControlDescription, _deviceControlVersion, _wsposVersion, TorteRo.Common.StringArrayContainsHelper.Contains(ConfigurationManager.AppSettings.AllKeys, "GestureControlService_ProviderSessionTimeoutCheckPeriod") ? int.Parse(ConfigurationManager.AppSettings["GestureControlService_ProviderSessionTimeoutCheckPeriod"]) : 1)
+            : base(DeviceControlDescription, _deviceControlVersion, _wsposVersion, TorteRo.Common.StringArrayContainsHelper.Contains(ConfigurationManager.AppSettings.AllKeys, "GestureControlService_ProviderSessionTimeoutCheckPeriod") ? int.Parse(ConfigurationManager.AppSettings["GestureControlService_ProviderSessionTimeoutCheckPeriod"]) : ProviderSessionTimeoutCheckPeriodDefaultValue)
         { }
         #endregion Constructor
 
