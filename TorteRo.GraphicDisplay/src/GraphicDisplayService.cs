@@ -34,7 +34,7 @@ namespace TorteRo.GraphicDisplay
             _wsposVersion,
             TorteRo.Common.StringArrayContainsHelper.Contains(System.Configuration.ConfigurationManager.AppSettings.AllKeys, "GraphicDisplayService_ProviderSessionTimeoutCheckPeriod") ? 
                 int.Parse(System.Configuration.ConfigurationManager.AppSettings["GraphicDisplayService_ProviderSessionTimeoutCheckPeriod"]) 
-                : 1
+                : ProviderSessionTimeoutCheckPeriodDefaultValue
             )
         {
         }
