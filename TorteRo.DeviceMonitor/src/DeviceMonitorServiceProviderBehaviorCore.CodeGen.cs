@@ -2306,12 +2306,12 @@ namespace TorteRo.DeviceMonitor
                                 // The object payload must be a string, or null. Any other type
                                 // throws InvalidCastException and is logged without delivery.
                                 string objString = (string)e.Object;
-                                string codePageObject = ConvertStringToARTSBinary(sessionContext.IsLegacySO,
+                                string artsBinaryObject = ConvertStringToARTSBinary(sessionContext.IsLegacySO,
                                     sessionContext.CodePageConversion, objString);
                                 UnifiedPOS.DeviceMonitorEvents.V1_4.DirectIOData data =
                                     consumerEventPort.DirectIOEvent(sessionContext.ConsumerID,
                                     sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber,
-                                     e.Data, codePageObject);
+                                     e.Data, artsBinaryObject);
                                 // Writing back to e passes the consumer's Data and Obj to the
                                 // device as the DirectIO event result. If the call fails, the
                                 // original values stay.
