@@ -850,9 +850,9 @@ namespace TorteRo.ElectronicJournal
                     // is rethrown as a plain exception. The string is converted from the ARTS
                     // binary form according to the session's IsLegacySO and CodePageConversion
                     // settings.
-                    String StrObjct = ConvertARTSBinaryToString(SessionContext.IsLegacySO, SessionContext.CodePageConversion, ObjString);
+                    String DeviceString = ConvertARTSBinaryToString(SessionContext.IsLegacySO, SessionContext.CodePageConversion, ObjString);
 
-                    ret = ConcretizationDevice(SessionContext.Device).DirectIO(Command, Data, StrObjct);
+                    ret = ConcretizationDevice(SessionContext.Device).DirectIO(Command, Data, DeviceString);
                 });
                 // The reply converts the device's Object back to the ARTS binary form with the
                 // same session settings. The device must return a string, or null, in ret.Object.

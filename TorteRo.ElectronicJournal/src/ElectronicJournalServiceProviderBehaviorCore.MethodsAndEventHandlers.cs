@@ -513,8 +513,8 @@ namespace TorteRo.ElectronicJournal
                                 // The outgoing object and the returned one are both converted with
                                 // the session's IsLegacySO and CodePageConversion, so both
                                 // directions follow the same rules.
-                                string binaryConversedParameter0 = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, obj);
-                                UnifiedPOS.ElectronicJournalEvents.V1_4.DirectIOData directIOData = consumerEventPort.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, binaryConversedParameter0);
+                                string artsBinaryObject = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, obj);
+                                UnifiedPOS.ElectronicJournalEvents.V1_4.DirectIOData directIOData = consumerEventPort.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, artsBinaryObject);
                                 e.Data = directIOData.Data;
                                 e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)directIOData.Obj);
                             }
