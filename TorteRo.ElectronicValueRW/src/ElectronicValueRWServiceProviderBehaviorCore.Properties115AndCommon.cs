@@ -343,7 +343,7 @@ namespace TorteRo.ElectronicValueRW
                             {
                                 // The device is cast to PosCommon because these common properties
                                 // are read from that base type.
-                                value = ((PosCommon)ConcretizationDevice(context.Device)).CapStatisticsReporting;
+                                value = ConcretizationDevice(context.Device).CapStatisticsReporting;
                             })
                         );
                 result = value;
@@ -377,7 +377,7 @@ namespace TorteRo.ElectronicValueRW
                 context.DeviceThread.ExecuteOnWorkerThread(
                             new WorkerThreadHolder.TargetMethod(() =>
                             {
-                                value = ((PosCommon)ConcretizationDevice(context.Device)).CapUpdateStatistics;
+                                value = ConcretizationDevice(context.Device).CapUpdateStatistics;
                             })
                         );
                 result = value;
@@ -412,7 +412,7 @@ namespace TorteRo.ElectronicValueRW
                 context.DeviceThread.ExecuteOnWorkerThread(
                             new WorkerThreadHolder.TargetMethod(() =>
                             {
-                                value = ((PosCommon)ConcretizationDevice(context.Device)).CheckHealthText;
+                                value = ConcretizationDevice(context.Device).CheckHealthText;
                             })
                         );
                 result = value;
@@ -447,7 +447,7 @@ namespace TorteRo.ElectronicValueRW
                 context.DeviceThread.ExecuteOnWorkerThread(
                             new WorkerThreadHolder.TargetMethod(() =>
                             {
-                                value = ((PosCommon)ConcretizationDevice(context.Device)).Claimed;
+                                value = ConcretizationDevice(context.Device).Claimed;
                             })
                         );
                 result = value;
@@ -483,7 +483,7 @@ namespace TorteRo.ElectronicValueRW
                 context.DeviceThread.ExecuteOnWorkerThread(
                             new WorkerThreadHolder.TargetMethod(() =>
                             {
-                                value = ((PosCommon)ConcretizationDevice(context.Device)).DeviceEnabled;
+                                value = ConcretizationDevice(context.Device).DeviceEnabled;
                             })
                         );
                 result = value;
@@ -516,7 +516,7 @@ namespace TorteRo.ElectronicValueRW
                 context.DeviceThread.ExecuteOnWorkerThread(
                             new WorkerThreadHolder.TargetMethod(() =>
                             {
-                                ((PosCommon)ConcretizationDevice(context.Device)).DeviceEnabled = DeviceEnabled;
+                                ConcretizationDevice(context.Device).DeviceEnabled = DeviceEnabled;
                             })
                         );
             }
@@ -547,7 +547,7 @@ namespace TorteRo.ElectronicValueRW
                 context.DeviceThread.ExecuteOnWorkerThread(
                             new WorkerThreadHolder.TargetMethod(() =>
                             {
-                                value = ((PosCommon)ConcretizationDevice(context.Device)).FreezeEvents;
+                                value = ConcretizationDevice(context.Device).FreezeEvents;
                             })
                         );
                 result = value;
@@ -579,7 +579,7 @@ namespace TorteRo.ElectronicValueRW
                 context.DeviceThread.ExecuteOnWorkerThread(
                             new WorkerThreadHolder.TargetMethod(() =>
                             {
-                                ((PosCommon)ConcretizationDevice(context.Device)).FreezeEvents = FreezeEvents;
+                                ConcretizationDevice(context.Device).FreezeEvents = FreezeEvents;
                             })
                         );
             }
@@ -644,7 +644,7 @@ namespace TorteRo.ElectronicValueRW
                 context.DeviceThread.ExecuteOnWorkerThread(
                 new WorkerThreadHolder.TargetMethod(() =>
                 {
-                    ((PosCommon)ConcretizationDevice(context.Device)).PowerNotify = (Microsoft.PointOfService.PowerNotification)Convert[PowerNotify];
+                    ConcretizationDevice(context.Device).PowerNotify = (Microsoft.PointOfService.PowerNotification)Convert[PowerNotify];
                 })
                 );
             }
@@ -754,7 +754,7 @@ namespace TorteRo.ElectronicValueRW
                 context.DeviceThread.ExecuteOnWorkerThread(
                             new WorkerThreadHolder.TargetMethod(() =>
                             {
-                                value = ((PosCommon)ConcretizationDevice(context.Device)).CapCompareFirmwareVersion;
+                                value = ConcretizationDevice(context.Device).CapCompareFirmwareVersion;
                             })
                         );
                 result = value;

@@ -53,7 +53,7 @@ namespace TorteRo.ElectronicValueRW
             {
                 // This is the default returned if the delegate never assigns a value. For Int32
                 // that is 0; Boolean getters start at false, Decimal at 0 and String at null.
-                System.Int32 result = (System.Int32)default;
+                System.Int32 result = default;
                 // The session is looked up before any device access, so a failure here is handled
                 // by the same catch blocks as a device error.
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
@@ -62,9 +62,9 @@ namespace TorteRo.ElectronicValueRW
                 // request thread. Exceptions thrown inside the delegate are expected to surface
                 // from this call, because the catch blocks below are the only place they are
                 // turned into faults.
-                sessionContext.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate()
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
-                    result = (System.Int32)ConcretizationDevice(sessionContext.Device).DataCount;
+                    result = ConcretizationDevice(sessionContext.Device).DataCount;
                 });
 
                 // result is assigned inside the delegate and read here, so this relies on
@@ -106,12 +106,12 @@ namespace TorteRo.ElectronicValueRW
         {
             try
             {
-                System.Boolean result = (System.Boolean)default;
+                System.Boolean result = default;
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
 
-                sessionContext.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate()
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
-                    result = (System.Boolean)ConcretizationDevice(sessionContext.Device).DataEventEnabled;
+                    result = ConcretizationDevice(sessionContext.Device).DataEventEnabled;
                 });
 
                 return result;
@@ -141,7 +141,7 @@ namespace TorteRo.ElectronicValueRW
             {
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
 
-                sessionContext.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate()
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
                     // The setter writes straight to the device on the worker thread; any rejection
                     // by the device arrives as a PosControlException and is mapped to a fault
@@ -172,14 +172,14 @@ namespace TorteRo.ElectronicValueRW
         {
             try
             {
-                System.Int32 result = (System.Int32)default;
+                System.Int32 result = default;
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
 
-                sessionContext.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate()
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
                     // The device property is OutputId while the service operation is named
                     // OutputID; only the service-facing name follows the contract's spelling.
-                    result = (System.Int32)ConcretizationDevice(sessionContext.Device).OutputId;
+                    result = ConcretizationDevice(sessionContext.Device).OutputId;
                 });
 
                 return result;
@@ -207,12 +207,12 @@ namespace TorteRo.ElectronicValueRW
         {
             try
             {
-                System.Boolean result = (System.Boolean)default;
+                System.Boolean result = default;
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
 
-                sessionContext.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate()
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
-                    result = (System.Boolean)ConcretizationDevice(sessionContext.Device).AutoDisable;
+                    result = ConcretizationDevice(sessionContext.Device).AutoDisable;
                 });
 
                 return result;
@@ -242,12 +242,12 @@ namespace TorteRo.ElectronicValueRW
             {
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
 
-                sessionContext.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate()
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
                     // Like the other setters, this writes straight to the device on the worker
                     // thread and returns nothing; success is signalled only by the absence of a
                     // fault.
-                    ConcretizationDevice(sessionContext.Device).AutoDisable = (System.Boolean)AutoDisable;
+                    ConcretizationDevice(sessionContext.Device).AutoDisable = AutoDisable;
                 });
             }
             catch (PosControlException ex)
@@ -273,14 +273,14 @@ namespace TorteRo.ElectronicValueRW
         {
             try
             {
-                System.String result = (System.String)default;
+                System.String result = default;
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
 
-                sessionContext.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate()
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
                     // AccountNumber is returned as the device supplies it, without the code page
                     // conversion used for AdditionalSecurityInformation.
-                    result = (System.String)ConcretizationDevice(sessionContext.Device).AccountNumber;
+                    result = ConcretizationDevice(sessionContext.Device).AccountNumber;
                 });
 
                 return result;
@@ -308,12 +308,12 @@ namespace TorteRo.ElectronicValueRW
         {
             try
             {
-                System.String result = (System.String)default;
+                System.String result = default;
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
 
-                sessionContext.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate()
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
-                    result = (System.String)ConcretizationDevice(sessionContext.Device).AdditionalSecurityInformation;
+                    result = ConcretizationDevice(sessionContext.Device).AdditionalSecurityInformation;
                     // This is the only getter here that passes a device string through
                     // ConvertStringToARTSBinary, using the session's IsLegacySO and
                     // CodePageConversion settings; it runs on the worker thread, before the value
@@ -348,14 +348,14 @@ namespace TorteRo.ElectronicValueRW
             {
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
 
-                sessionContext.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate()
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
                     // This mirrors the getter: the client string is converted with
                     // ConvertARTSBinaryToString, using the same session settings, before it is
                     // assigned to the device. Keep the two conversions paired so that a value
                     // written and then read back passes through matching conversions.
                     string result = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, AdditionalSecurityInformation);
-                    ConcretizationDevice(sessionContext.Device).AdditionalSecurityInformation = (System.String)result;
+                    ConcretizationDevice(sessionContext.Device).AdditionalSecurityInformation = result;
                 });
             }
             catch (PosControlException ex)
@@ -381,14 +381,14 @@ namespace TorteRo.ElectronicValueRW
         {
             try
             {
-                System.Decimal result = (System.Decimal)default;
+                System.Decimal result = default;
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
 
-                sessionContext.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate()
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
                     // Amount is carried as Decimal end to end, so no rounding happens in this
                     // layer.
-                    result = (System.Decimal)ConcretizationDevice(sessionContext.Device).Amount;
+                    result = ConcretizationDevice(sessionContext.Device).Amount;
                 });
 
                 return result;
@@ -418,11 +418,11 @@ namespace TorteRo.ElectronicValueRW
             {
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
 
-                sessionContext.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate()
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
                     // The decimal passes to the device unchanged; any range check belongs to the
                     // device, which reports it as a PosControlException.
-                    ConcretizationDevice(sessionContext.Device).Amount = (System.Decimal)Amount;
+                    ConcretizationDevice(sessionContext.Device).Amount = Amount;
                 });
             }
             catch (PosControlException ex)
@@ -448,14 +448,14 @@ namespace TorteRo.ElectronicValueRW
         {
             try
             {
-                System.String result = (System.String)default;
+                System.String result = default;
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
 
-                sessionContext.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate()
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
                     // ApprovalCode is returned as the device supplies it, with no string
                     // conversion.
-                    result = (System.String)ConcretizationDevice(sessionContext.Device).ApprovalCode;
+                    result = ConcretizationDevice(sessionContext.Device).ApprovalCode;
                 });
 
                 return result;
@@ -485,10 +485,10 @@ namespace TorteRo.ElectronicValueRW
             {
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
 
-                sessionContext.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate()
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
                     // ApprovalCode is written to the device as given, with no string conversion.
-                    ConcretizationDevice(sessionContext.Device).ApprovalCode = (System.String)ApprovalCode;
+                    ConcretizationDevice(sessionContext.Device).ApprovalCode = ApprovalCode;
                 });
             }
             catch (PosControlException ex)
@@ -514,12 +514,12 @@ namespace TorteRo.ElectronicValueRW
         {
             try
             {
-                System.Boolean result = (System.Boolean)default;
+                System.Boolean result = default;
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
 
-                sessionContext.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate()
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
-                    result = (System.Boolean)ConcretizationDevice(sessionContext.Device).AsyncMode;
+                    result = ConcretizationDevice(sessionContext.Device).AsyncMode;
                 });
 
                 return result;
@@ -549,11 +549,11 @@ namespace TorteRo.ElectronicValueRW
             {
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
 
-                sessionContext.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate()
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
                     // Changing AsyncMode affects later device calls made through this session,
                     // since all of them run on the same worker thread.
-                    ConcretizationDevice(sessionContext.Device).AsyncMode = (System.Boolean)AsyncMode;
+                    ConcretizationDevice(sessionContext.Device).AsyncMode = AsyncMode;
                 });
             }
             catch (PosControlException ex)
@@ -579,14 +579,14 @@ namespace TorteRo.ElectronicValueRW
         {
             try
             {
-                System.Decimal result = (System.Decimal)default;
+                System.Decimal result = default;
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
 
-                sessionContext.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate()
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
                     // Balance is read on the worker thread like every other property; a device
                     // error turns into a UposException fault.
-                    result = (System.Decimal)ConcretizationDevice(sessionContext.Device).Balance;
+                    result = ConcretizationDevice(sessionContext.Device).Balance;
                 });
 
                 return result;
@@ -614,14 +614,14 @@ namespace TorteRo.ElectronicValueRW
         {
             try
             {
-                System.Decimal result = (System.Decimal)default;
+                System.Decimal result = default;
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
 
-                sessionContext.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate()
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
                     // BalanceOfPoint is a separate Decimal from Balance and is read independently
                     // of it.
-                    result = (System.Decimal)ConcretizationDevice(sessionContext.Device).BalanceOfPoint;
+                    result = ConcretizationDevice(sessionContext.Device).BalanceOfPoint;
                 });
 
                 return result;
@@ -649,15 +649,15 @@ namespace TorteRo.ElectronicValueRW
         {
             try
             {
-                System.Boolean result = (System.Boolean)default;
+                System.Boolean result = default;
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
 
-                sessionContext.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate()
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
                     // The capability properties are read the same way as the state properties,
                     // through the session worker thread, and they fault the same way when the
                     // device errors.
-                    result = (System.Boolean)ConcretizationDevice(sessionContext.Device).CapActivateService;
+                    result = ConcretizationDevice(sessionContext.Device).CapActivateService;
                 });
 
                 return result;
@@ -685,12 +685,12 @@ namespace TorteRo.ElectronicValueRW
         {
             try
             {
-                System.Boolean result = (System.Boolean)default;
+                System.Boolean result = default;
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
 
-                sessionContext.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate()
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
-                    result = (System.Boolean)ConcretizationDevice(sessionContext.Device).CapAddValue;
+                    result = ConcretizationDevice(sessionContext.Device).CapAddValue;
                 });
 
                 return result;
@@ -718,12 +718,12 @@ namespace TorteRo.ElectronicValueRW
         {
             try
             {
-                System.Boolean result = (System.Boolean)default;
+                System.Boolean result = default;
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
 
-                sessionContext.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate()
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
-                    result = (System.Boolean)ConcretizationDevice(sessionContext.Device).CapCancelValue;
+                    result = ConcretizationDevice(sessionContext.Device).CapCancelValue;
                 });
 
                 return result;
@@ -751,10 +751,10 @@ namespace TorteRo.ElectronicValueRW
         {
             try
             {
-                System.Int32 result = (System.Int32)default;
+                System.Int32 result = default;
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
 
-                sessionContext.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate()
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
                     // CapCardSensor is an Int32, so the device value is passed through unchanged
                     // rather than being reduced to a Boolean.
@@ -786,10 +786,10 @@ namespace TorteRo.ElectronicValueRW
         {
             try
             {
-                System.Int32 result = (System.Int32)default;
+                System.Int32 result = default;
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
 
-                sessionContext.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate()
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
                     // CapDetectionControl is also passed through as the raw Int32 value from the
                     // device.
