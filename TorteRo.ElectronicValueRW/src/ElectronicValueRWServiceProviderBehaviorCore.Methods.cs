@@ -398,34 +398,34 @@ namespace TorteRo.ElectronicValueRW
             UnifiedPOS.ElectronicValueRW.V1_4.EVRWResult eVRWResult;
             try
             {
-                // Obj2 starts as the default value so it is definitely assigned before the
+                // deviceResult starts as the default value so it is definitely assigned before the
                 // delegate captures it.
-                Microsoft.PointOfService.EVRWResult Obj2 = default(Microsoft.PointOfService.EVRWResult);
+                Microsoft.PointOfService.EVRWResult deviceResult = default(Microsoft.PointOfService.EVRWResult);
                 var Context = GetSessionContext(ConsumerID);
                 Context.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
                     // The inbound Obj arrives as ARTS-binary text, so it must be converted to the
-                    // device's in-memory encoding before the call; passing Obj3 straight to the
+                    // device's in-memory encoding before the call; passing artsBinaryObj straight to the
                     // device would hand it the wrong encoding. A non-string Obj makes this cast
                     // throw InvalidCastException, which ends in the general catch and is rethrown
                     // unmapped.
-                    var Obj3 = (string)Obj;               //Encoded in ARTS Binary
-                    var Obj4 = ConvertARTSBinaryToString(Context.IsLegacySO, Context.CodePageConversion, Obj3);  // convert ARTS to memory encoding
+                    var artsBinaryObj = (string)Obj;               //Encoded in ARTS Binary
+                    var deviceObj = ConvertARTSBinaryToString(Context.IsLegacySO, Context.CodePageConversion, artsBinaryObj);  // convert ARTS to memory encoding
 
                     var device = ConcretizationDevice(Context.Device);
-                    Obj2 = device.UpdateKey(Data, Obj4);
+                    deviceResult = device.UpdateKey(Data, deviceObj);
                 });
                  
 
                
-                // Obj2 is assigned inside the delegate but read here, so this relies on
+                // deviceResult is assigned inside the delegate but read here, so this relies on
                 // ExecuteOnWorkerThread having run the delegate to completion before it returns.
                 // The reverse conversion back to ARTS binary runs on the calling thread because it
                 // touches only the result, not the device.
                 eVRWResult = new UnifiedPOS.ElectronicValueRW.V1_4.EVRWResult()
                 {
-                    Data = Obj2.Data,
-                    Obj = ConvertStringToARTSBinary(Context.IsLegacySO, Context.CodePageConversion, (string)Obj2.Object),  //Convert memory to ARTS Binary
+                    Data = deviceResult.Data,
+                    Obj = ConvertStringToARTSBinary(Context.IsLegacySO, Context.CodePageConversion, (string)deviceResult.Object),  //Convert memory to ARTS Binary
                 };
 
             
@@ -567,17 +567,17 @@ namespace TorteRo.ElectronicValueRW
         {
             try
             {
-                // Obj2 is captured by the delegate and returned after ExecuteOnWorkerThread, so
+                // resultValue is captured by the delegate and returned after ExecuteOnWorkerThread, so
                 // the worker must have finished the call by then.
-                string Obj2 = null;
+                string resultValue = null;
                 var Context = GetSessionContext(ConsumerID);
                 Context.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
                     var EVRW = ConcretizationDevice(Context.Device);
-                    Obj2 = ConcretizationDevice(Context.Device).RetrieveResultInformation(Name, Value).Value;
+                    resultValue = ConcretizationDevice(Context.Device).RetrieveResultInformation(Name, Value).Value;
                 });
 
-                return Obj2;
+                return resultValue;
             }
             catch (PosControlException exception)
             {
@@ -649,31 +649,31 @@ namespace TorteRo.ElectronicValueRW
             UnifiedPOS.ElectronicValueRW.V1_4.AccessDataData AccessDataData_;
             try
             {
-                // Obj2 starts as the default value so the closure can assign it; it is replaced by
+                // deviceResult starts as the default value so the closure can assign it; it is replaced by
                 // the device result on success.
-                Microsoft.PointOfService.EVRWResult Obj2 = default(Microsoft.PointOfService.EVRWResult);
+                Microsoft.PointOfService.EVRWResult deviceResult = default(Microsoft.PointOfService.EVRWResult);
                 var Context = GetSessionContext(ConsumerID);
                 Context.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
                     // Same rule as UpdateKey: the device takes in-memory encoding, while the wire
                     // carries ARTS-binary text, so convert before calling and convert back after.
-                    var Obj3 = (string)Obj;               //Encoded in ARTS Binary
-                    var Obj4 = ConvertARTSBinaryToString(Context.IsLegacySO, Context.CodePageConversion, Obj3);  // convert ARTS to memory encoding
+                    var artsBinaryObj = (string)Obj;               //Encoded in ARTS Binary
+                    var deviceObj = ConvertARTSBinaryToString(Context.IsLegacySO, Context.CodePageConversion, artsBinaryObj);  // convert ARTS to memory encoding
 
                     var device = ConcretizationDevice(Context.Device);
                     // Enum.ToObject does no range check, so any integer DataType passes through
                     // unchanged, even one with no named AccessDataType value. Validation, if any,
                     // is left to the device.
-                    Microsoft.PointOfService.AccessDataType DataType2 = (Microsoft.PointOfService.AccessDataType)Enum.ToObject(typeof(Microsoft.PointOfService.AccessDataType),DataType);
-                    Obj2 = device.AccessData(DataType2, Data, Obj4);
+                    Microsoft.PointOfService.AccessDataType deviceDataType = (Microsoft.PointOfService.AccessDataType)Enum.ToObject(typeof(Microsoft.PointOfService.AccessDataType),DataType);
+                    deviceResult = device.AccessData(deviceDataType, Data, deviceObj);
                 });
 
-                // This reads Obj2 after the worker-thread call has returned; the (string) cast
+                // This reads deviceResult after the worker-thread call has returned; the (string) cast
                 // requires the device to have returned a string or null in Object.
                 AccessDataData_ = new UnifiedPOS.ElectronicValueRW.V1_4.AccessDataData()
                 {
-                    Data = Obj2.Data,
-                    Obj = ConvertStringToARTSBinary(Context.IsLegacySO, Context.CodePageConversion, (string)Obj2.Object)
+                    Data = deviceResult.Data,
+                    Obj = ConvertStringToARTSBinary(Context.IsLegacySO, Context.CodePageConversion, (string)deviceResult.Object)
                 };
 
             }
@@ -746,27 +746,27 @@ namespace TorteRo.ElectronicValueRW
             
             try
             {
-                // Obj2 starts as the default value so the closure can assign it; the device result
+                // deviceResult starts as the default value so the closure can assign it; the device result
                 // replaces it.
-                Microsoft.PointOfService.EVRWResult Obj2 = default(Microsoft.PointOfService.EVRWResult);
+                Microsoft.PointOfService.EVRWResult deviceResult = default(Microsoft.PointOfService.EVRWResult);
                 var Context = GetSessionContext(ConsumerID);
                 Context.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
                     // The input needs the ARTS-to-memory conversion before the device call, as in
                     // the other Obj-carrying operations.
-                    var Obj3 = (string)Obj;               //Encoded in ARTS Binary
-                    var Obj4 = ConvertARTSBinaryToString(Context.IsLegacySO, Context.CodePageConversion, Obj3);  // convert ARTS to memory encoding
+                    var artsBinaryObj = (string)Obj;               //Encoded in ARTS Binary
+                    var deviceObj = ConvertARTSBinaryToString(Context.IsLegacySO, Context.CodePageConversion, artsBinaryObj);  // convert ARTS to memory encoding
 
                     var device = ConcretizationDevice(Context.Device);
-                    Obj2 = device.ActivateEVService(Data, Obj4);
+                    deviceResult = device.ActivateEVService(Data, deviceObj);
                 });
 
                 // The result object is converted back to ARTS binary so the client gets the same
                 // encoding it sent.
                 ActivateEVServiceData_ = new UnifiedPOS.ElectronicValueRW.V1_4.ActivateEVServiceData()
                 {
-                    Data = Obj2.Data,
-                    Obj = ConvertStringToARTSBinary(Context.IsLegacySO, Context.CodePageConversion, (string)Obj2.Object)
+                    Data = deviceResult.Data,
+                    Obj = ConvertStringToARTSBinary(Context.IsLegacySO, Context.CodePageConversion, (string)deviceResult.Object)
                 };
 
             }
@@ -802,26 +802,26 @@ namespace TorteRo.ElectronicValueRW
             UnifiedPOS.ElectronicValueRW.V1_4.CloseDailyEVServiceData CloseDailyEVServiceData_;
             try
             {
-                // Obj2 starts as the default value so the closure can assign it before it is read
+                // deviceResult starts as the default value so the closure can assign it before it is read
                 // below.
-                Microsoft.PointOfService.EVRWResult Obj2 = default(Microsoft.PointOfService.EVRWResult);
+                Microsoft.PointOfService.EVRWResult deviceResult = default(Microsoft.PointOfService.EVRWResult);
                 var Context = GetSessionContext(ConsumerID);
                 Context.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
                     // The device expects in-memory encoding, so the ARTS-binary input is converted
                     // first.
-                    var Obj3 = (string)Obj;               //Encoded in ARTS Binary
-                    var Obj4 = ConvertARTSBinaryToString(Context.IsLegacySO, Context.CodePageConversion, Obj3);  // convert ARTS to memory encoding
+                    var artsBinaryObj = (string)Obj;               //Encoded in ARTS Binary
+                    var deviceObj = ConvertARTSBinaryToString(Context.IsLegacySO, Context.CodePageConversion, artsBinaryObj);  // convert ARTS to memory encoding
 
                     var device = ConcretizationDevice(Context.Device);
-                    Obj2 = device.CloseDailyEVService(Data, Obj4);
+                    deviceResult = device.CloseDailyEVService(Data, deviceObj);
                 });
 
                 // The device result is converted back to ARTS binary for the client.
                 CloseDailyEVServiceData_ = new UnifiedPOS.ElectronicValueRW.V1_4.CloseDailyEVServiceData()
                 {
-                    Data = Obj2.Data,
-                    Obj = ConvertStringToARTSBinary(Context.IsLegacySO, Context.CodePageConversion, (string)Obj2.Object)
+                    Data = deviceResult.Data,
+                    Obj = ConvertStringToARTSBinary(Context.IsLegacySO, Context.CodePageConversion, (string)deviceResult.Object)
                 };
 
             }
@@ -856,26 +856,26 @@ namespace TorteRo.ElectronicValueRW
             UnifiedPOS.ElectronicValueRW.V1_4.DeactivateEVServiceData DeactivateEVServiceData_;
             try
             {
-                // Obj2 starts as the default value so the closure can assign it before it is read
+                // deviceResult starts as the default value so the closure can assign it before it is read
                 // below.
-                Microsoft.PointOfService.EVRWResult Obj2 = default(Microsoft.PointOfService.EVRWResult);
+                Microsoft.PointOfService.EVRWResult deviceResult = default(Microsoft.PointOfService.EVRWResult);
                 var Context = GetSessionContext(ConsumerID);
                 Context.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
                     // The ARTS-binary input is converted to in-memory encoding before the device
                     // sees it.
-                    var Obj3 = (string)Obj;               //Encoded in ARTS Binary
-                    var Obj4 = ConvertARTSBinaryToString(Context.IsLegacySO, Context.CodePageConversion, Obj3);  // convert ARTS to memory encoding
+                    var artsBinaryObj = (string)Obj;               //Encoded in ARTS Binary
+                    var deviceObj = ConvertARTSBinaryToString(Context.IsLegacySO, Context.CodePageConversion, artsBinaryObj);  // convert ARTS to memory encoding
 
                     var device = ConcretizationDevice(Context.Device);
-                    Obj2 = device.DeactivateEVService(Data, Obj4);
+                    deviceResult = device.DeactivateEVService(Data, deviceObj);
                 });
 
                 // The device result is converted back to ARTS binary before it is returned.
                 DeactivateEVServiceData_ = new UnifiedPOS.ElectronicValueRW.V1_4.DeactivateEVServiceData()
                 {
-                    Data = Obj2.Data,
-                    Obj = ConvertStringToARTSBinary(Context.IsLegacySO, Context.CodePageConversion, (string)Obj2.Object)
+                    Data = deviceResult.Data,
+                    Obj = ConvertStringToARTSBinary(Context.IsLegacySO, Context.CodePageConversion, (string)deviceResult.Object)
                 };
 
             }

@@ -29,14 +29,14 @@ namespace TorteRo.ElectronicValueRW
             {
                 // Each consumer has its own session context; the device and its worker thread both
                 // come from it, so every call for one consumer goes to the same device thread.
-                ISessionContext sesstionContext = this.GetSessionContext(ConsumerID);
+                ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
 
                 // Device properties are set and read only on the session's worker thread, never on
                 // the WCF request thread.
-                sesstionContext.DeviceThread.ExecuteOnWorkerThread(delegate
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // ( 型固有情報
-                    ConcretizationDevice(sesstionContext.Device).TrainingModeState = (Microsoft.PointOfService.TrainingModeState)Convert[TrainingModeState];
+                    ConcretizationDevice(sessionContext.Device).TrainingModeState = (Microsoft.PointOfService.TrainingModeState)Convert[TrainingModeState];
                 }); // 型固有情報 )
             }
             catch (PosControlException ex)
@@ -78,13 +78,13 @@ namespace TorteRo.ElectronicValueRW
                 // returned is whatever the delegate last assigned, so this default only matters if
                 // the delegate returns without assigning.
                 var value = default(bool);
-                ISessionContext sesstionContext = this.GetSessionContext(ConsumerID);
+                ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
 
                 //	物理機器に対して“GET操作”する場合、
-                sesstionContext.DeviceThread.ExecuteOnWorkerThread(delegate
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // ( 型固有情報
-                    var actualDevice = ConcretizationDevice(sesstionContext.Device);
+                    var actualDevice = ConcretizationDevice(sessionContext.Device);
                     // The device is only reachable through IElectronicValueRW115; a device object
                     // that lacks it cannot report this capability, so the request is answered with
                     // a NoExist error instead of a default value.
@@ -132,13 +132,13 @@ namespace TorteRo.ElectronicValueRW
             try
             {
                 var value = default(bool);
-                ISessionContext sesstionContext = this.GetSessionContext(ConsumerID);
+                ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
 
                 //	物理機器に対して“GET操作”する場合、
-                sesstionContext.DeviceThread.ExecuteOnWorkerThread(delegate
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // ( 型固有情報
-                    var actualDevice = ConcretizationDevice(sesstionContext.Device);
+                    var actualDevice = ConcretizationDevice(sessionContext.Device);
                     if (actualDevice is IElectronicValueRW115)
                     {
                         value = (actualDevice as IElectronicValueRW115).CapAuthorizePreSales;
@@ -177,13 +177,13 @@ namespace TorteRo.ElectronicValueRW
             try
             {
                 var value = default(bool);
-                ISessionContext sesstionContext = this.GetSessionContext(ConsumerID);
+                ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
 
                 //	物理機器に対して“GET操作”する場合、
-                sesstionContext.DeviceThread.ExecuteOnWorkerThread(delegate
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // ( 型固有情報
-                    var actualDevice = ConcretizationDevice(sesstionContext.Device);
+                    var actualDevice = ConcretizationDevice(sessionContext.Device);
                     if (actualDevice is IElectronicValueRW115)
                     {
                         value = (actualDevice as IElectronicValueRW115).CapAuthorizeRefund;
@@ -222,13 +222,13 @@ namespace TorteRo.ElectronicValueRW
             try
             {
                 var value = default(bool);
-                ISessionContext sesstionContext = this.GetSessionContext(ConsumerID);
+                ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
 
                 //	物理機器に対して“GET操作”する場合、
-                sesstionContext.DeviceThread.ExecuteOnWorkerThread(delegate
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // ( 型固有情報
-                    var actualDevice = ConcretizationDevice(sesstionContext.Device);
+                    var actualDevice = ConcretizationDevice(sessionContext.Device);
                     if (actualDevice is IElectronicValueRW115)
                     {
                         value = (actualDevice as IElectronicValueRW115).CapAuthorizeVoid;
@@ -267,13 +267,13 @@ namespace TorteRo.ElectronicValueRW
             try
             {
                 var value = default(bool);
-                ISessionContext sesstionContext = this.GetSessionContext(ConsumerID);
+                ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
 
                 //	物理機器に対して“GET操作”する場合、
-                sesstionContext.DeviceThread.ExecuteOnWorkerThread(delegate
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // ( 型固有情報
-                    var actualDevice = ConcretizationDevice(sesstionContext.Device);
+                    var actualDevice = ConcretizationDevice(sessionContext.Device);
                     if (actualDevice is IElectronicValueRW115)
                     {
                         value = (actualDevice as IElectronicValueRW115).CapAuthorizeVoidPreSales;
@@ -312,13 +312,13 @@ namespace TorteRo.ElectronicValueRW
             try
             {
                 var value = default(bool);
-                ISessionContext sesstionContext = this.GetSessionContext(ConsumerID);
+                ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
 
                 //	物理機器に対して“GET操作”する場合、
-                sesstionContext.DeviceThread.ExecuteOnWorkerThread(delegate
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // ( 型固有情報
-                    var actualDevice = ConcretizationDevice(sesstionContext.Device);
+                    var actualDevice = ConcretizationDevice(sessionContext.Device);
                     if (actualDevice is IElectronicValueRW115)
                     {
                         value = (actualDevice as IElectronicValueRW115).CapCashDeposit;
@@ -357,13 +357,13 @@ namespace TorteRo.ElectronicValueRW
             try
             {
                 var value = default(bool);
-                ISessionContext sesstionContext = this.GetSessionContext(ConsumerID);
+                ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
 
                 //	物理機器に対して“GET操作”する場合、
-                sesstionContext.DeviceThread.ExecuteOnWorkerThread(delegate
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // ( 型固有情報
-                    var actualDevice = ConcretizationDevice(sesstionContext.Device);
+                    var actualDevice = ConcretizationDevice(sessionContext.Device);
                     if (actualDevice is IElectronicValueRW115)
                     {
                         value = (actualDevice as IElectronicValueRW115).CapCenterResultCode;
@@ -402,13 +402,13 @@ namespace TorteRo.ElectronicValueRW
             try
             {
                 var value = default(bool);
-                ISessionContext sesstionContext = this.GetSessionContext(ConsumerID);
+                ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
 
                 //	物理機器に対して“GET操作”する場合、
-                sesstionContext.DeviceThread.ExecuteOnWorkerThread(delegate
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // ( 型固有情報
-                    var actualDevice = ConcretizationDevice(sesstionContext.Device);
+                    var actualDevice = ConcretizationDevice(sessionContext.Device);
                     if (actualDevice is IElectronicValueRW115)
                     {
                         value = (actualDevice as IElectronicValueRW115).CapCheckCard;
@@ -449,13 +449,13 @@ namespace TorteRo.ElectronicValueRW
             {
                 // Defaults to the zero value of CATLogs if no assignment happens.
                 var value = default(CATLogs);
-                ISessionContext sesstionContext = this.GetSessionContext(ConsumerID);
+                ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
 
                 //	物理機器に対して“GET操作”する場合、
-                sesstionContext.DeviceThread.ExecuteOnWorkerThread(delegate
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // ( 型固有情報
-                    var actualDevice = ConcretizationDevice(sesstionContext.Device);
+                    var actualDevice = ConcretizationDevice(sessionContext.Device);
                     if (actualDevice is IElectronicValueRW115)
                     {
                         value = (actualDevice as IElectronicValueRW115).CapDailyLog;
@@ -494,13 +494,13 @@ namespace TorteRo.ElectronicValueRW
             try
             {
                 var value = default(bool);
-                ISessionContext sesstionContext = this.GetSessionContext(ConsumerID);
+                ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
 
                 //	物理機器に対して“GET操作”する場合、
-                sesstionContext.DeviceThread.ExecuteOnWorkerThread(delegate
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // ( 型固有情報
-                    var actualDevice = ConcretizationDevice(sesstionContext.Device);
+                    var actualDevice = ConcretizationDevice(sessionContext.Device);
                     if (actualDevice is IElectronicValueRW115)
                     {
                         value = (actualDevice as IElectronicValueRW115).CapInstallments;
@@ -539,13 +539,13 @@ namespace TorteRo.ElectronicValueRW
             try
             {
                 var value = default(bool);
-                ISessionContext sesstionContext = this.GetSessionContext(ConsumerID);
+                ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
 
                 //	物理機器に対して“GET操作”する場合、
-                sesstionContext.DeviceThread.ExecuteOnWorkerThread(delegate
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // ( 型固有情報
-                    var actualDevice = ConcretizationDevice(sesstionContext.Device);
+                    var actualDevice = ConcretizationDevice(sessionContext.Device);
                     if (actualDevice is IElectronicValueRW115)
                     {
                         value = (actualDevice as IElectronicValueRW115).CapPaymentDetail;
@@ -584,13 +584,13 @@ namespace TorteRo.ElectronicValueRW
             try
             {
                 var value = default(bool);
-                ISessionContext sesstionContext = this.GetSessionContext(ConsumerID);
+                ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
 
                 //	物理機器に対して“GET操作”する場合、
-                sesstionContext.DeviceThread.ExecuteOnWorkerThread(delegate
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // ( 型固有情報
-                    var actualDevice = ConcretizationDevice(sesstionContext.Device);
+                    var actualDevice = ConcretizationDevice(sessionContext.Device);
                     if (actualDevice is IElectronicValueRW115)
                     {
                         value = (actualDevice as IElectronicValueRW115).CapTaxOthers;
@@ -629,13 +629,13 @@ namespace TorteRo.ElectronicValueRW
             try
             {
                 var value = default(bool);
-                ISessionContext sesstionContext = this.GetSessionContext(ConsumerID);
+                ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
 
                 //	物理機器に対して“GET操作”する場合、
-                sesstionContext.DeviceThread.ExecuteOnWorkerThread(delegate
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // ( 型固有情報
-                    var actualDevice = ConcretizationDevice(sesstionContext.Device);
+                    var actualDevice = ConcretizationDevice(sessionContext.Device);
                     if (actualDevice is IElectronicValueRW115)
                     {
                         value = (actualDevice as IElectronicValueRW115).CapTransactionNumber;
@@ -675,13 +675,13 @@ namespace TorteRo.ElectronicValueRW
             try
             {
                 var value = default(string);
-                ISessionContext sesstionContext = this.GetSessionContext(ConsumerID);
+                ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
 
                 //	物理機器に対して“GET操作”する場合、
-                sesstionContext.DeviceThread.ExecuteOnWorkerThread(delegate
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // ( 型固有情報
-                    var actualDevice = ConcretizationDevice(sesstionContext.Device);
+                    var actualDevice = ConcretizationDevice(sessionContext.Device);
                     if (actualDevice is IElectronicValueRW115)
                     {
                         value = (actualDevice as IElectronicValueRW115).CardCompanyId;
@@ -720,13 +720,13 @@ namespace TorteRo.ElectronicValueRW
             try
             {
                 var value = default(string);
-                ISessionContext sesstionContext = this.GetSessionContext(ConsumerID);
+                ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
 
                 //	物理機器に対して“GET操作”する場合、
-                sesstionContext.DeviceThread.ExecuteOnWorkerThread(delegate
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // ( 型固有情報
-                    var actualDevice = ConcretizationDevice(sesstionContext.Device);
+                    var actualDevice = ConcretizationDevice(sessionContext.Device);
                     if (actualDevice is IElectronicValueRW115)
                     {
                         value = (actualDevice as IElectronicValueRW115).CenterResultCode;
@@ -766,13 +766,13 @@ namespace TorteRo.ElectronicValueRW
             try
             {
                 var value = default(string);
-                ISessionContext sesstionContext = this.GetSessionContext(ConsumerID);
+                ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
 
                 //	物理機器に対して“GET操作”する場合、
-                sesstionContext.DeviceThread.ExecuteOnWorkerThread(delegate
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // ( 型固有情報
-                    var actualDevice = ConcretizationDevice(sesstionContext.Device);
+                    var actualDevice = ConcretizationDevice(sessionContext.Device);
                     if (actualDevice is IElectronicValueRW115)
                     {
                         value = (actualDevice as IElectronicValueRW115).DailyLog;
@@ -810,13 +810,13 @@ namespace TorteRo.ElectronicValueRW
                 // Starts at Lump rather than the enum default; this start value is returned only
                 // if the delegate never assigns a value.
                 var value = PaymentCondition.Lump;
-                ISessionContext sesstionContext = this.GetSessionContext(ConsumerID);
+                ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
 
                 //	物理機器に対して“GET操作”する場合、
-                sesstionContext.DeviceThread.ExecuteOnWorkerThread(delegate
+                sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // ( 型固有情報
-                    var actualDevice = ConcretizationDevice(sesstionContext.Device);
+                    var actualDevice = ConcretizationDevice(sessionContext.Device);
                     if (actualDevice is IElectronicValueRW115)
                     {
                         // A direct numeric cast, unlike the Convert lookup used for training mode,

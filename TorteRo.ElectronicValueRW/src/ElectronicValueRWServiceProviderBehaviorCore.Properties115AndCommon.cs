@@ -39,14 +39,14 @@ namespace TorteRo.ElectronicValueRW
                 context.DeviceThread.ExecuteOnWorkerThread(
                             new WorkerThreadHolder.TargetMethod(() =>
                             {
-                                var self = ConcretizationDevice(context.Device);
+                                var device = ConcretizationDevice(context.Device);
                                 // Checking the interface before casting lets a device without it
                                 // fail with ErrorCode.Illegal. A bare cast would throw
                                 // InvalidCastException, which the general catch rethrows
                                 // untranslated.
-                                if (self is IElectronicValueRW115)
+                                if (device is IElectronicValueRW115)
                                 {
-                                      retVal = ((IElectronicValueRW115)self).PaymentDetail;
+                                      retVal = ((IElectronicValueRW115)device).PaymentDetail;
 
                                 }
                                 else
@@ -99,12 +99,12 @@ namespace TorteRo.ElectronicValueRW
                 context.DeviceThread.ExecuteOnWorkerThread(
                             new WorkerThreadHolder.TargetMethod(() =>
                             {                                 
-                                var self = ConcretizationDevice(context.Device);
-                                var converted = ((IElectronicValueRW115)self).PaymentMedia;
+                                var device = ConcretizationDevice(context.Device);
+                                var devicePaymentMedia = ((IElectronicValueRW115)device).PaymentMedia;
                                 // Convert translates between the two PaymentMedia enums, which are
                                 // separate types. A plain cast would copy the numeric value
                                 // without mapping it.
-                                retVal = (PaymentMedia)Convert[converted];                                
+                                retVal = (PaymentMedia)Convert[devicePaymentMedia];                                
                             })
         );
                 return retVal;
@@ -134,13 +134,13 @@ namespace TorteRo.ElectronicValueRW
                 // The device is resolved on the calling thread, before the worker thread runs. Any
                 // PosControlException thrown while resolving it is still turned into a fault by
                 // the catch below.
-                Microsoft.PointOfService.ElectronicValueRW positiveDevice = ConcretizationDevice(context.Device);
+                Microsoft.PointOfService.ElectronicValueRW device = ConcretizationDevice(context.Device);
 
                 // Only the property assignment is run on the device thread.
                 context.DeviceThread.ExecuteOnWorkerThread(
                     new WorkerThreadHolder.TargetMethod(() =>
                     {
-                        ((IElectronicValueRW115)positiveDevice).PaymentMedia = (Microsoft.PointOfService.PaymentMedia)Convert[PaymentMedia];
+                        ((IElectronicValueRW115)device).PaymentMedia = (Microsoft.PointOfService.PaymentMedia)Convert[PaymentMedia];
 
                     }));
             }
@@ -171,12 +171,12 @@ namespace TorteRo.ElectronicValueRW
                 context.DeviceThread.ExecuteOnWorkerThread(
                             new WorkerThreadHolder.TargetMethod(() =>
                             {
-                                var self = ConcretizationDevice(context.Device);
+                                var device = ConcretizationDevice(context.Device);
                                 // The interface check turns an unsupported device into
                                 // ErrorCode.Illegal instead of an InvalidCastException.
-                                if (self is IElectronicValueRW115)
+                                if (device is IElectronicValueRW115)
                                 {
-                                      retVal = ((IElectronicValueRW115)self).SlipNumber;
+                                      retVal = ((IElectronicValueRW115)device).SlipNumber;
 
                                 }
                                 else
@@ -213,12 +213,12 @@ namespace TorteRo.ElectronicValueRW
                 context.DeviceThread.ExecuteOnWorkerThread(
                             new WorkerThreadHolder.TargetMethod(() =>
                             {
-                                var self = ConcretizationDevice(context.Device);
+                                var device = ConcretizationDevice(context.Device);
                                 // The interface check turns an unsupported device into
                                 // ErrorCode.Illegal instead of an InvalidCastException.
-                                if (self is IElectronicValueRW115)
+                                if (device is IElectronicValueRW115)
                                 {
-                                      retVal = ((IElectronicValueRW115)self).TransactionNumber;
+                                      retVal = ((IElectronicValueRW115)device).TransactionNumber;
 
                                 }
                                 else
@@ -259,10 +259,10 @@ namespace TorteRo.ElectronicValueRW
                 context.DeviceThread.ExecuteOnWorkerThread(
                             new WorkerThreadHolder.TargetMethod(() =>
                             {                                 
-                                var converted = device.TransactionType;
+                                var deviceTransactionType = device.TransactionType;
                                 // Convert maps between the two enum types rather than reusing the
                                 // raw numeric value.
-                                retVal = (CreditTransactionType)Convert[converted];                                
+                                retVal = (CreditTransactionType)Convert[deviceTransactionType];                                
                             })
         );
                 return retVal;

@@ -949,22 +949,22 @@ namespace TorteRo.ElectronicValueRW
                                 device.UpdateStatistics(statsList.ToArray());
                                 break;
                             case 1:
-                                Microsoft.PointOfService.Statistic _statistics = statsList[0];
+                                Microsoft.PointOfService.Statistic _statistic = statsList[0];
                                 // A single entry uses the same category selectors as reset and
                                 // retrieve, with its Value applied to the whole category.
-                                switch (_statistics.Name)
+                                switch (_statistic.Name)
                                 {
                                     case "":
-                                        device.UpdateStatistics(StatisticCategories.All, _statistics.Value);
+                                        device.UpdateStatistics(StatisticCategories.All, _statistic.Value);
                                         break;
                                     case "M_":
-                                        device.UpdateStatistics(StatisticCategories.Manufacturer, _statistics.Value);
+                                        device.UpdateStatistics(StatisticCategories.Manufacturer, _statistic.Value);
                                         break;
                                     case "U_":
-                                        device.UpdateStatistics(StatisticCategories.Upos, _statistics.Value);
+                                        device.UpdateStatistics(StatisticCategories.Upos, _statistic.Value);
                                         break;
                                     default:
-                                        device.UpdateStatistic(_statistics.Name, _statistics.Value);
+                                        device.UpdateStatistic(_statistic.Name, _statistic.Value);
                                         break;
                                 }
                                 break;
@@ -1263,7 +1263,7 @@ namespace TorteRo.ElectronicValueRW
                                 try
                                 {
                                     string str = (string)e.Object;
-                                    string deviceObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                                    string artsBinaryObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 
                                     UnifiedPOS.ElectronicValueRWEvents.V1_4.DirectIOData res =
                                         eventPort.DirectIOEvent(
@@ -1273,7 +1273,7 @@ namespace TorteRo.ElectronicValueRW
                                             e.TimeStamp,
                                             e.EventNumber,
                                             e.Data,
-                                            deviceObj);
+                                            artsBinaryObj);
 
                                     // The client's DirectIO result is written back into the event
                                     // args. The device sees the reply once this handler returns.
