@@ -598,8 +598,8 @@ namespace TorteRo.FiscalPrinter
 
                 context.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    // The cast gives access to the common device members used for health checks.
-                    POSCommon ddev = (POSCommon)ConcretizationDevice(context.Device);
+                    // Held as POSCommon, which has the common device members used for health checks.
+                    POSCommon ddev = ConcretizationDevice(context.Device);
                     ddev.CheckHealth((Microsoft.PointOfService.HealthCheckLevel)Convert[Level]);
                 });
             }
@@ -631,7 +631,7 @@ namespace TorteRo.FiscalPrinter
                 {
                     // The claim is made on the device thread, like every other device call, so it
                     // is ordered with them.
-                    POSCommon ddev = (POSCommon)ConcretizationDevice(context.Device);
+                    POSCommon ddev = ConcretizationDevice(context.Device);
                     ddev.Claim(Timeout);
                 });
             }
@@ -661,7 +661,7 @@ namespace TorteRo.FiscalPrinter
 
                 context.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    POSCommon ddev = (POSCommon)ConcretizationDevice(context.Device);
+                    POSCommon ddev = ConcretizationDevice(context.Device);
 
                     // Events are frozen so none is delivered while running handlers finish and
                     // the device is released; the caller's FreezeEvents value is restored

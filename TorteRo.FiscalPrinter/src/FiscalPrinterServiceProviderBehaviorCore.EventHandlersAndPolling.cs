@@ -362,7 +362,7 @@ namespace TorteRo.FiscalPrinter
                                     sessionContext.Device.ToString(),
                                     e.EventId,
                                     e.TimeStamp,
-                                    (Int32)e.Status);
+                                    e.Status);
                                 retry = false;
                             }
                             catch (Exception exp)

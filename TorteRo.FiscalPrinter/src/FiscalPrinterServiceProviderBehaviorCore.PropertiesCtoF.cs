@@ -27,7 +27,7 @@ namespace TorteRo.FiscalPrinter
 			try {
 				// This initial value is returned only if the delegate never assigns it. The device
 				// read always overwrites it otherwise.
-				UnifiedPOS.FiscalPrinter.V1_4.FiscalContractorID value = (UnifiedPOS.FiscalPrinter.V1_4.FiscalContractorID) FiscalContractorID.B2C;
+				UnifiedPOS.FiscalPrinter.V1_4.FiscalContractorID value = FiscalContractorID.B2C;
 
 				ISessionContext sessionContext = GetSessionContext(ConsumerID);
 				// The lambda writes to the captured local, so return it only after
@@ -67,7 +67,7 @@ namespace TorteRo.FiscalPrinter
 					// The contract value is boxed as Enum so it can serve as the key to the
 					// Convert lookup. The lookup's result is then cast to the library type. A
 					// contract value with no mapping fails here before the device is changed.
-					ConcretizationDevice(sessionContext.Device).ContractorId = (Microsoft.PointOfService.FiscalContractorId) Convert[(Enum) ContractorID];
+					ConcretizationDevice(sessionContext.Device).ContractorId = (Microsoft.PointOfService.FiscalContractorId) Convert[ContractorID];
 				});
 			} catch (PosControlException ex) {
 				LogWriteLineException( MethodBase.GetCurrentMethod(), ex );
@@ -132,7 +132,7 @@ namespace TorteRo.FiscalPrinter
 		{
 			try {
 				// This default is visible only if the worker delegate never runs its assignment.
-				UnifiedPOS.FiscalPrinter.V1_4.FiscalDateType value = (UnifiedPOS.FiscalPrinter.V1_4.FiscalDateType) UnifiedPOS.FiscalPrinter.V1_4.FiscalDateType.CONFIGURATION;
+				UnifiedPOS.FiscalPrinter.V1_4.FiscalDateType value = UnifiedPOS.FiscalPrinter.V1_4.FiscalDateType.CONFIGURATION;
 
 				ISessionContext sessionContext = GetSessionContext(ConsumerID);
 				sessionContext.DeviceThread.ExecuteOnWorkerThread(() => {
@@ -158,7 +158,7 @@ namespace TorteRo.FiscalPrinter
 				sessionContext.DeviceThread.ExecuteOnWorkerThread(() => {
 					// The same boxing and lookup as the other enum setters. Only values that
 					// Convert maps can reach the device.
-					ConcretizationDevice(sessionContext.Device).DateType = (Microsoft.PointOfService.FiscalDateType) Convert[(Enum) DateType];
+					ConcretizationDevice(sessionContext.Device).DateType = (Microsoft.PointOfService.FiscalDateType) Convert[DateType];
 				});
 			} catch (PosControlException ex) {
 				LogWriteLineException( MethodBase.GetCurrentMethod(), ex );
@@ -262,7 +262,7 @@ namespace TorteRo.FiscalPrinter
 			try {
 				// This default is overwritten whenever the device read succeeds. A failed read
 				// raises an exception instead of returning it.
-				UnifiedPOS.FiscalPrinter.V1_4.FiscalErrorLevel value = (UnifiedPOS.FiscalPrinter.V1_4.FiscalErrorLevel) UnifiedPOS.FiscalPrinter.V1_4.FiscalErrorLevel.CRITICAL;
+				UnifiedPOS.FiscalPrinter.V1_4.FiscalErrorLevel value = UnifiedPOS.FiscalPrinter.V1_4.FiscalErrorLevel.CRITICAL;
 
 				ISessionContext sessionContext = GetSessionContext(ConsumerID);
 				sessionContext.DeviceThread.ExecuteOnWorkerThread(() => {
@@ -309,7 +309,7 @@ namespace TorteRo.FiscalPrinter
 			try {
 				// This default is overwritten by the converted device state whenever the worker
 				// delegate runs.
-				UnifiedPOS.FiscalPrinter.V1_4.FiscalPrinterState value = (UnifiedPOS.FiscalPrinter.V1_4.FiscalPrinterState) UnifiedPOS.FiscalPrinter.V1_4.FiscalPrinterState.REQMONITORING;
+				UnifiedPOS.FiscalPrinter.V1_4.FiscalPrinterState value = UnifiedPOS.FiscalPrinter.V1_4.FiscalPrinterState.REQMONITORING;
 
 				ISessionContext sessionContext = GetSessionContext(ConsumerID);
 				sessionContext.DeviceThread.ExecuteOnWorkerThread(() => {
@@ -332,7 +332,7 @@ namespace TorteRo.FiscalPrinter
 		{
 			try {
 				// This default is never returned after a successful read.
-				UnifiedPOS.FiscalPrinter.V1_4.FiscalPrinterStations value = (UnifiedPOS.FiscalPrinter.V1_4.FiscalPrinterStations) UnifiedPOS.FiscalPrinter.V1_4.FiscalPrinterStations.CASHDROWER;
+				UnifiedPOS.FiscalPrinter.V1_4.FiscalPrinterStations value = UnifiedPOS.FiscalPrinter.V1_4.FiscalPrinterStations.CASHDROWER;
 
 				ISessionContext sessionContext = GetSessionContext(ConsumerID);
 				sessionContext.DeviceThread.ExecuteOnWorkerThread(() => {
@@ -408,7 +408,7 @@ namespace TorteRo.FiscalPrinter
 				sessionContext.DeviceThread.ExecuteOnWorkerThread(() => {
 					// A contract value with no mapping fails the lookup, and the device's station
 					// is left unchanged.
-					ConcretizationDevice(sessionContext.Device).FiscalReceiptStation = (Microsoft.PointOfService.FiscalReceiptStation) Convert[(Enum) FiscalReceiptStation];
+					ConcretizationDevice(sessionContext.Device).FiscalReceiptStation = (Microsoft.PointOfService.FiscalReceiptStation) Convert[FiscalReceiptStation];
 				});
 			} catch (PosControlException ex) {
 				LogWriteLineException( MethodBase.GetCurrentMethod(), ex );
@@ -424,7 +424,7 @@ namespace TorteRo.FiscalPrinter
 		public virtual UnifiedPOS.FiscalPrinter.V1_4.FiscalReceiptType GetFiscalReceiptType(string ConsumerID)
 		{
 			try {
-				UnifiedPOS.FiscalPrinter.V1_4.FiscalReceiptType value = (UnifiedPOS.FiscalPrinter.V1_4.FiscalReceiptType) UnifiedPOS.FiscalPrinter.V1_4.FiscalReceiptType.SEARCHBASIS;
+				UnifiedPOS.FiscalPrinter.V1_4.FiscalReceiptType value = UnifiedPOS.FiscalPrinter.V1_4.FiscalReceiptType.SEARCHBASIS;
 
 				ISessionContext sessionContext = GetSessionContext(ConsumerID);
 				sessionContext.DeviceThread.ExecuteOnWorkerThread(() => {
@@ -452,7 +452,7 @@ namespace TorteRo.FiscalPrinter
 				sessionContext.DeviceThread.ExecuteOnWorkerThread(() => {
 					// The lookup happens before the assignment. A failed conversion therefore
 					// never reaches the device property.
-					ConcretizationDevice(sessionContext.Device).FiscalReceiptType = (Microsoft.PointOfService.FiscalReceiptType) Convert[(Enum) FiscalReceiptType];
+					ConcretizationDevice(sessionContext.Device).FiscalReceiptType = (Microsoft.PointOfService.FiscalReceiptType) Convert[FiscalReceiptType];
 				});
 			} catch (PosControlException ex) {
 				LogWriteLineException( MethodBase.GetCurrentMethod(), ex );

@@ -23,7 +23,7 @@ namespace TorteRo.FiscalPrinter
         ISessionContext __Context = GetSessionContext(ConsumerID);
         __Context.DeviceThread.ExecuteOnWorkerThread(delegate ()
         {
-          __Value = ((PosCommon)ConcretizationDevice(__Context.Device)).ServiceObjectDescription;
+          __Value = ConcretizationDevice(__Context.Device).ServiceObjectDescription;
         });
         return __Value;
       }
@@ -53,7 +53,7 @@ namespace TorteRo.FiscalPrinter
         ISessionContext __Context = GetSessionContext(ConsumerID);
         __Context.DeviceThread.ExecuteOnWorkerThread(delegate ()
         {
-          __Value = ((PosCommon)ConcretizationDevice(__Context.Device)).ServiceObjectVersion;
+          __Value = ConcretizationDevice(__Context.Device).ServiceObjectVersion;
         });
         return new UnifiedPOS.FiscalPrinter.V1_4.UposVersion() { Build = __Value.Build, Major = __Value.Major, Minor = __Value.Minor };
       }
@@ -83,7 +83,7 @@ namespace TorteRo.FiscalPrinter
         ISessionContext __Context = GetSessionContext(ConsumerID);
         __Context.DeviceThread.ExecuteOnWorkerThread(delegate ()
         {
-          __Value = ((PosCommon)ConcretizationDevice(__Context.Device)).DeviceDescription;
+          __Value = ConcretizationDevice(__Context.Device).DeviceDescription;
         });
         return __Value;
       }
@@ -113,7 +113,7 @@ namespace TorteRo.FiscalPrinter
         ISessionContext __Context = GetSessionContext(ConsumerID);
         __Context.DeviceThread.ExecuteOnWorkerThread(delegate ()
         {
-          __Value = ((PosCommon)ConcretizationDevice(__Context.Device)).DeviceName;
+          __Value = ConcretizationDevice(__Context.Device).DeviceName;
         });
         return __Value;
       }
@@ -153,7 +153,7 @@ namespace TorteRo.FiscalPrinter
               ISessionContext __Context = GetSessionContext(__ConsumerID);
               __Context.DeviceThread.ExecuteOnWorkerThread(delegate ()
               {
-                if (((PosCommon)ConcretizationDevice(__Context.Device)).Claimed)
+                if (ConcretizationDevice(__Context.Device).Claimed)
                 {
                   __ClaimedConsumerID = __ConsumerID;
                 }
@@ -352,7 +352,7 @@ namespace TorteRo.FiscalPrinter
         ISessionContext __Context = GetSessionContext(ConsumerID);
         __Context.DeviceThread.ExecuteOnWorkerThread(delegate ()
         {
-          ((Microsoft.PointOfService.FiscalPrinter)ConcretizationDevice(__Context.Device)).BeginRemoval(Timeout);
+          ConcretizationDevice(__Context.Device).BeginRemoval(Timeout);
         });
       }
       catch (PosControlException PosControlException)
@@ -380,7 +380,7 @@ namespace TorteRo.FiscalPrinter
         ISessionContext __Context = GetSessionContext(ConsumerID);
         __Context.DeviceThread.ExecuteOnWorkerThread(delegate ()
         {
-          ((Microsoft.PointOfService.FiscalPrinter)ConcretizationDevice(__Context.Device)).BeginTraining();
+          ConcretizationDevice(__Context.Device).BeginTraining();
         });
       }
       catch (PosControlException PosControlException)
@@ -408,7 +408,7 @@ namespace TorteRo.FiscalPrinter
         ISessionContext __Context = GetSessionContext(ConsumerID);
         __Context.DeviceThread.ExecuteOnWorkerThread(delegate ()
         {
-          ((Microsoft.PointOfService.FiscalPrinter)ConcretizationDevice(__Context.Device)).ClearError();
+          ConcretizationDevice(__Context.Device).ClearError();
         });
       }
       catch (PosControlException PosControlException)
@@ -436,7 +436,7 @@ namespace TorteRo.FiscalPrinter
         ISessionContext __Context = GetSessionContext(ConsumerID);
         __Context.DeviceThread.ExecuteOnWorkerThread(delegate ()
         {
-          ((Microsoft.PointOfService.FiscalPrinter)ConcretizationDevice(__Context.Device)).EndFiscalDocument();
+          ConcretizationDevice(__Context.Device).EndFiscalDocument();
         });
       }
       catch (PosControlException PosControlException)
@@ -464,7 +464,7 @@ namespace TorteRo.FiscalPrinter
         ISessionContext __Context = GetSessionContext(ConsumerID);
         __Context.DeviceThread.ExecuteOnWorkerThread(delegate ()
         {
-          ((Microsoft.PointOfService.FiscalPrinter)ConcretizationDevice(__Context.Device)).EndFiscalReceipt(PrintHeader);
+          ConcretizationDevice(__Context.Device).EndFiscalReceipt(PrintHeader);
         });
       }
       catch (PosControlException PosControlException)
@@ -492,7 +492,7 @@ namespace TorteRo.FiscalPrinter
         ISessionContext __Context = GetSessionContext(ConsumerID);
         __Context.DeviceThread.ExecuteOnWorkerThread(delegate ()
         {
-          ((Microsoft.PointOfService.FiscalPrinter)ConcretizationDevice(__Context.Device)).EndFixedOutput();
+          ConcretizationDevice(__Context.Device).EndFixedOutput();
         });
       }
       catch (PosControlException PosControlException)
@@ -520,7 +520,7 @@ namespace TorteRo.FiscalPrinter
         ISessionContext __Context = GetSessionContext(ConsumerID);
         __Context.DeviceThread.ExecuteOnWorkerThread(delegate ()
         {
-          ((Microsoft.PointOfService.FiscalPrinter)ConcretizationDevice(__Context.Device)).EndInsertion();
+          ConcretizationDevice(__Context.Device).EndInsertion();
         });
       }
       catch (PosControlException PosControlException)
@@ -548,7 +548,7 @@ namespace TorteRo.FiscalPrinter
         ISessionContext __Context = GetSessionContext(ConsumerID);
         __Context.DeviceThread.ExecuteOnWorkerThread(delegate ()
         {
-          ((Microsoft.PointOfService.FiscalPrinter)ConcretizationDevice(__Context.Device)).EndItemList();
+          ConcretizationDevice(__Context.Device).EndItemList();
         });
       }
       catch (PosControlException PosControlException)
@@ -576,7 +576,7 @@ namespace TorteRo.FiscalPrinter
         ISessionContext __Context = GetSessionContext(ConsumerID);
         __Context.DeviceThread.ExecuteOnWorkerThread(delegate ()
         {
-          ((Microsoft.PointOfService.FiscalPrinter)ConcretizationDevice(__Context.Device)).EndNonFiscal();
+          ConcretizationDevice(__Context.Device).EndNonFiscal();
         });
       }
       catch (PosControlException PosControlException)
@@ -604,7 +604,7 @@ namespace TorteRo.FiscalPrinter
         ISessionContext __Context = GetSessionContext(ConsumerID);
         __Context.DeviceThread.ExecuteOnWorkerThread(delegate ()
         {
-          ((Microsoft.PointOfService.FiscalPrinter)ConcretizationDevice(__Context.Device)).EndRemoval();
+          ConcretizationDevice(__Context.Device).EndRemoval();
         });
       }
       catch (PosControlException PosControlException)
@@ -632,7 +632,7 @@ namespace TorteRo.FiscalPrinter
         ISessionContext __Context = GetSessionContext(ConsumerID);
         __Context.DeviceThread.ExecuteOnWorkerThread(delegate ()
         {
-          ((Microsoft.PointOfService.FiscalPrinter)ConcretizationDevice(__Context.Device)).EndTraining();
+          ConcretizationDevice(__Context.Device).EndTraining();
         });
       }
       catch (PosControlException PosControlException)
@@ -661,7 +661,7 @@ namespace TorteRo.FiscalPrinter
         ISessionContext __Context = GetSessionContext(ConsumerID);
         __Context.DeviceThread.ExecuteOnWorkerThread(delegate ()
         {
-          __value = ((Microsoft.PointOfService.FiscalPrinter)ConcretizationDevice(__Context.Device)).GetData((Microsoft.PointOfService.FiscalData)Convert[(Enum)DataItem], OptArgs);
+          __value = ConcretizationDevice(__Context.Device).GetData((Microsoft.PointOfService.FiscalData)Convert[DataItem], OptArgs);
         });
         return new UnifiedPOS.FiscalPrinter.V1_4.FiscalDataItem() { Data = __value.Data, ItemOption = __value.ItemOption };
       }

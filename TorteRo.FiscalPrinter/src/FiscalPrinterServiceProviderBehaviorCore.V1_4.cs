@@ -73,7 +73,7 @@ namespace TorteRo.FiscalPrinter
                 // Convert maps the POS for .NET error code to the FiscalPrinter V1_4 ErrorCode
                 // through an Enum-keyed lookup. Any code without an entry breaks this mapping, and
                 // this is the mapping every other method in the file repeats.
-                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[(Enum)e.ErrorCode];
+                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[e.ErrorCode];
                 ue.ErrorCodeExtended = e.ErrorCodeExtended;
                 // A typed FaultException<UposException> reaches the client as a declared service
                 // fault carrying ErrorCode and ErrorCodeExtended. The device message becomes the
@@ -140,7 +140,7 @@ namespace TorteRo.FiscalPrinter
                 UposException ue = new UposException();
                 // The same Enum-keyed Convert lookup maps the device error code to the contract
                 // ErrorCode.
-                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[(Enum)e.ErrorCode];
+                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[e.ErrorCode];
                 ue.ErrorCodeExtended = e.ErrorCodeExtended;
                 // The client receives a typed UposException fault with the device message as its
                 // reason.
@@ -200,7 +200,7 @@ namespace TorteRo.FiscalPrinter
                 UposException ue = new UposException();
                 // The device error code is translated through the Convert table before it goes
                 // into the fault.
-                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[(Enum)e.ErrorCode];
+                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[e.ErrorCode];
                 ue.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.FiscalPrinter.V1_4.UposException>(ue, e.Message);
             }
@@ -258,7 +258,7 @@ namespace TorteRo.FiscalPrinter
 
                 UposException ue = new UposException();
                 // The device error code is mapped to the contract ErrorCode through Convert.
-                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[(Enum)e.ErrorCode];
+                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[e.ErrorCode];
                 ue.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.FiscalPrinter.V1_4.UposException>(ue, e.Message);
             }
@@ -316,7 +316,7 @@ namespace TorteRo.FiscalPrinter
 
                 UposException ue = new UposException();
                 // The device error code is mapped through Convert for the typed fault.
-                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[(Enum)e.ErrorCode];
+                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[e.ErrorCode];
                 ue.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.FiscalPrinter.V1_4.UposException>(ue, e.Message);
             }
@@ -374,7 +374,7 @@ namespace TorteRo.FiscalPrinter
 
                 UposException ue = new UposException();
                 // The device error code is mapped through Convert for the typed fault.
-                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[(Enum)e.ErrorCode];
+                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[e.ErrorCode];
                 ue.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.FiscalPrinter.V1_4.UposException>(ue, e.Message);
             }
@@ -432,7 +432,7 @@ namespace TorteRo.FiscalPrinter
 
                 UposException ue = new UposException();
                 // The device error code is mapped through Convert for the typed fault.
-                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[(Enum)e.ErrorCode];
+                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[e.ErrorCode];
                 ue.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.FiscalPrinter.V1_4.UposException>(ue, e.Message);
             }
@@ -490,7 +490,7 @@ namespace TorteRo.FiscalPrinter
 
                 UposException ue = new UposException();
                 // The device error code is mapped through Convert for the typed fault.
-                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[(Enum)e.ErrorCode];
+                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[e.ErrorCode];
                 ue.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.FiscalPrinter.V1_4.UposException>(ue, e.Message);
             }
@@ -546,7 +546,7 @@ namespace TorteRo.FiscalPrinter
 
                 UposException ue = new UposException();
                 // The device error code is mapped through Convert for the typed fault.
-                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[(Enum)e.ErrorCode];
+                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[e.ErrorCode];
                 ue.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.FiscalPrinter.V1_4.UposException>(ue, e.Message);
             }
@@ -604,7 +604,7 @@ namespace TorteRo.FiscalPrinter
 
                 UposException ue = new UposException();
                 // The device error code is mapped through Convert for the typed fault.
-                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[(Enum)e.ErrorCode];
+                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[e.ErrorCode];
                 ue.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.FiscalPrinter.V1_4.UposException>(ue, e.Message);
             }
@@ -661,7 +661,7 @@ namespace TorteRo.FiscalPrinter
 
                 UposException ue = new UposException();
                 // The device error code is mapped through Convert for the typed fault.
-                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[(Enum)e.ErrorCode];
+                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[e.ErrorCode];
                 ue.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.FiscalPrinter.V1_4.UposException>(ue, e.Message);
             }
@@ -708,7 +708,7 @@ namespace TorteRo.FiscalPrinter
                     // table maps it to the contract's FiscalCurrency by boxing it as Enum, so
                     // every device currency value needs an entry in that table or this read fails
                     // on the worker thread.
-                    value = (FiscalCurrency)Convert[(Enum)ConcretizationDevice(session.Device).ActualCurrency];
+                    value = (FiscalCurrency)Convert[ConcretizationDevice(session.Device).ActualCurrency];
                 });
 
 
@@ -724,7 +724,7 @@ namespace TorteRo.FiscalPrinter
                 UposException ue = new UposException();
                 // Errors from the currency read are mapped through the same Convert table as the
                 // currency value itself.
-                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[(Enum)e.ErrorCode];
+                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[e.ErrorCode];
                 ue.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.FiscalPrinter.V1_4.UposException>(ue, e.Message);
             }
@@ -785,7 +785,7 @@ namespace TorteRo.FiscalPrinter
 
                 UposException ue = new UposException();
                 // The device error code is mapped through Convert for the typed fault.
-                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[(Enum)e.ErrorCode];
+                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[e.ErrorCode];
                 ue.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.FiscalPrinter.V1_4.UposException>(ue, e.Message);
             }
@@ -834,7 +834,7 @@ namespace TorteRo.FiscalPrinter
                 UposException ue = new UposException();
                 // The device error code from a rejected header is mapped through Convert for the
                 // typed fault.
-                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[(Enum)e.ErrorCode];
+                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[e.ErrorCode];
                 ue.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.FiscalPrinter.V1_4.UposException>(ue, e.Message);
             }
@@ -894,7 +894,7 @@ namespace TorteRo.FiscalPrinter
 
                 UposException ue = new UposException();
                 // The device error code is mapped through Convert for the typed fault.
-                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[(Enum)e.ErrorCode];
+                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[e.ErrorCode];
                 ue.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.FiscalPrinter.V1_4.UposException>(ue, e.Message);
             }
@@ -942,7 +942,7 @@ namespace TorteRo.FiscalPrinter
 
                 UposException ue = new UposException();
                 // The device error code is mapped through Convert for the typed fault.
-                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[(Enum)e.ErrorCode];
+                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[e.ErrorCode];
                 ue.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.FiscalPrinter.V1_4.UposException>(ue, e.Message);
             }
@@ -1001,7 +1001,7 @@ namespace TorteRo.FiscalPrinter
 
                 UposException ue = new UposException();
                 // The device error code is mapped through Convert for the typed fault.
-                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[(Enum)e.ErrorCode];
+                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[e.ErrorCode];
                 ue.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.FiscalPrinter.V1_4.UposException>(ue, e.Message);
             }
@@ -1065,7 +1065,7 @@ namespace TorteRo.FiscalPrinter
 
                 UposException ue = new UposException();
                 // The device error code is mapped through Convert for the typed fault.
-                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[(Enum)e.ErrorCode];
+                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[e.ErrorCode];
                 ue.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.FiscalPrinter.V1_4.UposException>(ue, e.Message);
             }
@@ -1113,7 +1113,7 @@ namespace TorteRo.FiscalPrinter
 
                 UposException ue = new UposException();
                 // The device error code is mapped through Convert for the typed fault.
-                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[(Enum)e.ErrorCode];
+                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[e.ErrorCode];
                 ue.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.FiscalPrinter.V1_4.UposException>(ue, e.Message);
             }
@@ -1171,7 +1171,7 @@ namespace TorteRo.FiscalPrinter
 
                 UposException ue = new UposException();
                 // The device error code is mapped through Convert for the typed fault.
-                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[(Enum)e.ErrorCode];
+                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[e.ErrorCode];
                 ue.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.FiscalPrinter.V1_4.UposException>(ue, e.Message);
             }
@@ -1219,7 +1219,7 @@ namespace TorteRo.FiscalPrinter
 
                 UposException ue = new UposException();
                 // The device error code is mapped through Convert for the typed fault.
-                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[(Enum)e.ErrorCode];
+                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[e.ErrorCode];
                 ue.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.FiscalPrinter.V1_4.UposException>(ue, e.Message);
             }
@@ -1279,7 +1279,7 @@ namespace TorteRo.FiscalPrinter
 
                 UposException ue = new UposException();
                 // The device error code is mapped through Convert for the typed fault.
-                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[(Enum)e.ErrorCode];
+                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[e.ErrorCode];
                 ue.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.FiscalPrinter.V1_4.UposException>(ue, e.Message);
             }
@@ -1327,7 +1327,7 @@ namespace TorteRo.FiscalPrinter
 
                 UposException ue = new UposException();
                 // The device error code is mapped through Convert for the typed fault.
-                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[(Enum)e.ErrorCode];
+                ue.ErrorCode = (UnifiedPOS.FiscalPrinter.V1_4.ErrorCode)Convert[e.ErrorCode];
                 ue.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UnifiedPOS.FiscalPrinter.V1_4.UposException>(ue, e.Message);
             }
