@@ -59,7 +59,7 @@ namespace TorteRo.FiscalPrinter
                                 // InvalidCastException here, which ends the loop without calling
                                 // the client.
                                 string setObject = (String)e.Object;
-                                string replyObject = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, setObject);
+                                string artsBinaryObject = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, setObject);
                                 UNIFIEDPOS_FISCALPRINTEREVENTS_V1_4.DirectIOData DirectIOEventResult = callbackCore.DirectIOEvent(
                                     sessionContext.ConsumerID,
                                     sessionContext.Device.ToString(),
@@ -67,7 +67,7 @@ namespace TorteRo.FiscalPrinter
                                     e.TimeStamp,
                                     e.EventNumber,
                                     e.Data,
-                                    replyObject);
+                                    artsBinaryObject);
                                 // The client's reply replaces Data and Object in place; this is
                                 // how the answer reaches the device.
                                 e.Data = DirectIOEventResult.Data;

@@ -1014,12 +1014,12 @@ namespace TorteRo.FiscalPrinter
                     // The contract's VAT list is copied into the device's VatInfo type entry by
                     // entry on the worker thread, keeping the caller's order; an empty list gives
                     // an empty device list, and a null list fails in the foreach.
-                    List<Microsoft.PointOfService.VatInfo> Conv1 = new List<Microsoft.PointOfService.VatInfo>();
+                    List<Microsoft.PointOfService.VatInfo> deviceVatAdjustments = new List<Microsoft.PointOfService.VatInfo>();
                     foreach (UnifiedPOS.FiscalPrinter.V1_4.VatInfo vatInfo in VatAdjustments)
                     {
                         // Each entry keeps its ID and Amount; no entries are merged, dropped or
                         // checked for duplicate IDs.
-                        Conv1.Add(new Microsoft.PointOfService.VatInfo(vatInfo.ID, vatInfo.Amount));
+                        deviceVatAdjustments.Add(new Microsoft.PointOfService.VatInfo(vatInfo.ID, vatInfo.Amount));
                     }
                     // The adjustment type is mapped through the Convert table for
                     // FiscalAdjustmentType, a different enumeration from the FiscalAdjustment used
@@ -1028,7 +1028,7 @@ namespace TorteRo.FiscalPrinter
                     .PrintRecPackageAdjustment(
                        (Microsoft.PointOfService.FiscalAdjustmentType)FiscalPrinterServiceProviderBehaviorCore.Convert[AdjustmentType], 
                        Description,
-                       Conv1
+                       deviceVatAdjustments
                     );
                 }
                 );
@@ -1076,17 +1076,17 @@ namespace TorteRo.FiscalPrinter
                     // As in PrintRecPackageAdjustment, the list is rebuilt in the device type; a
                     // null VatAdjustments throws on the worker thread and comes back through the
                     // general catch.
-                    List<Microsoft.PointOfService.VatInfo> Conv1 = new List<Microsoft.PointOfService.VatInfo>();
+                    List<Microsoft.PointOfService.VatInfo> deviceVatAdjustments = new List<Microsoft.PointOfService.VatInfo>();
                     foreach (UnifiedPOS.FiscalPrinter.V1_4.VatInfo vatInfo in VatAdjustments)
                     {
-                        Conv1.Add(new Microsoft.PointOfService.VatInfo(vatInfo.ID, vatInfo.Amount));
+                        deviceVatAdjustments.Add(new Microsoft.PointOfService.VatInfo(vatInfo.ID, vatInfo.Amount));
                     }
                     // No description is sent with this void; only the mapped adjustment type and
                     // the converted VAT list reach the device.
                     this.ConcretizationDevice(accessor.Device)
                     .PrintRecPackageAdjustVoid(
                        (Microsoft.PointOfService.FiscalAdjustmentType)FiscalPrinterServiceProviderBehaviorCore.Convert[AdjustmentType],
-                       Conv1
+                       deviceVatAdjustments
                     );
                 }
                 );
