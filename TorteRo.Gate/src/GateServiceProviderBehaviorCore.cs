@@ -238,9 +238,9 @@ namespace TorteRo.Gate
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
-                    // CapPowerReporting is read through PosCommon because its value is a
-                    // Microsoft.PointOfService enum that must go through Convert.
-                    CapPowerReporting = (UnifiedPOS.Gate.V1_4.PowerReporting) Convert[((Microsoft.PointOfService.PosCommon)(ConcretizationDevice(sessionContext.Device))).CapPowerReporting];
+                    // CapPowerReporting is a Microsoft.PointOfService enum, so its value must go
+                    // through Convert.
+                    CapPowerReporting = (UnifiedPOS.Gate.V1_4.PowerReporting) Convert[ConcretizationDevice(sessionContext.Device).CapPowerReporting];
                 });
                 return CapPowerReporting;
             }
@@ -479,7 +479,7 @@ namespace TorteRo.Gate
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
-                    PowerNotify = (UnifiedPOS.Gate.V1_4.PowerNotification) Convert[((Microsoft.PointOfService.PosCommon)(ConcretizationDevice(sessionContext.Device))).PowerNotify];
+                    PowerNotify = (UnifiedPOS.Gate.V1_4.PowerNotification) Convert[ConcretizationDevice(sessionContext.Device).PowerNotify];
                 });
                 return PowerNotify;
             }
@@ -505,7 +505,7 @@ namespace TorteRo.Gate
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
-                     ((Microsoft.PointOfService.PosCommon)(ConcretizationDevice(sessionContext.Device))).PowerNotify = (Microsoft.PointOfService.PowerNotification) Convert[PowerNotify];
+                     ConcretizationDevice(sessionContext.Device).PowerNotify = (Microsoft.PointOfService.PowerNotification) Convert[PowerNotify];
                 });
             }
             catch (Microsoft.PointOfService.PosControlException exception)
@@ -531,7 +531,7 @@ namespace TorteRo.Gate
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
-                    PowerState = (UnifiedPOS.Gate.V1_4.PowerState) Convert[((Microsoft.PointOfService.PosCommon)(ConcretizationDevice(sessionContext.Device))).PowerState];
+                    PowerState = (UnifiedPOS.Gate.V1_4.PowerState) Convert[ConcretizationDevice(sessionContext.Device).PowerState];
                 });
                 return PowerState;
             }
@@ -558,7 +558,7 @@ namespace TorteRo.Gate
                 ISessionContext sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate()
                 {
-                    State = (UnifiedPOS.Gate.V1_4.ControlState) Convert[((Microsoft.PointOfService.PosCommon)(ConcretizationDevice(sessionContext.Device))).State];
+                    State = (UnifiedPOS.Gate.V1_4.ControlState) Convert[ConcretizationDevice(sessionContext.Device).State];
                 });
                 return State;
             }
