@@ -79,12 +79,12 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
                 // Convert throws KeyNotFoundException for an error code that is not in the table.
                 // Such an exception escapes as an untyped fault.
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -119,10 +119,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -152,10 +152,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -187,10 +187,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -225,10 +225,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -260,10 +260,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -295,10 +295,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -330,10 +330,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -365,10 +365,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -400,10 +400,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -433,10 +433,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -468,10 +468,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -501,10 +501,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -536,10 +536,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -571,10 +571,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -606,10 +606,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -641,10 +641,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -676,10 +676,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -711,10 +711,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -772,10 +772,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -814,10 +814,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -849,10 +849,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -884,10 +884,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -929,10 +929,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -971,10 +971,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1013,10 +1013,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1055,10 +1055,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1097,10 +1097,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1144,10 +1144,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1186,10 +1186,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1225,10 +1225,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1270,10 +1270,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1323,10 +1323,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1366,10 +1366,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1408,10 +1408,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1447,10 +1447,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1489,10 +1489,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1531,10 +1531,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1570,10 +1570,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1657,10 +1657,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1739,10 +1739,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1787,10 +1787,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1819,10 +1819,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1849,10 +1849,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1885,10 +1885,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1917,10 +1917,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1950,10 +1950,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1983,10 +1983,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2033,10 +2033,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2083,10 +2083,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2150,10 +2150,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2218,10 +2218,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2289,10 +2289,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2339,10 +2339,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2382,10 +2382,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2444,10 +2444,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2485,10 +2485,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2527,10 +2527,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2580,10 +2580,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2631,10 +2631,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2671,10 +2671,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2711,10 +2711,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2751,10 +2751,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2907,7 +2907,7 @@ namespace TorteRo.GestureControl
                                     // The consumer may change Data and Obj, and the changes are
                                     // written back into the args so the device sees them.
                                     string str = (string) e.Object;
-                                    string inputString = base.ConvertStringToARTSBinary(sessionContext.IsLegacySO,
+                                    string artsBinaryString = base.ConvertStringToARTSBinary(sessionContext.IsLegacySO,
                                         sessionContext.CodePageConversion, str);
                                     UnifiedPOS.GestureControlEvents.V1_4.DirectIOData retDirectIOData
                                         = consumerEventPort.DirectIOEvent(
@@ -2917,7 +2917,7 @@ namespace TorteRo.GestureControl
                                         ((PosEventArgs) e).TimeStamp,
                                         e.EventNumber,
                                         e.Data,
-                                        inputString
+                                        artsBinaryString
                                     );
                                     e.Data = retDirectIOData.Data;
                                     e.Object = base.ConvertARTSBinaryToString(sessionContext.IsLegacySO,
