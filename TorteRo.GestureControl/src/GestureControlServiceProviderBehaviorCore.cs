@@ -2912,9 +2912,9 @@ namespace TorteRo.GestureControl
                                     UnifiedPOS.GestureControlEvents.V1_4.DirectIOData retDirectIOData
                                         = consumerEventPort.DirectIOEvent(
                                         sessionContext.ConsumerID,
-                                        ((Object) sessionContext.Device).ToString(),
-                                        ((PosEventArgs) e).EventId,
-                                        ((PosEventArgs) e).TimeStamp,
+                                        sessionContext.Device.ToString(),
+                                        e.EventId,
+                                        e.TimeStamp,
                                         e.EventNumber,
                                         e.Data,
                                         artsBinaryString
@@ -3025,9 +3025,9 @@ namespace TorteRo.GestureControl
                                     UnifiedPOS.GestureControlEvents.V1_4.ErrorResponse retErrorResponse
                                         = consumerEventPort.ErrorEvent(
                                         sessionContext.ConsumerID,
-                                        ((Object) sessionContext.Device).ToString(),
-                                        ((PosEventArgs) e).EventId,
-                                        ((PosEventArgs) e).TimeStamp,
+                                        sessionContext.Device.ToString(),
+                                        e.EventId,
+                                        e.TimeStamp,
                                         (UnifiedPOS.GestureControlEvents.V1_4.ErrorCode)(EventConvert[e.ErrorCode]),
                                         e.ErrorCodeExtended,
                                         (UnifiedPOS.GestureControlEvents.V1_4.ErrorLocus)(EventConvert[e.ErrorLocus]),
@@ -3145,9 +3145,9 @@ namespace TorteRo.GestureControl
                                 {
                                     consumerEventPort.OutputCompleteEvent(
                                         sessionContext.ConsumerID,
-                                        ((Object) sessionContext.Device).ToString(),
-                                        ((PosEventArgs) e).EventId,
-                                        ((PosEventArgs) e).TimeStamp,
+                                        sessionContext.Device.ToString(),
+                                        e.EventId,
+                                        e.TimeStamp,
                                         e.OutputId
                                     );
                                 }
@@ -3243,9 +3243,9 @@ namespace TorteRo.GestureControl
                                 {
                                     consumerEventPort.StatusUpdateEvent(
                                         sessionContext.ConsumerID,
-                                        ((Object) sessionContext.Device).ToString(),
-                                        ((PosEventArgs) e).EventId,
-                                        ((PosEventArgs) e).TimeStamp,
+                                        sessionContext.Device.ToString(),
+                                        e.EventId,
+                                        e.TimeStamp,
                                         e.Status
                                     );
                                 }
@@ -3382,9 +3382,9 @@ namespace TorteRo.GestureControl
                             = new UnifiedPOS.GestureControl.V1_4.GestureControlEvent();
                         
                         eveArg.DirectIOEvent = new UnifiedPOS.GestureControl.V1_4.DirectIOEvent();
-                        eveArg.DirectIOEvent.Source = ((Object)sessionContext.Device).ToString();
+                        eveArg.DirectIOEvent.Source = sessionContext.Device.ToString();
                         eveArg.DirectIOEvent.EventID = args.EventId;
-                        eveArg.DirectIOEvent.TimeStamp = ((PosEventArgs)(args)).TimeStamp;
+                        eveArg.DirectIOEvent.TimeStamp = args.TimeStamp;
                         eveArg.DirectIOEvent.EventNumber = args.EventNumber;
                         eveArg.DirectIOEvent.Data = args.Data;
                         // The event object leaves as ARTS binary text, encoded with the session's
@@ -3403,13 +3403,13 @@ namespace TorteRo.GestureControl
                         UnifiedPOS.GestureControl.V1_4.GestureControlEvent eveArg
                             = new UnifiedPOS.GestureControl.V1_4.GestureControlEvent();
                         eveArg.ErrorEvent = new UnifiedPOS.GestureControl.V1_4.ErrorEvent();
-                        eveArg.ErrorEvent.Source = ((Object) sessionContext.Device).ToString();
+                        eveArg.ErrorEvent.Source = sessionContext.Device.ToString();
                         eveArg.ErrorEvent.EventID = args.EventId;
-                        eveArg.ErrorEvent.TimeStamp = ((PosEventArgs) (args)).TimeStamp;
-                        eveArg.ErrorEvent.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(EventConvert[((DeviceErrorEventArgs) (args)).ErrorCode]);
+                        eveArg.ErrorEvent.TimeStamp = args.TimeStamp;
+                        eveArg.ErrorEvent.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(EventConvert[args.ErrorCode]);
                         eveArg.ErrorEvent.ErrorCodeExtended = args.ErrorCodeExtended;
-                        eveArg.ErrorEvent.ErrorLocus = (UnifiedPOS.GestureControl.V1_4.ErrorLocus)(EventConvert[((DeviceErrorEventArgs) (args)).ErrorLocus]);
-                        eveArg.ErrorEvent.ErrorResponse = (UnifiedPOS.GestureControl.V1_4.ErrorResponse)(EventConvert[((DeviceErrorEventArgs) (args)).ErrorResponse]);
+                        eveArg.ErrorEvent.ErrorLocus = (UnifiedPOS.GestureControl.V1_4.ErrorLocus)(EventConvert[args.ErrorLocus]);
+                        eveArg.ErrorEvent.ErrorResponse = (UnifiedPOS.GestureControl.V1_4.ErrorResponse)(EventConvert[args.ErrorResponse]);
                         
                         return eveArg;
                     }
@@ -3421,9 +3421,9 @@ namespace TorteRo.GestureControl
                         UnifiedPOS.GestureControl.V1_4.GestureControlEvent eveArg
                             = new UnifiedPOS.GestureControl.V1_4.GestureControlEvent();
                         eveArg.OutputCompleteEvent = new UnifiedPOS.GestureControl.V1_4.OutputCompleteEvent();
-                        eveArg.OutputCompleteEvent.Source = ((Object) sessionContext.Device).ToString();
+                        eveArg.OutputCompleteEvent.Source = sessionContext.Device.ToString();
                         eveArg.OutputCompleteEvent.EventID = args.EventId;
-                        eveArg.OutputCompleteEvent.TimeStamp = ((PosEventArgs) (args)).TimeStamp;
+                        eveArg.OutputCompleteEvent.TimeStamp = args.TimeStamp;
                         eveArg.OutputCompleteEvent.OutputID = args.OutputId;
                         
                         return eveArg;
@@ -3436,9 +3436,9 @@ namespace TorteRo.GestureControl
                         UnifiedPOS.GestureControl.V1_4.GestureControlEvent eveArg
                             = new UnifiedPOS.GestureControl.V1_4.GestureControlEvent();
                         eveArg.StatusUpdateEvent = new UnifiedPOS.GestureControl.V1_4.StatusUpdateEvent();
-                        eveArg.StatusUpdateEvent.Source = ((Object) sessionContext.Device).ToString();
+                        eveArg.StatusUpdateEvent.Source = sessionContext.Device.ToString();
                         eveArg.StatusUpdateEvent.EventID = args.EventId;
-                        eveArg.StatusUpdateEvent.TimeStamp = ((PosEventArgs) (args)).TimeStamp;
+                        eveArg.StatusUpdateEvent.TimeStamp = args.TimeStamp;
                         eveArg.StatusUpdateEvent.Status = (args.Status);
                         
                         return eveArg;
@@ -3532,7 +3532,7 @@ namespace TorteRo.GestureControl
                     // Output-complete and status-update responses just release the waiting
                     // handler.
                     sessionContext.DeviceEventResponse = 
-                        (object)(Response.DirectIOEventResponse.DirectIOData);
+                        Response.DirectIOEventResponse.DirectIOData;
                 }
                 else if (Response.ErrorEventResponse != null)
                 {
@@ -3556,7 +3556,7 @@ namespace TorteRo.GestureControl
                             }, "Invalid EventID.",
                             new FaultCode("Server"));
                     }
-                    sessionContext.DeviceEventResponse = (object)(Response.ErrorEventResponse.ErrorResponse);
+                    sessionContext.DeviceEventResponse = Response.ErrorEventResponse.ErrorResponse;
                 }
                 else if(Response.OutputCompleteEventResponse != null)
                 {
@@ -3721,10 +3721,10 @@ namespace TorteRo.GestureControl
                 dev.FreezeEvents = true;
                 base.WaitForEventHandlerReturned(sessionContext);
                 dev.Close();
-                ((PosCommon)(dev)).DirectIOEvent -= sessionContext.DeviceDirectIOEventHandler;
+                dev.DirectIOEvent -= sessionContext.DeviceDirectIOEventHandler;
                 dev.ErrorEvent -= sessionContext.DeviceErrorEventHandler;
                 dev.OutputCompleteEvent -= sessionContext.DeviceOutputCompleteEventHandler;
-                ((PosCommon)(dev)).StatusUpdateEvent -= sessionContext.DeviceStatusUpdateEventHandler;
+                dev.StatusUpdateEvent -= sessionContext.DeviceStatusUpdateEventHandler;
                 dev.DataEvent -= sessionContext.DeviceDataEventHandler;
                 // Clearing the reference makes later calls on this session fail in
                 // ConcretizationDevice with a Closed fault rather than reach a closed driver.
