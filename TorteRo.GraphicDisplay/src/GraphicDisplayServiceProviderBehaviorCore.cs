@@ -72,7 +72,7 @@ namespace TorteRo.GraphicDisplay
                 // If an error code is missing from Convert, a KeyNotFoundException is thrown here
                 // from inside the catch block and is not logged by this method.
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -99,7 +99,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -124,7 +124,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -151,7 +151,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -180,7 +180,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -207,7 +207,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -234,7 +234,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -261,7 +261,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -288,7 +288,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -315,7 +315,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -340,7 +340,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -367,7 +367,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -392,7 +392,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -419,7 +419,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -446,7 +446,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -473,7 +473,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -500,7 +500,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -527,7 +527,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -554,7 +554,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -597,7 +597,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -631,7 +631,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -658,7 +658,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -685,7 +685,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -712,7 +712,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -739,7 +739,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -766,7 +766,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -793,7 +793,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -820,7 +820,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -847,7 +847,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -874,7 +874,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -901,7 +901,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -928,7 +928,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -953,7 +953,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -980,7 +980,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -1005,7 +1005,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -1032,7 +1032,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -1057,7 +1057,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -1085,7 +1085,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -1112,7 +1112,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -1139,7 +1139,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -1164,7 +1164,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -1191,7 +1191,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -1218,7 +1218,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -1243,7 +1243,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -1271,7 +1271,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -1298,7 +1298,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -1323,7 +1323,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -1412,7 +1412,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -1476,7 +1476,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -1517,7 +1517,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -1542,7 +1542,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -1570,7 +1570,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -1595,7 +1595,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -1620,7 +1620,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -1645,7 +1645,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -1670,7 +1670,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -1700,7 +1700,7 @@ namespace TorteRo.GraphicDisplay
                 var returnObject = new DirectIOData()
                 {
                     Data = retValue.Data,
-                    Obj = (object)ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)retValue.Object),
+                    Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)retValue.Object),
                 };
                 return returnObject;
             }
@@ -1709,7 +1709,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -1750,7 +1750,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -1810,7 +1810,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -1869,7 +1869,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -1930,7 +1930,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -1964,7 +1964,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -1995,7 +1995,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -2028,7 +2028,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -2053,7 +2053,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -2078,7 +2078,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -2103,7 +2103,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -2128,7 +2128,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -2153,7 +2153,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -2178,7 +2178,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
@@ -2203,7 +2203,7 @@ namespace TorteRo.GraphicDisplay
                 LogWriteLineException(MethodBase.GetCurrentMethod(), e);
                 UposException wcfException = new UposException();
                 wcfException.ErrorCode = (UnifiedPOS.GraphicDisplay.V1_4.ErrorCode)Convert[e.ErrorCode];
-                wcfException.ErrorCodeExtended = (int)e.ErrorCodeExtended;
+                wcfException.ErrorCodeExtended = e.ErrorCodeExtended;
                 throw new FaultException<UposException>(wcfException, e.Message);
             }
             catch (Exception e)
