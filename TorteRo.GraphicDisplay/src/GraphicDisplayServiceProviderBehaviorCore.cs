@@ -2327,10 +2327,10 @@ namespace TorteRo.GraphicDisplay
                             try
                             {
                                 string objStr = (string)e.Object;
-                                string objIn = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, objStr);
+                                string artsBinaryObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, objStr);
                                 UnifiedPOS.GraphicDisplayEvents.V1_4.DirectIOData retValue = eventPort.DirectIOEvent(sessionContext.ConsumerID,
                                    sessionContext.Device.ToString(), e.EventId, e.TimeStamp,
-                                   e.EventNumber, e.Data, objIn);
+                                   e.EventNumber, e.Data, artsBinaryObj);
                                 // The consumer's reply is copied into the device's event args.
                                 // After the Join above returns, the service object sees the new
                                 // Data and Object.
