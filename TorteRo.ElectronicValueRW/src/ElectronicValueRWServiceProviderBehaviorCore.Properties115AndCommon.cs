@@ -341,8 +341,8 @@ namespace TorteRo.ElectronicValueRW
                 context.DeviceThread.ExecuteOnWorkerThread(
                             new WorkerThreadHolder.TargetMethod(() =>
                             {
-                                // The device is cast to PosCommon because these common properties
-                                // are read from that base type.
+                                // These common properties are read from the device's PosCommon
+                                // base type.
                                 value = ConcretizationDevice(context.Device).CapStatisticsReporting;
                             })
                         );
