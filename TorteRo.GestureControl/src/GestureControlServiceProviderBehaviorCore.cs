@@ -79,12 +79,12 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
                 // Convert throws KeyNotFoundException for an error code that is not in the table.
                 // Such an exception escapes as an untyped fault.
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -119,10 +119,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -152,10 +152,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -187,10 +187,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -225,10 +225,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -260,10 +260,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -295,10 +295,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -330,10 +330,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -365,10 +365,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -400,10 +400,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -433,10 +433,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -468,10 +468,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -501,10 +501,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -536,10 +536,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -571,10 +571,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -606,10 +606,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -641,10 +641,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -676,10 +676,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -711,10 +711,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -772,10 +772,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -814,10 +814,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -849,10 +849,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -884,10 +884,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -929,10 +929,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -971,10 +971,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1013,10 +1013,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1055,10 +1055,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1097,10 +1097,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1144,10 +1144,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1186,10 +1186,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1225,10 +1225,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1270,10 +1270,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1323,10 +1323,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1366,10 +1366,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1408,10 +1408,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1447,10 +1447,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1489,10 +1489,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1531,10 +1531,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1570,10 +1570,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1657,10 +1657,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1739,10 +1739,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1787,10 +1787,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1819,10 +1819,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1849,10 +1849,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1885,10 +1885,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1917,10 +1917,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1950,10 +1950,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -1983,10 +1983,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2033,10 +2033,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2083,10 +2083,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2150,10 +2150,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2218,10 +2218,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2289,10 +2289,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2339,10 +2339,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2382,10 +2382,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2444,10 +2444,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2485,10 +2485,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2527,10 +2527,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2580,10 +2580,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2631,10 +2631,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2671,10 +2671,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2711,10 +2711,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2751,10 +2751,10 @@ namespace TorteRo.GestureControl
             catch (PosControlException ce)
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), ce);
-                UnifiedPOS.GestureControl.V1_4.UposException tkCe = new UnifiedPOS.GestureControl.V1_4.UposException();
-                tkCe.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
-                tkCe.ErrorCodeExtended = ce.ErrorCodeExtended;
-                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(tkCe, ce.Message);
+                UnifiedPOS.GestureControl.V1_4.UposException uposException = new UnifiedPOS.GestureControl.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(Convert[ce.ErrorCode]);
+                uposException.ErrorCodeExtended = ce.ErrorCodeExtended;
+                throw new FaultException<UnifiedPOS.GestureControl.V1_4.UposException>(uposException, ce.Message);
             }
             catch (Exception ex)
             {
@@ -2907,17 +2907,17 @@ namespace TorteRo.GestureControl
                                     // The consumer may change Data and Obj, and the changes are
                                     // written back into the args so the device sees them.
                                     string str = (string) e.Object;
-                                    string inputString = base.ConvertStringToARTSBinary(sessionContext.IsLegacySO,
+                                    string artsBinaryString = base.ConvertStringToARTSBinary(sessionContext.IsLegacySO,
                                         sessionContext.CodePageConversion, str);
                                     UnifiedPOS.GestureControlEvents.V1_4.DirectIOData retDirectIOData
                                         = consumerEventPort.DirectIOEvent(
                                         sessionContext.ConsumerID,
-                                        ((Object) sessionContext.Device).ToString(),
-                                        ((PosEventArgs) e).EventId,
-                                        ((PosEventArgs) e).TimeStamp,
+                                        sessionContext.Device.ToString(),
+                                        e.EventId,
+                                        e.TimeStamp,
                                         e.EventNumber,
                                         e.Data,
-                                        inputString
+                                        artsBinaryString
                                     );
                                     e.Data = retDirectIOData.Data;
                                     e.Object = base.ConvertARTSBinaryToString(sessionContext.IsLegacySO,
@@ -3025,9 +3025,9 @@ namespace TorteRo.GestureControl
                                     UnifiedPOS.GestureControlEvents.V1_4.ErrorResponse retErrorResponse
                                         = consumerEventPort.ErrorEvent(
                                         sessionContext.ConsumerID,
-                                        ((Object) sessionContext.Device).ToString(),
-                                        ((PosEventArgs) e).EventId,
-                                        ((PosEventArgs) e).TimeStamp,
+                                        sessionContext.Device.ToString(),
+                                        e.EventId,
+                                        e.TimeStamp,
                                         (UnifiedPOS.GestureControlEvents.V1_4.ErrorCode)(EventConvert[e.ErrorCode]),
                                         e.ErrorCodeExtended,
                                         (UnifiedPOS.GestureControlEvents.V1_4.ErrorLocus)(EventConvert[e.ErrorLocus]),
@@ -3145,9 +3145,9 @@ namespace TorteRo.GestureControl
                                 {
                                     consumerEventPort.OutputCompleteEvent(
                                         sessionContext.ConsumerID,
-                                        ((Object) sessionContext.Device).ToString(),
-                                        ((PosEventArgs) e).EventId,
-                                        ((PosEventArgs) e).TimeStamp,
+                                        sessionContext.Device.ToString(),
+                                        e.EventId,
+                                        e.TimeStamp,
                                         e.OutputId
                                     );
                                 }
@@ -3243,9 +3243,9 @@ namespace TorteRo.GestureControl
                                 {
                                     consumerEventPort.StatusUpdateEvent(
                                         sessionContext.ConsumerID,
-                                        ((Object) sessionContext.Device).ToString(),
-                                        ((PosEventArgs) e).EventId,
-                                        ((PosEventArgs) e).TimeStamp,
+                                        sessionContext.Device.ToString(),
+                                        e.EventId,
+                                        e.TimeStamp,
                                         e.Status
                                     );
                                 }
@@ -3382,9 +3382,9 @@ namespace TorteRo.GestureControl
                             = new UnifiedPOS.GestureControl.V1_4.GestureControlEvent();
                         
                         eveArg.DirectIOEvent = new UnifiedPOS.GestureControl.V1_4.DirectIOEvent();
-                        eveArg.DirectIOEvent.Source = ((Object)sessionContext.Device).ToString();
+                        eveArg.DirectIOEvent.Source = sessionContext.Device.ToString();
                         eveArg.DirectIOEvent.EventID = args.EventId;
-                        eveArg.DirectIOEvent.TimeStamp = ((PosEventArgs)(args)).TimeStamp;
+                        eveArg.DirectIOEvent.TimeStamp = args.TimeStamp;
                         eveArg.DirectIOEvent.EventNumber = args.EventNumber;
                         eveArg.DirectIOEvent.Data = args.Data;
                         // The event object leaves as ARTS binary text, encoded with the session's
@@ -3403,13 +3403,13 @@ namespace TorteRo.GestureControl
                         UnifiedPOS.GestureControl.V1_4.GestureControlEvent eveArg
                             = new UnifiedPOS.GestureControl.V1_4.GestureControlEvent();
                         eveArg.ErrorEvent = new UnifiedPOS.GestureControl.V1_4.ErrorEvent();
-                        eveArg.ErrorEvent.Source = ((Object) sessionContext.Device).ToString();
+                        eveArg.ErrorEvent.Source = sessionContext.Device.ToString();
                         eveArg.ErrorEvent.EventID = args.EventId;
-                        eveArg.ErrorEvent.TimeStamp = ((PosEventArgs) (args)).TimeStamp;
-                        eveArg.ErrorEvent.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(EventConvert[((DeviceErrorEventArgs) (args)).ErrorCode]);
+                        eveArg.ErrorEvent.TimeStamp = args.TimeStamp;
+                        eveArg.ErrorEvent.ErrorCode = (UnifiedPOS.GestureControl.V1_4.ErrorCode)(EventConvert[args.ErrorCode]);
                         eveArg.ErrorEvent.ErrorCodeExtended = args.ErrorCodeExtended;
-                        eveArg.ErrorEvent.ErrorLocus = (UnifiedPOS.GestureControl.V1_4.ErrorLocus)(EventConvert[((DeviceErrorEventArgs) (args)).ErrorLocus]);
-                        eveArg.ErrorEvent.ErrorResponse = (UnifiedPOS.GestureControl.V1_4.ErrorResponse)(EventConvert[((DeviceErrorEventArgs) (args)).ErrorResponse]);
+                        eveArg.ErrorEvent.ErrorLocus = (UnifiedPOS.GestureControl.V1_4.ErrorLocus)(EventConvert[args.ErrorLocus]);
+                        eveArg.ErrorEvent.ErrorResponse = (UnifiedPOS.GestureControl.V1_4.ErrorResponse)(EventConvert[args.ErrorResponse]);
                         
                         return eveArg;
                     }
@@ -3421,9 +3421,9 @@ namespace TorteRo.GestureControl
                         UnifiedPOS.GestureControl.V1_4.GestureControlEvent eveArg
                             = new UnifiedPOS.GestureControl.V1_4.GestureControlEvent();
                         eveArg.OutputCompleteEvent = new UnifiedPOS.GestureControl.V1_4.OutputCompleteEvent();
-                        eveArg.OutputCompleteEvent.Source = ((Object) sessionContext.Device).ToString();
+                        eveArg.OutputCompleteEvent.Source = sessionContext.Device.ToString();
                         eveArg.OutputCompleteEvent.EventID = args.EventId;
-                        eveArg.OutputCompleteEvent.TimeStamp = ((PosEventArgs) (args)).TimeStamp;
+                        eveArg.OutputCompleteEvent.TimeStamp = args.TimeStamp;
                         eveArg.OutputCompleteEvent.OutputID = args.OutputId;
                         
                         return eveArg;
@@ -3436,9 +3436,9 @@ namespace TorteRo.GestureControl
                         UnifiedPOS.GestureControl.V1_4.GestureControlEvent eveArg
                             = new UnifiedPOS.GestureControl.V1_4.GestureControlEvent();
                         eveArg.StatusUpdateEvent = new UnifiedPOS.GestureControl.V1_4.StatusUpdateEvent();
-                        eveArg.StatusUpdateEvent.Source = ((Object) sessionContext.Device).ToString();
+                        eveArg.StatusUpdateEvent.Source = sessionContext.Device.ToString();
                         eveArg.StatusUpdateEvent.EventID = args.EventId;
-                        eveArg.StatusUpdateEvent.TimeStamp = ((PosEventArgs) (args)).TimeStamp;
+                        eveArg.StatusUpdateEvent.TimeStamp = args.TimeStamp;
                         eveArg.StatusUpdateEvent.Status = (args.Status);
                         
                         return eveArg;
@@ -3532,7 +3532,7 @@ namespace TorteRo.GestureControl
                     // Output-complete and status-update responses just release the waiting
                     // handler.
                     sessionContext.DeviceEventResponse = 
-                        (object)(Response.DirectIOEventResponse.DirectIOData);
+                        Response.DirectIOEventResponse.DirectIOData;
                 }
                 else if (Response.ErrorEventResponse != null)
                 {
@@ -3556,7 +3556,7 @@ namespace TorteRo.GestureControl
                             }, "Invalid EventID.",
                             new FaultCode("Server"));
                     }
-                    sessionContext.DeviceEventResponse = (object)(Response.ErrorEventResponse.ErrorResponse);
+                    sessionContext.DeviceEventResponse = Response.ErrorEventResponse.ErrorResponse;
                 }
                 else if(Response.OutputCompleteEventResponse != null)
                 {
@@ -3721,10 +3721,10 @@ namespace TorteRo.GestureControl
                 dev.FreezeEvents = true;
                 base.WaitForEventHandlerReturned(sessionContext);
                 dev.Close();
-                ((PosCommon)(dev)).DirectIOEvent -= sessionContext.DeviceDirectIOEventHandler;
+                dev.DirectIOEvent -= sessionContext.DeviceDirectIOEventHandler;
                 dev.ErrorEvent -= sessionContext.DeviceErrorEventHandler;
                 dev.OutputCompleteEvent -= sessionContext.DeviceOutputCompleteEventHandler;
-                ((PosCommon)(dev)).StatusUpdateEvent -= sessionContext.DeviceStatusUpdateEventHandler;
+                dev.StatusUpdateEvent -= sessionContext.DeviceStatusUpdateEventHandler;
                 dev.DataEvent -= sessionContext.DeviceDataEventHandler;
                 // Clearing the reference makes later calls on this session fail in
                 // ConcretizationDevice with a Closed fault rather than reach a closed driver.
