@@ -1207,8 +1207,8 @@ namespace TorteRo.HardTotals
                         // Obj must be a string or null. Anything else fails the cast. The text is
                         // converted to the device's form according to the session's legacy and
                         // code-page settings.
-                        string str = (string)Obj;
-                        string deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                        string artsBinaryObj = (string)Obj;
+                        string deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, artsBinaryObj);
 
                         res = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, deviceObj);
                     });
@@ -1438,22 +1438,22 @@ namespace TorteRo.HardTotals
                                 device.UpdateStatistics(statsList.ToArray());
                                 break;
                             case 1:
-                                Microsoft.PointOfService.Statistic _statistics = statsList[0];
+                                Microsoft.PointOfService.Statistic statistic = statsList[0];
                                 // A single entry uses the same category selectors as reset and
                                 // retrieve, with its Value applied to the whole category.
-                                switch (_statistics.Name)
+                                switch (statistic.Name)
                                 {
                                     case "":
-                                        device.UpdateStatistics(StatisticCategories.All, _statistics.Value);
+                                        device.UpdateStatistics(StatisticCategories.All, statistic.Value);
                                         break;
                                     case "M_":
-                                        device.UpdateStatistics(StatisticCategories.Manufacturer, _statistics.Value);
+                                        device.UpdateStatistics(StatisticCategories.Manufacturer, statistic.Value);
                                         break;
                                     case "U_":
-                                        device.UpdateStatistics(StatisticCategories.Upos, _statistics.Value);
+                                        device.UpdateStatistics(StatisticCategories.Upos, statistic.Value);
                                         break;
                                     default:
-                                        device.UpdateStatistic(_statistics.Name, _statistics.Value);
+                                        device.UpdateStatistic(statistic.Name, statistic.Value);
                                         break;
                                 }
                                 break;
@@ -2040,8 +2040,8 @@ namespace TorteRo.HardTotals
                                 try
                                 {
                                     tryAgain = false;
-                                    string str = (string)e.Object;
-                                    string deviceObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                                    string deviceObj = (string)e.Object;
+                                    string artsBinaryObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, deviceObj);
 
                                     UnifiedPOS.HardTotalsEvents.V1_4.DirectIOData res =
                                         eventPort.DirectIOEvent(
@@ -2051,7 +2051,7 @@ namespace TorteRo.HardTotals
                                             e.TimeStamp,
                                             e.EventNumber,
                                             e.Data,
-                                            deviceObj);
+                                            artsBinaryObj);
 
                                     // The client's DirectIO result is written back into the event
                                     // args. The device sees the reply once this handler returns.
