@@ -64,7 +64,7 @@ namespace TorteRo.HardTotals
             ISessionContext sessionContext;
             try
             {
-                UnifiedPOS.HardTotals.V1_4.PowerReporting res = (UnifiedPOS.HardTotals.V1_4.PowerReporting)0;
+                UnifiedPOS.HardTotals.V1_4.PowerReporting res = UnifiedPOS.HardTotals.V1_4.PowerReporting.None;
                 sessionContext = GetSessionContext(ConsumerID);
 
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
@@ -339,7 +339,7 @@ namespace TorteRo.HardTotals
             ISessionContext sessionContext;
             try
             {
-                UnifiedPOS.HardTotals.V1_4.PowerNotification res = (UnifiedPOS.HardTotals.V1_4.PowerNotification)0;
+                UnifiedPOS.HardTotals.V1_4.PowerNotification res = UnifiedPOS.HardTotals.V1_4.PowerNotification.Disabled;
                 sessionContext = GetSessionContext(ConsumerID);
 
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
@@ -398,7 +398,7 @@ namespace TorteRo.HardTotals
             ISessionContext sessionContext;
             try
             {
-                UnifiedPOS.HardTotals.V1_4.PowerState res = (UnifiedPOS.HardTotals.V1_4.PowerState)0;
+                UnifiedPOS.HardTotals.V1_4.PowerState res = UnifiedPOS.HardTotals.V1_4.PowerState.Unknown;
                 sessionContext = GetSessionContext(ConsumerID);
 
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
@@ -429,7 +429,7 @@ namespace TorteRo.HardTotals
             ISessionContext sessionContext;
             try
             {
-                UnifiedPOS.HardTotals.V1_4.ControlState res = (UnifiedPOS.HardTotals.V1_4.ControlState)0;
+                UnifiedPOS.HardTotals.V1_4.ControlState res = UnifiedPOS.HardTotals.V1_4.ControlState.Closed;
                 sessionContext = GetSessionContext(ConsumerID);
 
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
@@ -2552,80 +2552,80 @@ namespace TorteRo.HardTotals
         /// </summary>
         protected static Dictionary<System.Enum, System.Enum> Convert = new Dictionary<System.Enum, System.Enum>()
         {
-            { (Microsoft.PointOfService.PowerReporting)(2), (UnifiedPOS.HardTotals.V1_4.PowerReporting)(2) },
-            { (Microsoft.PointOfService.PowerReporting)(0), (UnifiedPOS.HardTotals.V1_4.PowerReporting)(0) },
-            { (Microsoft.PointOfService.PowerReporting)(1), (UnifiedPOS.HardTotals.V1_4.PowerReporting)(1) },
-            { (UnifiedPOS.HardTotals.V1_4.PowerReporting)(2), (Microsoft.PointOfService.PowerReporting)(2) },
-            { (UnifiedPOS.HardTotals.V1_4.PowerReporting)(0), (Microsoft.PointOfService.PowerReporting)(0) },
-            { (UnifiedPOS.HardTotals.V1_4.PowerReporting)(1), (Microsoft.PointOfService.PowerReporting)(1) },
-            { (Microsoft.PointOfService.PowerNotification)(0), (UnifiedPOS.HardTotals.V1_4.PowerNotification)(0) },
-            { (Microsoft.PointOfService.PowerNotification)(1), (UnifiedPOS.HardTotals.V1_4.PowerNotification)(1) },
-            { (UnifiedPOS.HardTotals.V1_4.PowerNotification)(0), (Microsoft.PointOfService.PowerNotification)(0) },
-            { (UnifiedPOS.HardTotals.V1_4.PowerNotification)(1), (Microsoft.PointOfService.PowerNotification)(1) },
-            { (Microsoft.PointOfService.PowerState)(2002), (UnifiedPOS.HardTotals.V1_4.PowerState)(2) },
-            { (Microsoft.PointOfService.PowerState)(2003), (UnifiedPOS.HardTotals.V1_4.PowerState)(3) },
-            { (Microsoft.PointOfService.PowerState)(2004), (UnifiedPOS.HardTotals.V1_4.PowerState)(4) },
-            { (Microsoft.PointOfService.PowerState)(2001), (UnifiedPOS.HardTotals.V1_4.PowerState)(1) },
-            { (Microsoft.PointOfService.PowerState)(2000), (UnifiedPOS.HardTotals.V1_4.PowerState)(0) },
-            { (UnifiedPOS.HardTotals.V1_4.PowerState)(2), (Microsoft.PointOfService.PowerState)(2002) },
-            { (UnifiedPOS.HardTotals.V1_4.PowerState)(3), (Microsoft.PointOfService.PowerState)(2003) },
-            { (UnifiedPOS.HardTotals.V1_4.PowerState)(4), (Microsoft.PointOfService.PowerState)(2004) },
-            { (UnifiedPOS.HardTotals.V1_4.PowerState)(1), (Microsoft.PointOfService.PowerState)(2001) },
-            { (UnifiedPOS.HardTotals.V1_4.PowerState)(0), (Microsoft.PointOfService.PowerState)(2000) },
-            { (Microsoft.PointOfService.ControlState)(3), (UnifiedPOS.HardTotals.V1_4.ControlState)(2) },
-            { (Microsoft.PointOfService.ControlState)(1), (UnifiedPOS.HardTotals.V1_4.ControlState)(0) },
-            { (Microsoft.PointOfService.ControlState)(4), (UnifiedPOS.HardTotals.V1_4.ControlState)(3) },
-            { (Microsoft.PointOfService.ControlState)(2), (UnifiedPOS.HardTotals.V1_4.ControlState)(1) },
-            { (UnifiedPOS.HardTotals.V1_4.ControlState)(2), (Microsoft.PointOfService.ControlState)(3) },
-            { (UnifiedPOS.HardTotals.V1_4.ControlState)(0), (Microsoft.PointOfService.ControlState)(1) },
-            { (UnifiedPOS.HardTotals.V1_4.ControlState)(3), (Microsoft.PointOfService.ControlState)(4) },
-            { (UnifiedPOS.HardTotals.V1_4.ControlState)(1), (Microsoft.PointOfService.ControlState)(2) },
-            { (Microsoft.PointOfService.HealthCheckLevel)(2), (UnifiedPOS.HardTotals.V1_4.HealthCheckLevel)(1) },
-            { (Microsoft.PointOfService.HealthCheckLevel)(3), (UnifiedPOS.HardTotals.V1_4.HealthCheckLevel)(2) },
-            { (Microsoft.PointOfService.HealthCheckLevel)(1), (UnifiedPOS.HardTotals.V1_4.HealthCheckLevel)(0) },
-            { (UnifiedPOS.HardTotals.V1_4.HealthCheckLevel)(1), (Microsoft.PointOfService.HealthCheckLevel)(2) },
-            { (UnifiedPOS.HardTotals.V1_4.HealthCheckLevel)(2), (Microsoft.PointOfService.HealthCheckLevel)(3) },
-            { (UnifiedPOS.HardTotals.V1_4.HealthCheckLevel)(0), (Microsoft.PointOfService.HealthCheckLevel)(1) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(4), (UnifiedPOS.HardTotals.V1_4.CompareFirmwareResult)(3) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(3), (UnifiedPOS.HardTotals.V1_4.CompareFirmwareResult)(2) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(1), (UnifiedPOS.HardTotals.V1_4.CompareFirmwareResult)(0) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(2), (UnifiedPOS.HardTotals.V1_4.CompareFirmwareResult)(1) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(5), (UnifiedPOS.HardTotals.V1_4.CompareFirmwareResult)(4) },
-            { (UnifiedPOS.HardTotals.V1_4.CompareFirmwareResult)(3), (Microsoft.PointOfService.CompareFirmwareResult)(4) },
-            { (UnifiedPOS.HardTotals.V1_4.CompareFirmwareResult)(2), (Microsoft.PointOfService.CompareFirmwareResult)(3) },
-            { (UnifiedPOS.HardTotals.V1_4.CompareFirmwareResult)(0), (Microsoft.PointOfService.CompareFirmwareResult)(1) },
-            { (UnifiedPOS.HardTotals.V1_4.CompareFirmwareResult)(1), (Microsoft.PointOfService.CompareFirmwareResult)(2) },
-            { (UnifiedPOS.HardTotals.V1_4.CompareFirmwareResult)(4), (Microsoft.PointOfService.CompareFirmwareResult)(5) },
-            { (Microsoft.PointOfService.ErrorCode)(113), (UnifiedPOS.HardTotals.V1_4.ErrorCode)(12) },
-            { (Microsoft.PointOfService.ErrorCode)(102), (UnifiedPOS.HardTotals.V1_4.ErrorCode)(1) },
-            { (Microsoft.PointOfService.ErrorCode)(101), (UnifiedPOS.HardTotals.V1_4.ErrorCode)(0) },
-            { (Microsoft.PointOfService.ErrorCode)(115), (UnifiedPOS.HardTotals.V1_4.ErrorCode)(14) },
-            { (Microsoft.PointOfService.ErrorCode)(105), (UnifiedPOS.HardTotals.V1_4.ErrorCode)(4) },
-            { (Microsoft.PointOfService.ErrorCode)(110), (UnifiedPOS.HardTotals.V1_4.ErrorCode)(9) },
-            { (Microsoft.PointOfService.ErrorCode)(114), (UnifiedPOS.HardTotals.V1_4.ErrorCode)(13) },
-            { (Microsoft.PointOfService.ErrorCode)(111), (UnifiedPOS.HardTotals.V1_4.ErrorCode)(10) },
-            { (Microsoft.PointOfService.ErrorCode)(106), (UnifiedPOS.HardTotals.V1_4.ErrorCode)(5) },
-            { (Microsoft.PointOfService.ErrorCode)(109), (UnifiedPOS.HardTotals.V1_4.ErrorCode)(8) },
-            { (Microsoft.PointOfService.ErrorCode)(107), (UnifiedPOS.HardTotals.V1_4.ErrorCode)(6) },
-            { (Microsoft.PointOfService.ErrorCode)(104), (UnifiedPOS.HardTotals.V1_4.ErrorCode)(3) },
-            { (Microsoft.PointOfService.ErrorCode)(103), (UnifiedPOS.HardTotals.V1_4.ErrorCode)(2) },
-            { (Microsoft.PointOfService.ErrorCode)(108), (UnifiedPOS.HardTotals.V1_4.ErrorCode)(7) },
-            { (Microsoft.PointOfService.ErrorCode)(112), (UnifiedPOS.HardTotals.V1_4.ErrorCode)(11) },
-            { (UnifiedPOS.HardTotals.V1_4.ErrorCode)(12), (Microsoft.PointOfService.ErrorCode)(113) },
-            { (UnifiedPOS.HardTotals.V1_4.ErrorCode)(1), (Microsoft.PointOfService.ErrorCode)(102) },
-            { (UnifiedPOS.HardTotals.V1_4.ErrorCode)(0), (Microsoft.PointOfService.ErrorCode)(101) },
-            { (UnifiedPOS.HardTotals.V1_4.ErrorCode)(14), (Microsoft.PointOfService.ErrorCode)(115) },
-            { (UnifiedPOS.HardTotals.V1_4.ErrorCode)(4), (Microsoft.PointOfService.ErrorCode)(105) },
-            { (UnifiedPOS.HardTotals.V1_4.ErrorCode)(9), (Microsoft.PointOfService.ErrorCode)(110) },
-            { (UnifiedPOS.HardTotals.V1_4.ErrorCode)(13), (Microsoft.PointOfService.ErrorCode)(114) },
-            { (UnifiedPOS.HardTotals.V1_4.ErrorCode)(10), (Microsoft.PointOfService.ErrorCode)(111) },
-            { (UnifiedPOS.HardTotals.V1_4.ErrorCode)(5), (Microsoft.PointOfService.ErrorCode)(106) },
-            { (UnifiedPOS.HardTotals.V1_4.ErrorCode)(8), (Microsoft.PointOfService.ErrorCode)(109) },
-            { (UnifiedPOS.HardTotals.V1_4.ErrorCode)(6), (Microsoft.PointOfService.ErrorCode)(107) },
-            { (UnifiedPOS.HardTotals.V1_4.ErrorCode)(3), (Microsoft.PointOfService.ErrorCode)(104) },
-            { (UnifiedPOS.HardTotals.V1_4.ErrorCode)(2), (Microsoft.PointOfService.ErrorCode)(103) },
-            { (UnifiedPOS.HardTotals.V1_4.ErrorCode)(7), (Microsoft.PointOfService.ErrorCode)(108) },
-            { (UnifiedPOS.HardTotals.V1_4.ErrorCode)(11), (Microsoft.PointOfService.ErrorCode)(112) },
+            { Microsoft.PointOfService.PowerReporting.Advanced, UnifiedPOS.HardTotals.V1_4.PowerReporting.Advanced },
+            { Microsoft.PointOfService.PowerReporting.None, UnifiedPOS.HardTotals.V1_4.PowerReporting.None },
+            { Microsoft.PointOfService.PowerReporting.Standard, UnifiedPOS.HardTotals.V1_4.PowerReporting.Standard },
+            { UnifiedPOS.HardTotals.V1_4.PowerReporting.Advanced, Microsoft.PointOfService.PowerReporting.Advanced },
+            { UnifiedPOS.HardTotals.V1_4.PowerReporting.None, Microsoft.PointOfService.PowerReporting.None },
+            { UnifiedPOS.HardTotals.V1_4.PowerReporting.Standard, Microsoft.PointOfService.PowerReporting.Standard },
+            { Microsoft.PointOfService.PowerNotification.Disabled, UnifiedPOS.HardTotals.V1_4.PowerNotification.Disabled },
+            { Microsoft.PointOfService.PowerNotification.Enabled, UnifiedPOS.HardTotals.V1_4.PowerNotification.Enabled },
+            { UnifiedPOS.HardTotals.V1_4.PowerNotification.Disabled, Microsoft.PointOfService.PowerNotification.Disabled },
+            { UnifiedPOS.HardTotals.V1_4.PowerNotification.Enabled, Microsoft.PointOfService.PowerNotification.Enabled },
+            { Microsoft.PointOfService.PowerState.Off, UnifiedPOS.HardTotals.V1_4.PowerState.Off },
+            { Microsoft.PointOfService.PowerState.Offline, UnifiedPOS.HardTotals.V1_4.PowerState.Offline },
+            { Microsoft.PointOfService.PowerState.OffOffline, UnifiedPOS.HardTotals.V1_4.PowerState.OffOffline },
+            { Microsoft.PointOfService.PowerState.Online, UnifiedPOS.HardTotals.V1_4.PowerState.Online },
+            { Microsoft.PointOfService.PowerState.Unknown, UnifiedPOS.HardTotals.V1_4.PowerState.Unknown },
+            { UnifiedPOS.HardTotals.V1_4.PowerState.Off, Microsoft.PointOfService.PowerState.Off },
+            { UnifiedPOS.HardTotals.V1_4.PowerState.Offline, Microsoft.PointOfService.PowerState.Offline },
+            { UnifiedPOS.HardTotals.V1_4.PowerState.OffOffline, Microsoft.PointOfService.PowerState.OffOffline },
+            { UnifiedPOS.HardTotals.V1_4.PowerState.Online, Microsoft.PointOfService.PowerState.Online },
+            { UnifiedPOS.HardTotals.V1_4.PowerState.Unknown, Microsoft.PointOfService.PowerState.Unknown },
+            { Microsoft.PointOfService.ControlState.Busy, UnifiedPOS.HardTotals.V1_4.ControlState.Busy },
+            { Microsoft.PointOfService.ControlState.Closed, UnifiedPOS.HardTotals.V1_4.ControlState.Closed },
+            { Microsoft.PointOfService.ControlState.Error, UnifiedPOS.HardTotals.V1_4.ControlState.Error },
+            { Microsoft.PointOfService.ControlState.Idle, UnifiedPOS.HardTotals.V1_4.ControlState.Idle },
+            { UnifiedPOS.HardTotals.V1_4.ControlState.Busy, Microsoft.PointOfService.ControlState.Busy },
+            { UnifiedPOS.HardTotals.V1_4.ControlState.Closed, Microsoft.PointOfService.ControlState.Closed },
+            { UnifiedPOS.HardTotals.V1_4.ControlState.Error, Microsoft.PointOfService.ControlState.Error },
+            { UnifiedPOS.HardTotals.V1_4.ControlState.Idle, Microsoft.PointOfService.ControlState.Idle },
+            { Microsoft.PointOfService.HealthCheckLevel.External, UnifiedPOS.HardTotals.V1_4.HealthCheckLevel.External },
+            { Microsoft.PointOfService.HealthCheckLevel.Interactive, UnifiedPOS.HardTotals.V1_4.HealthCheckLevel.Interactive },
+            { Microsoft.PointOfService.HealthCheckLevel.Internal, UnifiedPOS.HardTotals.V1_4.HealthCheckLevel.Internal },
+            { UnifiedPOS.HardTotals.V1_4.HealthCheckLevel.External, Microsoft.PointOfService.HealthCheckLevel.External },
+            { UnifiedPOS.HardTotals.V1_4.HealthCheckLevel.Interactive, Microsoft.PointOfService.HealthCheckLevel.Interactive },
+            { UnifiedPOS.HardTotals.V1_4.HealthCheckLevel.Internal, Microsoft.PointOfService.HealthCheckLevel.Internal },
+            { Microsoft.PointOfService.CompareFirmwareResult.Different, UnifiedPOS.HardTotals.V1_4.CompareFirmwareResult.Different },
+            { Microsoft.PointOfService.CompareFirmwareResult.Newer, UnifiedPOS.HardTotals.V1_4.CompareFirmwareResult.Newer },
+            { Microsoft.PointOfService.CompareFirmwareResult.Older, UnifiedPOS.HardTotals.V1_4.CompareFirmwareResult.Older },
+            { Microsoft.PointOfService.CompareFirmwareResult.Same, UnifiedPOS.HardTotals.V1_4.CompareFirmwareResult.Same },
+            { Microsoft.PointOfService.CompareFirmwareResult.Unknown, UnifiedPOS.HardTotals.V1_4.CompareFirmwareResult.Unknown },
+            { UnifiedPOS.HardTotals.V1_4.CompareFirmwareResult.Different, Microsoft.PointOfService.CompareFirmwareResult.Different },
+            { UnifiedPOS.HardTotals.V1_4.CompareFirmwareResult.Newer, Microsoft.PointOfService.CompareFirmwareResult.Newer },
+            { UnifiedPOS.HardTotals.V1_4.CompareFirmwareResult.Older, Microsoft.PointOfService.CompareFirmwareResult.Older },
+            { UnifiedPOS.HardTotals.V1_4.CompareFirmwareResult.Same, Microsoft.PointOfService.CompareFirmwareResult.Same },
+            { UnifiedPOS.HardTotals.V1_4.CompareFirmwareResult.Unknown, Microsoft.PointOfService.CompareFirmwareResult.Unknown },
+            { Microsoft.PointOfService.ErrorCode.Busy, UnifiedPOS.HardTotals.V1_4.ErrorCode.Busy },
+            { Microsoft.PointOfService.ErrorCode.Claimed, UnifiedPOS.HardTotals.V1_4.ErrorCode.Claimed },
+            { Microsoft.PointOfService.ErrorCode.Closed, UnifiedPOS.HardTotals.V1_4.ErrorCode.Closed },
+            { Microsoft.PointOfService.ErrorCode.Deprecated, UnifiedPOS.HardTotals.V1_4.ErrorCode.Deprecated },
+            { Microsoft.PointOfService.ErrorCode.Disabled, UnifiedPOS.HardTotals.V1_4.ErrorCode.Disabled },
+            { Microsoft.PointOfService.ErrorCode.Exists, UnifiedPOS.HardTotals.V1_4.ErrorCode.Exists },
+            { Microsoft.PointOfService.ErrorCode.Extended, UnifiedPOS.HardTotals.V1_4.ErrorCode.Extended },
+            { Microsoft.PointOfService.ErrorCode.Failure, UnifiedPOS.HardTotals.V1_4.ErrorCode.Failure },
+            { Microsoft.PointOfService.ErrorCode.Illegal, UnifiedPOS.HardTotals.V1_4.ErrorCode.Illegal },
+            { Microsoft.PointOfService.ErrorCode.NoExist, UnifiedPOS.HardTotals.V1_4.ErrorCode.NoExist },
+            { Microsoft.PointOfService.ErrorCode.NoHardware, UnifiedPOS.HardTotals.V1_4.ErrorCode.NoHardware },
+            { Microsoft.PointOfService.ErrorCode.NoService, UnifiedPOS.HardTotals.V1_4.ErrorCode.NoService },
+            { Microsoft.PointOfService.ErrorCode.NotClaimed, UnifiedPOS.HardTotals.V1_4.ErrorCode.NotClaimed },
+            { Microsoft.PointOfService.ErrorCode.Offline, UnifiedPOS.HardTotals.V1_4.ErrorCode.Offline },
+            { Microsoft.PointOfService.ErrorCode.Timeout, UnifiedPOS.HardTotals.V1_4.ErrorCode.Timeout },
+            { UnifiedPOS.HardTotals.V1_4.ErrorCode.Busy, Microsoft.PointOfService.ErrorCode.Busy },
+            { UnifiedPOS.HardTotals.V1_4.ErrorCode.Claimed, Microsoft.PointOfService.ErrorCode.Claimed },
+            { UnifiedPOS.HardTotals.V1_4.ErrorCode.Closed, Microsoft.PointOfService.ErrorCode.Closed },
+            { UnifiedPOS.HardTotals.V1_4.ErrorCode.Deprecated, Microsoft.PointOfService.ErrorCode.Deprecated },
+            { UnifiedPOS.HardTotals.V1_4.ErrorCode.Disabled, Microsoft.PointOfService.ErrorCode.Disabled },
+            { UnifiedPOS.HardTotals.V1_4.ErrorCode.Exists, Microsoft.PointOfService.ErrorCode.Exists },
+            { UnifiedPOS.HardTotals.V1_4.ErrorCode.Extended, Microsoft.PointOfService.ErrorCode.Extended },
+            { UnifiedPOS.HardTotals.V1_4.ErrorCode.Failure, Microsoft.PointOfService.ErrorCode.Failure },
+            { UnifiedPOS.HardTotals.V1_4.ErrorCode.Illegal, Microsoft.PointOfService.ErrorCode.Illegal },
+            { UnifiedPOS.HardTotals.V1_4.ErrorCode.NoExist, Microsoft.PointOfService.ErrorCode.NoExist },
+            { UnifiedPOS.HardTotals.V1_4.ErrorCode.NoHardware, Microsoft.PointOfService.ErrorCode.NoHardware },
+            { UnifiedPOS.HardTotals.V1_4.ErrorCode.NoService, Microsoft.PointOfService.ErrorCode.NoService },
+            { UnifiedPOS.HardTotals.V1_4.ErrorCode.NotClaimed, Microsoft.PointOfService.ErrorCode.NotClaimed },
+            { UnifiedPOS.HardTotals.V1_4.ErrorCode.Offline, Microsoft.PointOfService.ErrorCode.Offline },
+            { UnifiedPOS.HardTotals.V1_4.ErrorCode.Timeout, Microsoft.PointOfService.ErrorCode.Timeout },
         };
 
         #endregion ItemProperties Code Conversion
