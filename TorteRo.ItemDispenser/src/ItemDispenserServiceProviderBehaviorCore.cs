@@ -1176,8 +1176,8 @@ namespace TorteRo.ItemDispenser
                         // Obj must be a string or null. Anything else fails the cast. The text is
                         // converted to the device's form according to the session's legacy and
                         // code-page settings.
-                        string str = (string)Obj;
-                        string deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                        string artsBinaryObj = (string)Obj;
+                        string deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, artsBinaryObj);
 
                         res = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, deviceObj);
                     });
@@ -1407,22 +1407,22 @@ namespace TorteRo.ItemDispenser
                                 device.UpdateStatistics(statsList.ToArray());
                                 break;
                             case 1:
-                                Microsoft.PointOfService.Statistic _statistics = statsList[0];
+                                Microsoft.PointOfService.Statistic statistic = statsList[0];
                                 // A single entry uses the same category selectors as reset and
                                 // retrieve, with its Value applied to the whole category.
-                                switch (_statistics.Name)
+                                switch (statistic.Name)
                                 {
                                     case "":
-                                        device.UpdateStatistics(StatisticCategories.All, _statistics.Value);
+                                        device.UpdateStatistics(StatisticCategories.All, statistic.Value);
                                         break;
                                     case "M_":
-                                        device.UpdateStatistics(StatisticCategories.Manufacturer, _statistics.Value);
+                                        device.UpdateStatistics(StatisticCategories.Manufacturer, statistic.Value);
                                         break;
                                     case "U_":
-                                        device.UpdateStatistics(StatisticCategories.Upos, _statistics.Value);
+                                        device.UpdateStatistics(StatisticCategories.Upos, statistic.Value);
                                         break;
                                     default:
-                                        device.UpdateStatistic(_statistics.Name, _statistics.Value);
+                                        device.UpdateStatistic(statistic.Name, statistic.Value);
                                         break;
                                 }
                                 break;
@@ -1733,8 +1733,8 @@ namespace TorteRo.ItemDispenser
                                 try
                                 {
                                     tryAgain = false;
-                                    string str = (string)e.Object;
-                                    string deviceObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                                    string deviceObj = (string)e.Object;
+                                    string artsBinaryObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, deviceObj);
 
                                     UnifiedPOS.ItemDispenserEvents.V1_4.DirectIOData res =
                                         eventPort.DirectIOEvent(
@@ -1744,7 +1744,7 @@ namespace TorteRo.ItemDispenser
                                             e.TimeStamp,
                                             e.EventNumber,
                                             e.Data,
-                                            deviceObj);
+                                            artsBinaryObj);
 
                                     // The client's DirectIO result is written back into the event
                                     // args. The device sees the reply once this handler returns.
