@@ -250,7 +250,7 @@ namespace TorteRo.ItemDispenser
             ISessionContext sessionContext;
             try
             {
-                UnifiedPOS.ItemDispenser.V1_4.PowerReporting res = (UnifiedPOS.ItemDispenser.V1_4.PowerReporting)0;
+                UnifiedPOS.ItemDispenser.V1_4.PowerReporting res = UnifiedPOS.ItemDispenser.V1_4.PowerReporting.None;
                 sessionContext = GetSessionContext(ConsumerID);
 
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
@@ -525,7 +525,7 @@ namespace TorteRo.ItemDispenser
             ISessionContext sessionContext;
             try
             {
-                UnifiedPOS.ItemDispenser.V1_4.PowerNotification res = (UnifiedPOS.ItemDispenser.V1_4.PowerNotification)0;
+                UnifiedPOS.ItemDispenser.V1_4.PowerNotification res = UnifiedPOS.ItemDispenser.V1_4.PowerNotification.Disabled;
                 sessionContext = GetSessionContext(ConsumerID);
 
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
@@ -584,7 +584,7 @@ namespace TorteRo.ItemDispenser
             ISessionContext sessionContext;
             try
             {
-                UnifiedPOS.ItemDispenser.V1_4.PowerState res = (UnifiedPOS.ItemDispenser.V1_4.PowerState)0;
+                UnifiedPOS.ItemDispenser.V1_4.PowerState res = UnifiedPOS.ItemDispenser.V1_4.PowerState.Unknown;
                 sessionContext = GetSessionContext(ConsumerID);
 
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
@@ -615,7 +615,7 @@ namespace TorteRo.ItemDispenser
             ISessionContext sessionContext;
             try
             {
-                UnifiedPOS.ItemDispenser.V1_4.ControlState res = (UnifiedPOS.ItemDispenser.V1_4.ControlState)0;
+                UnifiedPOS.ItemDispenser.V1_4.ControlState res = UnifiedPOS.ItemDispenser.V1_4.ControlState.Closed;
                 sessionContext = GetSessionContext(ConsumerID);
 
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
@@ -2406,80 +2406,80 @@ namespace TorteRo.ItemDispenser
         /// </summary>
         protected static Dictionary<System.Enum, System.Enum> Convert = new Dictionary<System.Enum, System.Enum>()
         {
-            { (Microsoft.PointOfService.PowerReporting)(2), (UnifiedPOS.ItemDispenser.V1_4.PowerReporting)(2) },
-            { (Microsoft.PointOfService.PowerReporting)(0), (UnifiedPOS.ItemDispenser.V1_4.PowerReporting)(0) },
-            { (Microsoft.PointOfService.PowerReporting)(1), (UnifiedPOS.ItemDispenser.V1_4.PowerReporting)(1) },
-            { (UnifiedPOS.ItemDispenser.V1_4.PowerReporting)(2), (Microsoft.PointOfService.PowerReporting)(2) },
-            { (UnifiedPOS.ItemDispenser.V1_4.PowerReporting)(0), (Microsoft.PointOfService.PowerReporting)(0) },
-            { (UnifiedPOS.ItemDispenser.V1_4.PowerReporting)(1), (Microsoft.PointOfService.PowerReporting)(1) },
-            { (Microsoft.PointOfService.PowerNotification)(0), (UnifiedPOS.ItemDispenser.V1_4.PowerNotification)(0) },
-            { (Microsoft.PointOfService.PowerNotification)(1), (UnifiedPOS.ItemDispenser.V1_4.PowerNotification)(1) },
-            { (UnifiedPOS.ItemDispenser.V1_4.PowerNotification)(0), (Microsoft.PointOfService.PowerNotification)(0) },
-            { (UnifiedPOS.ItemDispenser.V1_4.PowerNotification)(1), (Microsoft.PointOfService.PowerNotification)(1) },
-            { (Microsoft.PointOfService.PowerState)(2002), (UnifiedPOS.ItemDispenser.V1_4.PowerState)(2) },
-            { (Microsoft.PointOfService.PowerState)(2003), (UnifiedPOS.ItemDispenser.V1_4.PowerState)(3) },
-            { (Microsoft.PointOfService.PowerState)(2004), (UnifiedPOS.ItemDispenser.V1_4.PowerState)(4) },
-            { (Microsoft.PointOfService.PowerState)(2001), (UnifiedPOS.ItemDispenser.V1_4.PowerState)(1) },
-            { (Microsoft.PointOfService.PowerState)(2000), (UnifiedPOS.ItemDispenser.V1_4.PowerState)(0) },
-            { (UnifiedPOS.ItemDispenser.V1_4.PowerState)(2), (Microsoft.PointOfService.PowerState)(2002) },
-            { (UnifiedPOS.ItemDispenser.V1_4.PowerState)(3), (Microsoft.PointOfService.PowerState)(2003) },
-            { (UnifiedPOS.ItemDispenser.V1_4.PowerState)(4), (Microsoft.PointOfService.PowerState)(2004) },
-            { (UnifiedPOS.ItemDispenser.V1_4.PowerState)(1), (Microsoft.PointOfService.PowerState)(2001) },
-            { (UnifiedPOS.ItemDispenser.V1_4.PowerState)(0), (Microsoft.PointOfService.PowerState)(2000) },
-            { (Microsoft.PointOfService.ControlState)(3), (UnifiedPOS.ItemDispenser.V1_4.ControlState)(2) },
-            { (Microsoft.PointOfService.ControlState)(1), (UnifiedPOS.ItemDispenser.V1_4.ControlState)(0) },
-            { (Microsoft.PointOfService.ControlState)(4), (UnifiedPOS.ItemDispenser.V1_4.ControlState)(3) },
-            { (Microsoft.PointOfService.ControlState)(2), (UnifiedPOS.ItemDispenser.V1_4.ControlState)(1) },
-            { (UnifiedPOS.ItemDispenser.V1_4.ControlState)(2), (Microsoft.PointOfService.ControlState)(3) },
-            { (UnifiedPOS.ItemDispenser.V1_4.ControlState)(0), (Microsoft.PointOfService.ControlState)(1) },
-            { (UnifiedPOS.ItemDispenser.V1_4.ControlState)(3), (Microsoft.PointOfService.ControlState)(4) },
-            { (UnifiedPOS.ItemDispenser.V1_4.ControlState)(1), (Microsoft.PointOfService.ControlState)(2) },
-            { (Microsoft.PointOfService.HealthCheckLevel)(2), (UnifiedPOS.ItemDispenser.V1_4.HealthCheckLevel)(1) },
-            { (Microsoft.PointOfService.HealthCheckLevel)(3), (UnifiedPOS.ItemDispenser.V1_4.HealthCheckLevel)(2) },
-            { (Microsoft.PointOfService.HealthCheckLevel)(1), (UnifiedPOS.ItemDispenser.V1_4.HealthCheckLevel)(0) },
-            { (UnifiedPOS.ItemDispenser.V1_4.HealthCheckLevel)(1), (Microsoft.PointOfService.HealthCheckLevel)(2) },
-            { (UnifiedPOS.ItemDispenser.V1_4.HealthCheckLevel)(2), (Microsoft.PointOfService.HealthCheckLevel)(3) },
-            { (UnifiedPOS.ItemDispenser.V1_4.HealthCheckLevel)(0), (Microsoft.PointOfService.HealthCheckLevel)(1) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(4), (UnifiedPOS.ItemDispenser.V1_4.CompareFirmwareResult)(3) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(3), (UnifiedPOS.ItemDispenser.V1_4.CompareFirmwareResult)(2) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(1), (UnifiedPOS.ItemDispenser.V1_4.CompareFirmwareResult)(0) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(2), (UnifiedPOS.ItemDispenser.V1_4.CompareFirmwareResult)(1) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(5), (UnifiedPOS.ItemDispenser.V1_4.CompareFirmwareResult)(4) },
-            { (UnifiedPOS.ItemDispenser.V1_4.CompareFirmwareResult)(3), (Microsoft.PointOfService.CompareFirmwareResult)(4) },
-            { (UnifiedPOS.ItemDispenser.V1_4.CompareFirmwareResult)(2), (Microsoft.PointOfService.CompareFirmwareResult)(3) },
-            { (UnifiedPOS.ItemDispenser.V1_4.CompareFirmwareResult)(0), (Microsoft.PointOfService.CompareFirmwareResult)(1) },
-            { (UnifiedPOS.ItemDispenser.V1_4.CompareFirmwareResult)(1), (Microsoft.PointOfService.CompareFirmwareResult)(2) },
-            { (UnifiedPOS.ItemDispenser.V1_4.CompareFirmwareResult)(4), (Microsoft.PointOfService.CompareFirmwareResult)(5) },
-            { (Microsoft.PointOfService.ErrorCode)(113), (UnifiedPOS.ItemDispenser.V1_4.ErrorCode)(12) },
-            { (Microsoft.PointOfService.ErrorCode)(102), (UnifiedPOS.ItemDispenser.V1_4.ErrorCode)(1) },
-            { (Microsoft.PointOfService.ErrorCode)(101), (UnifiedPOS.ItemDispenser.V1_4.ErrorCode)(0) },
-            { (Microsoft.PointOfService.ErrorCode)(115), (UnifiedPOS.ItemDispenser.V1_4.ErrorCode)(14) },
-            { (Microsoft.PointOfService.ErrorCode)(105), (UnifiedPOS.ItemDispenser.V1_4.ErrorCode)(4) },
-            { (Microsoft.PointOfService.ErrorCode)(110), (UnifiedPOS.ItemDispenser.V1_4.ErrorCode)(9) },
-            { (Microsoft.PointOfService.ErrorCode)(114), (UnifiedPOS.ItemDispenser.V1_4.ErrorCode)(13) },
-            { (Microsoft.PointOfService.ErrorCode)(111), (UnifiedPOS.ItemDispenser.V1_4.ErrorCode)(10) },
-            { (Microsoft.PointOfService.ErrorCode)(106), (UnifiedPOS.ItemDispenser.V1_4.ErrorCode)(5) },
-            { (Microsoft.PointOfService.ErrorCode)(109), (UnifiedPOS.ItemDispenser.V1_4.ErrorCode)(8) },
-            { (Microsoft.PointOfService.ErrorCode)(107), (UnifiedPOS.ItemDispenser.V1_4.ErrorCode)(6) },
-            { (Microsoft.PointOfService.ErrorCode)(104), (UnifiedPOS.ItemDispenser.V1_4.ErrorCode)(3) },
-            { (Microsoft.PointOfService.ErrorCode)(103), (UnifiedPOS.ItemDispenser.V1_4.ErrorCode)(2) },
-            { (Microsoft.PointOfService.ErrorCode)(108), (UnifiedPOS.ItemDispenser.V1_4.ErrorCode)(7) },
-            { (Microsoft.PointOfService.ErrorCode)(112), (UnifiedPOS.ItemDispenser.V1_4.ErrorCode)(11) },
-            { (UnifiedPOS.ItemDispenser.V1_4.ErrorCode)(12), (Microsoft.PointOfService.ErrorCode)(113) },
-            { (UnifiedPOS.ItemDispenser.V1_4.ErrorCode)(1), (Microsoft.PointOfService.ErrorCode)(102) },
-            { (UnifiedPOS.ItemDispenser.V1_4.ErrorCode)(0), (Microsoft.PointOfService.ErrorCode)(101) },
-            { (UnifiedPOS.ItemDispenser.V1_4.ErrorCode)(14), (Microsoft.PointOfService.ErrorCode)(115) },
-            { (UnifiedPOS.ItemDispenser.V1_4.ErrorCode)(4), (Microsoft.PointOfService.ErrorCode)(105) },
-            { (UnifiedPOS.ItemDispenser.V1_4.ErrorCode)(9), (Microsoft.PointOfService.ErrorCode)(110) },
-            { (UnifiedPOS.ItemDispenser.V1_4.ErrorCode)(13), (Microsoft.PointOfService.ErrorCode)(114) },
-            { (UnifiedPOS.ItemDispenser.V1_4.ErrorCode)(10), (Microsoft.PointOfService.ErrorCode)(111) },
-            { (UnifiedPOS.ItemDispenser.V1_4.ErrorCode)(5), (Microsoft.PointOfService.ErrorCode)(106) },
-            { (UnifiedPOS.ItemDispenser.V1_4.ErrorCode)(8), (Microsoft.PointOfService.ErrorCode)(109) },
-            { (UnifiedPOS.ItemDispenser.V1_4.ErrorCode)(6), (Microsoft.PointOfService.ErrorCode)(107) },
-            { (UnifiedPOS.ItemDispenser.V1_4.ErrorCode)(3), (Microsoft.PointOfService.ErrorCode)(104) },
-            { (UnifiedPOS.ItemDispenser.V1_4.ErrorCode)(2), (Microsoft.PointOfService.ErrorCode)(103) },
-            { (UnifiedPOS.ItemDispenser.V1_4.ErrorCode)(7), (Microsoft.PointOfService.ErrorCode)(108) },
-            { (UnifiedPOS.ItemDispenser.V1_4.ErrorCode)(11), (Microsoft.PointOfService.ErrorCode)(112) },
+            { Microsoft.PointOfService.PowerReporting.Advanced, UnifiedPOS.ItemDispenser.V1_4.PowerReporting.Advanced },
+            { Microsoft.PointOfService.PowerReporting.None, UnifiedPOS.ItemDispenser.V1_4.PowerReporting.None },
+            { Microsoft.PointOfService.PowerReporting.Standard, UnifiedPOS.ItemDispenser.V1_4.PowerReporting.Standard },
+            { UnifiedPOS.ItemDispenser.V1_4.PowerReporting.Advanced, Microsoft.PointOfService.PowerReporting.Advanced },
+            { UnifiedPOS.ItemDispenser.V1_4.PowerReporting.None, Microsoft.PointOfService.PowerReporting.None },
+            { UnifiedPOS.ItemDispenser.V1_4.PowerReporting.Standard, Microsoft.PointOfService.PowerReporting.Standard },
+            { Microsoft.PointOfService.PowerNotification.Disabled, UnifiedPOS.ItemDispenser.V1_4.PowerNotification.Disabled },
+            { Microsoft.PointOfService.PowerNotification.Enabled, UnifiedPOS.ItemDispenser.V1_4.PowerNotification.Enabled },
+            { UnifiedPOS.ItemDispenser.V1_4.PowerNotification.Disabled, Microsoft.PointOfService.PowerNotification.Disabled },
+            { UnifiedPOS.ItemDispenser.V1_4.PowerNotification.Enabled, Microsoft.PointOfService.PowerNotification.Enabled },
+            { Microsoft.PointOfService.PowerState.Off, UnifiedPOS.ItemDispenser.V1_4.PowerState.Off },
+            { Microsoft.PointOfService.PowerState.Offline, UnifiedPOS.ItemDispenser.V1_4.PowerState.Offline },
+            { Microsoft.PointOfService.PowerState.OffOffline, UnifiedPOS.ItemDispenser.V1_4.PowerState.OffOffline },
+            { Microsoft.PointOfService.PowerState.Online, UnifiedPOS.ItemDispenser.V1_4.PowerState.Online },
+            { Microsoft.PointOfService.PowerState.Unknown, UnifiedPOS.ItemDispenser.V1_4.PowerState.Unknown },
+            { UnifiedPOS.ItemDispenser.V1_4.PowerState.Off, Microsoft.PointOfService.PowerState.Off },
+            { UnifiedPOS.ItemDispenser.V1_4.PowerState.Offline, Microsoft.PointOfService.PowerState.Offline },
+            { UnifiedPOS.ItemDispenser.V1_4.PowerState.OffOffline, Microsoft.PointOfService.PowerState.OffOffline },
+            { UnifiedPOS.ItemDispenser.V1_4.PowerState.Online, Microsoft.PointOfService.PowerState.Online },
+            { UnifiedPOS.ItemDispenser.V1_4.PowerState.Unknown, Microsoft.PointOfService.PowerState.Unknown },
+            { Microsoft.PointOfService.ControlState.Busy, UnifiedPOS.ItemDispenser.V1_4.ControlState.Busy },
+            { Microsoft.PointOfService.ControlState.Closed, UnifiedPOS.ItemDispenser.V1_4.ControlState.Closed },
+            { Microsoft.PointOfService.ControlState.Error, UnifiedPOS.ItemDispenser.V1_4.ControlState.Error },
+            { Microsoft.PointOfService.ControlState.Idle, UnifiedPOS.ItemDispenser.V1_4.ControlState.Idle },
+            { UnifiedPOS.ItemDispenser.V1_4.ControlState.Busy, Microsoft.PointOfService.ControlState.Busy },
+            { UnifiedPOS.ItemDispenser.V1_4.ControlState.Closed, Microsoft.PointOfService.ControlState.Closed },
+            { UnifiedPOS.ItemDispenser.V1_4.ControlState.Error, Microsoft.PointOfService.ControlState.Error },
+            { UnifiedPOS.ItemDispenser.V1_4.ControlState.Idle, Microsoft.PointOfService.ControlState.Idle },
+            { Microsoft.PointOfService.HealthCheckLevel.External, UnifiedPOS.ItemDispenser.V1_4.HealthCheckLevel.External },
+            { Microsoft.PointOfService.HealthCheckLevel.Interactive, UnifiedPOS.ItemDispenser.V1_4.HealthCheckLevel.Interactive },
+            { Microsoft.PointOfService.HealthCheckLevel.Internal, UnifiedPOS.ItemDispenser.V1_4.HealthCheckLevel.Internal },
+            { UnifiedPOS.ItemDispenser.V1_4.HealthCheckLevel.External, Microsoft.PointOfService.HealthCheckLevel.External },
+            { UnifiedPOS.ItemDispenser.V1_4.HealthCheckLevel.Interactive, Microsoft.PointOfService.HealthCheckLevel.Interactive },
+            { UnifiedPOS.ItemDispenser.V1_4.HealthCheckLevel.Internal, Microsoft.PointOfService.HealthCheckLevel.Internal },
+            { Microsoft.PointOfService.CompareFirmwareResult.Different, UnifiedPOS.ItemDispenser.V1_4.CompareFirmwareResult.Different },
+            { Microsoft.PointOfService.CompareFirmwareResult.Newer, UnifiedPOS.ItemDispenser.V1_4.CompareFirmwareResult.Newer },
+            { Microsoft.PointOfService.CompareFirmwareResult.Older, UnifiedPOS.ItemDispenser.V1_4.CompareFirmwareResult.Older },
+            { Microsoft.PointOfService.CompareFirmwareResult.Same, UnifiedPOS.ItemDispenser.V1_4.CompareFirmwareResult.Same },
+            { Microsoft.PointOfService.CompareFirmwareResult.Unknown, UnifiedPOS.ItemDispenser.V1_4.CompareFirmwareResult.Unknown },
+            { UnifiedPOS.ItemDispenser.V1_4.CompareFirmwareResult.Different, Microsoft.PointOfService.CompareFirmwareResult.Different },
+            { UnifiedPOS.ItemDispenser.V1_4.CompareFirmwareResult.Newer, Microsoft.PointOfService.CompareFirmwareResult.Newer },
+            { UnifiedPOS.ItemDispenser.V1_4.CompareFirmwareResult.Older, Microsoft.PointOfService.CompareFirmwareResult.Older },
+            { UnifiedPOS.ItemDispenser.V1_4.CompareFirmwareResult.Same, Microsoft.PointOfService.CompareFirmwareResult.Same },
+            { UnifiedPOS.ItemDispenser.V1_4.CompareFirmwareResult.Unknown, Microsoft.PointOfService.CompareFirmwareResult.Unknown },
+            { Microsoft.PointOfService.ErrorCode.Busy, UnifiedPOS.ItemDispenser.V1_4.ErrorCode.Busy },
+            { Microsoft.PointOfService.ErrorCode.Claimed, UnifiedPOS.ItemDispenser.V1_4.ErrorCode.Claimed },
+            { Microsoft.PointOfService.ErrorCode.Closed, UnifiedPOS.ItemDispenser.V1_4.ErrorCode.Closed },
+            { Microsoft.PointOfService.ErrorCode.Deprecated, UnifiedPOS.ItemDispenser.V1_4.ErrorCode.Deprecated },
+            { Microsoft.PointOfService.ErrorCode.Disabled, UnifiedPOS.ItemDispenser.V1_4.ErrorCode.Disabled },
+            { Microsoft.PointOfService.ErrorCode.Exists, UnifiedPOS.ItemDispenser.V1_4.ErrorCode.Exists },
+            { Microsoft.PointOfService.ErrorCode.Extended, UnifiedPOS.ItemDispenser.V1_4.ErrorCode.Extended },
+            { Microsoft.PointOfService.ErrorCode.Failure, UnifiedPOS.ItemDispenser.V1_4.ErrorCode.Failure },
+            { Microsoft.PointOfService.ErrorCode.Illegal, UnifiedPOS.ItemDispenser.V1_4.ErrorCode.Illegal },
+            { Microsoft.PointOfService.ErrorCode.NoExist, UnifiedPOS.ItemDispenser.V1_4.ErrorCode.NoExist },
+            { Microsoft.PointOfService.ErrorCode.NoHardware, UnifiedPOS.ItemDispenser.V1_4.ErrorCode.NoHardware },
+            { Microsoft.PointOfService.ErrorCode.NoService, UnifiedPOS.ItemDispenser.V1_4.ErrorCode.NoService },
+            { Microsoft.PointOfService.ErrorCode.NotClaimed, UnifiedPOS.ItemDispenser.V1_4.ErrorCode.NotClaimed },
+            { Microsoft.PointOfService.ErrorCode.Offline, UnifiedPOS.ItemDispenser.V1_4.ErrorCode.Offline },
+            { Microsoft.PointOfService.ErrorCode.Timeout, UnifiedPOS.ItemDispenser.V1_4.ErrorCode.Timeout },
+            { UnifiedPOS.ItemDispenser.V1_4.ErrorCode.Busy, Microsoft.PointOfService.ErrorCode.Busy },
+            { UnifiedPOS.ItemDispenser.V1_4.ErrorCode.Claimed, Microsoft.PointOfService.ErrorCode.Claimed },
+            { UnifiedPOS.ItemDispenser.V1_4.ErrorCode.Closed, Microsoft.PointOfService.ErrorCode.Closed },
+            { UnifiedPOS.ItemDispenser.V1_4.ErrorCode.Deprecated, Microsoft.PointOfService.ErrorCode.Deprecated },
+            { UnifiedPOS.ItemDispenser.V1_4.ErrorCode.Disabled, Microsoft.PointOfService.ErrorCode.Disabled },
+            { UnifiedPOS.ItemDispenser.V1_4.ErrorCode.Exists, Microsoft.PointOfService.ErrorCode.Exists },
+            { UnifiedPOS.ItemDispenser.V1_4.ErrorCode.Extended, Microsoft.PointOfService.ErrorCode.Extended },
+            { UnifiedPOS.ItemDispenser.V1_4.ErrorCode.Failure, Microsoft.PointOfService.ErrorCode.Failure },
+            { UnifiedPOS.ItemDispenser.V1_4.ErrorCode.Illegal, Microsoft.PointOfService.ErrorCode.Illegal },
+            { UnifiedPOS.ItemDispenser.V1_4.ErrorCode.NoExist, Microsoft.PointOfService.ErrorCode.NoExist },
+            { UnifiedPOS.ItemDispenser.V1_4.ErrorCode.NoHardware, Microsoft.PointOfService.ErrorCode.NoHardware },
+            { UnifiedPOS.ItemDispenser.V1_4.ErrorCode.NoService, Microsoft.PointOfService.ErrorCode.NoService },
+            { UnifiedPOS.ItemDispenser.V1_4.ErrorCode.NotClaimed, Microsoft.PointOfService.ErrorCode.NotClaimed },
+            { UnifiedPOS.ItemDispenser.V1_4.ErrorCode.Offline, Microsoft.PointOfService.ErrorCode.Offline },
+            { UnifiedPOS.ItemDispenser.V1_4.ErrorCode.Timeout, Microsoft.PointOfService.ErrorCode.Timeout },
         };
 
         /// <summary>
