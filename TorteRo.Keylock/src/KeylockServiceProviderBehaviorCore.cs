@@ -1152,7 +1152,7 @@ public class KeylockServiceProviderBehaviorCore : ServiceProviderBehavior, Unifi
             // session settings.
             return new UnifiedPOS.Keylock.V1_4.DirectIOData()
             {
-                 Data = apiResult.Data, Obj = (object)this.ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)apiResult.Object)
+                 Data = apiResult.Data, Obj = this.ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)apiResult.Object)
             };
         }
         catch (PosControlException e) {
@@ -1879,7 +1879,7 @@ public class KeylockServiceProviderBehaviorCore : ServiceProviderBehavior, Unifi
                     result.DirectIOEvent.TimeStamp = eventArgs.TimeStamp;
                     result.DirectIOEvent.EventNumber = eventArgs.EventNumber;
                     result.DirectIOEvent.Data = eventArgs.Data;
-                    result.DirectIOEvent.Obj = (object)this.ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)eventArgs.Object);
+                    result.DirectIOEvent.Obj = this.ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)eventArgs.Object);
                     
                     return result;
                 }
