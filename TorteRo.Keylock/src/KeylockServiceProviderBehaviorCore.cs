@@ -263,9 +263,9 @@ public class KeylockServiceProviderBehaviorCore : ServiceProviderBehavior, Unifi
     public virtual UnifiedPOS.Keylock.V1_4.PowerReporting GetCapPowerReporting(string ConsumerID)
     {
         try {
-            // The cast of 0 is only a placeholder, because the value is always overwritten when
-            // the worker call succeeds.
-            UnifiedPOS.Keylock.V1_4.PowerReporting resultValue = (UnifiedPOS.Keylock.V1_4.PowerReporting)0;
+            // The None starting value is only a placeholder, because the value is always
+            // overwritten when the worker call succeeds.
+            UnifiedPOS.Keylock.V1_4.PowerReporting resultValue = UnifiedPOS.Keylock.V1_4.PowerReporting.None;
             ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
             sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(
                 () => {
@@ -514,7 +514,7 @@ public class KeylockServiceProviderBehaviorCore : ServiceProviderBehavior, Unifi
     public virtual UnifiedPOS.Keylock.V1_4.PowerNotification GetPowerNotify(string ConsumerID)
     {
         try {
-            UnifiedPOS.Keylock.V1_4.PowerNotification resultValue = (UnifiedPOS.Keylock.V1_4.PowerNotification)0;
+            UnifiedPOS.Keylock.V1_4.PowerNotification resultValue = UnifiedPOS.Keylock.V1_4.PowerNotification.Disabled;
             ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
             sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(
                 () => {
@@ -569,7 +569,7 @@ public class KeylockServiceProviderBehaviorCore : ServiceProviderBehavior, Unifi
     public virtual UnifiedPOS.Keylock.V1_4.PowerState GetPowerState(string ConsumerID)
     {
         try {
-            UnifiedPOS.Keylock.V1_4.PowerState resultValue = (UnifiedPOS.Keylock.V1_4.PowerState)0;
+            UnifiedPOS.Keylock.V1_4.PowerState resultValue = UnifiedPOS.Keylock.V1_4.PowerState.Unknown;
             ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
             sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(
                 () => {
@@ -597,7 +597,7 @@ public class KeylockServiceProviderBehaviorCore : ServiceProviderBehavior, Unifi
     public virtual UnifiedPOS.Keylock.V1_4.ControlState GetState(string ConsumerID)
     {
         try {
-            UnifiedPOS.Keylock.V1_4.ControlState resultValue = (UnifiedPOS.Keylock.V1_4.ControlState)0;
+            UnifiedPOS.Keylock.V1_4.ControlState resultValue = UnifiedPOS.Keylock.V1_4.ControlState.Closed;
             ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
             sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(
                 () => {
