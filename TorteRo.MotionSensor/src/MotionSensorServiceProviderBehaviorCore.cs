@@ -896,9 +896,9 @@ public class MotionSensorServiceProviderBehaviorCore : ServiceProviderBehavior, 
 
             // Settings come from the ConfigDeviceBehavior on the endpoint that received this call.
             // An endpoint without that behavior leaves the session defaults unchanged.
-            foreach (ServiceEndpoint use in OperationContext.Current.Host.Description.Endpoints) {
-                if (use.Address.Equals(OperationContext.Current.Channel.LocalAddress)) {
-                    ConfigDeviceBehavior configBehavior = use.Behaviors.Find<ConfigDeviceBehavior>();
+            foreach (ServiceEndpoint endpoint in OperationContext.Current.Host.Description.Endpoints) {
+                if (endpoint.Address.Equals(OperationContext.Current.Channel.LocalAddress)) {
+                    ConfigDeviceBehavior configBehavior = endpoint.Behaviors.Find<ConfigDeviceBehavior>();
                     if (configBehavior != null) {
                         sessionContext.DeviceName = configBehavior.deviceName;
                         sessionContext.ProviderSessionTimeout = configBehavior.providerSessionTimeout;
@@ -1110,8 +1110,8 @@ public class MotionSensorServiceProviderBehaviorCore : ServiceProviderBehavior, 
                     // Obj must be a string or null, because any other type fails this cast. It is
                     // converted with the session's legacy and code page settings before it reaches
                     // the device.
-                    string str = (string)Obj;
-                    var outString = this.ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                    string inString = (string)Obj;
+                    var outString = this.ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, inString);
                     apiResult = this.ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, outString);
                 }));
             // The device's returned object is converted back to the wire form with the same
