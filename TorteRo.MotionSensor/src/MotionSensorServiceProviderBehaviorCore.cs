@@ -1118,7 +1118,7 @@ public class MotionSensorServiceProviderBehaviorCore : ServiceProviderBehavior, 
             // session settings.
             return new UnifiedPOS.MotionSensor.V1_4.DirectIOData()
             {
-                 Data = apiResult.Data, Obj = (object)this.ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)apiResult.Object)
+                 Data = apiResult.Data, Obj = this.ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)apiResult.Object)
             };
         }
         catch (PosControlException e) {
@@ -1845,7 +1845,7 @@ public class MotionSensorServiceProviderBehaviorCore : ServiceProviderBehavior, 
                     result.DirectIOEvent.TimeStamp = eventArgs.TimeStamp;
                     result.DirectIOEvent.EventNumber = eventArgs.EventNumber;
                     result.DirectIOEvent.Data = eventArgs.Data;
-                    result.DirectIOEvent.Obj = (object)this.ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)eventArgs.Object);
+                    result.DirectIOEvent.Obj = this.ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)eventArgs.Object);
                     
                     return result;
                 }
