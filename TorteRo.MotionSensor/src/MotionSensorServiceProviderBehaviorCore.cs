@@ -229,9 +229,9 @@ public class MotionSensorServiceProviderBehaviorCore : ServiceProviderBehavior, 
     public virtual UnifiedPOS.MotionSensor.V1_4.PowerReporting GetCapPowerReporting(string ConsumerID)
     {
         try {
-            // The cast of 0 is only a placeholder, because the value is always overwritten when
-            // the worker call succeeds.
-            UnifiedPOS.MotionSensor.V1_4.PowerReporting resultValue = (UnifiedPOS.MotionSensor.V1_4.PowerReporting)0;
+            // The None starting value is only a placeholder, because the value is always
+            // overwritten when the worker call succeeds.
+            UnifiedPOS.MotionSensor.V1_4.PowerReporting resultValue = UnifiedPOS.MotionSensor.V1_4.PowerReporting.None;
             ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
             sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(
                 () => {
@@ -480,7 +480,7 @@ public class MotionSensorServiceProviderBehaviorCore : ServiceProviderBehavior, 
     public virtual UnifiedPOS.MotionSensor.V1_4.PowerNotification GetPowerNotify(string ConsumerID)
     {
         try {
-            UnifiedPOS.MotionSensor.V1_4.PowerNotification resultValue = (UnifiedPOS.MotionSensor.V1_4.PowerNotification)0;
+            UnifiedPOS.MotionSensor.V1_4.PowerNotification resultValue = UnifiedPOS.MotionSensor.V1_4.PowerNotification.Disabled;
             ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
             sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(
                 () => {
@@ -535,7 +535,7 @@ public class MotionSensorServiceProviderBehaviorCore : ServiceProviderBehavior, 
     public virtual UnifiedPOS.MotionSensor.V1_4.PowerState GetPowerState(string ConsumerID)
     {
         try {
-            UnifiedPOS.MotionSensor.V1_4.PowerState resultValue = (UnifiedPOS.MotionSensor.V1_4.PowerState)0;
+            UnifiedPOS.MotionSensor.V1_4.PowerState resultValue = UnifiedPOS.MotionSensor.V1_4.PowerState.Unknown;
             ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
             sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(
                 () => {
@@ -563,7 +563,7 @@ public class MotionSensorServiceProviderBehaviorCore : ServiceProviderBehavior, 
     public virtual UnifiedPOS.MotionSensor.V1_4.ControlState GetState(string ConsumerID)
     {
         try {
-            UnifiedPOS.MotionSensor.V1_4.ControlState resultValue = (UnifiedPOS.MotionSensor.V1_4.ControlState)0;
+            UnifiedPOS.MotionSensor.V1_4.ControlState resultValue = UnifiedPOS.MotionSensor.V1_4.ControlState.Closed;
             ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
             sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(
                 () => {
