@@ -1977,9 +1977,9 @@ namespace TorteRo.ImageScanner
                     {
                         // Obj must be a string or null; any other type fails this cast with
                         // InvalidCastException, which is not mapped to a UposException.
-                        string strobj = (string)Obj;
-                        string objstr = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, strobj);
-                        di = ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).DirectIO(Command, Data, objstr);
+                        string artsBinaryObj = (string)Obj;
+                        string deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, artsBinaryObj);
+                        di = ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).DirectIO(Command, Data, deviceObj);
                     });
                 // The reply is built after the worker thread returns, from the DirectIOData that
                 // the device gave back.
@@ -2075,8 +2075,8 @@ namespace TorteRo.ImageScanner
                                 ((Microsoft.PointOfService.PosCommon)device).ResetStatistics();
                                 break;
                             case 1:
-                                string BindKeyName = arg[0];
-                                switch (BindKeyName)
+                                string statisticName = arg[0];
+                                switch (statisticName)
                                 {
                                     // An empty name means the whole POS category, "M_" the
                                     // manufacturer category and "U_" the UnifiedPOS category; any
@@ -2091,7 +2091,7 @@ namespace TorteRo.ImageScanner
                                         ((Microsoft.PointOfService.PosCommon)device).ResetStatistics(Microsoft.PointOfService.StatisticCategories.Upos);
                                         break;
                                     default:
-                                        ((Microsoft.PointOfService.PosCommon)device).ResetStatistic(BindKeyName);
+                                        ((Microsoft.PointOfService.PosCommon)device).ResetStatistic(statisticName);
                                         break;
                                 }
                                 break;
@@ -2140,8 +2140,8 @@ namespace TorteRo.ImageScanner
                                 getResult = ((Microsoft.PointOfService.PosCommon)device).RetrieveStatistics();
                                 break;
                             case 1:
-                                string BindKeyName = arg[0];
-                                switch (BindKeyName)
+                                string statisticName = arg[0];
+                                switch (statisticName)
                                 {
                                     case "":/*POS_S_CATEGORY_POS*/
                                         getResult = ((Microsoft.PointOfService.PosCommon)device).RetrieveStatistics(Microsoft.PointOfService.StatisticCategories.All);
@@ -2153,7 +2153,7 @@ namespace TorteRo.ImageScanner
                                         getResult = ((Microsoft.PointOfService.PosCommon)device).RetrieveStatistics(Microsoft.PointOfService.StatisticCategories.Upos);
                                         break;
                                     default:
-                                        getResult = ((Microsoft.PointOfService.PosCommon)device).RetrieveStatistic(BindKeyName);
+                                        getResult = ((Microsoft.PointOfService.PosCommon)device).RetrieveStatistic(statisticName);
                                         break;
                                 }
                                 break;
@@ -2487,15 +2487,15 @@ namespace TorteRo.ImageScanner
                                     {
                                         retry = false;
                                         // Arguments check processing
-                                        string strobj = (string)e.Object;
+                                        string deviceObj = (string)e.Object;
                                         // Event payload strings are converted from the device form
                                         // to the ARTS binary string form before they reach the
                                         // consumer, and the reply is converted back, using the
                                         // session's legacy flag and code page setting.
-                                        string objstr = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, strobj);
+                                        string artsBinaryObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, deviceObj);
 
                                         // Main processing
-                                        UnifiedPOS.ImageScannerEvents.V1_4.DirectIOData di = eventPort.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, objstr);
+                                        UnifiedPOS.ImageScannerEvents.V1_4.DirectIOData di = eventPort.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, artsBinaryObj);
 
                                         // Result processing
                                         e.Data = di.Data;
