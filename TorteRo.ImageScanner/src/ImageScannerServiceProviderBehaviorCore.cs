@@ -800,9 +800,7 @@ namespace TorteRo.ImageScanner
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
                     delegate()
                     {
-                        // Common UPOS properties are reached through a PosCommon cast on the
-                        // ImageScanner.
-                        getResult = (UnifiedPOS.ImageScanner.V1_4.PowerReporting)Convert[((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).CapPowerReporting];
+                        getResult = (UnifiedPOS.ImageScanner.V1_4.PowerReporting)Convert[ConcretizationDevice(sessionContext.Device).CapPowerReporting];
                     });
                 return getResult;
             }
@@ -831,7 +829,7 @@ namespace TorteRo.ImageScanner
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
                     delegate()
                     {
-                        getResult = ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).CapStatisticsReporting;
+                        getResult = ConcretizationDevice(sessionContext.Device).CapStatisticsReporting;
                     });
                 return getResult;
             }
@@ -860,7 +858,7 @@ namespace TorteRo.ImageScanner
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
                     delegate()
                     {
-                        getResult = ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).CapUpdateStatistics;
+                        getResult = ConcretizationDevice(sessionContext.Device).CapUpdateStatistics;
                     });
                 return getResult;
             }
@@ -889,7 +887,7 @@ namespace TorteRo.ImageScanner
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
                     delegate()
                     {
-                        getResult = ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).CheckHealthText;
+                        getResult = ConcretizationDevice(sessionContext.Device).CheckHealthText;
                     });
                 return getResult;
             }
@@ -918,7 +916,7 @@ namespace TorteRo.ImageScanner
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
                     delegate()
                     {
-                        getResult = ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).Claimed;
+                        getResult = ConcretizationDevice(sessionContext.Device).Claimed;
                     });
                 return getResult;
             }
@@ -947,7 +945,7 @@ namespace TorteRo.ImageScanner
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
                     delegate()
                     {
-                        getResult = ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).DeviceEnabled;
+                        getResult = ConcretizationDevice(sessionContext.Device).DeviceEnabled;
                     });
                 return getResult;
             }
@@ -975,7 +973,7 @@ namespace TorteRo.ImageScanner
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
                     delegate()
                     {
-                         ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).DeviceEnabled = DeviceEnabled;
+                         ConcretizationDevice(sessionContext.Device).DeviceEnabled = DeviceEnabled;
                     });
             }
             catch (Microsoft.PointOfService.PosControlException ex)
@@ -1003,7 +1001,7 @@ namespace TorteRo.ImageScanner
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
                     delegate()
                     {
-                        getResult = ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).FreezeEvents;
+                        getResult = ConcretizationDevice(sessionContext.Device).FreezeEvents;
                     });
                 return getResult;
             }
@@ -1031,7 +1029,7 @@ namespace TorteRo.ImageScanner
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
                     delegate()
                     {
-                        ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).FreezeEvents = FreezeEvents;
+                        ConcretizationDevice(sessionContext.Device).FreezeEvents = FreezeEvents;
                     });
             }
             catch (Microsoft.PointOfService.PosControlException ex)
@@ -1059,7 +1057,7 @@ namespace TorteRo.ImageScanner
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
                     delegate()
                     {
-                        getResult = (UnifiedPOS.ImageScanner.V1_4.PowerNotification)Convert[((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).PowerNotify];
+                        getResult = (UnifiedPOS.ImageScanner.V1_4.PowerNotification)Convert[ConcretizationDevice(sessionContext.Device).PowerNotify];
                     });
                 return getResult;
             }
@@ -1087,7 +1085,7 @@ namespace TorteRo.ImageScanner
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
                     delegate()
                     {
-                        ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).PowerNotify = (Microsoft.PointOfService.PowerNotification)Convert[PowerNotify];
+                        ConcretizationDevice(sessionContext.Device).PowerNotify = (Microsoft.PointOfService.PowerNotification)Convert[PowerNotify];
                     });
             }
             catch (Microsoft.PointOfService.PosControlException ex)
@@ -1115,7 +1113,7 @@ namespace TorteRo.ImageScanner
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
                     delegate()
                     {
-                        getResult = (UnifiedPOS.ImageScanner.V1_4.PowerState)Convert[((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).PowerState];
+                        getResult = (UnifiedPOS.ImageScanner.V1_4.PowerState)Convert[ConcretizationDevice(sessionContext.Device).PowerState];
                     });
                 return getResult;
             }
@@ -1144,7 +1142,7 @@ namespace TorteRo.ImageScanner
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
                     delegate()
                     {
-                        getResult = (UnifiedPOS.ImageScanner.V1_4.ControlState)Convert[((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).State];
+                        getResult = (UnifiedPOS.ImageScanner.V1_4.ControlState)Convert[ConcretizationDevice(sessionContext.Device).State];
                     });
                 return getResult;
             }
@@ -1173,7 +1171,7 @@ namespace TorteRo.ImageScanner
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
                     delegate()
                     {
-                        getResult = ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).CapCompareFirmwareVersion;
+                        getResult = ConcretizationDevice(sessionContext.Device).CapCompareFirmwareVersion;
                     });
                 return getResult;
             }
@@ -1202,7 +1200,7 @@ namespace TorteRo.ImageScanner
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
                     delegate()
                     {
-                        getResult = ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).CapUpdateFirmware;
+                        getResult = ConcretizationDevice(sessionContext.Device).CapUpdateFirmware;
                     });
                 return getResult;
             }
@@ -1245,7 +1243,7 @@ namespace TorteRo.ImageScanner
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
                     delegate()
                     {
-                        getResult = ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).ServiceObjectDescription;
+                        getResult = ConcretizationDevice(sessionContext.Device).ServiceObjectDescription;
                     });
                 return getResult;
             }
@@ -1276,7 +1274,7 @@ namespace TorteRo.ImageScanner
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
                     delegate()
                     {
-                        version = ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).ServiceObjectVersion;
+                        version = ConcretizationDevice(sessionContext.Device).ServiceObjectVersion;
                     });
                 return new UnifiedPOS.ImageScanner.V1_4.UposVersion()
                 {
@@ -1310,7 +1308,7 @@ namespace TorteRo.ImageScanner
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
                     delegate()
                     {
-                        getResult = ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).DeviceDescription;
+                        getResult = ConcretizationDevice(sessionContext.Device).DeviceDescription;
                     });
                 return getResult;
             }
@@ -1339,7 +1337,7 @@ namespace TorteRo.ImageScanner
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
                     delegate()
                     {
-                        getResult = ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).DeviceName;
+                        getResult = ConcretizationDevice(sessionContext.Device).DeviceName;
                     });
                 return getResult;
             }
@@ -1920,7 +1918,7 @@ namespace TorteRo.ImageScanner
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
                     delegate()
                     {
-                        ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).CheckHealth((Microsoft.PointOfService.HealthCheckLevel)Convert[Level]);
+                        ConcretizationDevice(sessionContext.Device).CheckHealth((Microsoft.PointOfService.HealthCheckLevel)Convert[Level]);
                     });
             }
             catch(Microsoft.PointOfService.PosControlException ex)
@@ -1947,7 +1945,7 @@ namespace TorteRo.ImageScanner
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
                     delegate()
                     {
-                         ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).Claim(Timeout);
+                         ConcretizationDevice(sessionContext.Device).Claim(Timeout);
                     });
             }
             catch(Microsoft.PointOfService.PosControlException ex)
@@ -1979,7 +1977,7 @@ namespace TorteRo.ImageScanner
                         // InvalidCastException, which is not mapped to a UposException.
                         string artsBinaryObj = (string)Obj;
                         string deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, artsBinaryObj);
-                        di = ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).DirectIO(Command, Data, deviceObj);
+                        di = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, deviceObj);
                     });
                 // The reply is built after the worker thread returns, from the DirectIOData that
                 // the device gave back.
@@ -2015,8 +2013,8 @@ namespace TorteRo.ImageScanner
                     delegate()
                     {
                         // precondition processing
-                        bool preFreezeEventsValue = ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).FreezeEvents;
-                        ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).FreezeEvents = true;
+                        bool preFreezeEventsValue = ConcretizationDevice(sessionContext.Device).FreezeEvents;
+                        ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
                         // Events are frozen and running handlers drained before Release, so no
                         // handler touches the device while it is being released; the earlier
                         // FreezeEvents value is restored afterward.
@@ -2025,14 +2023,14 @@ namespace TorteRo.ImageScanner
                         try
                         {
                             // main processing
-                            ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).Release();
+                            ConcretizationDevice(sessionContext.Device).Release();
 
                             // postcondition processing
                             DeleteAsyncTemporaryFiles(sessionContext);
                         }
                         finally
                         {
-                            ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).FreezeEvents = preFreezeEventsValue;
+                            ConcretizationDevice(sessionContext.Device).FreezeEvents = preFreezeEventsValue;
                         }
                     });
             }
@@ -2072,7 +2070,7 @@ namespace TorteRo.ImageScanner
                         switch (arg.Count)
                         {
                             case 0:
-                                ((Microsoft.PointOfService.PosCommon)device).ResetStatistics();
+                                device.ResetStatistics();
                                 break;
                             case 1:
                                 string statisticName = arg[0];
@@ -2082,21 +2080,21 @@ namespace TorteRo.ImageScanner
                                     // manufacturer category and "U_" the UnifiedPOS category; any
                                     // other single name resets only that statistic.
                                     case "":/*POS_S_CATEGORY_POS*/
-                                        ((Microsoft.PointOfService.PosCommon)device).ResetStatistics(Microsoft.PointOfService.StatisticCategories.All);
+                                        device.ResetStatistics(Microsoft.PointOfService.StatisticCategories.All);
                                         break;
                                     case "M_":/*POS_S_CATEGORY_DEVICE_MANUFACTURER*/
-                                        ((Microsoft.PointOfService.PosCommon)device).ResetStatistics(Microsoft.PointOfService.StatisticCategories.Manufacturer);
+                                        device.ResetStatistics(Microsoft.PointOfService.StatisticCategories.Manufacturer);
                                         break;
                                     case "U_":/*POS_S_CATEGORY_DEVICE_UNIFIED_POS*/
-                                        ((Microsoft.PointOfService.PosCommon)device).ResetStatistics(Microsoft.PointOfService.StatisticCategories.Upos);
+                                        device.ResetStatistics(Microsoft.PointOfService.StatisticCategories.Upos);
                                         break;
                                     default:
-                                        ((Microsoft.PointOfService.PosCommon)device).ResetStatistic(statisticName);
+                                        device.ResetStatistic(statisticName);
                                         break;
                                 }
                                 break;
                             default:
-                                ((Microsoft.PointOfService.PosCommon)device).ResetStatistics(arg.ToArray());
+                                device.ResetStatistics(arg.ToArray());
                                 break;
                         }
                     });
@@ -2137,28 +2135,28 @@ namespace TorteRo.ImageScanner
                             // With no names, every statistic is retrieved; the result is the XML
                             // string that the device returns.
                             case 0:
-                                getResult = ((Microsoft.PointOfService.PosCommon)device).RetrieveStatistics();
+                                getResult = device.RetrieveStatistics();
                                 break;
                             case 1:
                                 string statisticName = arg[0];
                                 switch (statisticName)
                                 {
                                     case "":/*POS_S_CATEGORY_POS*/
-                                        getResult = ((Microsoft.PointOfService.PosCommon)device).RetrieveStatistics(Microsoft.PointOfService.StatisticCategories.All);
+                                        getResult = device.RetrieveStatistics(Microsoft.PointOfService.StatisticCategories.All);
                                         break;
                                     case "M_":/*POS_S_CATEGORY_DEVICE_MANUFACTURER*/
-                                        getResult = ((Microsoft.PointOfService.PosCommon)device).RetrieveStatistics(Microsoft.PointOfService.StatisticCategories.Manufacturer);
+                                        getResult = device.RetrieveStatistics(Microsoft.PointOfService.StatisticCategories.Manufacturer);
                                         break;
                                     case "U_":/*POS_S_CATEGORY_DEVICE_UNIFIED_POS*/
-                                        getResult = ((Microsoft.PointOfService.PosCommon)device).RetrieveStatistics(Microsoft.PointOfService.StatisticCategories.Upos);
+                                        getResult = device.RetrieveStatistics(Microsoft.PointOfService.StatisticCategories.Upos);
                                         break;
                                     default:
-                                        getResult = ((Microsoft.PointOfService.PosCommon)device).RetrieveStatistic(statisticName);
+                                        getResult = device.RetrieveStatistic(statisticName);
                                         break;
                                 }
                                 break;
                             default:
-                                getResult = ((Microsoft.PointOfService.PosCommon)device).RetrieveStatistics(arg.ToArray());
+                                getResult = device.RetrieveStatistics(arg.ToArray());
                                 break;
                         }
                     });
@@ -2199,7 +2197,7 @@ namespace TorteRo.ImageScanner
                             // An empty list is passed on as an empty array instead of a
                             // category-wide update.
                             case 0:
-                                ((Microsoft.PointOfService.PosCommon)device).UpdateStatistics(arg.ToArray());
+                                device.UpdateStatistics(arg.ToArray());
                                 break;
                             case 1:
                                 Microsoft.PointOfService.Statistic statistic = arg[0];
@@ -2208,21 +2206,21 @@ namespace TorteRo.ImageScanner
                                 switch (statistic.Name)
                                 {
                                     case "":/*POS_S_CATEGORY_POS*/
-                                        ((Microsoft.PointOfService.PosCommon)device).UpdateStatistics(Microsoft.PointOfService.StatisticCategories.All, statistic.Value);
+                                        device.UpdateStatistics(Microsoft.PointOfService.StatisticCategories.All, statistic.Value);
                                         break;
                                     case "M_":/*POS_S_CATEGORY_DEVICE_MANUFACTURER*/
-                                        ((Microsoft.PointOfService.PosCommon)device).UpdateStatistics(Microsoft.PointOfService.StatisticCategories.Manufacturer, statistic.Value);
+                                        device.UpdateStatistics(Microsoft.PointOfService.StatisticCategories.Manufacturer, statistic.Value);
                                         break;
                                     case "U_":/*POS_S_CATEGORY_DEVICE_UNIFIED_POS*/
-                                        ((Microsoft.PointOfService.PosCommon)device).UpdateStatistics(Microsoft.PointOfService.StatisticCategories.Upos, statistic.Value);
+                                        device.UpdateStatistics(Microsoft.PointOfService.StatisticCategories.Upos, statistic.Value);
                                         break;
                                     default:
-                                        ((Microsoft.PointOfService.PosCommon)device).UpdateStatistic(statistic.Name, statistic.Value);
+                                        device.UpdateStatistic(statistic.Name, statistic.Value);
                                         break;
                                 }
                                 break;
                             default:
-                                ((Microsoft.PointOfService.PosCommon)device).UpdateStatistics(arg.ToArray());
+                                device.UpdateStatistics(arg.ToArray());
                                 break;
                         }
                     });
@@ -2261,7 +2259,7 @@ namespace TorteRo.ImageScanner
                                 // The name is recorded before the device call, so the file is
                                 // still cleaned up later if the compare throws.
                                 sessionContext.TempFileNamesForDeleteWhenCloseDevice.Add(tempFileName);
-                                result = (UnifiedPOS.ImageScanner.V1_4.CompareFirmwareResult)Convert[((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).CompareFirmwareVersion(tempFileName)];
+                                result = (UnifiedPOS.ImageScanner.V1_4.CompareFirmwareResult)Convert[ConcretizationDevice(sessionContext.Device).CompareFirmwareVersion(tempFileName)];
                             });
                     });
                 // result stays Unknown when the helper never runs the callback.
@@ -2298,7 +2296,7 @@ namespace TorteRo.ImageScanner
                             delegate()
                             {
                                 sessionContext.TempFileNamesForDeleteWhenCloseDevice.Add(tempFileName);
-                                ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(sessionContext.Device)).UpdateFirmware(tempFileName);
+                                ConcretizationDevice(sessionContext.Device).UpdateFirmware(tempFileName);
                             });
                     });
             }
