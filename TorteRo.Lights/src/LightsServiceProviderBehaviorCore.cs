@@ -61,7 +61,7 @@ namespace TorteRo.Lights
         {
             try
             {
-                int maleProperty = 0;
+                int propertyValue = 0;
 
                 ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 // Every device access goes through the session's worker thread, so the device is
@@ -69,10 +69,10 @@ namespace TorteRo.Lights
                 // local.
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() => 
                 { 
-                    maleProperty = (int)(this.ConcretizationDevice(sessionContext.Device).CapAlarm);
+                    propertyValue = (int)(this.ConcretizationDevice(sessionContext.Device).CapAlarm);
                 });
 
-                return maleProperty;
+                return propertyValue;
             }
             catch (PosControlException ex)
             {
@@ -96,15 +96,15 @@ namespace TorteRo.Lights
         {
             try
             {
-                bool maleProperty = false;
+                bool propertyValue = false;
 
                 ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() => 
                 { 
-                    maleProperty = this.ConcretizationDevice(sessionContext.Device).CapBlink;
+                    propertyValue = this.ConcretizationDevice(sessionContext.Device).CapBlink;
                 });
 
-                return maleProperty;
+                return propertyValue;
             }
             catch (PosControlException ex)
             {
@@ -124,15 +124,15 @@ namespace TorteRo.Lights
         {
             try
             {
-                int maleProperty = 0;
+                int propertyValue = 0;
 
                 ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() => 
                 { 
-                   maleProperty = (int)(this.ConcretizationDevice(sessionContext.Device).CapColor);
+                   propertyValue = (int)(this.ConcretizationDevice(sessionContext.Device).CapColor);
                 });
 
-                return maleProperty;
+                return propertyValue;
             }
             catch (PosControlException ex)
             {
@@ -152,15 +152,15 @@ namespace TorteRo.Lights
         {
             try
             {
-                int maleProperty = 0;
+                int propertyValue = 0;
 
                 ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() => 
                 { 
-                    maleProperty = this.ConcretizationDevice(sessionContext.Device).MaxLights;
+                    propertyValue = this.ConcretizationDevice(sessionContext.Device).MaxLights;
                 });
 
-                return maleProperty;
+                return propertyValue;
             }
             catch (PosControlException ex)
             {
@@ -180,7 +180,7 @@ namespace TorteRo.Lights
         {
             try
             {
-                int maleProperty = 0;
+                int propertyValue = 0;
 
                 ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() => 
@@ -189,7 +189,7 @@ namespace TorteRo.Lights
                     // devices get an Illegal error, the same as any property they do not support.
                     if (this.ConcretizationDevice(sessionContext.Device) is ILights116)
                     {
-                        maleProperty = (int)((ILights116)this.ConcretizationDevice(sessionContext.Device)).CapPattern;
+                        propertyValue = (int)((ILights116)this.ConcretizationDevice(sessionContext.Device)).CapPattern;
                     }
                     else
                     {
@@ -199,7 +199,7 @@ namespace TorteRo.Lights
                     }
                 });
 
-                return maleProperty;
+                return propertyValue;
             }
             catch (PosControlException ex)
             {
@@ -219,17 +219,17 @@ namespace TorteRo.Lights
         {
             try
             {
-                UnifiedPOS.Lights.V1_4.PowerReporting maleProperty = UnifiedPOS.Lights.V1_4.PowerReporting.None;
+                UnifiedPOS.Lights.V1_4.PowerReporting propertyValue = UnifiedPOS.Lights.V1_4.PowerReporting.None;
 
                 ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() => 
                 { 
                     // The device's enum is translated through Convert. A value without a table
                     // entry throws KeyNotFoundException.
-                    maleProperty = (UnifiedPOS.Lights.V1_4.PowerReporting)LightsServiceProviderBehaviorCore.Convert[this.ConcretizationDevice(sessionContext.Device).CapPowerReporting];
+                    propertyValue = (UnifiedPOS.Lights.V1_4.PowerReporting)LightsServiceProviderBehaviorCore.Convert[this.ConcretizationDevice(sessionContext.Device).CapPowerReporting];
                 });
 
-                return maleProperty;
+                return propertyValue;
             }
             catch (PosControlException ex)
             {
@@ -249,15 +249,15 @@ namespace TorteRo.Lights
         {
             try
             {
-                bool maleProperty = false;
+                bool propertyValue = false;
 
                 ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() => 
                 { 
-                    maleProperty = this.ConcretizationDevice(sessionContext.Device).CapStatisticsReporting;
+                    propertyValue = this.ConcretizationDevice(sessionContext.Device).CapStatisticsReporting;
                 });
 
-                return maleProperty;
+                return propertyValue;
             }
             catch (PosControlException ex)
             {
@@ -277,15 +277,15 @@ namespace TorteRo.Lights
         {
             try
             {
-                bool maleProperty = false;
+                bool propertyValue = false;
 
                 ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() => 
                 { 
-                    maleProperty = this.ConcretizationDevice(sessionContext.Device).CapUpdateStatistics;
+                    propertyValue = this.ConcretizationDevice(sessionContext.Device).CapUpdateStatistics;
                 });
 
-                return maleProperty;
+                return propertyValue;
             }
             catch (PosControlException ex)
             {
@@ -305,15 +305,15 @@ namespace TorteRo.Lights
         {
             try
             {
-                string maleProperty = null;
+                string propertyValue = null;
 
                 ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() => 
                 { 
-                    maleProperty = this.ConcretizationDevice(sessionContext.Device).CheckHealthText;
+                    propertyValue = this.ConcretizationDevice(sessionContext.Device).CheckHealthText;
                 });
 
-                return maleProperty;
+                return propertyValue;
             }
             catch (PosControlException ex)
             {
@@ -333,15 +333,15 @@ namespace TorteRo.Lights
         {
             try
             {
-                bool maleProperty = false;
+                bool propertyValue = false;
 
                 ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() => 
                 { 
-                    maleProperty = this.ConcretizationDevice(sessionContext.Device).Claimed;
+                    propertyValue = this.ConcretizationDevice(sessionContext.Device).Claimed;
                 });
 
-                return maleProperty;
+                return propertyValue;
             }
             catch (PosControlException ex)
             {
@@ -361,15 +361,15 @@ namespace TorteRo.Lights
         {
             try
             {
-                bool maleProperty = false;
+                bool propertyValue = false;
 
                 ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() => 
                 { 
-                    maleProperty = this.ConcretizationDevice(sessionContext.Device).DeviceEnabled;
+                    propertyValue = this.ConcretizationDevice(sessionContext.Device).DeviceEnabled;
                 });
 
-                return maleProperty;
+                return propertyValue;
             }
             catch (PosControlException ex)
             {
@@ -413,15 +413,15 @@ namespace TorteRo.Lights
         {
             try
             {
-                bool maleProperty = false;
+                bool propertyValue = false;
 
                 ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() => 
                 { 
-                    maleProperty = this.ConcretizationDevice(sessionContext.Device).FreezeEvents;
+                    propertyValue = this.ConcretizationDevice(sessionContext.Device).FreezeEvents;
                 });
 
-                return maleProperty;
+                return propertyValue;
             }
             catch (PosControlException ex)
             {
@@ -465,15 +465,15 @@ namespace TorteRo.Lights
         {
             try
             {
-                UnifiedPOS.Lights.V1_4.PowerNotification maleProperty = UnifiedPOS.Lights.V1_4.PowerNotification.Disabled;
+                UnifiedPOS.Lights.V1_4.PowerNotification propertyValue = UnifiedPOS.Lights.V1_4.PowerNotification.Disabled;
 
                 ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() => 
                 { 
-                    maleProperty = (UnifiedPOS.Lights.V1_4.PowerNotification)LightsServiceProviderBehaviorCore.Convert[this.ConcretizationDevice(sessionContext.Device).PowerNotify];
+                    propertyValue = (UnifiedPOS.Lights.V1_4.PowerNotification)LightsServiceProviderBehaviorCore.Convert[this.ConcretizationDevice(sessionContext.Device).PowerNotify];
                 });
 
-                return maleProperty;
+                return propertyValue;
             }
             catch (PosControlException ex)
             {
@@ -519,15 +519,15 @@ namespace TorteRo.Lights
         {
             try
             {
-                UnifiedPOS.Lights.V1_4.PowerState maleProperty = UnifiedPOS.Lights.V1_4.PowerState.Unknown;
+                UnifiedPOS.Lights.V1_4.PowerState propertyValue = UnifiedPOS.Lights.V1_4.PowerState.Unknown;
 
                 ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() => 
                 { 
-                   maleProperty = (UnifiedPOS.Lights.V1_4.PowerState)LightsServiceProviderBehaviorCore.Convert[this.ConcretizationDevice(sessionContext.Device).PowerState];
+                   propertyValue = (UnifiedPOS.Lights.V1_4.PowerState)LightsServiceProviderBehaviorCore.Convert[this.ConcretizationDevice(sessionContext.Device).PowerState];
                 });
 
-                return maleProperty;
+                return propertyValue;
             }
             catch (PosControlException ex)
             {
@@ -547,15 +547,15 @@ namespace TorteRo.Lights
         {
             try
             {
-                UnifiedPOS.Lights.V1_4.ControlState maleProperty = UnifiedPOS.Lights.V1_4.ControlState.Closed;
+                UnifiedPOS.Lights.V1_4.ControlState propertyValue = UnifiedPOS.Lights.V1_4.ControlState.Closed;
 
                 ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() => 
                 { 
-                    maleProperty = (UnifiedPOS.Lights.V1_4.ControlState)LightsServiceProviderBehaviorCore.Convert[this.ConcretizationDevice(sessionContext.Device).State];
+                    propertyValue = (UnifiedPOS.Lights.V1_4.ControlState)LightsServiceProviderBehaviorCore.Convert[this.ConcretizationDevice(sessionContext.Device).State];
                 });
 
-                return maleProperty;
+                return propertyValue;
             }
             catch (PosControlException ex)
             {
@@ -575,15 +575,15 @@ namespace TorteRo.Lights
         {
             try
             {
-                bool maleProperty = false;
+                bool propertyValue = false;
 
                 ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() => 
                 { 
-                    maleProperty = this.ConcretizationDevice(sessionContext.Device).CapCompareFirmwareVersion;
+                    propertyValue = this.ConcretizationDevice(sessionContext.Device).CapCompareFirmwareVersion;
                 });
 
-                return maleProperty;
+                return propertyValue;
             }
             catch (PosControlException ex)
             {
@@ -603,15 +603,15 @@ namespace TorteRo.Lights
         {
             try
             {
-                bool maleProperty = false;
+                bool propertyValue = false;
 
                 ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() => 
                 { 
-                    maleProperty = this.ConcretizationDevice(sessionContext.Device).CapUpdateFirmware;
+                    propertyValue = this.ConcretizationDevice(sessionContext.Device).CapUpdateFirmware;
                 });
 
-                return maleProperty;
+                return propertyValue;
             }
             catch (PosControlException ex)
             {
@@ -646,15 +646,15 @@ namespace TorteRo.Lights
         {
             try
             {
-                string maleProperty = null;
+                string propertyValue = null;
 
                 ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() => 
                 { 
-                    maleProperty = this.ConcretizationDevice(sessionContext.Device).ServiceObjectDescription;
+                    propertyValue = this.ConcretizationDevice(sessionContext.Device).ServiceObjectDescription;
                 });
 
-                return maleProperty;
+                return propertyValue;
             }
             catch (PosControlException ex)
             {
@@ -708,15 +708,15 @@ namespace TorteRo.Lights
         {
             try
             {
-                string maleProperty = null;
+                string propertyValue = null;
 
                 ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() => 
                 { 
-                    maleProperty = this.ConcretizationDevice(sessionContext.Device).DeviceDescription;
+                    propertyValue = this.ConcretizationDevice(sessionContext.Device).DeviceDescription;
                 });
 
-                return maleProperty;
+                return propertyValue;
             }
             catch (PosControlException ex)
             {
@@ -736,15 +736,15 @@ namespace TorteRo.Lights
         {
             try
             {
-                string maleProperty = null;
+                string propertyValue = null;
 
                 ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() => 
                 { 
-                    maleProperty = this.ConcretizationDevice(sessionContext.Device).DeviceName;
+                    propertyValue = this.ConcretizationDevice(sessionContext.Device).DeviceName;
                 });
 
-                return maleProperty;
+                return propertyValue;
             }
             catch (PosControlException ex)
             {
@@ -1234,11 +1234,11 @@ namespace TorteRo.Lights
                 { 
                     // A null Obj passes the cast as null. What happens next depends on the base
                     // converter.
-                    string strObj = (string)Obj;
+                    string artsBinaryObj = (string)Obj;
                     // Decoding depends on whether the device is a legacy service object and on the
                     // session's code page, both set when the session was configured.
-                    string str = base.ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, strObj);
-                    directIOData = this.ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, str);
+                    string deviceObj = base.ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, artsBinaryObj);
+                    directIOData = this.ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, deviceObj);
                 });
 
                 // The reply is built outside the worker thread from the data the lambda captured.
@@ -1469,22 +1469,22 @@ namespace TorteRo.Lights
                 {
                     Microsoft.PointOfService.Lights concretizationDevice = this.ConcretizationDevice(sessionContext.Device);
 
-                    List<Microsoft.PointOfService.Statistic> statisticNameList = new List<Microsoft.PointOfService.Statistic>();
+                    List<Microsoft.PointOfService.Statistic> statisticList = new List<Microsoft.PointOfService.Statistic>();
 
                     foreach (var statistic in StatisticsBuffer)
                     {
-                        statisticNameList.Add(new Microsoft.PointOfService.Statistic(statistic.Name, statistic.Value));
+                        statisticList.Add(new Microsoft.PointOfService.Statistic(statistic.Name, statistic.Value));
                     }
 
-                    switch (statisticNameList.Count)
+                    switch (statisticList.Count)
                     {
                         // An empty buffer passes an empty array. Unlike reset and retrieve, this
                         // does not call an overload that covers every statistic.
                         case 0:
-                            concretizationDevice.UpdateStatistics(statisticNameList.ToArray());
+                            concretizationDevice.UpdateStatistics(statisticList.ToArray());
                             break;
                         case 1:
-                            Microsoft.PointOfService.Statistic statistic1 = statisticNameList[0];
+                            Microsoft.PointOfService.Statistic statistic1 = statisticList[0];
                             switch (statistic1.Name)
                             {
                                 case "":
@@ -1508,7 +1508,7 @@ namespace TorteRo.Lights
 
                             break;
                         default:
-                            concretizationDevice.UpdateStatistics(statisticNameList.ToArray());
+                            concretizationDevice.UpdateStatistics(statisticList.ToArray());
                             break;
                     }
                 });
@@ -1724,15 +1724,15 @@ namespace TorteRo.Lights
                                 retry = false;
                                 // The device passes a string object, which is converted to the
                                 // wire's binary form before being sent to the consumer.
-                                string strObj = (string)e.Object;
-                                string str = base.ConvertStringToARTSBinary(deviceSessionContext.IsLegacySO, deviceSessionContext.CodePageConversion, strObj);
+                                string deviceObj = (string)e.Object;
+                                string artsBinaryObj = base.ConvertStringToARTSBinary(deviceSessionContext.IsLegacySO, deviceSessionContext.CodePageConversion, deviceObj);
                                 UnifiedPOS.LightsEvents.V1_4.DirectIOData duposDirectIOData = consumerEventPort.DirectIOEvent(deviceSessionContext.ConsumerID,
                                                                                                  deviceSessionContext.Device.ToString() as string,
                                                                                                  e.EventId,
                                                                                                  e.TimeStamp,
                                                                                                  e.EventNumber,
                                                                                                  e.Data,
-                                                                                                 str);
+                                                                                                 artsBinaryObj);
                                 // The consumer's reply is written back into the event args. This
                                 // is how a DirectIO event returns data to the device.
                                 e.Data = duposDirectIOData.Data;
