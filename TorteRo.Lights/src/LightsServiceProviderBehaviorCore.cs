@@ -885,7 +885,7 @@ namespace TorteRo.Lights
                 {
                     if (managedEndpoint.Address.Equals(OperationContext.Current.Channel.LocalAddress))
                     {
-                        ConfigDeviceBehavior configDeviceBehavior = managedEndpoint.Behaviors.Find<ConfigDeviceBehavior>() as ConfigDeviceBehavior;
+                        ConfigDeviceBehavior configDeviceBehavior = managedEndpoint.Behaviors.Find<ConfigDeviceBehavior>();
                         if (configDeviceBehavior != null)
                         {
                             sessionContext.DeviceName = configDeviceBehavior.deviceName;
@@ -939,21 +939,21 @@ namespace TorteRo.Lights
                         // The device event handlers are attached before Open, so that events
                         // raised while the device opens still reach the session.
                         sessionContext.Device = posExplorer.CreateInstance(lightsInfo);
-                        ((Microsoft.PointOfService.PosCommon)sessionContext.Device).DirectIOEvent += new Microsoft.PointOfService.DirectIOEventHandler(sessionContext.DeviceDirectIOEventHandler);
-                        ((Microsoft.PointOfService.PosCommon)sessionContext.Device).StatusUpdateEvent += new Microsoft.PointOfService.StatusUpdateEventHandler(sessionContext.DeviceStatusUpdateEventHandler);
+                        sessionContext.Device.DirectIOEvent += new Microsoft.PointOfService.DirectIOEventHandler(sessionContext.DeviceDirectIOEventHandler);
+                        sessionContext.Device.StatusUpdateEvent += new Microsoft.PointOfService.StatusUpdateEventHandler(sessionContext.DeviceStatusUpdateEventHandler);
 
                         try
                         {
-                            ((Microsoft.PointOfService.PosCommon)this.ConcretizationDevice(sessionContext.Device)).Open();
+                            this.ConcretizationDevice(sessionContext.Device).Open();
                         }
                         catch
                         {
-                            ((Microsoft.PointOfService.PosCommon)sessionContext.Device).DirectIOEvent -= new Microsoft.PointOfService.DirectIOEventHandler(sessionContext.DeviceDirectIOEventHandler);
-                            ((Microsoft.PointOfService.PosCommon)sessionContext.Device).StatusUpdateEvent -= new Microsoft.PointOfService.StatusUpdateEventHandler(sessionContext.DeviceStatusUpdateEventHandler);
+                            sessionContext.Device.DirectIOEvent -= new Microsoft.PointOfService.DirectIOEventHandler(sessionContext.DeviceDirectIOEventHandler);
+                            sessionContext.Device.StatusUpdateEvent -= new Microsoft.PointOfService.StatusUpdateEventHandler(sessionContext.DeviceStatusUpdateEventHandler);
                             sessionContext.Device = null;
                             throw;
                         }
-                        ((Microsoft.PointOfService.PosCommon)this.ConcretizationDevice(sessionContext.Device)).DeviceEnabled = true;
+                        this.ConcretizationDevice(sessionContext.Device).DeviceEnabled = true;
                     }
                 });
             }
@@ -1554,7 +1554,7 @@ namespace TorteRo.Lights
 
                 // The result has already been mapped through Convert inside the lambda. If the
                 // callback never runs, Unknown is returned.
-                return (UnifiedPOS.Lights.V1_4.CompareFirmwareResult)result;
+                return result;
             }
             catch (PosControlException ex)
             {
@@ -1635,7 +1635,7 @@ namespace TorteRo.Lights
                     // at a time, and the retry loop can hold the device thread for a long time.
                     Thread consumerCallThread = new Thread(new ThreadStart(delegate()
                     {
-                        UnifiedPOS.LightsEvents.V1_4.LightsEvent consumerEventPort = this.ConcretizationConsumerEventPort(deviceSessionContext.ConsumerEventPort) as UnifiedPOS.LightsEvents.V1_4.LightsEvent;
+                        UnifiedPOS.LightsEvents.V1_4.LightsEvent consumerEventPort = this.ConcretizationConsumerEventPort(deviceSessionContext.ConsumerEventPort);
                         bool retry = false;
                         do
                         {
@@ -1677,7 +1677,7 @@ namespace TorteRo.Lights
                 {
                     // The stored args are what PollForUPOSEvent turns into a LightsEvent. They are
                     // overwritten by the next event whether or not this one was polled.
-                    deviceSessionContext.DeviceEventArgs = e as object;   // store UPOS Device event args
+                    deviceSessionContext.DeviceEventArgs = e;   // store UPOS Device event args
                     deviceSessionContext.DeviceEventHappened.Signal();    // notify UPOS event to polling thread or bi-direction thread
                     // The wait result is ignored. A data event continues after
                     // EventResponseTimeout even if nobody replied.
@@ -1715,7 +1715,7 @@ namespace TorteRo.Lights
                 {    // bi-direction mode, notify callback event to consumer
                     Thread consumerCallThread = new Thread(new ThreadStart(delegate()
                     {
-                        UnifiedPOS.LightsEvents.V1_4.LightsEvent consumerEventPort = this.ConcretizationConsumerEventPort(deviceSessionContext.ConsumerEventPort) as UnifiedPOS.LightsEvents.V1_4.LightsEvent;
+                        UnifiedPOS.LightsEvents.V1_4.LightsEvent consumerEventPort = this.ConcretizationConsumerEventPort(deviceSessionContext.ConsumerEventPort);
                         bool retry = false;
                         do
                         {
@@ -1727,7 +1727,7 @@ namespace TorteRo.Lights
                                 string deviceObj = (string)e.Object;
                                 string artsBinaryObj = base.ConvertStringToARTSBinary(deviceSessionContext.IsLegacySO, deviceSessionContext.CodePageConversion, deviceObj);
                                 UnifiedPOS.LightsEvents.V1_4.DirectIOData duposDirectIOData = consumerEventPort.DirectIOEvent(deviceSessionContext.ConsumerID,
-                                                                                                 deviceSessionContext.Device.ToString() as string,
+                                                                                                 deviceSessionContext.Device.ToString(),
                                                                                                  e.EventId,
                                                                                                  e.TimeStamp,
                                                                                                  e.EventNumber,
@@ -1765,7 +1765,7 @@ namespace TorteRo.Lights
                 }
                 else
                 {
-                    deviceSessionContext.DeviceEventArgs = e as object;   // store UPOS Device event args
+                    deviceSessionContext.DeviceEventArgs = e;   // store UPOS Device event args
                     deviceSessionContext.DeviceEventHappened.Signal();    // notify UPOS event to polling thread or bi-direction thread
                     // In polling mode the device sees the consumer's reply only if
                     // SetEventResponse arrived within EventResponseTimeout. After a timeout, e
@@ -1810,7 +1810,7 @@ namespace TorteRo.Lights
                 {    // bi-direction mode, notify callback event to consumer
                     Thread consumerCallThread = new Thread(new ThreadStart(delegate()
                     {
-                        UnifiedPOS.LightsEvents.V1_4.LightsEvent consumerEventPort = this.ConcretizationConsumerEventPort(deviceSessionContext.ConsumerEventPort) as UnifiedPOS.LightsEvents.V1_4.LightsEvent;
+                        UnifiedPOS.LightsEvents.V1_4.LightsEvent consumerEventPort = this.ConcretizationConsumerEventPort(deviceSessionContext.ConsumerEventPort);
                         bool retry = false;
                         do
                         {
@@ -1848,7 +1848,7 @@ namespace TorteRo.Lights
                 }
                 else
                 {
-                    deviceSessionContext.DeviceEventArgs = e as object;   // store UPOS Device event args
+                    deviceSessionContext.DeviceEventArgs = e;   // store UPOS Device event args
                     deviceSessionContext.DeviceEventHappened.Signal();    // notify UPOS event to polling thread or bi-direction thread
                     // A status or error event needs no data back. Only the timeout matters here.
                     if (deviceSessionContext.SetEventResponseCalled.Wait(deviceSessionContext.EventResponseTimeout))
@@ -1890,7 +1890,7 @@ namespace TorteRo.Lights
                 {    // bi-direction mode, notify callback event to consumer
                     Thread consumerCallThread = new Thread(new ThreadStart(delegate()
                     {
-                        UnifiedPOS.LightsEvents.V1_4.LightsEvent consumerEventPort = this.ConcretizationConsumerEventPort(deviceSessionContext.ConsumerEventPort) as UnifiedPOS.LightsEvents.V1_4.LightsEvent;
+                        UnifiedPOS.LightsEvents.V1_4.LightsEvent consumerEventPort = this.ConcretizationConsumerEventPort(deviceSessionContext.ConsumerEventPort);
                         bool retry = false;
                         do
                         {
@@ -1924,7 +1924,7 @@ namespace TorteRo.Lights
                 }
                 else
                 {
-                    deviceSessionContext.DeviceEventArgs = e as object;   // store UPOS Device event args
+                    deviceSessionContext.DeviceEventArgs = e;   // store UPOS Device event args
                     deviceSessionContext.DeviceEventHappened.Signal();    // notify UPOS event to polling thread or bi-direction thread
                     // As for data events, the wait only paces the handler. The result is not used.
                     deviceSessionContext.SetEventResponseCalled.Wait(deviceSessionContext.EventResponseTimeout);
@@ -1958,7 +1958,7 @@ namespace TorteRo.Lights
                 {    // bi-direction mode, notify callback event to consumer
                     Thread consumerCallThread = new Thread(new ThreadStart(delegate()
                     {
-                        UnifiedPOS.LightsEvents.V1_4.LightsEvent consumerEventPort = this.ConcretizationConsumerEventPort(deviceSessionContext.ConsumerEventPort) as UnifiedPOS.LightsEvents.V1_4.LightsEvent;
+                        UnifiedPOS.LightsEvents.V1_4.LightsEvent consumerEventPort = this.ConcretizationConsumerEventPort(deviceSessionContext.ConsumerEventPort);
                         bool retry = false;
                         do
                         {
@@ -1969,7 +1969,7 @@ namespace TorteRo.Lights
                             {
                                 retry = false;
                                 consumerEventPort.StatusUpdateEvent(deviceSessionContext.ConsumerID,
-                                                                    deviceSessionContext.Device.ToString() as string,
+                                                                    deviceSessionContext.Device.ToString(),
                                                                     e.EventId,
                                                                     e.TimeStamp,
                                                                     e.Status);
@@ -2001,7 +2001,7 @@ namespace TorteRo.Lights
                 }
                 else
                 {
-                    deviceSessionContext.DeviceEventArgs = e as object;   // store UPOS Device event args
+                    deviceSessionContext.DeviceEventArgs = e;   // store UPOS Device event args
                     deviceSessionContext.DeviceEventHappened.Signal();    // notify UPOS event to polling thread or bi-direction thread
                     // A status reply from SetEventResponse carries no data, so a timeout has the
                     // same outcome as a reply.
@@ -2178,7 +2178,7 @@ namespace TorteRo.Lights
                     }
                     // The reply data is stored before the signal below, so the waiting DirectIO
                     // handler reads it only after it is in place.
-                    sessionContext.DeviceEventResponse = Response.DirectIOEventResponse.DirectIOData as object;   // store UPOS Device event response
+                    sessionContext.DeviceEventResponse = Response.DirectIOEventResponse.DirectIOData;   // store UPOS Device event response
                 }
                 else if (Response.StatusUpdateEventResponse != null)
                 {
