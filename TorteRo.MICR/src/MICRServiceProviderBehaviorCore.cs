@@ -1505,9 +1505,9 @@ namespace TorteRo.MICR
                 var sessionContext = GetSessionContext(ConsumerID);
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    var legacyWrapperObj = (string)Obj;
-                    var artsObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion,legacyWrapperObj);
-                    ret = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, artsObj);
+                    var artsBinaryObj = (string)Obj;
+                    var deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion,artsBinaryObj);
+                    ret = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, deviceObj);
                 });
                 // The result is built after the worker thread returns, from the value captured in
                 // ret.
@@ -1709,18 +1709,18 @@ namespace TorteRo.MICR
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
                     var device = ConcretizationDevice(sessionContext.Device);
-                    var nameList = new List<Microsoft.PointOfService.Statistic>();
+                    var statisticList = new List<Microsoft.PointOfService.Statistic>();
                     foreach (var statistic in StatisticsBuffer)
                     {
-                        nameList.Add(new Microsoft.PointOfService.Statistic(statistic.Name, statistic.Value));
+                        statisticList.Add(new Microsoft.PointOfService.Statistic(statistic.Name, statistic.Value));
                     }
-                    switch (nameList.Count)
+                    switch (statisticList.Count)
                     {
                         case 0:
-                            device.UpdateStatistics(nameList.ToArray());
+                            device.UpdateStatistics(statisticList.ToArray());
                             break;
                         case 1:
-                            Microsoft.PointOfService.Statistic stat = nameList[0];
+                            Microsoft.PointOfService.Statistic stat = statisticList[0];
                             switch (stat.Name)
                             {
                                 case "":
@@ -1738,7 +1738,7 @@ namespace TorteRo.MICR
                             }
                             break;
                         default:
-                            device.UpdateStatistics(nameList.ToArray());
+                            device.UpdateStatistics(statisticList.ToArray());
                             break;
                     }
                 });
@@ -1871,14 +1871,14 @@ namespace TorteRo.MICR
                                 {
                                     var device = ConcretizationDevice(sessionContext.Device);
                                     var type = device.GetType();
-                                    var propertys = new UnifiedPOS.MICREvents.V1_4.ParameterList();
+                                    var parameters = new UnifiedPOS.MICREvents.V1_4.ParameterList();
                                     foreach (var s in sessionContext.EventRequestProperties)
                                     {
                                         var val = type.GetProperty(s).GetValue(device, null);
-                                        propertys.Add(s, val);
+                                        parameters.Add(s, val);
                                     }
                                     var eventResult = targetPort.DataContainedEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(),
-                                        e.EventId, e.TimeStamp, e.Status, propertys);
+                                        e.EventId, e.TimeStamp, e.Status, parameters);
                                     // The consumer's reply decides whether input properties are
                                     // cleared and whether data events are re-enabled. Both actions
                                     // run on this thread, right after the reply returns.
@@ -1970,9 +1970,9 @@ namespace TorteRo.MICR
                                 // Object is always cast to string, so a device that raises a
                                 // non-string Object makes the cast throw. Outside the retry
                                 // conditions, that exception ends delivery.
-                                var legacyWrapperObj = (string)e.Object;
-                                var artsObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, legacyWrapperObj);
-                                var ret = targetPort.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, artsObj);
+                                var deviceObj = (string)e.Object;
+                                var artsBinaryObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, deviceObj);
+                                var ret = targetPort.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, artsBinaryObj);
                                 e.Data = ret.Data;
                                 e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)ret.Obj);
                             }
