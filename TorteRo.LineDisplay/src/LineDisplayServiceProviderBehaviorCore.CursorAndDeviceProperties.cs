@@ -317,15 +317,15 @@ namespace TorteRo.LineDisplay
                     // ranges because the library type cannot be sent over the service contract.
                     Microsoft.PointOfService.RangeOfCharacters[] thisValue = ConcretizationDevice(session.Device).CustomGlyphList;
                     {
-                        foreach (Microsoft.PointOfService.RangeOfCharacters stru in thisValue)
+                        foreach (Microsoft.PointOfService.RangeOfCharacters deviceRange in thisValue)
                         {
-                            UnifiedPOS.LineDisplay.V1_4.RangeOfCharacters temp = new UnifiedPOS.LineDisplay.V1_4.RangeOfCharacters();
+                            UnifiedPOS.LineDisplay.V1_4.RangeOfCharacters contractRange = new UnifiedPOS.LineDisplay.V1_4.RangeOfCharacters();
                             // From and To are cast to int for the contract. A range from 0x41 to
                             // 0x5A arrives as From = 65 and To = 90, and the order of the ranges
                             // is kept.
-                            temp.From = (int)stru.From;
-                            temp.To = (int)stru.To;
-                            Value.Add(temp);
+                            contractRange.From = (int)deviceRange.From;
+                            contractRange.To = (int)deviceRange.To;
+                            Value.Add(contractRange);
                         }
                     }
                 });

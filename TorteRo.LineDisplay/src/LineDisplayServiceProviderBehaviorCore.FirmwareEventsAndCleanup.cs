@@ -202,12 +202,12 @@ namespace TorteRo.LineDisplay
                                 try
                                 {
                                     retryOn = false;
-                                    string temp = (string)e.Object;
+                                    string deviceObj = (string)e.Object;
                                     // The event object goes out as ARTS binary and the consumer's
                                     // reply is converted back, both with the session's legacy and
                                     // code-page settings, so the device sees a plain string again.
-                                    string tempARTSBinary = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, temp);
-                                    UnifiedPOS.LineDisplayEvents.V1_4.DirectIOData response = consumerEventPort.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, tempARTSBinary);
+                                    string artsBinaryObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, deviceObj);
+                                    UnifiedPOS.LineDisplayEvents.V1_4.DirectIOData response = consumerEventPort.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, artsBinaryObj);
 
                                     // Writing the response into e.Data and e.Object hands the
                                     // consumer's answer back to the device through the same

@@ -495,16 +495,16 @@ namespace TorteRo.LineDisplay
 					// NullReferenceException, which is not a PosControlException, so it reaches
 					// the general catch, is logged and rethrown rather than turned into a
 					// UposException fault.
-					DisplayScreenMode[] temp = ConcretizationDevice(context.Device).ScreenModeList;
-                            foreach (var item in temp)
+					DisplayScreenMode[] screenModes = ConcretizationDevice(context.Device).ScreenModeList;
+                            foreach (var item in screenModes)
                             {
                                 // Only Columns and Rows are copied for each mode, and the order of
                                 // the device's array is kept. For example, modes of 20x2 and 40x4
                                 // become two entries in that same order.
-                                UnifiedPOS.LineDisplay.V1_4.DisplayScreenMode pm = new UnifiedPOS.LineDisplay.V1_4.DisplayScreenMode();
-                                pm.Columns = item.Columns;
-                                pm.Rows = item.Rows;
-                                result.Add(pm);
+                                UnifiedPOS.LineDisplay.V1_4.DisplayScreenMode screenMode = new UnifiedPOS.LineDisplay.V1_4.DisplayScreenMode();
+                                screenMode.Columns = item.Columns;
+                                screenMode.Rows = item.Rows;
+                                result.Add(screenMode);
                             }
 				});
 				returnValue = result;

@@ -176,13 +176,13 @@ namespace TorteRo.LineDisplay
                         // いるものもあることから、尾部に0x00を付加する。
                         // (.NET Frameworkのstring型からarray of byte型への変換で
                         // 尾部0x00が削除されていると考え、尾部0x00を復元する。)
-                        byte[] tempGlyph0 = ReplaceTailByte(sessionContext.IsLegacySO,
+                        byte[] patchedGlyph = ReplaceTailByte(sessionContext.IsLegacySO,
                             sessionContext.CodePageConversion,
                             Glyph);
 
                         Microsoft.PointOfService.LineDisplay device =
                             ConcretizationDevice(sessionContext.Device);
-                        device.DefineGlyph(GlyphCode, tempGlyph0);
+                        device.DefineGlyph(GlyphCode, patchedGlyph);
                     }));
             }
             catch (PosControlException e)

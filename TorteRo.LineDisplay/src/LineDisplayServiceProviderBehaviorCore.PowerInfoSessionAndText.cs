@@ -696,17 +696,17 @@ namespace TorteRo.LineDisplay
             {
 
                 // A null EndpointAddress opens the session without an event callback channel. In
-                // that case the event handler passed to CreateSessionContext stays null.
-                UnifiedPOS.LineDisplayEvents.V1_4.LineDisplayEvent eventHandler = null;
+                // that case the event port passed to CreateSessionContext stays null.
+                UnifiedPOS.LineDisplayEvents.V1_4.LineDisplayEvent eventPort = null;
                 if (EndpointAddress != null)
                 {
                     // The channel is built from the client endpoint configuration named
                     // "LineDisplayEventPort", with its address replaced by the one the caller
                     // supplied.
-                    ChannelFactory<UnifiedPOS.LineDisplayEvents.V1_4.LineDisplayEvent> factry = new ChannelFactory<UnifiedPOS.LineDisplayEvents.V1_4.LineDisplayEvent>("LineDisplayEventPort", new EndpointAddress(EndpointAddress));
-                    eventHandler = factry.CreateChannel();
+                    ChannelFactory<UnifiedPOS.LineDisplayEvents.V1_4.LineDisplayEvent> factory = new ChannelFactory<UnifiedPOS.LineDisplayEvents.V1_4.LineDisplayEvent>("LineDisplayEventPort", new EndpointAddress(EndpointAddress));
+                    eventPort = factory.CreateChannel();
                 }
-                ISessionContext context = CreateSessionContext(ConsumerID, eventHandler);
+                ISessionContext context = CreateSessionContext(ConsumerID, eventPort);
 
                 // The session's device events are routed to this service's handlers before the
                 // session is registered. This way no event raised after AddSession is missed.
