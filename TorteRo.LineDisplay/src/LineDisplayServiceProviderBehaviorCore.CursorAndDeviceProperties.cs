@@ -22,7 +22,7 @@ namespace TorteRo.LineDisplay
                 // Every device access is marshalled onto the session's own worker thread, so all
                 // calls for one consumer reach the device from that single thread rather than from
                 // whichever WCF thread received the request.
-                session.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate
+                session.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // The window number is passed through as given. Range checks against
                     // DeviceWindows are left to the device, and any rejection comes back as a
@@ -73,7 +73,7 @@ namespace TorteRo.LineDisplay
                 // after this call returns. That only works while ExecuteOnWorkerThread has
                 // finished running the delegate by the time it returns. If it merely queued the
                 // work, callers would silently get the initial 0.
-                session.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate
+                session.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     Value = ConcretizationDevice(session.Device).CursorColumn;
                 });
@@ -106,7 +106,7 @@ namespace TorteRo.LineDisplay
             try
             {
                 Common.ISessionContext session = GetSessionContext(ConsumerID);
-                session.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate
+                session.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // No bounds check against DeviceColumns happens here. An out-of-range column
                     // is rejected by the device, not by this service.
@@ -134,7 +134,7 @@ namespace TorteRo.LineDisplay
             {
                 int Value = 0;
                 Common.ISessionContext session = GetSessionContext(ConsumerID);
-                session.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate
+                session.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     Value = ConcretizationDevice(session.Device).CursorRow;
                 });
@@ -160,7 +160,7 @@ namespace TorteRo.LineDisplay
             try
             {
                 Common.ISessionContext session = GetSessionContext(ConsumerID);
-                session.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate
+                session.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // Same as the column setter: any range check against DeviceRows is the
                     // device's, not this service's.
@@ -188,7 +188,7 @@ namespace TorteRo.LineDisplay
             {
                 int Value = 0;
                 Common.ISessionContext session = GetSessionContext(ConsumerID);
-                session.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate
+                session.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // The library exposes the cursor type as the DisplayCursors enum, and the
                     // contract carries it as an int. The cast keeps the numeric flag value as it
@@ -217,7 +217,7 @@ namespace TorteRo.LineDisplay
             try
             {
                 Common.ISessionContext session = GetSessionContext(ConsumerID);
-                session.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate
+                session.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // Casting an int to an enum never fails in C#. Any integer passes this line,
                     // so an unsupported cursor type can only be rejected by the device's own
@@ -246,7 +246,7 @@ namespace TorteRo.LineDisplay
             {
                 bool Value = false;
                 Common.ISessionContext session = GetSessionContext(ConsumerID);
-                session.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate
+                session.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // The read follows the same rule as the integer getters: Value holds the
                     // initial false until the worker call has completed.
@@ -274,7 +274,7 @@ namespace TorteRo.LineDisplay
             try
             {
                 Common.ISessionContext session = GetSessionContext(ConsumerID);
-                session.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate
+                session.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // Changes only the device's cursor update mode, and the current cursor
                     // position is left as it is.
@@ -311,7 +311,7 @@ namespace TorteRo.LineDisplay
                 // the foreach would throw and the general catch would log and rethrow it.
                 UnifiedPOS.LineDisplay.V1_4.CustomGlyphList Value = new UnifiedPOS.LineDisplay.V1_4.CustomGlyphList();
                 Common.ISessionContext session = GetSessionContext(ConsumerID);
-                session.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate
+                session.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // The device returns library ranges, which are copied one by one into contract
                     // ranges because the library type cannot be sent over the service contract.
@@ -353,7 +353,7 @@ namespace TorteRo.LineDisplay
             {
                 int Value = 0;
                 Common.ISessionContext session = GetSessionContext(ConsumerID);
-                session.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate
+                session.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     Value = ConcretizationDevice(session.Device).DeviceBrightness;
                 });
@@ -379,7 +379,7 @@ namespace TorteRo.LineDisplay
             try
             {
                 Common.ISessionContext session = GetSessionContext(ConsumerID);
-                session.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate
+                session.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // The brightness value is forwarded unchanged. Any limits on it are enforced
                     // by the device.
@@ -409,7 +409,7 @@ namespace TorteRo.LineDisplay
             {
                 int Value = 0;
                 Common.ISessionContext session = GetSessionContext(ConsumerID);
-                session.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate
+                session.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // Read on the worker thread for each call, never cached, so the value reflects
                     // the device's state at the time of the request.
@@ -439,7 +439,7 @@ namespace TorteRo.LineDisplay
             {
                 int Value = 0;
                 Common.ISessionContext session = GetSessionContext(ConsumerID);
-                session.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate
+                session.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // Returned as the raw integer the device reports, without interpretation or
                     // mapping.
@@ -469,7 +469,7 @@ namespace TorteRo.LineDisplay
             {
                 int Value = 0;
                 Common.ISessionContext session = GetSessionContext(ConsumerID);
-                session.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate
+                session.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     Value = ConcretizationDevice(session.Device).DeviceRows;
                 });
@@ -497,7 +497,7 @@ namespace TorteRo.LineDisplay
             {
                 int Value = 0;
                 Common.ISessionContext session = GetSessionContext(ConsumerID);
-                session.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate
+                session.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // The window count the device reports. Callers can use it to choose a value
                     // for SetCurrentWindow.
@@ -527,7 +527,7 @@ namespace TorteRo.LineDisplay
             {
                 int Value = 0;
                 Common.ISessionContext session = GetSessionContext(ConsumerID);
-                session.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate
+                session.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // Read together with GlyphWidth, this gives the size of a custom glyph cell as
                     // the device reports it.
@@ -557,7 +557,7 @@ namespace TorteRo.LineDisplay
             {
                 int Value = 0;
                 Common.ISessionContext session = GetSessionContext(ConsumerID);
-                session.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate
+                session.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     Value = ConcretizationDevice(session.Device).GlyphWidth;
                 });
@@ -585,7 +585,7 @@ namespace TorteRo.LineDisplay
             {
                 int Value = 0;
                 Common.ISessionContext session = GetSessionContext(ConsumerID);
-                session.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate
+                session.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // The current wait between characters, read from the device without scaling or
                     // conversion.
@@ -613,7 +613,7 @@ namespace TorteRo.LineDisplay
             try
             {
                 Common.ISessionContext session = GetSessionContext(ConsumerID);
-                session.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate
+                session.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // Forwarded unchanged, so a negative or very large wait reaches the device
                     // exactly as the client sent it.
@@ -641,7 +641,7 @@ namespace TorteRo.LineDisplay
             {
                 bool Value = false;
                 Common.ISessionContext session = GetSessionContext(ConsumerID);
-                session.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate
+                session.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // Reports whether the device maps characters to its character set; the value
                     // comes straight from the device.
@@ -669,7 +669,7 @@ namespace TorteRo.LineDisplay
             try
             {
                 Common.ISessionContext session = GetSessionContext(ConsumerID);
-                session.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate
+                session.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // Forwarded as given. The flag affects how text sent later for this consumer
                     // is mapped, not text already shown.
@@ -706,7 +706,7 @@ namespace TorteRo.LineDisplay
                 // replaces it.
                 UnifiedPOS.LineDisplay.V1_4.DisplayMarqueeFormat Value = UnifiedPOS.LineDisplay.V1_4.DisplayMarqueeFormat.Place;
                 Common.ISessionContext session = GetSessionContext(ConsumerID);
-                session.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate
+                session.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // Convert maps the library's marquee format to the contract enum, in the same
                     // way error codes are mapped. A format with no entry there fails here rather

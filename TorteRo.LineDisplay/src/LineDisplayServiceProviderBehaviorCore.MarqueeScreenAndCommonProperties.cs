@@ -84,8 +84,7 @@ namespace TorteRo.LineDisplay
 				ISessionContext context = GetSessionContext(ConsumerID);
 				context.DeviceThread.ExecuteOnWorkerThread(() =>
 				{
-					// The library value is cast to int explicitly before it is stored in result.
-					result = (int)ConcretizationDevice(context.Device).MarqueeRepeatWait;
+					result = ConcretizationDevice(context.Device).MarqueeRepeatWait;
 				});
 				returnValue = result;
 			}
@@ -227,9 +226,9 @@ namespace TorteRo.LineDisplay
 				ISessionContext context = GetSessionContext(ConsumerID);
 				context.DeviceThread.ExecuteOnWorkerThread(() =>
 				{
-					// MarqueeUnitWait is read and cast to int on the worker thread, like
+					// MarqueeUnitWait is read on the worker thread, like
 					// MarqueeRepeatWait.
-					result = (int)ConcretizationDevice(context.Device).MarqueeUnitWait;
+					result = ConcretizationDevice(context.Device).MarqueeUnitWait;
 				});
 				returnValue = result;
 			}

@@ -381,7 +381,7 @@ namespace TorteRo.LineDisplay
                         // Objは0x00(尾部)付きにする.
                         string patchedString = ReplaceTailByte(sessionContext.IsLegacySO,
                             sessionContext.CodePageConversion,
-                            (string)convertedStringBeforeParameterConversion);
+                            convertedStringBeforeParameterConversion);
                         // Obj is captured by the lambda, so this assignment replaces the caller's
                         // argument before the device sees it. The tail-byte change is applied on
                         // the worker thread, right before the call that needs it.

@@ -55,7 +55,7 @@ namespace TorteRo.LineDisplay
                     // The result is assigned inside the delegate, so returning it afterwards
                     // assumes ExecuteOnWorkerThread has finished running the delegate before it
                     // returns.
-                    retValue = (PowerNotification)Convert[((Microsoft.PointOfService.PosCommon)ConcretizationDevice(session.Device)).PowerNotify];
+                    retValue = (PowerNotification)Convert[ConcretizationDevice(session.Device).PowerNotify];
 
                 });
                 return retValue;
@@ -114,7 +114,7 @@ namespace TorteRo.LineDisplay
                 // getters.
                 session.DeviceThread.ExecuteOnWorkerThread(delegate ()
                 {
-                    ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(session.Device)).PowerNotify
+                    ConcretizationDevice(session.Device).PowerNotify
                         = (Microsoft.PointOfService.PowerNotification)Convert[PowerNotify];
                 });
             }
@@ -169,7 +169,7 @@ namespace TorteRo.LineDisplay
 
                     // PowerState is read from the device each time it is requested. It is not
                     // cached.
-                    retValue = (PowerState)Convert[((Microsoft.PointOfService.PosCommon)ConcretizationDevice(session.Device)).PowerState];
+                    retValue = (PowerState)Convert[ConcretizationDevice(session.Device).PowerState];
 
                 });
                 return retValue;
@@ -221,7 +221,7 @@ namespace TorteRo.LineDisplay
 
                     // The POS for .NET ControlState is mapped to the UnifiedPOS ControlState
                     // through the same Convert table used for error codes.
-                    retValue = (ControlState)Convert[((Microsoft.PointOfService.PosCommon)ConcretizationDevice(session.Device)).State];
+                    retValue = (ControlState)Convert[ConcretizationDevice(session.Device).State];
 
                 });
                 return retValue;
@@ -267,7 +267,7 @@ namespace TorteRo.LineDisplay
                 session.DeviceThread.ExecuteOnWorkerThread(delegate ()
                 {
 
-                    retValue = ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(session.Device)).CapCompareFirmwareVersion;
+                    retValue = ConcretizationDevice(session.Device).CapCompareFirmwareVersion;
 
                 });
                 return retValue;
@@ -314,7 +314,7 @@ namespace TorteRo.LineDisplay
                 session.DeviceThread.ExecuteOnWorkerThread(delegate ()
                 {
 
-                    retValue = ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(session.Device)).CapUpdateFirmware;
+                    retValue = ConcretizationDevice(session.Device).CapUpdateFirmware;
 
                 });
                 return retValue;
@@ -408,7 +408,7 @@ namespace TorteRo.LineDisplay
                 session.DeviceThread.ExecuteOnWorkerThread(delegate ()
                 {
 
-                    retValue = ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(session.Device)).ServiceObjectDescription;
+                    retValue = ConcretizationDevice(session.Device).ServiceObjectDescription;
 
                 });
                 return retValue;
@@ -457,7 +457,7 @@ namespace TorteRo.LineDisplay
                 session.DeviceThread.ExecuteOnWorkerThread(delegate ()
                 {
 
-                    retValue = ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(session.Device)).ServiceObjectVersion;
+                    retValue = ConcretizationDevice(session.Device).ServiceObjectVersion;
 
                 });
                 return new UposVersion() { Build = retValue.Build, Major = retValue.Major, Minor = retValue.Minor };
@@ -504,7 +504,7 @@ namespace TorteRo.LineDisplay
                 session.DeviceThread.ExecuteOnWorkerThread(delegate ()
                 {
 
-                    retValue = ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(session.Device)).DeviceDescription;
+                    retValue = ConcretizationDevice(session.Device).DeviceDescription;
 
                 });
                 return retValue;
@@ -550,7 +550,7 @@ namespace TorteRo.LineDisplay
                 session.DeviceThread.ExecuteOnWorkerThread(delegate ()
                 {
 
-                    retValue = ((Microsoft.PointOfService.PosCommon)ConcretizationDevice(session.Device)).DeviceName;
+                    retValue = ConcretizationDevice(session.Device).DeviceName;
 
                 });
                 return retValue;
@@ -629,7 +629,7 @@ namespace TorteRo.LineDisplay
                                 // like every other device access in this class. A
                                 // PosControlException from this read only means the session is
                                 // skipped; it does not fail the whole lookup.
-                                if (((Microsoft.PointOfService.PosCommon)ConcretizationDevice(session.Device)).Claimed)
+                                if (ConcretizationDevice(session.Device).Claimed)
                                     claimedConsumerID = id;
                             });
                         }
