@@ -218,7 +218,7 @@ namespace TorteRo.IndividualRecognition
             ISessionContext sessionContext;
             try
             {
-                UnifiedPOS.IndividualRecognition.V1_4.PowerReporting res = (UnifiedPOS.IndividualRecognition.V1_4.PowerReporting)0;
+                UnifiedPOS.IndividualRecognition.V1_4.PowerReporting res = UnifiedPOS.IndividualRecognition.V1_4.PowerReporting.None;
                 sessionContext = GetSessionContext(ConsumerID);
 
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
@@ -493,7 +493,7 @@ namespace TorteRo.IndividualRecognition
             ISessionContext sessionContext;
             try
             {
-                UnifiedPOS.IndividualRecognition.V1_4.PowerNotification res = (UnifiedPOS.IndividualRecognition.V1_4.PowerNotification)0;
+                UnifiedPOS.IndividualRecognition.V1_4.PowerNotification res = UnifiedPOS.IndividualRecognition.V1_4.PowerNotification.Disabled;
                 sessionContext = GetSessionContext(ConsumerID);
 
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
@@ -552,7 +552,7 @@ namespace TorteRo.IndividualRecognition
             ISessionContext sessionContext;
             try
             {
-                UnifiedPOS.IndividualRecognition.V1_4.PowerState res = (UnifiedPOS.IndividualRecognition.V1_4.PowerState)0;
+                UnifiedPOS.IndividualRecognition.V1_4.PowerState res = UnifiedPOS.IndividualRecognition.V1_4.PowerState.Unknown;
                 sessionContext = GetSessionContext(ConsumerID);
 
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
@@ -583,7 +583,7 @@ namespace TorteRo.IndividualRecognition
             ISessionContext sessionContext;
             try
             {
-                UnifiedPOS.IndividualRecognition.V1_4.ControlState res = (UnifiedPOS.IndividualRecognition.V1_4.ControlState)0;
+                UnifiedPOS.IndividualRecognition.V1_4.ControlState res = UnifiedPOS.IndividualRecognition.V1_4.ControlState.Closed;
                 sessionContext = GetSessionContext(ConsumerID);
 
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
@@ -1408,8 +1408,8 @@ namespace TorteRo.IndividualRecognition
                         // Obj must be a string or null. Anything else fails the cast. The text is
                         // converted to the device's form according to the session's legacy and
                         // code-page settings.
-                        string str = (string)Obj;
-                        string deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                        string artsBinaryObj = (string)Obj;
+                        string deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, artsBinaryObj);
 
                         res = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, deviceObj);
                     });
@@ -1639,22 +1639,22 @@ namespace TorteRo.IndividualRecognition
                                 device.UpdateStatistics(statsList.ToArray());
                                 break;
                             case 1:
-                                Microsoft.PointOfService.Statistic _statistics = statsList[0];
+                                Microsoft.PointOfService.Statistic statistic = statsList[0];
                                 // A single entry uses the same category selectors as reset and
                                 // retrieve, with its Value applied to the whole category.
-                                switch (_statistics.Name)
+                                switch (statistic.Name)
                                 {
                                     case "":
-                                        device.UpdateStatistics(StatisticCategories.All, _statistics.Value);
+                                        device.UpdateStatistics(StatisticCategories.All, statistic.Value);
                                         break;
                                     case "M_":
-                                        device.UpdateStatistics(StatisticCategories.Manufacturer, _statistics.Value);
+                                        device.UpdateStatistics(StatisticCategories.Manufacturer, statistic.Value);
                                         break;
                                     case "U_":
-                                        device.UpdateStatistics(StatisticCategories.Upos, _statistics.Value);
+                                        device.UpdateStatistics(StatisticCategories.Upos, statistic.Value);
                                         break;
                                     default:
-                                        device.UpdateStatistic(_statistics.Name, _statistics.Value);
+                                        device.UpdateStatistic(statistic.Name, statistic.Value);
                                         break;
                                 }
                                 break;
@@ -1952,8 +1952,8 @@ namespace TorteRo.IndividualRecognition
                                 try
                                 {
                                     tryAgain = false;
-                                    string str = (string)e.Object;
-                                    string deviceObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                                    string deviceObj = (string)e.Object;
+                                    string artsBinaryObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, deviceObj);
 
                                     UnifiedPOS.IndividualRecognitionEvents.V1_4.DirectIOData res =
                                         eventPort.DirectIOEvent(
@@ -1963,7 +1963,7 @@ namespace TorteRo.IndividualRecognition
                                             e.TimeStamp,
                                             e.EventNumber,
                                             e.Data,
-                                            deviceObj);
+                                            artsBinaryObj);
 
                                     // The client's DirectIO result is written back into the event
                                     // args. The device sees the reply once this handler returns.
@@ -2700,80 +2700,80 @@ namespace TorteRo.IndividualRecognition
         /// </summary>
         protected static Dictionary<System.Enum, System.Enum> Convert = new Dictionary<System.Enum, System.Enum>()
         {
-            { (Microsoft.PointOfService.PowerReporting)(2), (UnifiedPOS.IndividualRecognition.V1_4.PowerReporting)(2) },
-            { (Microsoft.PointOfService.PowerReporting)(0), (UnifiedPOS.IndividualRecognition.V1_4.PowerReporting)(0) },
-            { (Microsoft.PointOfService.PowerReporting)(1), (UnifiedPOS.IndividualRecognition.V1_4.PowerReporting)(1) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.PowerReporting)(2), (Microsoft.PointOfService.PowerReporting)(2) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.PowerReporting)(0), (Microsoft.PointOfService.PowerReporting)(0) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.PowerReporting)(1), (Microsoft.PointOfService.PowerReporting)(1) },
-            { (Microsoft.PointOfService.PowerNotification)(0), (UnifiedPOS.IndividualRecognition.V1_4.PowerNotification)(0) },
-            { (Microsoft.PointOfService.PowerNotification)(1), (UnifiedPOS.IndividualRecognition.V1_4.PowerNotification)(1) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.PowerNotification)(0), (Microsoft.PointOfService.PowerNotification)(0) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.PowerNotification)(1), (Microsoft.PointOfService.PowerNotification)(1) },
-            { (Microsoft.PointOfService.PowerState)(2002), (UnifiedPOS.IndividualRecognition.V1_4.PowerState)(2) },
-            { (Microsoft.PointOfService.PowerState)(2003), (UnifiedPOS.IndividualRecognition.V1_4.PowerState)(3) },
-            { (Microsoft.PointOfService.PowerState)(2004), (UnifiedPOS.IndividualRecognition.V1_4.PowerState)(4) },
-            { (Microsoft.PointOfService.PowerState)(2001), (UnifiedPOS.IndividualRecognition.V1_4.PowerState)(1) },
-            { (Microsoft.PointOfService.PowerState)(2000), (UnifiedPOS.IndividualRecognition.V1_4.PowerState)(0) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.PowerState)(2), (Microsoft.PointOfService.PowerState)(2002) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.PowerState)(3), (Microsoft.PointOfService.PowerState)(2003) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.PowerState)(4), (Microsoft.PointOfService.PowerState)(2004) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.PowerState)(1), (Microsoft.PointOfService.PowerState)(2001) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.PowerState)(0), (Microsoft.PointOfService.PowerState)(2000) },
-            { (Microsoft.PointOfService.ControlState)(3), (UnifiedPOS.IndividualRecognition.V1_4.ControlState)(2) },
-            { (Microsoft.PointOfService.ControlState)(1), (UnifiedPOS.IndividualRecognition.V1_4.ControlState)(0) },
-            { (Microsoft.PointOfService.ControlState)(4), (UnifiedPOS.IndividualRecognition.V1_4.ControlState)(3) },
-            { (Microsoft.PointOfService.ControlState)(2), (UnifiedPOS.IndividualRecognition.V1_4.ControlState)(1) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.ControlState)(2), (Microsoft.PointOfService.ControlState)(3) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.ControlState)(0), (Microsoft.PointOfService.ControlState)(1) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.ControlState)(3), (Microsoft.PointOfService.ControlState)(4) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.ControlState)(1), (Microsoft.PointOfService.ControlState)(2) },
-            { (Microsoft.PointOfService.HealthCheckLevel)(2), (UnifiedPOS.IndividualRecognition.V1_4.HealthCheckLevel)(1) },
-            { (Microsoft.PointOfService.HealthCheckLevel)(3), (UnifiedPOS.IndividualRecognition.V1_4.HealthCheckLevel)(2) },
-            { (Microsoft.PointOfService.HealthCheckLevel)(1), (UnifiedPOS.IndividualRecognition.V1_4.HealthCheckLevel)(0) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.HealthCheckLevel)(1), (Microsoft.PointOfService.HealthCheckLevel)(2) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.HealthCheckLevel)(2), (Microsoft.PointOfService.HealthCheckLevel)(3) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.HealthCheckLevel)(0), (Microsoft.PointOfService.HealthCheckLevel)(1) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(4), (UnifiedPOS.IndividualRecognition.V1_4.CompareFirmwareResult)(3) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(3), (UnifiedPOS.IndividualRecognition.V1_4.CompareFirmwareResult)(2) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(1), (UnifiedPOS.IndividualRecognition.V1_4.CompareFirmwareResult)(0) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(2), (UnifiedPOS.IndividualRecognition.V1_4.CompareFirmwareResult)(1) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(5), (UnifiedPOS.IndividualRecognition.V1_4.CompareFirmwareResult)(4) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.CompareFirmwareResult)(3), (Microsoft.PointOfService.CompareFirmwareResult)(4) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.CompareFirmwareResult)(2), (Microsoft.PointOfService.CompareFirmwareResult)(3) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.CompareFirmwareResult)(0), (Microsoft.PointOfService.CompareFirmwareResult)(1) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.CompareFirmwareResult)(1), (Microsoft.PointOfService.CompareFirmwareResult)(2) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.CompareFirmwareResult)(4), (Microsoft.PointOfService.CompareFirmwareResult)(5) },
-            { (Microsoft.PointOfService.ErrorCode)(113), (UnifiedPOS.IndividualRecognition.V1_4.ErrorCode)(12) },
-            { (Microsoft.PointOfService.ErrorCode)(102), (UnifiedPOS.IndividualRecognition.V1_4.ErrorCode)(1) },
-            { (Microsoft.PointOfService.ErrorCode)(101), (UnifiedPOS.IndividualRecognition.V1_4.ErrorCode)(0) },
-            { (Microsoft.PointOfService.ErrorCode)(115), (UnifiedPOS.IndividualRecognition.V1_4.ErrorCode)(14) },
-            { (Microsoft.PointOfService.ErrorCode)(105), (UnifiedPOS.IndividualRecognition.V1_4.ErrorCode)(4) },
-            { (Microsoft.PointOfService.ErrorCode)(110), (UnifiedPOS.IndividualRecognition.V1_4.ErrorCode)(9) },
-            { (Microsoft.PointOfService.ErrorCode)(114), (UnifiedPOS.IndividualRecognition.V1_4.ErrorCode)(13) },
-            { (Microsoft.PointOfService.ErrorCode)(111), (UnifiedPOS.IndividualRecognition.V1_4.ErrorCode)(10) },
-            { (Microsoft.PointOfService.ErrorCode)(106), (UnifiedPOS.IndividualRecognition.V1_4.ErrorCode)(5) },
-            { (Microsoft.PointOfService.ErrorCode)(109), (UnifiedPOS.IndividualRecognition.V1_4.ErrorCode)(8) },
-            { (Microsoft.PointOfService.ErrorCode)(107), (UnifiedPOS.IndividualRecognition.V1_4.ErrorCode)(6) },
-            { (Microsoft.PointOfService.ErrorCode)(104), (UnifiedPOS.IndividualRecognition.V1_4.ErrorCode)(3) },
-            { (Microsoft.PointOfService.ErrorCode)(103), (UnifiedPOS.IndividualRecognition.V1_4.ErrorCode)(2) },
-            { (Microsoft.PointOfService.ErrorCode)(108), (UnifiedPOS.IndividualRecognition.V1_4.ErrorCode)(7) },
-            { (Microsoft.PointOfService.ErrorCode)(112), (UnifiedPOS.IndividualRecognition.V1_4.ErrorCode)(11) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.ErrorCode)(12), (Microsoft.PointOfService.ErrorCode)(113) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.ErrorCode)(1), (Microsoft.PointOfService.ErrorCode)(102) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.ErrorCode)(0), (Microsoft.PointOfService.ErrorCode)(101) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.ErrorCode)(14), (Microsoft.PointOfService.ErrorCode)(115) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.ErrorCode)(4), (Microsoft.PointOfService.ErrorCode)(105) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.ErrorCode)(9), (Microsoft.PointOfService.ErrorCode)(110) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.ErrorCode)(13), (Microsoft.PointOfService.ErrorCode)(114) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.ErrorCode)(10), (Microsoft.PointOfService.ErrorCode)(111) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.ErrorCode)(5), (Microsoft.PointOfService.ErrorCode)(106) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.ErrorCode)(8), (Microsoft.PointOfService.ErrorCode)(109) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.ErrorCode)(6), (Microsoft.PointOfService.ErrorCode)(107) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.ErrorCode)(3), (Microsoft.PointOfService.ErrorCode)(104) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.ErrorCode)(2), (Microsoft.PointOfService.ErrorCode)(103) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.ErrorCode)(7), (Microsoft.PointOfService.ErrorCode)(108) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.ErrorCode)(11), (Microsoft.PointOfService.ErrorCode)(112) },
+            { Microsoft.PointOfService.PowerReporting.Advanced, UnifiedPOS.IndividualRecognition.V1_4.PowerReporting.Advanced },
+            { Microsoft.PointOfService.PowerReporting.None, UnifiedPOS.IndividualRecognition.V1_4.PowerReporting.None },
+            { Microsoft.PointOfService.PowerReporting.Standard, UnifiedPOS.IndividualRecognition.V1_4.PowerReporting.Standard },
+            { UnifiedPOS.IndividualRecognition.V1_4.PowerReporting.Advanced, Microsoft.PointOfService.PowerReporting.Advanced },
+            { UnifiedPOS.IndividualRecognition.V1_4.PowerReporting.None, Microsoft.PointOfService.PowerReporting.None },
+            { UnifiedPOS.IndividualRecognition.V1_4.PowerReporting.Standard, Microsoft.PointOfService.PowerReporting.Standard },
+            { Microsoft.PointOfService.PowerNotification.Disabled, UnifiedPOS.IndividualRecognition.V1_4.PowerNotification.Disabled },
+            { Microsoft.PointOfService.PowerNotification.Enabled, UnifiedPOS.IndividualRecognition.V1_4.PowerNotification.Enabled },
+            { UnifiedPOS.IndividualRecognition.V1_4.PowerNotification.Disabled, Microsoft.PointOfService.PowerNotification.Disabled },
+            { UnifiedPOS.IndividualRecognition.V1_4.PowerNotification.Enabled, Microsoft.PointOfService.PowerNotification.Enabled },
+            { Microsoft.PointOfService.PowerState.Off, UnifiedPOS.IndividualRecognition.V1_4.PowerState.Off },
+            { Microsoft.PointOfService.PowerState.Offline, UnifiedPOS.IndividualRecognition.V1_4.PowerState.Offline },
+            { Microsoft.PointOfService.PowerState.OffOffline, UnifiedPOS.IndividualRecognition.V1_4.PowerState.OffOffline },
+            { Microsoft.PointOfService.PowerState.Online, UnifiedPOS.IndividualRecognition.V1_4.PowerState.Online },
+            { Microsoft.PointOfService.PowerState.Unknown, UnifiedPOS.IndividualRecognition.V1_4.PowerState.Unknown },
+            { UnifiedPOS.IndividualRecognition.V1_4.PowerState.Off, Microsoft.PointOfService.PowerState.Off },
+            { UnifiedPOS.IndividualRecognition.V1_4.PowerState.Offline, Microsoft.PointOfService.PowerState.Offline },
+            { UnifiedPOS.IndividualRecognition.V1_4.PowerState.OffOffline, Microsoft.PointOfService.PowerState.OffOffline },
+            { UnifiedPOS.IndividualRecognition.V1_4.PowerState.Online, Microsoft.PointOfService.PowerState.Online },
+            { UnifiedPOS.IndividualRecognition.V1_4.PowerState.Unknown, Microsoft.PointOfService.PowerState.Unknown },
+            { Microsoft.PointOfService.ControlState.Busy, UnifiedPOS.IndividualRecognition.V1_4.ControlState.Busy },
+            { Microsoft.PointOfService.ControlState.Closed, UnifiedPOS.IndividualRecognition.V1_4.ControlState.Closed },
+            { Microsoft.PointOfService.ControlState.Error, UnifiedPOS.IndividualRecognition.V1_4.ControlState.Error },
+            { Microsoft.PointOfService.ControlState.Idle, UnifiedPOS.IndividualRecognition.V1_4.ControlState.Idle },
+            { UnifiedPOS.IndividualRecognition.V1_4.ControlState.Busy, Microsoft.PointOfService.ControlState.Busy },
+            { UnifiedPOS.IndividualRecognition.V1_4.ControlState.Closed, Microsoft.PointOfService.ControlState.Closed },
+            { UnifiedPOS.IndividualRecognition.V1_4.ControlState.Error, Microsoft.PointOfService.ControlState.Error },
+            { UnifiedPOS.IndividualRecognition.V1_4.ControlState.Idle, Microsoft.PointOfService.ControlState.Idle },
+            { Microsoft.PointOfService.HealthCheckLevel.External, UnifiedPOS.IndividualRecognition.V1_4.HealthCheckLevel.External },
+            { Microsoft.PointOfService.HealthCheckLevel.Interactive, UnifiedPOS.IndividualRecognition.V1_4.HealthCheckLevel.Interactive },
+            { Microsoft.PointOfService.HealthCheckLevel.Internal, UnifiedPOS.IndividualRecognition.V1_4.HealthCheckLevel.Internal },
+            { UnifiedPOS.IndividualRecognition.V1_4.HealthCheckLevel.External, Microsoft.PointOfService.HealthCheckLevel.External },
+            { UnifiedPOS.IndividualRecognition.V1_4.HealthCheckLevel.Interactive, Microsoft.PointOfService.HealthCheckLevel.Interactive },
+            { UnifiedPOS.IndividualRecognition.V1_4.HealthCheckLevel.Internal, Microsoft.PointOfService.HealthCheckLevel.Internal },
+            { Microsoft.PointOfService.CompareFirmwareResult.Different, UnifiedPOS.IndividualRecognition.V1_4.CompareFirmwareResult.Different },
+            { Microsoft.PointOfService.CompareFirmwareResult.Newer, UnifiedPOS.IndividualRecognition.V1_4.CompareFirmwareResult.Newer },
+            { Microsoft.PointOfService.CompareFirmwareResult.Older, UnifiedPOS.IndividualRecognition.V1_4.CompareFirmwareResult.Older },
+            { Microsoft.PointOfService.CompareFirmwareResult.Same, UnifiedPOS.IndividualRecognition.V1_4.CompareFirmwareResult.Same },
+            { Microsoft.PointOfService.CompareFirmwareResult.Unknown, UnifiedPOS.IndividualRecognition.V1_4.CompareFirmwareResult.Unknown },
+            { UnifiedPOS.IndividualRecognition.V1_4.CompareFirmwareResult.Different, Microsoft.PointOfService.CompareFirmwareResult.Different },
+            { UnifiedPOS.IndividualRecognition.V1_4.CompareFirmwareResult.Newer, Microsoft.PointOfService.CompareFirmwareResult.Newer },
+            { UnifiedPOS.IndividualRecognition.V1_4.CompareFirmwareResult.Older, Microsoft.PointOfService.CompareFirmwareResult.Older },
+            { UnifiedPOS.IndividualRecognition.V1_4.CompareFirmwareResult.Same, Microsoft.PointOfService.CompareFirmwareResult.Same },
+            { UnifiedPOS.IndividualRecognition.V1_4.CompareFirmwareResult.Unknown, Microsoft.PointOfService.CompareFirmwareResult.Unknown },
+            { Microsoft.PointOfService.ErrorCode.Busy, UnifiedPOS.IndividualRecognition.V1_4.ErrorCode.Busy },
+            { Microsoft.PointOfService.ErrorCode.Claimed, UnifiedPOS.IndividualRecognition.V1_4.ErrorCode.Claimed },
+            { Microsoft.PointOfService.ErrorCode.Closed, UnifiedPOS.IndividualRecognition.V1_4.ErrorCode.Closed },
+            { Microsoft.PointOfService.ErrorCode.Deprecated, UnifiedPOS.IndividualRecognition.V1_4.ErrorCode.Deprecated },
+            { Microsoft.PointOfService.ErrorCode.Disabled, UnifiedPOS.IndividualRecognition.V1_4.ErrorCode.Disabled },
+            { Microsoft.PointOfService.ErrorCode.Exists, UnifiedPOS.IndividualRecognition.V1_4.ErrorCode.Exists },
+            { Microsoft.PointOfService.ErrorCode.Extended, UnifiedPOS.IndividualRecognition.V1_4.ErrorCode.Extended },
+            { Microsoft.PointOfService.ErrorCode.Failure, UnifiedPOS.IndividualRecognition.V1_4.ErrorCode.Failure },
+            { Microsoft.PointOfService.ErrorCode.Illegal, UnifiedPOS.IndividualRecognition.V1_4.ErrorCode.Illegal },
+            { Microsoft.PointOfService.ErrorCode.NoExist, UnifiedPOS.IndividualRecognition.V1_4.ErrorCode.NoExist },
+            { Microsoft.PointOfService.ErrorCode.NoHardware, UnifiedPOS.IndividualRecognition.V1_4.ErrorCode.NoHardware },
+            { Microsoft.PointOfService.ErrorCode.NoService, UnifiedPOS.IndividualRecognition.V1_4.ErrorCode.NoService },
+            { Microsoft.PointOfService.ErrorCode.NotClaimed, UnifiedPOS.IndividualRecognition.V1_4.ErrorCode.NotClaimed },
+            { Microsoft.PointOfService.ErrorCode.Offline, UnifiedPOS.IndividualRecognition.V1_4.ErrorCode.Offline },
+            { Microsoft.PointOfService.ErrorCode.Timeout, UnifiedPOS.IndividualRecognition.V1_4.ErrorCode.Timeout },
+            { UnifiedPOS.IndividualRecognition.V1_4.ErrorCode.Busy, Microsoft.PointOfService.ErrorCode.Busy },
+            { UnifiedPOS.IndividualRecognition.V1_4.ErrorCode.Claimed, Microsoft.PointOfService.ErrorCode.Claimed },
+            { UnifiedPOS.IndividualRecognition.V1_4.ErrorCode.Closed, Microsoft.PointOfService.ErrorCode.Closed },
+            { UnifiedPOS.IndividualRecognition.V1_4.ErrorCode.Deprecated, Microsoft.PointOfService.ErrorCode.Deprecated },
+            { UnifiedPOS.IndividualRecognition.V1_4.ErrorCode.Disabled, Microsoft.PointOfService.ErrorCode.Disabled },
+            { UnifiedPOS.IndividualRecognition.V1_4.ErrorCode.Exists, Microsoft.PointOfService.ErrorCode.Exists },
+            { UnifiedPOS.IndividualRecognition.V1_4.ErrorCode.Extended, Microsoft.PointOfService.ErrorCode.Extended },
+            { UnifiedPOS.IndividualRecognition.V1_4.ErrorCode.Failure, Microsoft.PointOfService.ErrorCode.Failure },
+            { UnifiedPOS.IndividualRecognition.V1_4.ErrorCode.Illegal, Microsoft.PointOfService.ErrorCode.Illegal },
+            { UnifiedPOS.IndividualRecognition.V1_4.ErrorCode.NoExist, Microsoft.PointOfService.ErrorCode.NoExist },
+            { UnifiedPOS.IndividualRecognition.V1_4.ErrorCode.NoHardware, Microsoft.PointOfService.ErrorCode.NoHardware },
+            { UnifiedPOS.IndividualRecognition.V1_4.ErrorCode.NoService, Microsoft.PointOfService.ErrorCode.NoService },
+            { UnifiedPOS.IndividualRecognition.V1_4.ErrorCode.NotClaimed, Microsoft.PointOfService.ErrorCode.NotClaimed },
+            { UnifiedPOS.IndividualRecognition.V1_4.ErrorCode.Offline, Microsoft.PointOfService.ErrorCode.Offline },
+            { UnifiedPOS.IndividualRecognition.V1_4.ErrorCode.Timeout, Microsoft.PointOfService.ErrorCode.Timeout },
         };
 
         /// <summary>
@@ -2782,51 +2782,51 @@ namespace TorteRo.IndividualRecognition
         /// </summary>
         protected static Dictionary<System.Enum, System.Enum> EventConvert = new Dictionary<System.Enum, System.Enum>()
         {
-            { (Microsoft.PointOfService.ErrorCode)(113), (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode)(12) },
-            { (Microsoft.PointOfService.ErrorCode)(102), (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode)(1) },
-            { (Microsoft.PointOfService.ErrorCode)(101), (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode)(0) },
-            { (Microsoft.PointOfService.ErrorCode)(115), (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode)(14) },
-            { (Microsoft.PointOfService.ErrorCode)(105), (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode)(4) },
-            { (Microsoft.PointOfService.ErrorCode)(110), (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode)(9) },
-            { (Microsoft.PointOfService.ErrorCode)(114), (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode)(13) },
-            { (Microsoft.PointOfService.ErrorCode)(111), (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode)(10) },
-            { (Microsoft.PointOfService.ErrorCode)(106), (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode)(5) },
-            { (Microsoft.PointOfService.ErrorCode)(109), (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode)(8) },
-            { (Microsoft.PointOfService.ErrorCode)(107), (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode)(6) },
-            { (Microsoft.PointOfService.ErrorCode)(104), (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode)(3) },
-            { (Microsoft.PointOfService.ErrorCode)(103), (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode)(2) },
-            { (Microsoft.PointOfService.ErrorCode)(108), (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode)(7) },
-            { (Microsoft.PointOfService.ErrorCode)(112), (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode)(11) },
-            { (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode)(12), (Microsoft.PointOfService.ErrorCode)(113) },
-            { (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode)(1), (Microsoft.PointOfService.ErrorCode)(102) },
-            { (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode)(0), (Microsoft.PointOfService.ErrorCode)(101) },
-            { (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode)(14), (Microsoft.PointOfService.ErrorCode)(115) },
-            { (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode)(4), (Microsoft.PointOfService.ErrorCode)(105) },
-            { (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode)(9), (Microsoft.PointOfService.ErrorCode)(110) },
-            { (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode)(13), (Microsoft.PointOfService.ErrorCode)(114) },
-            { (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode)(10), (Microsoft.PointOfService.ErrorCode)(111) },
-            { (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode)(5), (Microsoft.PointOfService.ErrorCode)(106) },
-            { (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode)(8), (Microsoft.PointOfService.ErrorCode)(109) },
-            { (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode)(6), (Microsoft.PointOfService.ErrorCode)(107) },
-            { (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode)(3), (Microsoft.PointOfService.ErrorCode)(104) },
-            { (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode)(2), (Microsoft.PointOfService.ErrorCode)(103) },
-            { (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode)(7), (Microsoft.PointOfService.ErrorCode)(108) },
-            { (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode)(11), (Microsoft.PointOfService.ErrorCode)(112) },
-            { (Microsoft.PointOfService.ErrorLocus)(2), (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorLocus)(0) },
-            { (Microsoft.PointOfService.ErrorLocus)(3), (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorLocus)(1) },
-            { (Microsoft.PointOfService.ErrorLocus)(1), (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorLocus)(2) },
-            { (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorLocus)(0), (Microsoft.PointOfService.ErrorLocus)(2) },
-            { (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorLocus)(1), (Microsoft.PointOfService.ErrorLocus)(3) },
-            { (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorLocus)(2), (Microsoft.PointOfService.ErrorLocus)(1) },
-            { (Microsoft.PointOfService.ErrorResponse)(12), (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorResponse)(0) },
-            { (Microsoft.PointOfService.ErrorResponse)(13), (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorResponse)(1) },
-            { (Microsoft.PointOfService.ErrorResponse)(11), (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorResponse)(2) },
-            { (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorResponse)(0), (Microsoft.PointOfService.ErrorResponse)(12) },
-            { (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorResponse)(1), (Microsoft.PointOfService.ErrorResponse)(13) },
-            { (UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorResponse)(2), (Microsoft.PointOfService.ErrorResponse)(11) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.ErrorResponse)(0), (Microsoft.PointOfService.ErrorResponse)(12) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.ErrorResponse)(1), (Microsoft.PointOfService.ErrorResponse)(13) },
-            { (UnifiedPOS.IndividualRecognition.V1_4.ErrorResponse)(2), (Microsoft.PointOfService.ErrorResponse)(11) },
+            { Microsoft.PointOfService.ErrorCode.Busy, UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode.Busy },
+            { Microsoft.PointOfService.ErrorCode.Claimed, UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode.Claimed },
+            { Microsoft.PointOfService.ErrorCode.Closed, UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode.Closed },
+            { Microsoft.PointOfService.ErrorCode.Deprecated, UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode.Deprecated },
+            { Microsoft.PointOfService.ErrorCode.Disabled, UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode.Disabled },
+            { Microsoft.PointOfService.ErrorCode.Exists, UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode.Exists },
+            { Microsoft.PointOfService.ErrorCode.Extended, UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode.Extended },
+            { Microsoft.PointOfService.ErrorCode.Failure, UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode.Failure },
+            { Microsoft.PointOfService.ErrorCode.Illegal, UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode.Illegal },
+            { Microsoft.PointOfService.ErrorCode.NoExist, UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode.NoExist },
+            { Microsoft.PointOfService.ErrorCode.NoHardware, UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode.NoHardware },
+            { Microsoft.PointOfService.ErrorCode.NoService, UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode.NoService },
+            { Microsoft.PointOfService.ErrorCode.NotClaimed, UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode.NotClaimed },
+            { Microsoft.PointOfService.ErrorCode.Offline, UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode.Offline },
+            { Microsoft.PointOfService.ErrorCode.Timeout, UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode.Timeout },
+            { UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode.Busy, Microsoft.PointOfService.ErrorCode.Busy },
+            { UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode.Claimed, Microsoft.PointOfService.ErrorCode.Claimed },
+            { UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode.Closed, Microsoft.PointOfService.ErrorCode.Closed },
+            { UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode.Deprecated, Microsoft.PointOfService.ErrorCode.Deprecated },
+            { UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode.Disabled, Microsoft.PointOfService.ErrorCode.Disabled },
+            { UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode.Exists, Microsoft.PointOfService.ErrorCode.Exists },
+            { UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode.Extended, Microsoft.PointOfService.ErrorCode.Extended },
+            { UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode.Failure, Microsoft.PointOfService.ErrorCode.Failure },
+            { UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode.Illegal, Microsoft.PointOfService.ErrorCode.Illegal },
+            { UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode.NoExist, Microsoft.PointOfService.ErrorCode.NoExist },
+            { UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode.NoHardware, Microsoft.PointOfService.ErrorCode.NoHardware },
+            { UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode.NoService, Microsoft.PointOfService.ErrorCode.NoService },
+            { UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode.NotClaimed, Microsoft.PointOfService.ErrorCode.NotClaimed },
+            { UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode.Offline, Microsoft.PointOfService.ErrorCode.Offline },
+            { UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorCode.Timeout, Microsoft.PointOfService.ErrorCode.Timeout },
+            { Microsoft.PointOfService.ErrorLocus.Input, UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorLocus.Input },
+            { Microsoft.PointOfService.ErrorLocus.InputData, UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorLocus.InputData },
+            { Microsoft.PointOfService.ErrorLocus.Output, UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorLocus.Output },
+            { UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorLocus.Input, Microsoft.PointOfService.ErrorLocus.Input },
+            { UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorLocus.InputData, Microsoft.PointOfService.ErrorLocus.InputData },
+            { UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorLocus.Output, Microsoft.PointOfService.ErrorLocus.Output },
+            { Microsoft.PointOfService.ErrorResponse.Clear, UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorResponse.Clear },
+            { Microsoft.PointOfService.ErrorResponse.ContinueInput, UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorResponse.ContinueInput },
+            { Microsoft.PointOfService.ErrorResponse.Retry, UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorResponse.Retry },
+            { UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorResponse.Clear, Microsoft.PointOfService.ErrorResponse.Clear },
+            { UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorResponse.ContinueInput, Microsoft.PointOfService.ErrorResponse.ContinueInput },
+            { UnifiedPOS.IndividualRecognitionEvents.V1_4.ErrorResponse.Retry, Microsoft.PointOfService.ErrorResponse.Retry },
+            { UnifiedPOS.IndividualRecognition.V1_4.ErrorResponse.Clear, Microsoft.PointOfService.ErrorResponse.Clear },
+            { UnifiedPOS.IndividualRecognition.V1_4.ErrorResponse.ContinueInput, Microsoft.PointOfService.ErrorResponse.ContinueInput },
+            { UnifiedPOS.IndividualRecognition.V1_4.ErrorResponse.Retry, Microsoft.PointOfService.ErrorResponse.Retry },
         };
 
         #endregion ItemProperties Code Conversion

@@ -263,9 +263,9 @@ public class KeylockServiceProviderBehaviorCore : ServiceProviderBehavior, Unifi
     public virtual UnifiedPOS.Keylock.V1_4.PowerReporting GetCapPowerReporting(string ConsumerID)
     {
         try {
-            // The cast of 0 is only a placeholder, because the value is always overwritten when
-            // the worker call succeeds.
-            UnifiedPOS.Keylock.V1_4.PowerReporting resultValue = (UnifiedPOS.Keylock.V1_4.PowerReporting)0;
+            // The None starting value is only a placeholder, because the value is always
+            // overwritten when the worker call succeeds.
+            UnifiedPOS.Keylock.V1_4.PowerReporting resultValue = UnifiedPOS.Keylock.V1_4.PowerReporting.None;
             ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
             sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(
                 () => {
@@ -514,7 +514,7 @@ public class KeylockServiceProviderBehaviorCore : ServiceProviderBehavior, Unifi
     public virtual UnifiedPOS.Keylock.V1_4.PowerNotification GetPowerNotify(string ConsumerID)
     {
         try {
-            UnifiedPOS.Keylock.V1_4.PowerNotification resultValue = (UnifiedPOS.Keylock.V1_4.PowerNotification)0;
+            UnifiedPOS.Keylock.V1_4.PowerNotification resultValue = UnifiedPOS.Keylock.V1_4.PowerNotification.Disabled;
             ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
             sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(
                 () => {
@@ -569,7 +569,7 @@ public class KeylockServiceProviderBehaviorCore : ServiceProviderBehavior, Unifi
     public virtual UnifiedPOS.Keylock.V1_4.PowerState GetPowerState(string ConsumerID)
     {
         try {
-            UnifiedPOS.Keylock.V1_4.PowerState resultValue = (UnifiedPOS.Keylock.V1_4.PowerState)0;
+            UnifiedPOS.Keylock.V1_4.PowerState resultValue = UnifiedPOS.Keylock.V1_4.PowerState.Unknown;
             ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
             sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(
                 () => {
@@ -597,7 +597,7 @@ public class KeylockServiceProviderBehaviorCore : ServiceProviderBehavior, Unifi
     public virtual UnifiedPOS.Keylock.V1_4.ControlState GetState(string ConsumerID)
     {
         try {
-            UnifiedPOS.Keylock.V1_4.ControlState resultValue = (UnifiedPOS.Keylock.V1_4.ControlState)0;
+            UnifiedPOS.Keylock.V1_4.ControlState resultValue = UnifiedPOS.Keylock.V1_4.ControlState.Closed;
             ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
             sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(
                 () => {
@@ -930,9 +930,9 @@ public class KeylockServiceProviderBehaviorCore : ServiceProviderBehavior, Unifi
 
             // Settings come from the ConfigDeviceBehavior on the endpoint that received this call.
             // An endpoint without that behavior leaves the session defaults unchanged.
-            foreach (ServiceEndpoint use in OperationContext.Current.Host.Description.Endpoints) {
-                if (use.Address.Equals(OperationContext.Current.Channel.LocalAddress)) {
-                    ConfigDeviceBehavior configBehavior = use.Behaviors.Find<ConfigDeviceBehavior>();
+            foreach (ServiceEndpoint endpoint in OperationContext.Current.Host.Description.Endpoints) {
+                if (endpoint.Address.Equals(OperationContext.Current.Channel.LocalAddress)) {
+                    ConfigDeviceBehavior configBehavior = endpoint.Behaviors.Find<ConfigDeviceBehavior>();
                     if (configBehavior != null) {
                         sessionContext.DeviceName = configBehavior.deviceName;
                         sessionContext.ProviderSessionTimeout = configBehavior.providerSessionTimeout;
@@ -1144,15 +1144,15 @@ public class KeylockServiceProviderBehaviorCore : ServiceProviderBehavior, Unifi
                     // Obj must be a string or null, because any other type fails this cast. It is
                     // converted with the session's legacy and code page settings before it reaches
                     // the device.
-                    string str = (string)Obj;
-                    var outString = this.ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                    string inString = (string)Obj;
+                    var outString = this.ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, inString);
                     apiResult = this.ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, outString);
                 }));
             // The device's returned object is converted back to the wire form with the same
             // session settings.
             return new UnifiedPOS.Keylock.V1_4.DirectIOData()
             {
-                 Data = apiResult.Data, Obj = (object)this.ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)apiResult.Object)
+                 Data = apiResult.Data, Obj = this.ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)apiResult.Object)
             };
         }
         catch (PosControlException e) {
@@ -1879,7 +1879,7 @@ public class KeylockServiceProviderBehaviorCore : ServiceProviderBehavior, Unifi
                     result.DirectIOEvent.TimeStamp = eventArgs.TimeStamp;
                     result.DirectIOEvent.EventNumber = eventArgs.EventNumber;
                     result.DirectIOEvent.Data = eventArgs.Data;
-                    result.DirectIOEvent.Obj = (object)this.ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)eventArgs.Object);
+                    result.DirectIOEvent.Obj = this.ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)eventArgs.Object);
                     
                     return result;
                 }

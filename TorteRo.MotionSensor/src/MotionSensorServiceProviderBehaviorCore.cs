@@ -229,9 +229,9 @@ public class MotionSensorServiceProviderBehaviorCore : ServiceProviderBehavior, 
     public virtual UnifiedPOS.MotionSensor.V1_4.PowerReporting GetCapPowerReporting(string ConsumerID)
     {
         try {
-            // The cast of 0 is only a placeholder, because the value is always overwritten when
-            // the worker call succeeds.
-            UnifiedPOS.MotionSensor.V1_4.PowerReporting resultValue = (UnifiedPOS.MotionSensor.V1_4.PowerReporting)0;
+            // The None starting value is only a placeholder, because the value is always
+            // overwritten when the worker call succeeds.
+            UnifiedPOS.MotionSensor.V1_4.PowerReporting resultValue = UnifiedPOS.MotionSensor.V1_4.PowerReporting.None;
             ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
             sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(
                 () => {
@@ -480,7 +480,7 @@ public class MotionSensorServiceProviderBehaviorCore : ServiceProviderBehavior, 
     public virtual UnifiedPOS.MotionSensor.V1_4.PowerNotification GetPowerNotify(string ConsumerID)
     {
         try {
-            UnifiedPOS.MotionSensor.V1_4.PowerNotification resultValue = (UnifiedPOS.MotionSensor.V1_4.PowerNotification)0;
+            UnifiedPOS.MotionSensor.V1_4.PowerNotification resultValue = UnifiedPOS.MotionSensor.V1_4.PowerNotification.Disabled;
             ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
             sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(
                 () => {
@@ -535,7 +535,7 @@ public class MotionSensorServiceProviderBehaviorCore : ServiceProviderBehavior, 
     public virtual UnifiedPOS.MotionSensor.V1_4.PowerState GetPowerState(string ConsumerID)
     {
         try {
-            UnifiedPOS.MotionSensor.V1_4.PowerState resultValue = (UnifiedPOS.MotionSensor.V1_4.PowerState)0;
+            UnifiedPOS.MotionSensor.V1_4.PowerState resultValue = UnifiedPOS.MotionSensor.V1_4.PowerState.Unknown;
             ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
             sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(
                 () => {
@@ -563,7 +563,7 @@ public class MotionSensorServiceProviderBehaviorCore : ServiceProviderBehavior, 
     public virtual UnifiedPOS.MotionSensor.V1_4.ControlState GetState(string ConsumerID)
     {
         try {
-            UnifiedPOS.MotionSensor.V1_4.ControlState resultValue = (UnifiedPOS.MotionSensor.V1_4.ControlState)0;
+            UnifiedPOS.MotionSensor.V1_4.ControlState resultValue = UnifiedPOS.MotionSensor.V1_4.ControlState.Closed;
             ISessionContext sessionContext = this.GetSessionContext(ConsumerID);
             sessionContext.DeviceThread.ExecuteOnWorkerThread(new WorkerThreadHolder.TargetMethod(
                 () => {
@@ -896,9 +896,9 @@ public class MotionSensorServiceProviderBehaviorCore : ServiceProviderBehavior, 
 
             // Settings come from the ConfigDeviceBehavior on the endpoint that received this call.
             // An endpoint without that behavior leaves the session defaults unchanged.
-            foreach (ServiceEndpoint use in OperationContext.Current.Host.Description.Endpoints) {
-                if (use.Address.Equals(OperationContext.Current.Channel.LocalAddress)) {
-                    ConfigDeviceBehavior configBehavior = use.Behaviors.Find<ConfigDeviceBehavior>();
+            foreach (ServiceEndpoint endpoint in OperationContext.Current.Host.Description.Endpoints) {
+                if (endpoint.Address.Equals(OperationContext.Current.Channel.LocalAddress)) {
+                    ConfigDeviceBehavior configBehavior = endpoint.Behaviors.Find<ConfigDeviceBehavior>();
                     if (configBehavior != null) {
                         sessionContext.DeviceName = configBehavior.deviceName;
                         sessionContext.ProviderSessionTimeout = configBehavior.providerSessionTimeout;
@@ -1110,15 +1110,15 @@ public class MotionSensorServiceProviderBehaviorCore : ServiceProviderBehavior, 
                     // Obj must be a string or null, because any other type fails this cast. It is
                     // converted with the session's legacy and code page settings before it reaches
                     // the device.
-                    string str = (string)Obj;
-                    var outString = this.ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                    string inString = (string)Obj;
+                    var outString = this.ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, inString);
                     apiResult = this.ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, outString);
                 }));
             // The device's returned object is converted back to the wire form with the same
             // session settings.
             return new UnifiedPOS.MotionSensor.V1_4.DirectIOData()
             {
-                 Data = apiResult.Data, Obj = (object)this.ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)apiResult.Object)
+                 Data = apiResult.Data, Obj = this.ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)apiResult.Object)
             };
         }
         catch (PosControlException e) {
@@ -1845,7 +1845,7 @@ public class MotionSensorServiceProviderBehaviorCore : ServiceProviderBehavior, 
                     result.DirectIOEvent.TimeStamp = eventArgs.TimeStamp;
                     result.DirectIOEvent.EventNumber = eventArgs.EventNumber;
                     result.DirectIOEvent.Data = eventArgs.Data;
-                    result.DirectIOEvent.Obj = (object)this.ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)eventArgs.Object);
+                    result.DirectIOEvent.Obj = this.ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)eventArgs.Object);
                     
                     return result;
                 }

@@ -84,8 +84,7 @@ namespace TorteRo.LineDisplay
 				ISessionContext context = GetSessionContext(ConsumerID);
 				context.DeviceThread.ExecuteOnWorkerThread(() =>
 				{
-					// The library value is cast to int explicitly before it is stored in result.
-					result = (int)ConcretizationDevice(context.Device).MarqueeRepeatWait;
+					result = ConcretizationDevice(context.Device).MarqueeRepeatWait;
 				});
 				returnValue = result;
 			}
@@ -227,9 +226,9 @@ namespace TorteRo.LineDisplay
 				ISessionContext context = GetSessionContext(ConsumerID);
 				context.DeviceThread.ExecuteOnWorkerThread(() =>
 				{
-					// MarqueeUnitWait is read and cast to int on the worker thread, like
+					// MarqueeUnitWait is read on the worker thread, like
 					// MarqueeRepeatWait.
-					result = (int)ConcretizationDevice(context.Device).MarqueeUnitWait;
+					result = ConcretizationDevice(context.Device).MarqueeUnitWait;
 				});
 				returnValue = result;
 			}
@@ -495,16 +494,16 @@ namespace TorteRo.LineDisplay
 					// NullReferenceException, which is not a PosControlException, so it reaches
 					// the general catch, is logged and rethrown rather than turned into a
 					// UposException fault.
-					DisplayScreenMode[] temp = ConcretizationDevice(context.Device).ScreenModeList;
-                            foreach (var item in temp)
+					DisplayScreenMode[] screenModes = ConcretizationDevice(context.Device).ScreenModeList;
+                            foreach (var item in screenModes)
                             {
                                 // Only Columns and Rows are copied for each mode, and the order of
                                 // the device's array is kept. For example, modes of 20x2 and 40x4
                                 // become two entries in that same order.
-                                UnifiedPOS.LineDisplay.V1_4.DisplayScreenMode pm = new UnifiedPOS.LineDisplay.V1_4.DisplayScreenMode();
-                                pm.Columns = item.Columns;
-                                pm.Rows = item.Rows;
-                                result.Add(pm);
+                                UnifiedPOS.LineDisplay.V1_4.DisplayScreenMode screenMode = new UnifiedPOS.LineDisplay.V1_4.DisplayScreenMode();
+                                screenMode.Columns = item.Columns;
+                                screenMode.Rows = item.Rows;
+                                result.Add(screenMode);
                             }
 				});
 				returnValue = result;

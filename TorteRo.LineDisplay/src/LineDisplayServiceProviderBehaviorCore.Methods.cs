@@ -176,13 +176,13 @@ namespace TorteRo.LineDisplay
                         // いるものもあることから、尾部に0x00を付加する。
                         // (.NET Frameworkのstring型からarray of byte型への変換で
                         // 尾部0x00が削除されていると考え、尾部0x00を復元する。)
-                        byte[] tempGlyph0 = ReplaceTailByte(sessionContext.IsLegacySO,
+                        byte[] patchedGlyph = ReplaceTailByte(sessionContext.IsLegacySO,
                             sessionContext.CodePageConversion,
                             Glyph);
 
                         Microsoft.PointOfService.LineDisplay device =
                             ConcretizationDevice(sessionContext.Device);
-                        device.DefineGlyph(GlyphCode, tempGlyph0);
+                        device.DefineGlyph(GlyphCode, patchedGlyph);
                     }));
             }
             catch (PosControlException e)
@@ -381,7 +381,7 @@ namespace TorteRo.LineDisplay
                         // Objは0x00(尾部)付きにする.
                         string patchedString = ReplaceTailByte(sessionContext.IsLegacySO,
                             sessionContext.CodePageConversion,
-                            (string)convertedStringBeforeParameterConversion);
+                            convertedStringBeforeParameterConversion);
                         // Obj is captured by the lambda, so this assignment replaces the caller's
                         // argument before the device sees it. The tail-byte change is applied on
                         // the worker thread, right before the call that needs it.
