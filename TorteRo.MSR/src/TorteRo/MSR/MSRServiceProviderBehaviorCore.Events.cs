@@ -51,14 +51,14 @@ namespace TorteRo.MSR
                                 {
                                     Msr msr = ConcretizationDevice(sessionContext.Device);
                                     Type msrType = msr.GetType();
-                                    var keyValuePairaList = new UnifiedPOS.MSREvents.V1_4.ParameterList();
+                                    var keyValuePairList = new UnifiedPOS.MSREvents.V1_4.ParameterList();
                                     // Each requested name must be a public property of the
                                     // concrete device type, because GetProperty returns null for
                                     // an unknown name. The values are read at event time and sent
                                     // together with the event.
                                     foreach (string propName in sessionContext.EventRequestProperties)
-                                        keyValuePairaList.Add(propName.ToString(), msrType.GetProperty(propName).GetValue(msr, null));
-                                    UnifiedPOS.MSREvents.V1_4.DataContainedEventData m = msrEvent.DataContainedEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.Status, keyValuePairaList);
+                                        keyValuePairList.Add(propName.ToString(), msrType.GetProperty(propName).GetValue(msr, null));
+                                    UnifiedPOS.MSREvents.V1_4.DataContainedEventData m = msrEvent.DataContainedEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.Status, keyValuePairList);
                                     // The client's reply decides whether input properties are
                                     // cleared and whether data events are enabled again.
                                     if (m.CallClearInputProperties)
@@ -147,11 +147,11 @@ namespace TorteRo.MSR
                             try
                             {
                                 networkTimeoutRetry = false;
-                                var binaryObj = (string)e.Object;
+                                var deviceText = (string)e.Object;
                                 // The object is converted according to the session's IsLegacySO
                                 // and CodePageConversion before it is sent, and the reply object
                                 // is converted back before it is written into e.
-                                object directIODataObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, binaryObj);
+                                object directIODataObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, deviceText);
                                 UnifiedPOS.MSREvents.V1_4.DirectIOData m = msrEvent.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, directIODataObj);
                                 // Writing into e is how the client's reply reaches the device
                                 // layer, which reads these values after the handler returns.
@@ -484,17 +484,17 @@ namespace TorteRo.MSR
                         {
                             Msr msr = ConcretizationDevice(sessionContext.Device);
                             Type msrType = msr.GetType();
-                            var keyValuePairaList = new ParameterList();
+                            var keyValuePairList = new ParameterList();
                             // Property values are read when the poll returns, not when the device
                             // raised the event.
                             foreach (string propName in sessionContext.EventRequestProperties)
-                                keyValuePairaList.Add(propName.ToString(), msrType.GetProperty(propName).GetValue(msr, null));
+                                keyValuePairList.Add(propName.ToString(), msrType.GetProperty(propName).GetValue(msr, null));
                             wcfEvent.DataContainedEvent = new DataContainedEvent();
                             wcfEvent.DataContainedEvent.Source = sessionContext.Device.ToString();
                             wcfEvent.DataContainedEvent.EventID = args.EventId;
                             wcfEvent.DataContainedEvent.TimeStamp = args.TimeStamp;
                             wcfEvent.DataContainedEvent.Status = args.Status;
-                            wcfEvent.DataContainedEvent.Parameters = keyValuePairaList;
+                            wcfEvent.DataContainedEvent.Parameters = keyValuePairList;
                         }
                         return wcfEvent;
                     }
