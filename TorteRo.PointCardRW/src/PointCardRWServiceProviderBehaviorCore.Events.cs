@@ -67,34 +67,34 @@ namespace TorteRo.PointCardRW
                     {
                         DirectIOEventArgs e = sessionContext.DeviceEventArgs as DirectIOEventArgs;
 
-                        UnifiedPOS.PointCardRW.V1_4.PointCardRWEvent result2 = new UnifiedPOS.PointCardRW.V1_4.PointCardRWEvent();
-                        result2.DirectIOEvent = new DirectIOEvent();
-                        result2.DirectIOEvent.Source = sessionContext.Device.ToString();
-                        result2.DirectIOEvent.EventID = e.EventId;
-                        result2.DirectIOEvent.TimeStamp = e.TimeStamp;
-                        result2.DirectIOEvent.EventNumber = e.EventNumber;
-                        result2.DirectIOEvent.Data = e.Data;
+                        UnifiedPOS.PointCardRW.V1_4.PointCardRWEvent pollEvent = new UnifiedPOS.PointCardRW.V1_4.PointCardRWEvent();
+                        pollEvent.DirectIOEvent = new DirectIOEvent();
+                        pollEvent.DirectIOEvent.Source = sessionContext.Device.ToString();
+                        pollEvent.DirectIOEvent.EventID = e.EventId;
+                        pollEvent.DirectIOEvent.TimeStamp = e.TimeStamp;
+                        pollEvent.DirectIOEvent.EventNumber = e.EventNumber;
+                        pollEvent.DirectIOEvent.Data = e.Data;
                         // The event object is cast to string before conversion, so a non-string
                         // object fails this cast. The conversion depends on whether the service
                         // object is legacy and on the session's code page setting.
-                        result2.DirectIOEvent.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)e.Object);
-                        return result2;
+                        pollEvent.DirectIOEvent.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)e.Object);
+                        return pollEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is DataEventArgs)
                     {
                         DataEventArgs e = sessionContext.DeviceEventArgs as DataEventArgs;
 
-                        UnifiedPOS.PointCardRW.V1_4.PointCardRWEvent result2 = new UnifiedPOS.PointCardRW.V1_4.PointCardRWEvent();
+                        UnifiedPOS.PointCardRW.V1_4.PointCardRWEvent pollEvent = new UnifiedPOS.PointCardRW.V1_4.PointCardRWEvent();
                         // Without requested properties the plain DataEvent is returned. Otherwise
                         // a DataContainedEvent carries each named property's current value, read
                         // by reflection when polled rather than when the event fired.
                         if (sessionContext.EventRequestProperties == null)
                         {
-                            result2.DataEvent = new DataEvent();
-                            result2.DataEvent.Source = sessionContext.Device.ToString();
-                            result2.DataEvent.EventID = e.EventId;
-                            result2.DataEvent.TimeStamp = e.TimeStamp;
-                            result2.DataEvent.Status = e.Status;
+                            pollEvent.DataEvent = new DataEvent();
+                            pollEvent.DataEvent.Source = sessionContext.Device.ToString();
+                            pollEvent.DataEvent.EventID = e.EventId;
+                            pollEvent.DataEvent.TimeStamp = e.TimeStamp;
+                            pollEvent.DataEvent.Status = e.Status;
                         }
                         else
                         {
@@ -109,55 +109,55 @@ namespace TorteRo.PointCardRW
                                 var eventAttributesValue = objectType.GetProperty(eventAttributes).GetValue(physicalDevice, null);
                                 paramList.Add(eventAttributes, eventAttributesValue);
                             }
-                            result2.DataContainedEvent = new DataContainedEvent();
-                            result2.DataContainedEvent.Source = sessionContext.Device.ToString();
-                            result2.DataContainedEvent.EventID = e.EventId;
-                            result2.DataContainedEvent.TimeStamp = e.TimeStamp;
-                            result2.DataContainedEvent.Status = e.Status;
-                            result2.DataContainedEvent.Parameters = paramList;
+                            pollEvent.DataContainedEvent = new DataContainedEvent();
+                            pollEvent.DataContainedEvent.Source = sessionContext.Device.ToString();
+                            pollEvent.DataContainedEvent.EventID = e.EventId;
+                            pollEvent.DataContainedEvent.TimeStamp = e.TimeStamp;
+                            pollEvent.DataContainedEvent.Status = e.Status;
+                            pollEvent.DataContainedEvent.Parameters = paramList;
                         }
-                        return result2;
+                        return pollEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is DeviceErrorEventArgs)
                     {
                         DeviceErrorEventArgs e = sessionContext.DeviceEventArgs as DeviceErrorEventArgs;
 
-                        UnifiedPOS.PointCardRW.V1_4.PointCardRWEvent result2 = new UnifiedPOS.PointCardRW.V1_4.PointCardRWEvent();
-                        result2.ErrorEvent = new ErrorEvent();
-                        result2.ErrorEvent.Source = sessionContext.Device.ToString();
-                        result2.ErrorEvent.EventID = e.EventId;
-                        result2.ErrorEvent.TimeStamp = e.TimeStamp;
+                        UnifiedPOS.PointCardRW.V1_4.PointCardRWEvent pollEvent = new UnifiedPOS.PointCardRW.V1_4.PointCardRWEvent();
+                        pollEvent.ErrorEvent = new ErrorEvent();
+                        pollEvent.ErrorEvent.Source = sessionContext.Device.ToString();
+                        pollEvent.ErrorEvent.EventID = e.EventId;
+                        pollEvent.ErrorEvent.TimeStamp = e.TimeStamp;
                         // EventConvert maps the POS for .NET value to the UnifiedPOS enum. Each
                         // error code, locus and response value must be a key in it.
-                        result2.ErrorEvent.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)EventConvert[e.ErrorCode];
-                        result2.ErrorEvent.ErrorCodeExtended = e.ErrorCodeExtended;
-                        result2.ErrorEvent.ErrorLocus = (UnifiedPOS.PointCardRW.V1_4.ErrorLocus)EventConvert[e.ErrorLocus];
-                        result2.ErrorEvent.ErrorResponse = (UnifiedPOS.PointCardRW.V1_4.ErrorResponse)EventConvert[e.ErrorResponse];
-                        return result2;
+                        pollEvent.ErrorEvent.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)EventConvert[e.ErrorCode];
+                        pollEvent.ErrorEvent.ErrorCodeExtended = e.ErrorCodeExtended;
+                        pollEvent.ErrorEvent.ErrorLocus = (UnifiedPOS.PointCardRW.V1_4.ErrorLocus)EventConvert[e.ErrorLocus];
+                        pollEvent.ErrorEvent.ErrorResponse = (UnifiedPOS.PointCardRW.V1_4.ErrorResponse)EventConvert[e.ErrorResponse];
+                        return pollEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is OutputCompleteEventArgs)
                     {
                         OutputCompleteEventArgs e = sessionContext.DeviceEventArgs as OutputCompleteEventArgs;
 
-                        UnifiedPOS.PointCardRW.V1_4.PointCardRWEvent result2 = new UnifiedPOS.PointCardRW.V1_4.PointCardRWEvent();
-                        result2.OutputCompleteEvent = new OutputCompleteEvent();
-                        result2.OutputCompleteEvent.Source = sessionContext.Device.ToString();
-                        result2.OutputCompleteEvent.EventID = e.EventId;
-                        result2.OutputCompleteEvent.TimeStamp = e.TimeStamp;
-                        result2.OutputCompleteEvent.OutputID = e.OutputId;
-                        return result2;
+                        UnifiedPOS.PointCardRW.V1_4.PointCardRWEvent pollEvent = new UnifiedPOS.PointCardRW.V1_4.PointCardRWEvent();
+                        pollEvent.OutputCompleteEvent = new OutputCompleteEvent();
+                        pollEvent.OutputCompleteEvent.Source = sessionContext.Device.ToString();
+                        pollEvent.OutputCompleteEvent.EventID = e.EventId;
+                        pollEvent.OutputCompleteEvent.TimeStamp = e.TimeStamp;
+                        pollEvent.OutputCompleteEvent.OutputID = e.OutputId;
+                        return pollEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is StatusUpdateEventArgs)
                     {
                         StatusUpdateEventArgs e = sessionContext.DeviceEventArgs as StatusUpdateEventArgs;
 
-                        UnifiedPOS.PointCardRW.V1_4.PointCardRWEvent result2 = new UnifiedPOS.PointCardRW.V1_4.PointCardRWEvent();
-                        result2.StatusUpdateEvent = new StatusUpdateEvent();
-                        result2.StatusUpdateEvent.Source = sessionContext.Device.ToString();
-                        result2.StatusUpdateEvent.EventID = e.EventId;
-                        result2.StatusUpdateEvent.TimeStamp = e.TimeStamp;
-                        result2.StatusUpdateEvent.Status = e.Status;
-                        return result2;
+                        UnifiedPOS.PointCardRW.V1_4.PointCardRWEvent pollEvent = new UnifiedPOS.PointCardRW.V1_4.PointCardRWEvent();
+                        pollEvent.StatusUpdateEvent = new StatusUpdateEvent();
+                        pollEvent.StatusUpdateEvent.Source = sessionContext.Device.ToString();
+                        pollEvent.StatusUpdateEvent.EventID = e.EventId;
+                        pollEvent.StatusUpdateEvent.TimeStamp = e.TimeStamp;
+                        pollEvent.StatusUpdateEvent.Status = e.Status;
+                        return pollEvent;
                     }
                     else
                     {

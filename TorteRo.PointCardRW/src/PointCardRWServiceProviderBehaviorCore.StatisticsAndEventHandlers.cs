@@ -410,13 +410,13 @@ namespace TorteRo.PointCardRW {
                                 // The remarks above give the rule: the device's Object needs
                                 // converting only when IsLegacySO is true. The consumer's reply is
                                 // converted the other way before it is written back.
-                                string direcIObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, devObj);
-                                var direcIOEventData = consumerEventPort.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, direcIObj);
+                                string artsBinary = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, devObj);
+                                var directIOEventData = consumerEventPort.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, artsBinary);
                                 // Writing Data and Object back into the event args is how the
                                 // consumer's reply is handed back to the code that raised this
                                 // event.
-                                e.Data = direcIOEventData.Data;
-                                e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)direcIOEventData.Obj);
+                                e.Data = directIOEventData.Data;
+                                e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)directIOEventData.Obj);
                             } catch(Exception ex) {
                                 if((ex is System.TimeoutException) || (ex is System.ServiceModel.EndpointNotFoundException)) {
                                     timeoutRecovery = true;
@@ -442,9 +442,9 @@ namespace TorteRo.PointCardRW {
                         // The stored response must be a DirectIOData. For anything else, the as
                         // cast yields null and the next line throws. That exception is only
                         // logged, and e keeps the device's original Data and Object.
-                        UnifiedPOS.PointCardRW.V1_4.DirectIOData direcIOEventData = sessionContext.DeviceEventResponse as UnifiedPOS.PointCardRW.V1_4.DirectIOData;
-                        e.Data = direcIOEventData.Data;
-                        e.Object = base.ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)direcIOEventData.Obj);
+                        UnifiedPOS.PointCardRW.V1_4.DirectIOData directIOEventData = sessionContext.DeviceEventResponse as UnifiedPOS.PointCardRW.V1_4.DirectIOData;
+                        e.Data = directIOEventData.Data;
+                        e.Object = base.ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)directIOEventData.Obj);
                     }
                 }
             } catch(ObjectDisposedException ex) {

@@ -51,10 +51,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -85,10 +85,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -123,10 +123,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -157,10 +157,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -199,10 +199,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -237,10 +237,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -275,10 +275,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -313,10 +313,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -351,10 +351,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -389,10 +389,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -434,10 +434,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -472,10 +472,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -506,10 +506,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -544,10 +544,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -578,10 +578,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -616,10 +616,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -650,10 +650,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -688,10 +688,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -722,10 +722,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -760,10 +760,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -794,10 +794,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -832,10 +832,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -866,10 +866,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
