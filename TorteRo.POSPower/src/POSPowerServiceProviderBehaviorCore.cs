@@ -2639,12 +2639,12 @@ namespace TorteRo.POSPower
 								try {
 									// The event object must be a string. It is converted to the
 									// form the client expects before it is sent.
-									var data2 = (string)e.Object;
-									var asciiObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, data2);
+									var deviceText = (string)e.Object;
+									var artsBinary = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, deviceText);
 									// The client's reply is written back into the event arguments,
 									// which is how the device service receives the DirectIO
 									// response.
-									var args = posPowerEvent.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, asciiObj);
+									var args = posPowerEvent.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, artsBinary);
 									e.Data = args.Data;
 									e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)args.Obj);
 								}
