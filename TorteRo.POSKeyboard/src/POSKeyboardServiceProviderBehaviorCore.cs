@@ -1365,8 +1365,8 @@ namespace TorteRo.POSKeyboard
                     // Obj must be a string. It is converted from its wire form before reaching the
                     // device, and the device's reply is converted back the same way.
                     string paramStr = (string)Obj;
-                    string str = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, paramStr);
-                    dirData = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, str);
+                    string deviceText = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, paramStr);
+                    dirData = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, deviceText);
                 }));
                 return new UnifiedPOS.POSKeyboard.V1_4.DirectIOData
                 {
@@ -1847,8 +1847,8 @@ namespace TorteRo.POSKeyboard
                             try
                             {
                                 string paramStr = (string)e.Object;
-                                string str = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, paramStr);
-                                POSKeyboardEvents.V1_4.DirectIOData response = eventConsumer.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, str);
+                                string artsBinary = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, paramStr);
+                                POSKeyboardEvents.V1_4.DirectIOData response = eventConsumer.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, artsBinary);
                                 // The consumer's changes to Data and Obj are written back into the
                                 // event args so that they reach the device.
                                 e.Data = response.Data;
@@ -2170,12 +2170,12 @@ new UnifiedPOS.POSKeyboard.V1_4.UposException { ErrorCode = UnifiedPOS.POSKeyboa
                     }
                 }
                 sessionContext.IsPollingNow = true;
-                IEventWait[] event2 = new IEventWait[2];
-                event2[0] = sessionContext.DeviceEventHappened;
-                event2[1] = sessionContext.OtherPollForUPOSEventCalled;
+                IEventWait[] waitEvents = new IEventWait[2];
+                waitEvents[0] = sessionContext.DeviceEventHappened;
+                waitEvents[1] = sessionContext.OtherPollForUPOSEventCalled;
                 // Index 0 means a device event arrived, and 1 means another poll call aborted this
                 // one. Any other value is a timeout, and null is returned.
-                int waitedEventIndex = sessionContext.DeviceEventHappened.WaitForAny(event2, sessionContext.EventPollingTimeout);
+                int waitedEventIndex = sessionContext.DeviceEventHappened.WaitForAny(waitEvents, sessionContext.EventPollingTimeout);
                 try
                 {
                     if (waitedEventIndex != 0)
