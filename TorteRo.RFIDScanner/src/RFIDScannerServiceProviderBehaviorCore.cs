@@ -1132,11 +1132,11 @@ namespace TorteRo.RFIDScanner
 					sessionContext.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate ()
 					{
 						Microsoft.PointOfService.RFIDScanner device = ConcretizationDevice(sessionContext.Device);
-						Type devieceType = device.GetType();
+						Type deviceType = device.GetType();
 						sessionContext.EventRequestProperties = new List<string>();
 						foreach (string s in (UPOS.PropertyNameList)list)
 						{
-							PropertyInfo pi = devieceType.GetProperty(s);
+							PropertyInfo pi = deviceType.GetProperty(s);
 							if (pi == null)
 							{
 								sessionContext.EventRequestProperties = null;
@@ -1729,9 +1729,9 @@ namespace TorteRo.RFIDScanner
 				var sessionContext = GetSessionContext(ConsumerID);
 				sessionContext.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate ()
 				{
-					string tmpSource = (string)Obj;
-					string ConvertSource = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, tmpSource);
-					res = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, ConvertSource);
+					string artsBinary = (string)Obj;
+					string deviceText = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, artsBinary);
+					res = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, deviceText);
 				});
 				return new UPOS.DirectIOData()
 				{
@@ -2098,9 +2098,9 @@ namespace TorteRo.RFIDScanner
 							retry = false;
 							try
 							{
-								string tmpSource = (string)e.Object;
-								string ConvertSource = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, tmpSource);
-								UnifiedPOS.RFIDScannerEvents.V1_4.DirectIOData response = ep.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, ConvertSource);
+								string deviceText = (string)e.Object;
+								string artsBinary = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, deviceText);
+								UnifiedPOS.RFIDScannerEvents.V1_4.DirectIOData response = ep.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, artsBinary);
 								e.Data = response.Data;
 								e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)response.Obj);
 							}
