@@ -578,17 +578,17 @@ namespace TorteRo.RemoteOrderDisplay
                                 // throw. The exception is caught by the retry logic as a
                                 // non-network error, and the event is then left unanswered.
                                 string objString = (string)e.Object;
-                                string objSOConvert = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, objString);
+                                string artsBinary = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, objString);
 
-                                UnifiedPOS.RemoteOrderDisplayEvents.V1_4.DirectIOData wspos_UnifiedPOS_DirectIOData = uposConsumerEvent.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(),
-                                    e.EventId, e.TimeStamp, e.EventNumber, e.Data, objSOConvert);
+                                UnifiedPOS.RemoteOrderDisplayEvents.V1_4.DirectIOData directIOResponse = uposConsumerEvent.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(),
+                                    e.EventId, e.TimeStamp, e.EventNumber, e.Data, artsBinary);
 
                                 // Writing the reply into e is how the answer reaches the device.
                                 // If these assignments were skipped, the client's answer would be
                                 // ignored.
-                                e.Data = wspos_UnifiedPOS_DirectIOData.Data;
+                                e.Data = directIOResponse.Data;
                                 e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion
-                                    , (string)wspos_UnifiedPOS_DirectIOData.Obj);
+                                    , (string)directIOResponse.Obj);
                             }
                             catch (Exception er)
                             {
@@ -628,11 +628,11 @@ namespace TorteRo.RemoteOrderDisplay
                         // The reply is read with "as". A response of any other type gives null,
                         // and reading Data from it then throws. The outer catch only logs that
                         // exception, so e keeps its original values.
-                        UnifiedPOS.RemoteOrderDisplay.V1_4.DirectIOData wspos_UnifiedPOS_DirectIOData = sessionContext.DeviceEventResponse as UnifiedPOS.RemoteOrderDisplay.V1_4.DirectIOData;
+                        UnifiedPOS.RemoteOrderDisplay.V1_4.DirectIOData directIOResponse = sessionContext.DeviceEventResponse as UnifiedPOS.RemoteOrderDisplay.V1_4.DirectIOData;
 
-                        e.Data = wspos_UnifiedPOS_DirectIOData.Data;
+                        e.Data = directIOResponse.Data;
                         e.Object = base.ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion
-                            , (string)wspos_UnifiedPOS_DirectIOData.Obj);
+                            , (string)directIOResponse.Obj);
                         #endregion
                     }
 
