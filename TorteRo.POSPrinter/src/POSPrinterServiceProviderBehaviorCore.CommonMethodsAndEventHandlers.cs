@@ -179,7 +179,7 @@ namespace TorteRo.POSPrinter
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
                     /* perform operations related to Release() */
-                    bool release_freeze = ConcretizationDevice(sessionContext.Device).FreezeEvents;
+                    bool savedFreezeEvents = ConcretizationDevice(sessionContext.Device).FreezeEvents;
                     // Events are frozen while the device is released so that no data, error or
                     // status event is raised while release is underway. The prior FreezeEvents
                     // value was captured just above and is put back afterwards.
@@ -196,7 +196,7 @@ namespace TorteRo.POSPrinter
                     {
                         // This restores the caller's own freeze state rather than forcing false,
                         // also when Release throws.
-                        ConcretizationDevice(sessionContext.Device).FreezeEvents = release_freeze;
+                        ConcretizationDevice(sessionContext.Device).FreezeEvents = savedFreezeEvents;
                     }
                 });
             }
