@@ -2419,8 +2419,8 @@ namespace TorteRo.PINPad
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() => {
                     // The message is converted from the wire form before the device computes the
                     // MAC, and the result is converted back the same way on return.
-                    var _InMsg = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, InMsg);
-                    res = ConcretizationDevice(sessionContext.Device).ComputeMac(_InMsg);
+                    var deviceInMsg = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, InMsg);
+                    res = ConcretizationDevice(sessionContext.Device).ComputeMac(deviceInMsg);
                     res = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, res);
                 });
                 return res;
@@ -2641,8 +2641,8 @@ namespace TorteRo.PINPad
                     // Obj must be a string or null. Any other type makes the cast throw
                     // InvalidCastException.
                     var data = (string)Obj;
-                    var _obj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, data);
-                    result = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, _obj);
+                    var deviceText = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, data);
+                    result = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, deviceText);
                 });
                 // The reply is built outside the worker thread from the captured result. Its
                 // Object is cast to string the same way as on input.
@@ -3174,11 +3174,11 @@ namespace TorteRo.PINPad
                                     try
                                     {
                                         var data = (string)e.Object;
-                                        var _obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, data);
+                                        var artsBinary = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, data);
                                         var result = consumerEventPort.DirectIOEvent(
                                                                     sessionContext.ConsumerID, sessionContext.Device.ToString(),
                                                                     e.EventId, e.TimeStamp, e.EventNumber, 
-                                                                    e.Data, _obj);
+                                                                    e.Data, artsBinary);
                                         // The client's Data and Obj are written back into the
                                         // event args, so the device sees the client's reply.
                                         e.Data = result.Data;
