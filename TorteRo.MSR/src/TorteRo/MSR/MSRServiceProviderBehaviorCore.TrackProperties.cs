@@ -42,12 +42,12 @@ namespace TorteRo.MSR
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), posEx);
                 WsMSR.UposException fault = new WsMSR.UposException();
                 // Convert maps the POS for .NET ErrorCode to its web service counterpart. The
-                // boxing cast to Enum selects the Enum-keyed lookup, and the result is cast to the
+                // code is boxed to Enum for the Enum-keyed lookup, and the result is cast to the
                 // contract type.
-                fault.ErrorCode = (WsMSR.ErrorCode)Convert[(Enum)posEx.ErrorCode];
+                fault.ErrorCode = (WsMSR.ErrorCode)Convert[posEx.ErrorCode];
                 // The extended code is carried as a plain int, so any vendor-specific value passes
                 // through unmapped.
-                fault.ErrorCodeExtended = (int)posEx.ErrorCodeExtended;
+                fault.ErrorCodeExtended = posEx.ErrorCodeExtended;
                 // The typed fault gives the client a UposException detail, with the device's
                 // message as the fault reason.
                 throw new FaultException<WsMSR.UposException>(fault, posEx.Message);
@@ -82,8 +82,8 @@ namespace TorteRo.MSR
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), posEx);
                 WsMSR.UposException fault = new WsMSR.UposException();
-                fault.ErrorCode = (WsMSR.ErrorCode)Convert[(Enum)posEx.ErrorCode];
-                fault.ErrorCodeExtended = (int)posEx.ErrorCodeExtended;
+                fault.ErrorCode = (WsMSR.ErrorCode)Convert[posEx.ErrorCode];
+                fault.ErrorCodeExtended = posEx.ErrorCodeExtended;
                 throw new FaultException<WsMSR.UposException>(fault, posEx.Message);
             }
             catch (Exception ex)
@@ -121,8 +121,8 @@ namespace TorteRo.MSR
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), posEx);
                 WsMSR.UposException fault = new WsMSR.UposException();
-                fault.ErrorCode = (WsMSR.ErrorCode)Convert[(Enum)posEx.ErrorCode];
-                fault.ErrorCodeExtended = (int)posEx.ErrorCodeExtended;
+                fault.ErrorCode = (WsMSR.ErrorCode)Convert[posEx.ErrorCode];
+                fault.ErrorCodeExtended = posEx.ErrorCodeExtended;
                 throw new FaultException<WsMSR.UposException>(fault, posEx.Message);
             }
             catch (Exception ex)
@@ -155,8 +155,8 @@ namespace TorteRo.MSR
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), posEx);
                 WsMSR.UposException fault = new WsMSR.UposException();
-                fault.ErrorCode = (WsMSR.ErrorCode)Convert[(Enum)posEx.ErrorCode];
-                fault.ErrorCodeExtended = (int)posEx.ErrorCodeExtended;
+                fault.ErrorCode = (WsMSR.ErrorCode)Convert[posEx.ErrorCode];
+                fault.ErrorCodeExtended = posEx.ErrorCodeExtended;
                 throw new FaultException<WsMSR.UposException>(fault, posEx.Message);
             }
             catch (Exception ex)
@@ -188,8 +188,8 @@ namespace TorteRo.MSR
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), posEx);
                 WsMSR.UposException fault = new WsMSR.UposException();
-                fault.ErrorCode = (WsMSR.ErrorCode)Convert[(Enum)posEx.ErrorCode];
-                fault.ErrorCodeExtended = (int)posEx.ErrorCodeExtended;
+                fault.ErrorCode = (WsMSR.ErrorCode)Convert[posEx.ErrorCode];
+                fault.ErrorCodeExtended = posEx.ErrorCodeExtended;
                 throw new FaultException<WsMSR.UposException>(fault, posEx.Message);
             }
             catch (Exception ex)
@@ -222,8 +222,8 @@ namespace TorteRo.MSR
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), posEx);
                 WsMSR.UposException fault = new WsMSR.UposException();
-                fault.ErrorCode = (WsMSR.ErrorCode)Convert[(Enum)posEx.ErrorCode];
-                fault.ErrorCodeExtended = (int)posEx.ErrorCodeExtended;
+                fault.ErrorCode = (WsMSR.ErrorCode)Convert[posEx.ErrorCode];
+                fault.ErrorCodeExtended = posEx.ErrorCodeExtended;
                 throw new FaultException<WsMSR.UposException>(fault, posEx.Message);
             }
             catch (Exception ex)
@@ -255,8 +255,8 @@ namespace TorteRo.MSR
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), posEx);
                 WsMSR.UposException fault = new WsMSR.UposException();
-                fault.ErrorCode = (WsMSR.ErrorCode)Convert[(Enum)posEx.ErrorCode];
-                fault.ErrorCodeExtended = (int)posEx.ErrorCodeExtended;
+                fault.ErrorCode = (WsMSR.ErrorCode)Convert[posEx.ErrorCode];
+                fault.ErrorCodeExtended = posEx.ErrorCodeExtended;
                 throw new FaultException<WsMSR.UposException>(fault, posEx.Message);
             }
             catch (Exception ex)
@@ -288,8 +288,8 @@ namespace TorteRo.MSR
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), posEx);
                 WsMSR.UposException fault = new WsMSR.UposException();
-                fault.ErrorCode = (WsMSR.ErrorCode)Convert[(Enum)posEx.ErrorCode];
-                fault.ErrorCodeExtended = (int)posEx.ErrorCodeExtended;
+                fault.ErrorCode = (WsMSR.ErrorCode)Convert[posEx.ErrorCode];
+                fault.ErrorCodeExtended = posEx.ErrorCodeExtended;
                 throw new FaultException<WsMSR.UposException>(fault, posEx.Message);
             }
             catch (Exception ex)
@@ -323,8 +323,8 @@ namespace TorteRo.MSR
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), posEx);
                 WsMSR.UposException fault = new WsMSR.UposException();
-                fault.ErrorCode = (WsMSR.ErrorCode)Convert[(Enum)posEx.ErrorCode];
-                fault.ErrorCodeExtended = (int)posEx.ErrorCodeExtended;
+                fault.ErrorCode = (WsMSR.ErrorCode)Convert[posEx.ErrorCode];
+                fault.ErrorCodeExtended = posEx.ErrorCodeExtended;
                 throw new FaultException<WsMSR.UposException>(fault, posEx.Message);
             }
             catch (Exception ex)
@@ -357,8 +357,8 @@ namespace TorteRo.MSR
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), posEx);
                 WsMSR.UposException fault = new WsMSR.UposException();
-                fault.ErrorCode = (WsMSR.ErrorCode)Convert[(Enum)posEx.ErrorCode];
-                fault.ErrorCodeExtended = (int)posEx.ErrorCodeExtended;
+                fault.ErrorCode = (WsMSR.ErrorCode)Convert[posEx.ErrorCode];
+                fault.ErrorCodeExtended = posEx.ErrorCodeExtended;
                 throw new FaultException<WsMSR.UposException>(fault, posEx.Message);
             }
             catch (Exception ex)
@@ -390,8 +390,8 @@ namespace TorteRo.MSR
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), posEx);
                 WsMSR.UposException fault = new WsMSR.UposException();
-                fault.ErrorCode = (WsMSR.ErrorCode)Convert[(Enum)posEx.ErrorCode];
-                fault.ErrorCodeExtended = (int)posEx.ErrorCodeExtended;
+                fault.ErrorCode = (WsMSR.ErrorCode)Convert[posEx.ErrorCode];
+                fault.ErrorCodeExtended = posEx.ErrorCodeExtended;
                 throw new FaultException<WsMSR.UposException>(fault, posEx.Message);
             }
             catch (Exception ex)
@@ -421,8 +421,8 @@ namespace TorteRo.MSR
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), posEx);
                 WsMSR.UposException fault = new WsMSR.UposException();
-                fault.ErrorCode = (WsMSR.ErrorCode)Convert[(Enum)posEx.ErrorCode];
-                fault.ErrorCodeExtended = (int)posEx.ErrorCodeExtended;
+                fault.ErrorCode = (WsMSR.ErrorCode)Convert[posEx.ErrorCode];
+                fault.ErrorCodeExtended = posEx.ErrorCodeExtended;
                 throw new FaultException<WsMSR.UposException>(fault, posEx.Message);
             }
             catch (Exception ex)
@@ -454,8 +454,8 @@ namespace TorteRo.MSR
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), posEx);
                 WsMSR.UposException fault = new WsMSR.UposException();
-                fault.ErrorCode = (WsMSR.ErrorCode)Convert[(Enum)posEx.ErrorCode];
-                fault.ErrorCodeExtended = (int)posEx.ErrorCodeExtended;
+                fault.ErrorCode = (WsMSR.ErrorCode)Convert[posEx.ErrorCode];
+                fault.ErrorCodeExtended = posEx.ErrorCodeExtended;
                 throw new FaultException<WsMSR.UposException>(fault, posEx.Message);
             }
             catch (Exception ex)
@@ -487,8 +487,8 @@ namespace TorteRo.MSR
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), posEx);
                 WsMSR.UposException fault = new WsMSR.UposException();
-                fault.ErrorCode = (WsMSR.ErrorCode)Convert[(Enum)posEx.ErrorCode];
-                fault.ErrorCodeExtended = (int)posEx.ErrorCodeExtended;
+                fault.ErrorCode = (WsMSR.ErrorCode)Convert[posEx.ErrorCode];
+                fault.ErrorCodeExtended = posEx.ErrorCodeExtended;
                 throw new FaultException<WsMSR.UposException>(fault, posEx.Message);
             }
             catch (Exception ex)
@@ -519,8 +519,8 @@ namespace TorteRo.MSR
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), posEx);
                 WsMSR.UposException fault = new WsMSR.UposException();
-                fault.ErrorCode = (WsMSR.ErrorCode)Convert[(Enum)posEx.ErrorCode];
-                fault.ErrorCodeExtended = (int)posEx.ErrorCodeExtended;
+                fault.ErrorCode = (WsMSR.ErrorCode)Convert[posEx.ErrorCode];
+                fault.ErrorCodeExtended = posEx.ErrorCodeExtended;
                 throw new FaultException<WsMSR.UposException>(fault, posEx.Message);
             }
             catch (Exception ex)
@@ -552,8 +552,8 @@ namespace TorteRo.MSR
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), posEx);
                 WsMSR.UposException fault = new WsMSR.UposException();
-                fault.ErrorCode = (WsMSR.ErrorCode)Convert[(Enum)posEx.ErrorCode];
-                fault.ErrorCodeExtended = (int)posEx.ErrorCodeExtended;
+                fault.ErrorCode = (WsMSR.ErrorCode)Convert[posEx.ErrorCode];
+                fault.ErrorCodeExtended = posEx.ErrorCodeExtended;
                 throw new FaultException<WsMSR.UposException>(fault, posEx.Message);
             }
             catch (Exception ex)
@@ -585,8 +585,8 @@ namespace TorteRo.MSR
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), posEx);
                 WsMSR.UposException fault = new WsMSR.UposException();
-                fault.ErrorCode = (WsMSR.ErrorCode)Convert[(Enum)posEx.ErrorCode];
-                fault.ErrorCodeExtended = (int)posEx.ErrorCodeExtended;
+                fault.ErrorCode = (WsMSR.ErrorCode)Convert[posEx.ErrorCode];
+                fault.ErrorCodeExtended = posEx.ErrorCodeExtended;
                 throw new FaultException<WsMSR.UposException>(fault, posEx.Message);
             }
             catch (Exception ex)
@@ -618,8 +618,8 @@ namespace TorteRo.MSR
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), posEx);
                 WsMSR.UposException fault = new WsMSR.UposException();
-                fault.ErrorCode = (WsMSR.ErrorCode)Convert[(Enum)posEx.ErrorCode];
-                fault.ErrorCodeExtended = (int)posEx.ErrorCodeExtended;
+                fault.ErrorCode = (WsMSR.ErrorCode)Convert[posEx.ErrorCode];
+                fault.ErrorCodeExtended = posEx.ErrorCodeExtended;
                 throw new FaultException<WsMSR.UposException>(fault, posEx.Message);
             }
             catch (Exception ex)
@@ -651,8 +651,8 @@ namespace TorteRo.MSR
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), posEx);
                 WsMSR.UposException fault = new WsMSR.UposException();
-                fault.ErrorCode = (WsMSR.ErrorCode)Convert[(Enum)posEx.ErrorCode];
-                fault.ErrorCodeExtended = (int)posEx.ErrorCodeExtended;
+                fault.ErrorCode = (WsMSR.ErrorCode)Convert[posEx.ErrorCode];
+                fault.ErrorCodeExtended = posEx.ErrorCodeExtended;
                 throw new FaultException<WsMSR.UposException>(fault, posEx.Message);
             }
             catch (Exception ex)
@@ -683,8 +683,8 @@ namespace TorteRo.MSR
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), posEx);
                 WsMSR.UposException fault = new WsMSR.UposException();
-                fault.ErrorCode = (WsMSR.ErrorCode)Convert[(Enum)posEx.ErrorCode];
-                fault.ErrorCodeExtended = (int)posEx.ErrorCodeExtended;
+                fault.ErrorCode = (WsMSR.ErrorCode)Convert[posEx.ErrorCode];
+                fault.ErrorCodeExtended = posEx.ErrorCodeExtended;
                 throw new FaultException<WsMSR.UposException>(fault, posEx.Message);
             }
             catch (Exception ex)
@@ -716,8 +716,8 @@ namespace TorteRo.MSR
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), posEx);
                 WsMSR.UposException fault = new WsMSR.UposException();
-                fault.ErrorCode = (WsMSR.ErrorCode)Convert[(Enum)posEx.ErrorCode];
-                fault.ErrorCodeExtended = (int)posEx.ErrorCodeExtended;
+                fault.ErrorCode = (WsMSR.ErrorCode)Convert[posEx.ErrorCode];
+                fault.ErrorCodeExtended = posEx.ErrorCodeExtended;
                 throw new FaultException<WsMSR.UposException>(fault, posEx.Message);
             }
             catch (Exception ex)
@@ -749,8 +749,8 @@ namespace TorteRo.MSR
             {
                 LogWriteLineException(MethodInfo.GetCurrentMethod(), posEx);
                 WsMSR.UposException fault = new WsMSR.UposException();
-                fault.ErrorCode = (WsMSR.ErrorCode)Convert[(Enum)posEx.ErrorCode];
-                fault.ErrorCodeExtended = (int)posEx.ErrorCodeExtended;
+                fault.ErrorCode = (WsMSR.ErrorCode)Convert[posEx.ErrorCode];
+                fault.ErrorCodeExtended = posEx.ErrorCodeExtended;
                 throw new FaultException<WsMSR.UposException>(fault, posEx.Message);
             }
             catch (Exception ex)
