@@ -4346,12 +4346,12 @@ namespace TorteRo.PINPad
         /// </summary>
         private static Dictionary<string, Enum> PINPadSystemConvert = new Dictionary<string, Enum>
         {
-            {"APACS40", (Enum)Microsoft.PointOfService.PinPadSystem.Apacs40},
-            {"AS2805", (Enum)Microsoft.PointOfService.PinPadSystem.As2805},
-            {"DUKPT", (Enum)Microsoft.PointOfService.PinPadSystem.Dukpt},
-            {"HGEPOS", (Enum)Microsoft.PointOfService.PinPadSystem.Hgepos},
-            {"JDEBIT2",(Enum)Microsoft.PointOfService.PinPadSystem.Jdebit2},
-            {"MASTERSESSION", (Enum)Microsoft.PointOfService.PinPadSystem.MasterSession}
+            {"APACS40", Microsoft.PointOfService.PinPadSystem.Apacs40},
+            {"AS2805", Microsoft.PointOfService.PinPadSystem.As2805},
+            {"DUKPT", Microsoft.PointOfService.PinPadSystem.Dukpt},
+            {"HGEPOS", Microsoft.PointOfService.PinPadSystem.Hgepos},
+            {"JDEBIT2",Microsoft.PointOfService.PinPadSystem.Jdebit2},
+            {"MASTERSESSION", Microsoft.PointOfService.PinPadSystem.MasterSession}
         };
         #endregion enum convert table.
 
