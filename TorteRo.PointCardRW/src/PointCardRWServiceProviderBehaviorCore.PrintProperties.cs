@@ -603,7 +603,7 @@ namespace TorteRo.PointCardRW
                 context.DeviceThread.ExecuteOnWorkerThread(
                     () =>
                         value = (UnifiedPOS.PointCardRW.V1_4.MapMode)Convert
-                            [(Microsoft.PointOfService.MapMode)ConcretizationDevice(context.Device).MapMode]);
+                            [ConcretizationDevice(context.Device).MapMode]);
 
                 return value;
             }

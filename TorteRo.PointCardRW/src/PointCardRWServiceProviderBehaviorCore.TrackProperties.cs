@@ -191,7 +191,7 @@ namespace TorteRo.PointCardRW
                 var session = GetSessionContext(ConsumerID);
 
                 session.DeviceThread.ExecuteOnWorkerThread(() => {
-                    result = (System.Byte[])ConcretizationDevice(session.Device).Track1Data;
+                    result = ConcretizationDevice(session.Device).Track1Data;
                 });
 
                 return result;
@@ -229,7 +229,7 @@ namespace TorteRo.PointCardRW
                 var session = GetSessionContext(ConsumerID);
 
                 session.DeviceThread.ExecuteOnWorkerThread(() => {
-                    result = (System.Byte[])ConcretizationDevice(session.Device).Track2Data;
+                    result = ConcretizationDevice(session.Device).Track2Data;
                 });
 
                 return result;
@@ -267,7 +267,7 @@ namespace TorteRo.PointCardRW
                 var session = GetSessionContext(ConsumerID);
 
                 session.DeviceThread.ExecuteOnWorkerThread(() => {
-                    result = (System.Byte[])ConcretizationDevice(session.Device).Track3Data;
+                    result = ConcretizationDevice(session.Device).Track3Data;
                 });
 
                 return result;
@@ -305,7 +305,7 @@ namespace TorteRo.PointCardRW
                 var session = GetSessionContext(ConsumerID);
 
                 session.DeviceThread.ExecuteOnWorkerThread(() => {
-                    result = (System.Byte[])ConcretizationDevice(session.Device).Track4Data;
+                    result = ConcretizationDevice(session.Device).Track4Data;
                 });
 
                 return result;
@@ -343,7 +343,7 @@ namespace TorteRo.PointCardRW
                 var session = GetSessionContext(ConsumerID);
 
                 session.DeviceThread.ExecuteOnWorkerThread(() => {
-                    result = (System.Byte[])ConcretizationDevice(session.Device).Track5Data;
+                    result = ConcretizationDevice(session.Device).Track5Data;
                 });
 
                 return result;
@@ -381,7 +381,7 @@ namespace TorteRo.PointCardRW
                 var session = GetSessionContext(ConsumerID);
 
                 session.DeviceThread.ExecuteOnWorkerThread(() => {
-                    result = (System.Byte[])ConcretizationDevice(session.Device).Track6Data;
+                    result = ConcretizationDevice(session.Device).Track6Data;
                 });
 
                 return result;
@@ -464,7 +464,7 @@ namespace TorteRo.PointCardRW
                 var session = GetSessionContext(ConsumerID);
 
                 session.DeviceThread.ExecuteOnWorkerThread(() => {
-                    result = (System.Byte[])ConcretizationDevice(session.Device).Write1Data;
+                    result = ConcretizationDevice(session.Device).Write1Data;
                 });
 
                 return result;
@@ -536,7 +536,7 @@ namespace TorteRo.PointCardRW
                 var session = GetSessionContext(ConsumerID);
 
                 session.DeviceThread.ExecuteOnWorkerThread(() => {
-                    result = (System.Byte[])ConcretizationDevice(session.Device).Write2Data;
+                    result = ConcretizationDevice(session.Device).Write2Data;
                 });
 
                 return result;
@@ -608,7 +608,7 @@ namespace TorteRo.PointCardRW
                 var session = GetSessionContext(ConsumerID);
 
                 session.DeviceThread.ExecuteOnWorkerThread(() => {
-                    result = (System.Byte[])ConcretizationDevice(session.Device).Write3Data;
+                    result = ConcretizationDevice(session.Device).Write3Data;
                 });
 
                 return result;
@@ -680,7 +680,7 @@ namespace TorteRo.PointCardRW
                 var session = GetSessionContext(ConsumerID);
 
                 session.DeviceThread.ExecuteOnWorkerThread(() => {
-                    result = (System.Byte[])ConcretizationDevice(session.Device).Write4Data;
+                    result = ConcretizationDevice(session.Device).Write4Data;
                 });
 
                 return result;
@@ -752,7 +752,7 @@ namespace TorteRo.PointCardRW
                 var session = GetSessionContext(ConsumerID);
 
                 session.DeviceThread.ExecuteOnWorkerThread(() => {
-                    result = (System.Byte[])ConcretizationDevice(session.Device).Write5Data;
+                    result = ConcretizationDevice(session.Device).Write5Data;
                 });
 
                 return result;
@@ -824,7 +824,7 @@ namespace TorteRo.PointCardRW
                 var session = GetSessionContext(ConsumerID);
 
                 session.DeviceThread.ExecuteOnWorkerThread(() => {
-                    result = (System.Byte[])ConcretizationDevice(session.Device).Write6Data;
+                    result = ConcretizationDevice(session.Device).Write6Data;
                 });
 
                 return result;
