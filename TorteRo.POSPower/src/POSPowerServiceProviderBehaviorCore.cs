@@ -2195,7 +2195,7 @@ namespace TorteRo.POSPower
 						});
 				// The reply object is converted back with the same legacy and code-page settings
 				// that were used on the way in.
-				return new UnifiedPOS.POSPower.V1_4.DirectIOData(){Data = result.Data, Obj = (object)ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)result.Object)};
+				return new UnifiedPOS.POSPower.V1_4.DirectIOData(){Data = result.Data, Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)result.Object)};
 			}
 			catch (PosControlException posEx) {
 				LogWriteLineException(System.Reflection.MethodInfo.GetCurrentMethod(), posEx);
