@@ -590,7 +590,7 @@ namespace TorteRo.POSPrinter
                                 string converted = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, s);
                                 UnifiedPOS.POSPrinterEvents.V1_4.DirectIOData directIOData = consumerEventPort.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, converted);
                                 e.Data = directIOData.Data;
-                                e.Object = (object)ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)directIOData.Obj);
+                                e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)directIOData.Obj);
                             }
                             catch (Exception ex)
                             {
@@ -628,7 +628,7 @@ namespace TorteRo.POSPrinter
                         // cast yields null, and reading Data throws into the general catch.
                         UnifiedPOS.POSPrinter.V1_4.DirectIOData directIOData = sessionContext.DeviceEventResponse as UnifiedPOS.POSPrinter.V1_4.DirectIOData;
                         e.Data = directIOData.Data;
-                        e.Object = (object)ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)directIOData.Obj);
+                        e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)directIOData.Obj);
                     }
                 }
             }

@@ -48,9 +48,9 @@ namespace TorteRo.POSPrinter
                                     callback.OutputCompleteEvent(
                                         sessionContext.ConsumerID,
                                         sessionContext.Device.ToString(), 
-                                        (int)e.EventId,
+                                        e.EventId,
                                         e.TimeStamp,
-                                        (int)e.OutputId);
+                                        e.OutputId);
                                 }
                                 catch (Exception ex)
                                 {
@@ -143,7 +143,7 @@ namespace TorteRo.POSPrinter
                                     callback.StatusUpdateEvent(
                                         sessionContext.ConsumerID,
                                         sessionContext.Device.ToString(), 
-                                        (int)e.EventId,
+                                        e.EventId,
                                         e.TimeStamp,
                                         e.Status);
                                 }
@@ -264,7 +264,7 @@ namespace TorteRo.POSPrinter
                         // the event handler keeps waiting for SetEventResponse until its own
                         // timeout.
                         LogWriteLineMessage(MethodBase.GetCurrentMethod(),"PollForUPOSEvent aborted by timeout or other PollForUPOSEvent call.");
-                        return (UnifiedPOS.POSPrinter.V1_4.POSPrinterEvent)null;
+                        return null;
                     }
 
                     // Convert to WS data type and return
@@ -276,7 +276,7 @@ namespace TorteRo.POSPrinter
 
                         evt.DirectIOEvent = new UnifiedPOS.POSPrinter.V1_4.DirectIOEvent();
                         evt.DirectIOEvent.Source = sessionContext.Device.ToString();
-                        evt.DirectIOEvent.EventID = (int)args.EventId;
+                        evt.DirectIOEvent.EventID = args.EventId;
                         evt.DirectIOEvent.TimeStamp = args.TimeStamp;
 
                         evt.DirectIOEvent.EventNumber = args.EventNumber;
@@ -307,7 +307,7 @@ namespace TorteRo.POSPrinter
 
                         evt.ErrorEvent = new UnifiedPOS.POSPrinter.V1_4.ErrorEvent();
                         evt.ErrorEvent.Source = sessionContext.Device.ToString();
-                        evt.ErrorEvent.EventID = (int)args.EventId;
+                        evt.ErrorEvent.EventID = args.EventId;
                         evt.ErrorEvent.TimeStamp = args.TimeStamp;
 
                         // EventConvert maps the platform enum values to the web-service enums; a
@@ -329,10 +329,10 @@ namespace TorteRo.POSPrinter
 
                         evt.OutputCompleteEvent = new UnifiedPOS.POSPrinter.V1_4.OutputCompleteEvent();
                         evt.OutputCompleteEvent.Source = sessionContext.Device.ToString();
-                        evt.OutputCompleteEvent.EventID = (int)args.EventId;
+                        evt.OutputCompleteEvent.EventID = args.EventId;
                         evt.OutputCompleteEvent.TimeStamp = args.TimeStamp;
 
-                        evt.OutputCompleteEvent.OutputID = (int)args.OutputId;
+                        evt.OutputCompleteEvent.OutputID = args.OutputId;
 
                         // No Error
                         return evt;
@@ -345,7 +345,7 @@ namespace TorteRo.POSPrinter
 
                         evt.StatusUpdateEvent = new UnifiedPOS.POSPrinter.V1_4.StatusUpdateEvent();
                         evt.StatusUpdateEvent.Source = sessionContext.Device.ToString();
-                        evt.StatusUpdateEvent.EventID = (int)args.EventId;
+                        evt.StatusUpdateEvent.EventID = args.EventId;
                         evt.StatusUpdateEvent.TimeStamp = args.TimeStamp;
 
                         evt.StatusUpdateEvent.Status = args.Status;
@@ -422,7 +422,7 @@ namespace TorteRo.POSPrinter
                                 new FaultCode("Server"));
                     }
 
-                    if (Response.DirectIOEventResponse.EventID != (int)args.EventId)
+                    if (Response.DirectIOEventResponse.EventID != args.EventId)
                     {
                         throw new FaultException<UnifiedPOS.POSPrinter.V1_4.UposException>(
                                 new UnifiedPOS.POSPrinter.V1_4.UposException() { ErrorCode = UnifiedPOS.POSPrinter.V1_4.ErrorCode.Illegal },
@@ -445,7 +445,7 @@ namespace TorteRo.POSPrinter
                                 new FaultCode("Server"));
                     }
 
-                    if (Response.ErrorEventResponse.EventID != (int)args.EventId)
+                    if (Response.ErrorEventResponse.EventID != args.EventId)
                     {
                         throw new FaultException<UnifiedPOS.POSPrinter.V1_4.UposException>(
                                 new UnifiedPOS.POSPrinter.V1_4.UposException() { ErrorCode = UnifiedPOS.POSPrinter.V1_4.ErrorCode.Illegal },
@@ -470,7 +470,7 @@ namespace TorteRo.POSPrinter
                                 new FaultCode("Server"));
                     }
 
-                    if (Response.OutputCompleteEventResponse.EventID != (int)args.EventId)
+                    if (Response.OutputCompleteEventResponse.EventID != args.EventId)
                     {
                         throw new FaultException<UnifiedPOS.POSPrinter.V1_4.UposException>(
                                 new UnifiedPOS.POSPrinter.V1_4.UposException() { ErrorCode = UnifiedPOS.POSPrinter.V1_4.ErrorCode.Illegal },
@@ -490,7 +490,7 @@ namespace TorteRo.POSPrinter
                                 new FaultCode("Server"));
                     }
 
-                    if (Response.StatusUpdateEventResponse.EventID != (int)args.EventId)
+                    if (Response.StatusUpdateEventResponse.EventID != args.EventId)
                     {
                         throw new FaultException<UnifiedPOS.POSPrinter.V1_4.UposException>(
                                 new UnifiedPOS.POSPrinter.V1_4.UposException() { ErrorCode = UnifiedPOS.POSPrinter.V1_4.ErrorCode.Illegal },

@@ -97,9 +97,8 @@ namespace TorteRo.POSPrinter
                 ISessionContext session = GetSessionContext(ConsumerID);
                 session.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    // The cast to string changes nothing. A null error string from the device is
-                    // returned to the client as null.
-                    result = (string) ConcretizationDevice(session.Device).ErrorString; 
+                    // A null error string from the device is returned to the client as null.
+                    result = ConcretizationDevice(session.Device).ErrorString; 
                 });
             }
             catch (Microsoft.PointOfService.PosControlException e)
@@ -159,7 +158,7 @@ namespace TorteRo.POSPrinter
                 {
                     // FlagWhenIdle is a plain boolean, so no Convert mapping is needed in either
                     // direction.
-                    result = (bool) ConcretizationDevice(session.Device).FlagWhenIdle; 
+                    result = ConcretizationDevice(session.Device).FlagWhenIdle; 
                 });
             }
             catch (Microsoft.PointOfService.PosControlException e)
@@ -214,7 +213,7 @@ namespace TorteRo.POSPrinter
                 session.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
                     // MapCharacterSet needs no enum mapping; the boolean is passed through as is.
-                    result = (bool) ConcretizationDevice(session.Device).MapCharacterSet; 
+                    result = ConcretizationDevice(session.Device).MapCharacterSet; 
                 });
             }
             catch (Microsoft.PointOfService.PosControlException e)
@@ -386,9 +385,8 @@ namespace TorteRo.POSPrinter
                 ISessionContext session = GetSessionContext(ConsumerID);
                 session.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
-                    // The int cast does not change the value; the device count passes straight
-                    // through.
-                    result = (int) ConcretizationDevice(session.Device).JrnLineChars; 
+                    // The device count passes straight through.
+                    result = ConcretizationDevice(session.Device).JrnLineChars; 
                 });
             }
             catch (Microsoft.PointOfService.PosControlException e)
@@ -473,7 +471,7 @@ namespace TorteRo.POSPrinter
                 {
                     // Line height is passed through without any unit conversion; the client gets
                     // the device's own value.
-                    result = (int) ConcretizationDevice(session.Device).JrnLineHeight; 
+                    result = ConcretizationDevice(session.Device).JrnLineHeight; 
                 });
             }
             catch (Microsoft.PointOfService.PosControlException e)
@@ -528,7 +526,7 @@ namespace TorteRo.POSPrinter
                 session.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
                     // Line spacing is returned unconverted from the device.
-                    result = (int) ConcretizationDevice(session.Device).JrnLineSpacing; 
+                    result = ConcretizationDevice(session.Device).JrnLineSpacing; 
                 });
             }
             catch (Microsoft.PointOfService.PosControlException e)
@@ -586,7 +584,7 @@ namespace TorteRo.POSPrinter
                 session.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
                     // Width is read directly from the device on its own thread.
-                    result = (int) ConcretizationDevice(session.Device).JrnLineWidth; 
+                    result = ConcretizationDevice(session.Device).JrnLineWidth; 
                 });
             }
             catch (Microsoft.PointOfService.PosControlException e)
@@ -614,7 +612,7 @@ namespace TorteRo.POSPrinter
                 session.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
                     // Letter quality is a boolean read with no mapping.
-                    result = (bool) ConcretizationDevice(session.Device).JrnLetterQuality; 
+                    result = ConcretizationDevice(session.Device).JrnLetterQuality; 
                 });
             }
             catch (Microsoft.PointOfService.PosControlException e)

@@ -40,7 +40,7 @@ namespace TorteRo.POSPrinter
                     // otherwise the caller gets the initial false, which reads as "incompatible".
                     methodResult = ConcretizationDevice(sessionContext.Device).CapSlpBitmap;
                 });
-                return (Boolean)methodResult;
+                return methodResult;
             }
             catch (PosControlException posControlE)
             {
@@ -100,7 +100,7 @@ namespace TorteRo.POSPrinter
                     // delegate did not run, the initial false would be returned.
                     methodResult = ConcretizationDevice(sessionContext.Device).CapSlpBold;
                 });
-                return (Boolean)methodResult;
+                return methodResult;
             }
             catch (PosControlException posControlE)
             {
@@ -137,7 +137,7 @@ namespace TorteRo.POSPrinter
                     // is never assigned.
                     methodResult = ConcretizationDevice(sessionContext.Device).CapSlpDHigh;
                 });
-                return (Boolean)methodResult;
+                return methodResult;
             }
             catch (PosControlException posControlE)
             {
@@ -174,7 +174,7 @@ namespace TorteRo.POSPrinter
                     // to GetCapSlpBitmap.
                     methodResult = ConcretizationDevice(sessionContext.Device).CapSlpDWide;
                 });
-                return (Boolean)methodResult;
+                return methodResult;
             }
             catch (PosControlException posControlE)
             {
@@ -211,7 +211,7 @@ namespace TorteRo.POSPrinter
                     // if the delegate does not assign it.
                     methodResult = ConcretizationDevice(sessionContext.Device).CapSlpDWideDHigh;
                 });
-                return (Boolean)methodResult;
+                return methodResult;
             }
             catch (PosControlException posControlE)
             {
@@ -248,7 +248,7 @@ namespace TorteRo.POSPrinter
                     // yields it.
                     methodResult = ConcretizationDevice(sessionContext.Device).CapSlpEmptySensor;
                 });
-                return (Boolean)methodResult;
+                return methodResult;
             }
             catch (PosControlException posControlE)
             {
@@ -285,7 +285,7 @@ namespace TorteRo.POSPrinter
                     // the other capability getters.
                     methodResult = ConcretizationDevice(sessionContext.Device).CapSlpItalic;
                 });
-                return (Boolean)methodResult;
+                return methodResult;
 
             }
             catch (PosControlException posControlE)
@@ -324,7 +324,7 @@ namespace TorteRo.POSPrinter
                     // delegate does not assign it.
                     methodResult = ConcretizationDevice(sessionContext.Device).CapSlpLeft90;
                 });
-                return (Boolean)methodResult;
+                return methodResult;
             }
             catch (PosControlException posControlE)
             {
@@ -362,7 +362,7 @@ namespace TorteRo.POSPrinter
                     // yields it.
                     methodResult = ConcretizationDevice(sessionContext.Device).CapSlpNearEndSensor;
                 });
-                return (Boolean)methodResult;
+                return methodResult;
             }
             catch (PosControlException posControlE)
             {
@@ -400,7 +400,7 @@ namespace TorteRo.POSPrinter
                     // as the other capability getters.
                     methodResult = ConcretizationDevice(sessionContext.Device).CapSlpRight90;
                 });
-                return (Boolean)methodResult;
+                return methodResult;
             }
             catch (PosControlException posControlE)
             {
@@ -442,7 +442,7 @@ namespace TorteRo.POSPrinter
                     // delegate does not assign it.
                     methodResult = ConcretizationDevice(sessionContext.Device).CapSlpRotate180;
                 });
-                return (Boolean)methodResult;
+                return methodResult;
             }
             catch (PosControlException posControlE)
             {
@@ -484,7 +484,7 @@ namespace TorteRo.POSPrinter
                     // as the other capability getters.
                     methodResult = ConcretizationDevice(sessionContext.Device).CapSlpUnderline;
                 });
-                return (Boolean)methodResult;
+                return methodResult;
             }
             catch (PosControlException posControlE)
             {
@@ -526,7 +526,7 @@ namespace TorteRo.POSPrinter
                     // the delegate does not assign it.
                     methodResult = ConcretizationDevice(sessionContext.Device).CapSlpBothSidesPrint;
                 });
-                return (Boolean)methodResult;
+                return methodResult;
             }
             catch (PosControlException posControlE)
             {
@@ -571,7 +571,7 @@ namespace TorteRo.POSPrinter
                     // Convert. The client receives the library enum's numeric value as it is.
                     methodResult = (Int32)ConcretizationDevice(sessionContext.Device).CapSlpCartridgeSensor;
                 });
-                return (Int32)methodResult;
+                return methodResult;
             }
             catch (PosControlException posControlE)
             {
@@ -619,7 +619,7 @@ namespace TorteRo.POSPrinter
                     // Convert lookup, unlike CartridgeNotify.
                     methodResult = (Int32)ConcretizationDevice(sessionContext.Device).CapSlpColor;
                 });
-                return (Int32)methodResult;
+                return methodResult;
             }
             catch (PosControlException posControlE)
             {
@@ -662,7 +662,7 @@ namespace TorteRo.POSPrinter
                     // in this class.
                     methodResult = ConcretizationDevice(sessionContext.Device).AsyncMode;
                 });
-                return (Boolean)methodResult;
+                return methodResult;
             }
             catch (PosControlException posControlE)
             {
@@ -749,7 +749,7 @@ namespace TorteRo.POSPrinter
                     // other so that a value that is set reads back unchanged.
                     methodResult = (PrinterCartridgeNotify)Convert[ConcretizationDevice(sessionContext.Device).CartridgeNotify];
                 });
-                return (PrinterCartridgeNotify)methodResult;
+                return methodResult;
             }
             catch (PosControlException posControlE)
             {
@@ -828,9 +828,9 @@ namespace TorteRo.POSPrinter
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
                     // The character set is returned unmapped, as the device's own number.
-                    methodResult = (Int32)ConcretizationDevice(sessionContext.Device).CharacterSet;
+                    methodResult = ConcretizationDevice(sessionContext.Device).CharacterSet;
                 });
-                return (Int32)methodResult;
+                return methodResult;
             }
             catch (PosControlException posControlE)
             {
@@ -944,9 +944,9 @@ namespace TorteRo.POSPrinter
                 {
                     // CoverOpen is read fresh on each call, so the result reflects the device at
                     // the moment the delegate ran.
-                    methodResult = (Boolean)ConcretizationDevice(sessionContext.Device).CoverOpen;
+                    methodResult = ConcretizationDevice(sessionContext.Device).CoverOpen;
                 });
-                return (Boolean)methodResult;
+                return methodResult;
             }
             catch (PosControlException posControlE)
             {
