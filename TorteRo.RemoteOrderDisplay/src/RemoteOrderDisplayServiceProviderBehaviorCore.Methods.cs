@@ -221,10 +221,10 @@ namespace TorteRo.RemoteOrderDisplay
                 context.DeviceThread.ExecuteOnWorkerThread(delegate ()
                     { ConcretizationDevice(context.Device).ClearVideoRegion(
                             (Microsoft.PointOfService.DeviceUnits)Units,
-                            (int)Row,
-                            (int)Column,
-                            (int)Height,
-                            (int)Width,
+                            Row,
+                            Column,
+                            Height,
+                            Width,
                             (Microsoft.PointOfService.VideoAttributes)Attribute); });
             }
             catch (PosControlException posex)
@@ -256,11 +256,11 @@ namespace TorteRo.RemoteOrderDisplay
                         (Microsoft.PointOfService.DeviceUnits)Units,
                         (Microsoft.PointOfService.ClockFunction)Convert[ClockFunction],
                         ClockId,
-                        (int)Hours,
-                        (int)Minutes,
-                        (int)Seconds,
-                        (int)Row,
-                        (int)Column,
+                        Hours,
+                        Minutes,
+                        Seconds,
+                        Row,
+                        Column,
                         (Microsoft.PointOfService.VideoAttributes)Attribute,
                         (Microsoft.PointOfService.ClockMode)Convert[Mode]);
                 });
@@ -318,12 +318,12 @@ namespace TorteRo.RemoteOrderDisplay
                     // device unit selection.
                     ConcretizationDevice(context.Device).CopyVideoRegion(
                         (Microsoft.PointOfService.DeviceUnits)Units,
-                        (int)Row,
-                        (int)Column,
-                        (int)Height,
-                        (int)Width,
-                        (int)TargetRow,
-                        (int)TargetColumn);
+                        Row,
+                        Column,
+                        Height,
+                        Width,
+                        TargetRow,
+                        TargetColumn);
                 });
             }
             catch (PosControlException posex)
@@ -355,8 +355,8 @@ namespace TorteRo.RemoteOrderDisplay
                     String block = ConvertStringToARTSBinary(context.IsLegacySO, context.CodePageConversion, Data);
                     ConcretizationDevice(context.Device).DisplayData(
                         (Microsoft.PointOfService.DeviceUnits)Units,
-                        (int)Row,
-                        (int)Column,
+                        Row,
+                        Column,
                         (Microsoft.PointOfService.VideoAttributes)Attribute,
                         BinaryConversionHelper.ConvertUnicodeARTSBinaryToUnicodeString(block));
                 });
@@ -387,10 +387,10 @@ namespace TorteRo.RemoteOrderDisplay
                     // are passed as given.
                     ConcretizationDevice(context.Device).DrawBox(
                         (Microsoft.PointOfService.DeviceUnits)Units,
-                        (int)Row,
-                        (int)Column,
-                        (int)Height,
-                        (int)Width,
+                        Row,
+                        Column,
+                        Height,
+                        Width,
                         (Microsoft.PointOfService.VideoAttributes)Attribute,
                         (Microsoft.PointOfService.BorderType)Convert[BorderType]);
                 });
@@ -423,7 +423,7 @@ namespace TorteRo.RemoteOrderDisplay
                 {
                     ConcretizationDevice(context.Device).FreeVideoRegion(
                         (Microsoft.PointOfService.DeviceUnits)Units,
-                        (int)BufferId);
+                        BufferId);
                 });
             }
             catch (PosControlException posex)
@@ -478,9 +478,9 @@ namespace TorteRo.RemoteOrderDisplay
                     // was saved from.
                     ConcretizationDevice(context.Device).RestoreVideoRegion(
                         (Microsoft.PointOfService.DeviceUnits)Units,
-                        (int)TargetRow,
-                        (int)TargetColumn,
-                        (int)BufferId);
+                        TargetRow,
+                        TargetColumn,
+                        BufferId);
                 });
             }
             catch (PosControlException posex)
@@ -510,11 +510,11 @@ namespace TorteRo.RemoteOrderDisplay
                     // id.
                     ConcretizationDevice(context.Device).SaveVideoRegion(
                         (Microsoft.PointOfService.DeviceUnits)Units,
-                        (int)Row,
-                        (int)Column,
-                        (int)Height,
-                        (int)Width,
-                        (int)BufferId);
+                        Row,
+                        Column,
+                        Height,
+                        Width,
+                        BufferId);
                 });
             }
             catch (PosControlException posex)
@@ -543,7 +543,7 @@ namespace TorteRo.RemoteOrderDisplay
                     // numbers it accepts.
                     ConcretizationDevice(context.Device).SelectCharacterSet(
                         (Microsoft.PointOfService.DeviceUnits)Units,
-                        (int)CharacterSet);
+                        CharacterSet);
                 });
             }
             catch (PosControlException posex)
@@ -572,8 +572,8 @@ namespace TorteRo.RemoteOrderDisplay
                     // is done here.
                     ConcretizationDevice(context.Device).SetCursor(
                         (Microsoft.PointOfService.DeviceUnits)Units,
-                        (int)Row,
-                        (int)Column);
+                        Row,
+                        Column);
                 });
             }
             catch (PosControlException posex)
@@ -635,10 +635,10 @@ namespace TorteRo.RemoteOrderDisplay
                     ConcretizationDevice(context.Device).UpdateVideoRegionAttribute(
                         (Microsoft.PointOfService.DeviceUnits)Units,
                         (Microsoft.PointOfService.VideoAttributeCommand)Convert[AttributeFunction],
-                        (int)Row,
-                        (int)Column,
-                        (int)Height,
-                        (int)Width,
+                        Row,
+                        Column,
+                        Height,
+                        Width,
                         (Microsoft.PointOfService.VideoAttributes)Attribute);
                 });
             }
