@@ -1134,7 +1134,7 @@ namespace TorteRo.RFIDScanner
 						Microsoft.PointOfService.RFIDScanner device = ConcretizationDevice(sessionContext.Device);
 						Type deviceType = device.GetType();
 						sessionContext.EventRequestProperties = new List<string>();
-						foreach (string s in (UPOS.PropertyNameList)list)
+						foreach (string s in list)
 						{
 							PropertyInfo pi = deviceType.GetProperty(s);
 							if (pi == null)
@@ -1799,7 +1799,7 @@ namespace TorteRo.RFIDScanner
 				{
 					Microsoft.PointOfService.RFIDScanner device = ConcretizationDevice(sessionContext.Device);
 					List<string> statistics = new List<string>();
-					foreach (UPOS.Statistic statistic in (UPOS.StatisticList)StatisticsBuffer)
+					foreach (UPOS.Statistic statistic in StatisticsBuffer)
 					{
 						statistics.Add(statistic.Name);
 					}
@@ -1843,7 +1843,7 @@ namespace TorteRo.RFIDScanner
 				{
 					Microsoft.PointOfService.RFIDScanner device = ConcretizationDevice(sessionContext.Device);
 					List<string> statistics = new List<string>();
-					foreach (UPOS.Statistic statistic in (UPOS.StatisticList)StatisticsBuffer)
+					foreach (UPOS.Statistic statistic in StatisticsBuffer)
 					{
 						statistics.Add(statistic.Name);
 					}
@@ -1887,7 +1887,7 @@ namespace TorteRo.RFIDScanner
 				{
 					Microsoft.PointOfService.RFIDScanner device = ConcretizationDevice(sessionContext.Device);
 					List<Statistic> statistics = new List<Statistic>();
-					foreach (UPOS.Statistic statistic in (UPOS.StatisticList)StatisticsBuffer)
+					foreach (UPOS.Statistic statistic in StatisticsBuffer)
 					{
 						statistics.Add(new Statistic(statistic.Name, statistic.Value));
 					}
@@ -2138,7 +2138,7 @@ namespace TorteRo.RFIDScanner
 					{
 						UPOS.DirectIOData directIOData = sessionContext.DeviceEventResponse as UPOS.DirectIOData;
 						e.Data = directIOData.Data;
-						e.Object = (object)ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)directIOData.Obj);
+						e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)directIOData.Obj);
 					}
 				}
 			}
@@ -2404,7 +2404,7 @@ namespace TorteRo.RFIDScanner
 						evn.DirectIOEvent.TimeStamp = eventArgs.TimeStamp;
 						evn.DirectIOEvent.EventNumber = eventArgs.EventNumber;
 						evn.DirectIOEvent.Data = eventArgs.Data;
-						evn.DirectIOEvent.Obj = (object)ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)eventArgs.Object);
+						evn.DirectIOEvent.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)eventArgs.Object);
 						return evn;
 					}
 					else if (sessionContext.DeviceEventArgs is DataEventArgs)
