@@ -2011,9 +2011,8 @@ namespace TorteRo.Scale
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
                     delegate
                     {
-                        // Convert returns System.Enum, so the value is unboxed through object into
-                        // the library's enum.
-                        ConcretizationDevice(sessionContext.Device).CheckHealth((Microsoft.PointOfService.HealthCheckLevel)(object)Convert[Level]);
+                        // Convert returns System.Enum, so the value is unboxed into the library's enum.
+                        ConcretizationDevice(sessionContext.Device).CheckHealth((Microsoft.PointOfService.HealthCheckLevel)Convert[Level]);
                     });
             }
             catch (PosControlException pe)
