@@ -2956,19 +2956,13 @@ namespace TorteRo.POSPower
 						return posPowerEvent;
 					}
 					if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.DataEventArgs) {
-						var eventArgs = sessionContext.DeviceEventArgs as Microsoft.PointOfService.DataEventArgs;
-						var posPowerEvent = new UnifiedPOS.POSPower.V1_4.POSPowerEvent();
-						return posPowerEvent;
+						return new UnifiedPOS.POSPower.V1_4.POSPowerEvent();
 					}
 					if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.DeviceErrorEventArgs) {
-						var eventArgs = sessionContext.DeviceEventArgs as Microsoft.PointOfService.DeviceErrorEventArgs;
-						var posPowerEvent = new UnifiedPOS.POSPower.V1_4.POSPowerEvent();
-						return posPowerEvent;
+						return new UnifiedPOS.POSPower.V1_4.POSPowerEvent();
 					}
 					if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.OutputCompleteEventArgs) {
-						var eventArgs = sessionContext.DeviceEventArgs as Microsoft.PointOfService.OutputCompleteEventArgs;
-						var posPowerEvent = new UnifiedPOS.POSPower.V1_4.POSPowerEvent();
-						return posPowerEvent;
+						return new UnifiedPOS.POSPower.V1_4.POSPowerEvent();
 					}
 					if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.StatusUpdateEventArgs) {
 						var eventArgs = sessionContext.DeviceEventArgs as Microsoft.PointOfService.StatusUpdateEventArgs;
