@@ -514,11 +514,9 @@ namespace TorteRo.MSR
                     }
                     if (sessionContext.DeviceEventArgs is OutputCompleteEventArgs)
                     {
-                        OutputCompleteEventArgs args = sessionContext.DeviceEventArgs as OutputCompleteEventArgs;
-                        MSREvent wcfEvent = new MSREvent();
                         // An output-complete event is returned as an MSREvent with no event member
                         // set.
-                        return wcfEvent;
+                        return new MSREvent();
                     }
                     if (sessionContext.DeviceEventArgs is StatusUpdateEventArgs)
                     {
