@@ -3615,13 +3615,11 @@ namespace TorteRo.PINPad
                     }
                     if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.OutputCompleteEventArgs)
                     {
-                        var args = sessionContext.DeviceEventArgs as Microsoft.PointOfService.OutputCompleteEventArgs;
                         // An output-complete event is returned as an empty PINPadEvent with no
                         // member set.
-                        var pollEvent = new UnifiedPOS.PINPad.V1_4.PINPadEvent
+                        return new UnifiedPOS.PINPad.V1_4.PINPadEvent
                         {
                         };
-                        return pollEvent;
                     }
                     if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.StatusUpdateEventArgs)
                     {
