@@ -2249,9 +2249,7 @@ new UnifiedPOS.POSKeyboard.V1_4.UposException { ErrorCode = UnifiedPOS.POSKeyboa
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.OutputCompleteEventArgs)
                     {
-                        Microsoft.PointOfService.OutputCompleteEventArgs e = sessionContext.DeviceEventArgs as Microsoft.PointOfService.OutputCompleteEventArgs;
-                        UnifiedPOS.POSKeyboard.V1_4.POSKeyboardEvent eventResult = new UnifiedPOS.POSKeyboard.V1_4.POSKeyboardEvent();
-                        return eventResult;
+                        return new UnifiedPOS.POSKeyboard.V1_4.POSKeyboardEvent();
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.StatusUpdateEventArgs)
                     {
