@@ -292,12 +292,9 @@ namespace TorteRo.POSPrinter
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.DataEventArgs)
                     {
                         // Data events are returned as an empty event with no member set.
-                        Microsoft.PointOfService.DataEventArgs args = sessionContext.DeviceEventArgs as Microsoft.PointOfService.DataEventArgs;
-
-                        UnifiedPOS.POSPrinter.V1_4.POSPrinterEvent evt = new UnifiedPOS.POSPrinter.V1_4.POSPrinterEvent();
 
                         // No Error
-                        return evt;
+                        return new UnifiedPOS.POSPrinter.V1_4.POSPrinterEvent();
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.DeviceErrorEventArgs)
                     {
