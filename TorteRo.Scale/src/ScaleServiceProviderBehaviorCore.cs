@@ -2970,8 +2970,7 @@ namespace TorteRo.Scale
                     else if (sessionContext.DeviceEventArgs is OutputCompleteEventArgs)
                     {
                         // An output-complete event produces a ScaleEvent with no member set.
-                        UnifiedPOS.Scale.V1_4.ScaleEvent scaleEvent = new UnifiedPOS.Scale.V1_4.ScaleEvent();
-                        return scaleEvent;
+                        return new UnifiedPOS.Scale.V1_4.ScaleEvent();
                     }
                     else if (sessionContext.DeviceEventArgs is StatusUpdateEventArgs)
                     {
