@@ -2102,7 +2102,7 @@ namespace TorteRo.Scale
                     // Events are frozen and running handlers are allowed to finish before release,
                     // so no event is delivered for a device being released. The previous freeze
                     // state is restored afterwards.
-                    bool temp = ConcretizationDevice(sessionContext.Device).FreezeEvents;
+                    bool savedFreezeEvents = ConcretizationDevice(sessionContext.Device).FreezeEvents;
                     ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
                     WaitForEventHandlerReturned(sessionContext);
                     try
@@ -2112,7 +2112,7 @@ namespace TorteRo.Scale
                     }
                     finally
                     {
-                        ConcretizationDevice(sessionContext.Device).FreezeEvents = temp;
+                        ConcretizationDevice(sessionContext.Device).FreezeEvents = savedFreezeEvents;
                     }
                 });
             }
