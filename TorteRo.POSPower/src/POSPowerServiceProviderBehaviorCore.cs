@@ -2195,7 +2195,7 @@ namespace TorteRo.POSPower
 						});
 				// The reply object is converted back with the same legacy and code-page settings
 				// that were used on the way in.
-				return new UnifiedPOS.POSPower.V1_4.DirectIOData(){Data = result.Data, Obj = (object)ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)result.Object)};
+				return new UnifiedPOS.POSPower.V1_4.DirectIOData(){Data = result.Data, Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)result.Object)};
 			}
 			catch (PosControlException posEx) {
 				LogWriteLineException(System.Reflection.MethodInfo.GetCurrentMethod(), posEx);
@@ -2639,12 +2639,12 @@ namespace TorteRo.POSPower
 								try {
 									// The event object must be a string. It is converted to the
 									// form the client expects before it is sent.
-									var data2 = (string)e.Object;
-									var asciiObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, data2);
+									var deviceText = (string)e.Object;
+									var artsBinary = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, deviceText);
 									// The client's reply is written back into the event arguments,
 									// which is how the device service receives the DirectIO
 									// response.
-									var args = posPowerEvent.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, asciiObj);
+									var args = posPowerEvent.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, artsBinary);
 									e.Data = args.Data;
 									e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)args.Obj);
 								}
@@ -2956,19 +2956,13 @@ namespace TorteRo.POSPower
 						return posPowerEvent;
 					}
 					if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.DataEventArgs) {
-						var eventArgs = sessionContext.DeviceEventArgs as Microsoft.PointOfService.DataEventArgs;
-						var posPowerEvent = new UnifiedPOS.POSPower.V1_4.POSPowerEvent();
-						return posPowerEvent;
+						return new UnifiedPOS.POSPower.V1_4.POSPowerEvent();
 					}
 					if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.DeviceErrorEventArgs) {
-						var eventArgs = sessionContext.DeviceEventArgs as Microsoft.PointOfService.DeviceErrorEventArgs;
-						var posPowerEvent = new UnifiedPOS.POSPower.V1_4.POSPowerEvent();
-						return posPowerEvent;
+						return new UnifiedPOS.POSPower.V1_4.POSPowerEvent();
 					}
 					if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.OutputCompleteEventArgs) {
-						var eventArgs = sessionContext.DeviceEventArgs as Microsoft.PointOfService.OutputCompleteEventArgs;
-						var posPowerEvent = new UnifiedPOS.POSPower.V1_4.POSPowerEvent();
-						return posPowerEvent;
+						return new UnifiedPOS.POSPower.V1_4.POSPowerEvent();
 					}
 					if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.StatusUpdateEventArgs) {
 						var eventArgs = sessionContext.DeviceEventArgs as Microsoft.PointOfService.StatusUpdateEventArgs;

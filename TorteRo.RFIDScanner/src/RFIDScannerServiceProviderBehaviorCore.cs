@@ -1132,11 +1132,11 @@ namespace TorteRo.RFIDScanner
 					sessionContext.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate ()
 					{
 						Microsoft.PointOfService.RFIDScanner device = ConcretizationDevice(sessionContext.Device);
-						Type devieceType = device.GetType();
+						Type deviceType = device.GetType();
 						sessionContext.EventRequestProperties = new List<string>();
-						foreach (string s in (UPOS.PropertyNameList)list)
+						foreach (string s in list)
 						{
-							PropertyInfo pi = devieceType.GetProperty(s);
+							PropertyInfo pi = deviceType.GetProperty(s);
 							if (pi == null)
 							{
 								sessionContext.EventRequestProperties = null;
@@ -1729,9 +1729,9 @@ namespace TorteRo.RFIDScanner
 				var sessionContext = GetSessionContext(ConsumerID);
 				sessionContext.DeviceThread.ExecuteOnWorkerThread((WorkerThreadHolder.TargetMethod)delegate ()
 				{
-					string tmpSource = (string)Obj;
-					string ConvertSource = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, tmpSource);
-					res = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, ConvertSource);
+					string artsBinary = (string)Obj;
+					string deviceText = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, artsBinary);
+					res = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, deviceText);
 				});
 				return new UPOS.DirectIOData()
 				{
@@ -1799,7 +1799,7 @@ namespace TorteRo.RFIDScanner
 				{
 					Microsoft.PointOfService.RFIDScanner device = ConcretizationDevice(sessionContext.Device);
 					List<string> statistics = new List<string>();
-					foreach (UPOS.Statistic statistic in (UPOS.StatisticList)StatisticsBuffer)
+					foreach (UPOS.Statistic statistic in StatisticsBuffer)
 					{
 						statistics.Add(statistic.Name);
 					}
@@ -1843,7 +1843,7 @@ namespace TorteRo.RFIDScanner
 				{
 					Microsoft.PointOfService.RFIDScanner device = ConcretizationDevice(sessionContext.Device);
 					List<string> statistics = new List<string>();
-					foreach (UPOS.Statistic statistic in (UPOS.StatisticList)StatisticsBuffer)
+					foreach (UPOS.Statistic statistic in StatisticsBuffer)
 					{
 						statistics.Add(statistic.Name);
 					}
@@ -1887,7 +1887,7 @@ namespace TorteRo.RFIDScanner
 				{
 					Microsoft.PointOfService.RFIDScanner device = ConcretizationDevice(sessionContext.Device);
 					List<Statistic> statistics = new List<Statistic>();
-					foreach (UPOS.Statistic statistic in (UPOS.StatisticList)StatisticsBuffer)
+					foreach (UPOS.Statistic statistic in StatisticsBuffer)
 					{
 						statistics.Add(new Statistic(statistic.Name, statistic.Value));
 					}
@@ -2098,9 +2098,9 @@ namespace TorteRo.RFIDScanner
 							retry = false;
 							try
 							{
-								string tmpSource = (string)e.Object;
-								string ConvertSource = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, tmpSource);
-								UnifiedPOS.RFIDScannerEvents.V1_4.DirectIOData response = ep.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, ConvertSource);
+								string deviceText = (string)e.Object;
+								string artsBinary = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, deviceText);
+								UnifiedPOS.RFIDScannerEvents.V1_4.DirectIOData response = ep.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, artsBinary);
 								e.Data = response.Data;
 								e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)response.Obj);
 							}
@@ -2138,7 +2138,7 @@ namespace TorteRo.RFIDScanner
 					{
 						UPOS.DirectIOData directIOData = sessionContext.DeviceEventResponse as UPOS.DirectIOData;
 						e.Data = directIOData.Data;
-						e.Object = (object)ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)directIOData.Obj);
+						e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)directIOData.Obj);
 					}
 				}
 			}
@@ -2404,7 +2404,7 @@ namespace TorteRo.RFIDScanner
 						evn.DirectIOEvent.TimeStamp = eventArgs.TimeStamp;
 						evn.DirectIOEvent.EventNumber = eventArgs.EventNumber;
 						evn.DirectIOEvent.Data = eventArgs.Data;
-						evn.DirectIOEvent.Obj = (object)ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)eventArgs.Object);
+						evn.DirectIOEvent.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)eventArgs.Object);
 						return evn;
 					}
 					else if (sessionContext.DeviceEventArgs is DataEventArgs)

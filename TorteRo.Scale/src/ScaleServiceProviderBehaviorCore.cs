@@ -2011,9 +2011,8 @@ namespace TorteRo.Scale
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(
                     delegate
                     {
-                        // Convert returns System.Enum, so the value is unboxed through object into
-                        // the library's enum.
-                        ConcretizationDevice(sessionContext.Device).CheckHealth((Microsoft.PointOfService.HealthCheckLevel)(object)Convert[Level]);
+                        // Convert returns System.Enum, so the value is unboxed into the library's enum.
+                        ConcretizationDevice(sessionContext.Device).CheckHealth((Microsoft.PointOfService.HealthCheckLevel)Convert[Level]);
                     });
             }
             catch (PosControlException pe)
@@ -2103,7 +2102,7 @@ namespace TorteRo.Scale
                     // Events are frozen and running handlers are allowed to finish before release,
                     // so no event is delivered for a device being released. The previous freeze
                     // state is restored afterwards.
-                    bool temp = ConcretizationDevice(sessionContext.Device).FreezeEvents;
+                    bool savedFreezeEvents = ConcretizationDevice(sessionContext.Device).FreezeEvents;
                     ConcretizationDevice(sessionContext.Device).FreezeEvents = true;
                     WaitForEventHandlerReturned(sessionContext);
                     try
@@ -2113,7 +2112,7 @@ namespace TorteRo.Scale
                     }
                     finally
                     {
-                        ConcretizationDevice(sessionContext.Device).FreezeEvents = temp;
+                        ConcretizationDevice(sessionContext.Device).FreezeEvents = savedFreezeEvents;
                     }
                 });
             }
@@ -2971,8 +2970,7 @@ namespace TorteRo.Scale
                     else if (sessionContext.DeviceEventArgs is OutputCompleteEventArgs)
                     {
                         // An output-complete event produces a ScaleEvent with no member set.
-                        UnifiedPOS.Scale.V1_4.ScaleEvent scaleEvent = new UnifiedPOS.Scale.V1_4.ScaleEvent();
-                        return scaleEvent;
+                        return new UnifiedPOS.Scale.V1_4.ScaleEvent();
                     }
                     else if (sessionContext.DeviceEventArgs is StatusUpdateEventArgs)
                     {

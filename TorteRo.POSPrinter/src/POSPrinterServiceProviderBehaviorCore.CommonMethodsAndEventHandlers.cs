@@ -179,7 +179,7 @@ namespace TorteRo.POSPrinter
                 sessionContext.DeviceThread.ExecuteOnWorkerThread(() =>
                 {
                     /* perform operations related to Release() */
-                    bool release_freeze = ConcretizationDevice(sessionContext.Device).FreezeEvents;
+                    bool savedFreezeEvents = ConcretizationDevice(sessionContext.Device).FreezeEvents;
                     // Events are frozen while the device is released so that no data, error or
                     // status event is raised while release is underway. The prior FreezeEvents
                     // value was captured just above and is put back afterwards.
@@ -196,7 +196,7 @@ namespace TorteRo.POSPrinter
                     {
                         // This restores the caller's own freeze state rather than forcing false,
                         // also when Release throws.
-                        ConcretizationDevice(sessionContext.Device).FreezeEvents = release_freeze;
+                        ConcretizationDevice(sessionContext.Device).FreezeEvents = savedFreezeEvents;
                     }
                 });
             }
@@ -590,7 +590,7 @@ namespace TorteRo.POSPrinter
                                 string converted = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, s);
                                 UnifiedPOS.POSPrinterEvents.V1_4.DirectIOData directIOData = consumerEventPort.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, converted);
                                 e.Data = directIOData.Data;
-                                e.Object = (object)ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)directIOData.Obj);
+                                e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)directIOData.Obj);
                             }
                             catch (Exception ex)
                             {
@@ -628,7 +628,7 @@ namespace TorteRo.POSPrinter
                         // cast yields null, and reading Data throws into the general catch.
                         UnifiedPOS.POSPrinter.V1_4.DirectIOData directIOData = sessionContext.DeviceEventResponse as UnifiedPOS.POSPrinter.V1_4.DirectIOData;
                         e.Data = directIOData.Data;
-                        e.Object = (object)ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)directIOData.Obj);
+                        e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)directIOData.Obj);
                     }
                 }
             }

@@ -51,10 +51,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -85,10 +85,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -123,10 +123,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -157,10 +157,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -191,7 +191,7 @@ namespace TorteRo.PointCardRW
                 var session = GetSessionContext(ConsumerID);
 
                 session.DeviceThread.ExecuteOnWorkerThread(() => {
-                    result = (System.Byte[])ConcretizationDevice(session.Device).Track1Data;
+                    result = ConcretizationDevice(session.Device).Track1Data;
                 });
 
                 return result;
@@ -199,10 +199,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -229,7 +229,7 @@ namespace TorteRo.PointCardRW
                 var session = GetSessionContext(ConsumerID);
 
                 session.DeviceThread.ExecuteOnWorkerThread(() => {
-                    result = (System.Byte[])ConcretizationDevice(session.Device).Track2Data;
+                    result = ConcretizationDevice(session.Device).Track2Data;
                 });
 
                 return result;
@@ -237,10 +237,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -267,7 +267,7 @@ namespace TorteRo.PointCardRW
                 var session = GetSessionContext(ConsumerID);
 
                 session.DeviceThread.ExecuteOnWorkerThread(() => {
-                    result = (System.Byte[])ConcretizationDevice(session.Device).Track3Data;
+                    result = ConcretizationDevice(session.Device).Track3Data;
                 });
 
                 return result;
@@ -275,10 +275,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -305,7 +305,7 @@ namespace TorteRo.PointCardRW
                 var session = GetSessionContext(ConsumerID);
 
                 session.DeviceThread.ExecuteOnWorkerThread(() => {
-                    result = (System.Byte[])ConcretizationDevice(session.Device).Track4Data;
+                    result = ConcretizationDevice(session.Device).Track4Data;
                 });
 
                 return result;
@@ -313,10 +313,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -343,7 +343,7 @@ namespace TorteRo.PointCardRW
                 var session = GetSessionContext(ConsumerID);
 
                 session.DeviceThread.ExecuteOnWorkerThread(() => {
-                    result = (System.Byte[])ConcretizationDevice(session.Device).Track5Data;
+                    result = ConcretizationDevice(session.Device).Track5Data;
                 });
 
                 return result;
@@ -351,10 +351,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -381,7 +381,7 @@ namespace TorteRo.PointCardRW
                 var session = GetSessionContext(ConsumerID);
 
                 session.DeviceThread.ExecuteOnWorkerThread(() => {
-                    result = (System.Byte[])ConcretizationDevice(session.Device).Track6Data;
+                    result = ConcretizationDevice(session.Device).Track6Data;
                 });
 
                 return result;
@@ -389,10 +389,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -434,10 +434,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -464,7 +464,7 @@ namespace TorteRo.PointCardRW
                 var session = GetSessionContext(ConsumerID);
 
                 session.DeviceThread.ExecuteOnWorkerThread(() => {
-                    result = (System.Byte[])ConcretizationDevice(session.Device).Write1Data;
+                    result = ConcretizationDevice(session.Device).Write1Data;
                 });
 
                 return result;
@@ -472,10 +472,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -506,10 +506,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -536,7 +536,7 @@ namespace TorteRo.PointCardRW
                 var session = GetSessionContext(ConsumerID);
 
                 session.DeviceThread.ExecuteOnWorkerThread(() => {
-                    result = (System.Byte[])ConcretizationDevice(session.Device).Write2Data;
+                    result = ConcretizationDevice(session.Device).Write2Data;
                 });
 
                 return result;
@@ -544,10 +544,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -578,10 +578,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -608,7 +608,7 @@ namespace TorteRo.PointCardRW
                 var session = GetSessionContext(ConsumerID);
 
                 session.DeviceThread.ExecuteOnWorkerThread(() => {
-                    result = (System.Byte[])ConcretizationDevice(session.Device).Write3Data;
+                    result = ConcretizationDevice(session.Device).Write3Data;
                 });
 
                 return result;
@@ -616,10 +616,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -650,10 +650,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -680,7 +680,7 @@ namespace TorteRo.PointCardRW
                 var session = GetSessionContext(ConsumerID);
 
                 session.DeviceThread.ExecuteOnWorkerThread(() => {
-                    result = (System.Byte[])ConcretizationDevice(session.Device).Write4Data;
+                    result = ConcretizationDevice(session.Device).Write4Data;
                 });
 
                 return result;
@@ -688,10 +688,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -722,10 +722,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -752,7 +752,7 @@ namespace TorteRo.PointCardRW
                 var session = GetSessionContext(ConsumerID);
 
                 session.DeviceThread.ExecuteOnWorkerThread(() => {
-                    result = (System.Byte[])ConcretizationDevice(session.Device).Write5Data;
+                    result = ConcretizationDevice(session.Device).Write5Data;
                 });
 
                 return result;
@@ -760,10 +760,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -794,10 +794,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -824,7 +824,7 @@ namespace TorteRo.PointCardRW
                 var session = GetSessionContext(ConsumerID);
 
                 session.DeviceThread.ExecuteOnWorkerThread(() => {
-                    result = (System.Byte[])ConcretizationDevice(session.Device).Write6Data;
+                    result = ConcretizationDevice(session.Device).Write6Data;
                 });
 
                 return result;
@@ -832,10 +832,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
@@ -866,10 +866,10 @@ namespace TorteRo.PointCardRW
             catch (Microsoft.PointOfService.PosControlException e)
             {
                 LogWriteLineException(System.Reflection.MethodBase.GetCurrentMethod(), e);
-                var exeption = new UnifiedPOS.PointCardRW.V1_4.UposException();
-                exeption.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
-                exeption.ErrorCodeExtended = e.ErrorCodeExtended;
-                throw new FaultException<UposException>(exeption, e.Message);
+                var uposException = new UnifiedPOS.PointCardRW.V1_4.UposException();
+                uposException.ErrorCode = (UnifiedPOS.PointCardRW.V1_4.ErrorCode)Convert[e.ErrorCode];
+                uposException.ErrorCodeExtended = e.ErrorCodeExtended;
+                throw new FaultException<UposException>(uposException, e.Message);
             }
             catch (System.Exception e)
             {
