@@ -10,8 +10,9 @@ using OpenPOS.Extension;
 namespace TorteRo.VideoCapture
 {
     /// <summary>
-    /// IVideoCaptureService Operation Contracts Implementation, the run between part 1 (.2) and
-    /// .3: CapSaturation ... PhotoResolutionList, served like the properties of .2.
+    /// IVideoCaptureService Operation Contracts Implementation, the run between part 1
+    /// (.DeviceInfoAndCaps) and .Settings: CapSaturation ... PhotoResolutionList, served like the
+    /// properties of .DeviceInfoAndCaps.
     /// </summary>
     public partial class VideoCaptureServiceProviderBehaviorCore : ServiceProviderBehavior, global::UnifiedPOS.VideoCapture.V1_4.VideoCapture
     {
