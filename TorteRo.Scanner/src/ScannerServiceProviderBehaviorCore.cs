@@ -1956,7 +1956,7 @@ namespace TorteRo.Scanner
                                 try
                                 {
                                     string str = (string)e.Object;
-                                    string deviceObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                                    string artsBinary = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 
                                     UnifiedPOS.ScannerEvents.V1_4.DirectIOData res =
                                         eventPort.DirectIOEvent(
@@ -1966,7 +1966,7 @@ namespace TorteRo.Scanner
                                             e.TimeStamp,
                                             e.EventNumber,
                                             e.Data,
-                                            deviceObj);
+                                            artsBinary);
 
                                     // The client's DirectIO result is written back into the event
                                     // args. The device sees the reply once this handler returns.
