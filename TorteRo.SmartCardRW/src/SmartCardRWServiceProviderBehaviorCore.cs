@@ -2327,7 +2327,7 @@ namespace TorteRo.SmartCardRW
                                 {
                                     tryAgain = false;
                                     string str = (string)e.Object;
-                                    string deviceObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                                    string artsBinary = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 
                                     UnifiedPOS.SmartCardRWEvents.V1_4.DirectIOData res =
                                         eventPort.DirectIOEvent(
@@ -2337,7 +2337,7 @@ namespace TorteRo.SmartCardRW
                                             e.TimeStamp,
                                             e.EventNumber,
                                             e.Data,
-                                            deviceObj);
+                                            artsBinary);
 
                                     // The client's DirectIO result is written back into the event
                                     // args. The device sees the reply once this handler returns.
