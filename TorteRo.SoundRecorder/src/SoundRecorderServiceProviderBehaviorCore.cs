@@ -2289,7 +2289,7 @@ namespace TorteRo.SoundRecorder
                                 try
                                 {
                                     string str = (string)e.Object;
-                                    string deviceObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                                    string artsBinary = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 
                                     UnifiedPOS.SoundRecorderEvents.V1_4.DirectIOData res =
                                         eventPort.DirectIOEvent(
@@ -2299,7 +2299,7 @@ namespace TorteRo.SoundRecorder
                                             e.TimeStamp,
                                             e.EventNumber,
                                             e.Data,
-                                            deviceObj);
+                                            artsBinary);
 
                                     // The client's DirectIO result is written back into the event
                                     // args. The device sees the reply once this handler returns.
