@@ -2199,7 +2199,7 @@ namespace TorteRo.ToneIndicator
                                 try
                                 {
                                     string str = (string)e.Object;
-                                    string deviceObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                                    string artsBinary = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 
                                     UnifiedPOS.ToneIndicatorEvents.V1_4.DirectIOData res =
                                         eventPort.DirectIOEvent(
@@ -2209,7 +2209,7 @@ namespace TorteRo.ToneIndicator
                                             e.TimeStamp,
                                             e.EventNumber,
                                             e.Data,
-                                            deviceObj);
+                                            artsBinary);
 
                                     // The client's DirectIO result is written back into the event
                                     // args. The device sees the reply once this handler returns.
