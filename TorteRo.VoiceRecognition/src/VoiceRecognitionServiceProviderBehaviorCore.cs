@@ -2161,7 +2161,7 @@ namespace UnifiedPOS.WSPOSBehavior.VoiceRecognition
                                 try
                                 {
                                     string str = (string)e.Object;
-                                    string deviceObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                                    string artsBinary = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 
                                     UnifiedPOS.VoiceRecognitionEvents.V1_4.DirectIOData res =
                                         eventPort.DirectIOEvent(
@@ -2171,7 +2171,7 @@ namespace UnifiedPOS.WSPOSBehavior.VoiceRecognition
                                             e.TimeStamp,
                                             e.EventNumber,
                                             e.Data,
-                                            deviceObj);
+                                            artsBinary);
 
                                     // The client's DirectIO result is written back into the event
                                     // args. The device sees the reply once this handler returns.
