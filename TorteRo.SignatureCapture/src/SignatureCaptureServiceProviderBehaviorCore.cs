@@ -348,10 +348,10 @@ namespace TorteRo.SignatureCapture
                 ISessionContext sessionContext = base.GetSessionContext(ConsumerID);
                 WorkerThreadHolder.TargetMethod targetMethod = delegate
                 {
-                    System.Drawing.Point[] resultDeviceObj1 = ConcretizationDevice(sessionContext.Device).PointArray;
+                    System.Drawing.Point[] devicePoints = ConcretizationDevice(sessionContext.Device).PointArray;
                     // This throws if the device returns a null PointArray. An empty array yields
                     // an empty list.
-                    foreach (var item in resultDeviceObj1)
+                    foreach (var item in devicePoints)
                     {
                         SignatureCaptureContract.V1_4.Point pointType = new SignatureCaptureContract.V1_4.Point();
                         pointType.X = item.X;
@@ -2136,8 +2136,8 @@ namespace TorteRo.SignatureCapture
                                 // binary. The client's reply is converted back and written into
                                 // the args, which is how the reply reaches the device.
                                 string str = (string)e.Object;
-                                var str0 = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
-                                SignatureCaptureEvents.V1_4.DirectIOData res = consumerEventPort.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, str0);
+                                var artsBinary = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                                SignatureCaptureEvents.V1_4.DirectIOData res = consumerEventPort.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, artsBinary);
                                 e.Data = res.Data;
                                 e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)res.Obj);
                             }
