@@ -455,12 +455,12 @@ namespace TorteRo.VideoCapture
                                     // The flag is reset at the start of each attempt. A retry
                                     // after a timeout then ends the loop once a send succeeds.
                                     goAgainFlag = false;
-                                    string obj1 = (string)e.Object;
+                                    string deviceString = (string)e.Object;
                                     // The event object travels to the client as a string in ARTS
                                     // binary form. The client's returned Data and Obj are written
                                     // back into e, so the device sees the client's changes.
-                                    string obj2 = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, obj1);
-                                    var res = ep.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, obj2);
+                                    string artsBinary = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, deviceString);
+                                    var res = ep.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, artsBinary);
                                     e.Data = res.Data;
                                     // The reply goes back through the reverse conversion, using
                                     // the same IsLegacySO and CodePageConversion settings as the

@@ -651,9 +651,9 @@ namespace TorteRo.VideoCapture
                         // Obj must be a string or null. Any other type throws
                         // InvalidCastException, which is rethrown rather than turned into a fault.
                         string strObj = (string)Obj;
-                        string object_Renamed = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, strObj); ;
+                        string deviceObj = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, strObj); ;
 
-                        directIOData = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, object_Renamed);
+                        directIOData = ConcretizationDevice(sessionContext.Device).DirectIO(Command, Data, deviceObj);
                     });
 
                 // The returned Object is also cast to string before it is converted back.

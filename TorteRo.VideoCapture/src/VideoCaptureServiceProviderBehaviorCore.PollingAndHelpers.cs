@@ -55,70 +55,70 @@ namespace TorteRo.VideoCapture
 					if (sessionContext.DeviceEventArgs is DirectIOEventArgs)
 					{
 						DirectIOEventArgs args = sessionContext.DeviceEventArgs as DirectIOEventArgs;
-						UnifiedPOS.VideoCapture.V1_4.VideoCaptureEvent eventArgs = new UnifiedPOS.VideoCapture.V1_4.VideoCaptureEvent();
-						eventArgs.DirectIOEvent = new UnifiedPOS.VideoCapture.V1_4.DirectIOEvent();
-						eventArgs.DirectIOEvent.Source = sessionContext.Device.ToString();
-						eventArgs.DirectIOEvent.EventID = args.EventId;
-						eventArgs.DirectIOEvent.TimeStamp = args.TimeStamp;
-						eventArgs.DirectIOEvent.EventNumber = args.EventNumber;
-						eventArgs.DirectIOEvent.Data = args.Data;
+						UnifiedPOS.VideoCapture.V1_4.VideoCaptureEvent videoCaptureEvent = new UnifiedPOS.VideoCapture.V1_4.VideoCaptureEvent();
+						videoCaptureEvent.DirectIOEvent = new UnifiedPOS.VideoCapture.V1_4.DirectIOEvent();
+						videoCaptureEvent.DirectIOEvent.Source = sessionContext.Device.ToString();
+						videoCaptureEvent.DirectIOEvent.EventID = args.EventId;
+						videoCaptureEvent.DirectIOEvent.TimeStamp = args.TimeStamp;
+						videoCaptureEvent.DirectIOEvent.EventNumber = args.EventNumber;
+						videoCaptureEvent.DirectIOEvent.Data = args.Data;
 						// The DirectIO object is cast to string, so any other type of payload
 						// makes this cast throw.
-						eventArgs.DirectIOEvent.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)args.Object);
-						return eventArgs;
+						videoCaptureEvent.DirectIOEvent.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)args.Object);
+						return videoCaptureEvent;
 
 					}
 					if (sessionContext.DeviceEventArgs is DataEventArgs)
 					{
 						DataEventArgs args = sessionContext.DeviceEventArgs as DataEventArgs;
-						UnifiedPOS.VideoCapture.V1_4.VideoCaptureEvent eventArgs = new UnifiedPOS.VideoCapture.V1_4.VideoCaptureEvent();
-						eventArgs.DataEvent = new UnifiedPOS.VideoCapture.V1_4.DataEvent();
-						eventArgs.DataEvent.Source = sessionContext.Device.ToString();
-						eventArgs.DataEvent.EventID = args.EventId;
-						eventArgs.DataEvent.TimeStamp = args.TimeStamp;
-						eventArgs.DataEvent.Status = args.Status;
-						return eventArgs;
+						UnifiedPOS.VideoCapture.V1_4.VideoCaptureEvent videoCaptureEvent = new UnifiedPOS.VideoCapture.V1_4.VideoCaptureEvent();
+						videoCaptureEvent.DataEvent = new UnifiedPOS.VideoCapture.V1_4.DataEvent();
+						videoCaptureEvent.DataEvent.Source = sessionContext.Device.ToString();
+						videoCaptureEvent.DataEvent.EventID = args.EventId;
+						videoCaptureEvent.DataEvent.TimeStamp = args.TimeStamp;
+						videoCaptureEvent.DataEvent.Status = args.Status;
+						return videoCaptureEvent;
 
 					}
 					if (sessionContext.DeviceEventArgs is DeviceErrorEventArgs)
 					{
 						DeviceErrorEventArgs args = sessionContext.DeviceEventArgs as DeviceErrorEventArgs;
-						UnifiedPOS.VideoCapture.V1_4.VideoCaptureEvent eventArgs = new UnifiedPOS.VideoCapture.V1_4.VideoCaptureEvent();
-						eventArgs.ErrorEvent = new UnifiedPOS.VideoCapture.V1_4.ErrorEvent();
-						eventArgs.ErrorEvent.Source = sessionContext.Device.ToString();
-						eventArgs.ErrorEvent.EventID = args.EventId;
-						eventArgs.ErrorEvent.TimeStamp = args.TimeStamp;
+						UnifiedPOS.VideoCapture.V1_4.VideoCaptureEvent videoCaptureEvent = new UnifiedPOS.VideoCapture.V1_4.VideoCaptureEvent();
+						videoCaptureEvent.ErrorEvent = new UnifiedPOS.VideoCapture.V1_4.ErrorEvent();
+						videoCaptureEvent.ErrorEvent.Source = sessionContext.Device.ToString();
+						videoCaptureEvent.ErrorEvent.EventID = args.EventId;
+						videoCaptureEvent.ErrorEvent.TimeStamp = args.TimeStamp;
 						// The device's error code, locus and response are translated through
 						// EventConvert. A value with no entry there fails the lookup and ends up
 						// logged and rethrown below.
-						eventArgs.ErrorEvent.ErrorCode = (UnifiedPOS.VideoCapture.V1_4.ErrorCode)EventConvert[args.ErrorCode];
-						eventArgs.ErrorEvent.ErrorCodeExtended = args.ErrorCodeExtended;
-						eventArgs.ErrorEvent.ErrorLocus = (UnifiedPOS.VideoCapture.V1_4.ErrorLocus)EventConvert[args.ErrorLocus];
-						eventArgs.ErrorEvent.ErrorResponse = (UnifiedPOS.VideoCapture.V1_4.ErrorResponse)EventConvert[args.ErrorResponse];
+						videoCaptureEvent.ErrorEvent.ErrorCode = (UnifiedPOS.VideoCapture.V1_4.ErrorCode)EventConvert[args.ErrorCode];
+						videoCaptureEvent.ErrorEvent.ErrorCodeExtended = args.ErrorCodeExtended;
+						videoCaptureEvent.ErrorEvent.ErrorLocus = (UnifiedPOS.VideoCapture.V1_4.ErrorLocus)EventConvert[args.ErrorLocus];
+						videoCaptureEvent.ErrorEvent.ErrorResponse = (UnifiedPOS.VideoCapture.V1_4.ErrorResponse)EventConvert[args.ErrorResponse];
 
-						return eventArgs;
+						return videoCaptureEvent;
 
 					}
 					if (sessionContext.DeviceEventArgs is OutputCompleteEventArgs)
 					{
 						OutputCompleteEventArgs args = sessionContext.DeviceEventArgs as OutputCompleteEventArgs;
-						UnifiedPOS.VideoCapture.V1_4.VideoCaptureEvent eventArgs = new UnifiedPOS.VideoCapture.V1_4.VideoCaptureEvent();
+						UnifiedPOS.VideoCapture.V1_4.VideoCaptureEvent videoCaptureEvent = new UnifiedPOS.VideoCapture.V1_4.VideoCaptureEvent();
 						// Output complete is returned as an empty message with none of its event
 						// members set.
-						return eventArgs;
+						return videoCaptureEvent;
 
 					}
 					if (sessionContext.DeviceEventArgs is StatusUpdateEventArgs)
 					{
 						StatusUpdateEventArgs args = sessionContext.DeviceEventArgs as StatusUpdateEventArgs;
-						UnifiedPOS.VideoCapture.V1_4.VideoCaptureEvent eventArgs = new UnifiedPOS.VideoCapture.V1_4.VideoCaptureEvent();
-						eventArgs.StatusUpdateEvent = new UnifiedPOS.VideoCapture.V1_4.StatusUpdateEvent();
-						eventArgs.StatusUpdateEvent.Source = sessionContext.Device.ToString();
-						eventArgs.StatusUpdateEvent.EventID = args.EventId;
-						eventArgs.StatusUpdateEvent.TimeStamp = args.TimeStamp;
-						eventArgs.StatusUpdateEvent.Status = args.Status;
+						UnifiedPOS.VideoCapture.V1_4.VideoCaptureEvent videoCaptureEvent = new UnifiedPOS.VideoCapture.V1_4.VideoCaptureEvent();
+						videoCaptureEvent.StatusUpdateEvent = new UnifiedPOS.VideoCapture.V1_4.StatusUpdateEvent();
+						videoCaptureEvent.StatusUpdateEvent.Source = sessionContext.Device.ToString();
+						videoCaptureEvent.StatusUpdateEvent.EventID = args.EventId;
+						videoCaptureEvent.StatusUpdateEvent.TimeStamp = args.TimeStamp;
+						videoCaptureEvent.StatusUpdateEvent.Status = args.Status;
 
-						return eventArgs;
+						return videoCaptureEvent;
 
 					}
 
@@ -163,12 +163,12 @@ namespace TorteRo.VideoCapture
 
 				if (Response.DirectIOEventResponse != null)
 				{
-					DirectIOEventArgs convertedEventResponse = sessionContext.DeviceEventArgs as DirectIOEventArgs;
-					if (convertedEventResponse == null)
+					DirectIOEventArgs args = sessionContext.DeviceEventArgs as DirectIOEventArgs;
+					if (args == null)
 					{
 						throw new FaultException<UposException>(new UposException() { ErrorCode = UnifiedPOS.VideoCapture.V1_4.ErrorCode.Illegal }, "Invalid Operation.", new FaultCode("Server"));
 					}
-					if (Response.DirectIOEventResponse.EventID != convertedEventResponse.EventId)
+					if (Response.DirectIOEventResponse.EventID != args.EventId)
 					{
 						throw new FaultException<UposException>(new UposException() { ErrorCode = UnifiedPOS.VideoCapture.V1_4.ErrorCode.Illegal }, "Invalid EventID.", new FaultCode("Server"));
 					}
@@ -180,12 +180,12 @@ namespace TorteRo.VideoCapture
 				}
 				else if (Response.DataEventResponse != null)
 				{
-					DataEventArgs convertedEventResponse = sessionContext.DeviceEventArgs as DataEventArgs;
-					if (convertedEventResponse == null)
+					DataEventArgs args = sessionContext.DeviceEventArgs as DataEventArgs;
+					if (args == null)
 					{
 						throw new FaultException<UposException>(new UposException() { ErrorCode = UnifiedPOS.VideoCapture.V1_4.ErrorCode.Illegal }, "Invalid Operation.", new FaultCode("Server"));
 					}
-					if (Response.DataEventResponse.EventID != convertedEventResponse.EventId)
+					if (Response.DataEventResponse.EventID != args.EventId)
 					{
 						throw new FaultException<UposException>(new UposException() { ErrorCode = UnifiedPOS.VideoCapture.V1_4.ErrorCode.Illegal }, "Invalid EventID.", new FaultCode("Server"));
 					}
@@ -193,12 +193,12 @@ namespace TorteRo.VideoCapture
 				}
 				else if (Response.ErrorEventResponse != null)
 				{
-					DeviceErrorEventArgs convertedEventResponse = sessionContext.DeviceEventArgs as DeviceErrorEventArgs;
-					if (convertedEventResponse == null)
+					DeviceErrorEventArgs args = sessionContext.DeviceEventArgs as DeviceErrorEventArgs;
+					if (args == null)
 					{
 						throw new FaultException<UposException>(new UposException() { ErrorCode = UnifiedPOS.VideoCapture.V1_4.ErrorCode.Illegal }, "Invalid Operation.", new FaultCode("Server"));
 					}
-					if (Response.ErrorEventResponse.EventID != convertedEventResponse.EventId)
+					if (Response.ErrorEventResponse.EventID != args.EventId)
 					{
 						throw new FaultException<UposException>(new UposException() { ErrorCode = UnifiedPOS.VideoCapture.V1_4.ErrorCode.Illegal }, "Invalid EventID.", new FaultCode("Server"));
 					}
@@ -210,12 +210,12 @@ namespace TorteRo.VideoCapture
 				{
 					// A status update response is only checked. No response value is stored for
 					// it, but the signal below is still sent.
-					StatusUpdateEventArgs convertedEventResponse = sessionContext.DeviceEventArgs as StatusUpdateEventArgs;
-					if (convertedEventResponse == null)
+					StatusUpdateEventArgs args = sessionContext.DeviceEventArgs as StatusUpdateEventArgs;
+					if (args == null)
 					{
 						throw new FaultException<UposException>(new UposException() { ErrorCode = UnifiedPOS.VideoCapture.V1_4.ErrorCode.Illegal }, "Invalid Operation.", new FaultCode("Server"));
 					}
-					if (Response.StatusUpdateEventResponse.EventID != convertedEventResponse.EventId)
+					if (Response.StatusUpdateEventResponse.EventID != args.EventId)
 					{
 						throw new FaultException<UposException>(new UposException() { ErrorCode = UnifiedPOS.VideoCapture.V1_4.ErrorCode.Illegal }, "Invalid EventID.", new FaultCode("Server"));
 					}
