@@ -1571,7 +1571,7 @@ namespace TorteRo.SignatureCapture
                         // Names are checked through reflection against the device's runtime type.
                         // An unknown name clears the whole list and fails with ArgumentException,
                         // so a partial list is never kept.
-                        foreach (string item in (List<string>)list)
+                        foreach (string item in list)
                         {
                             PropertyInfo x = type.GetProperty(item);
                             if (x == null)
