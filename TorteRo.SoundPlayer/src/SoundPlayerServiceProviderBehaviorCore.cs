@@ -1293,18 +1293,18 @@ namespace TorteRo.SoundPlayer
 						//存在しないオブジェクトをNewし、そのままOpenすると(idからnewしているため)、idとDeviceセットが同じになってしまうため、一旦ローカルのオブジェクトを作り、それをDevice設定する。
 						PosDevice device = new ToneIndicator(sessionContext.DeviceName, 1000, false);
 						//利用するＡＰＩによってＥＶＥＮＴイベント配信方式が異なるため、イベントハンドラを登録する。
-						((PosCommon)device).DirectIOEvent += new Microsoft.PointOfService.DirectIOEventHandler(sessionContext.DeviceDirectIOEventHandler);
+						device.DirectIOEvent += new Microsoft.PointOfService.DirectIOEventHandler(sessionContext.DeviceDirectIOEventHandler);
 						// All four device handlers are attached before Open, so events raised
 						// while opening are not lost.
 						device.ErrorEvent += new Microsoft.PointOfService.DeviceErrorEventHandler(sessionContext.DeviceErrorEventHandler);
 						device.OutputCompleteEvent += new Microsoft.PointOfService.OutputCompleteEventHandler(sessionContext.DeviceOutputCompleteEventHandler);
-						((PosCommon)device).StatusUpdateEvent += new Microsoft.PointOfService.StatusUpdateEventHandler(sessionContext.DeviceStatusUpdateEventHandler);
+						device.StatusUpdateEvent += new Microsoft.PointOfService.StatusUpdateEventHandler(sessionContext.DeviceStatusUpdateEventHandler);
 						device.Open();
 						// Device is assigned only after Open succeeds. A failed open leaves it
 						// null, and later calls then get the Closed fault from
 						// ConcretizationDevice.
 						sessionContext.Device = device;
-						((PosCommon)sessionContext.Device).FreezeEvents = false; // No Exception
+						sessionContext.Device.FreezeEvents = false; // No Exception
 					}
 					)
 				);
@@ -1510,8 +1510,8 @@ namespace TorteRo.SoundPlayer
 				// reached.
 				result = new UnifiedPOS.SoundPlayer.V1_4.DirectIOData
 				{
-					Data = (Int32)directIOData.Data,
-					Obj = (Object)ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (String)(Object)directIOData.Object),
+					Data = directIOData.Data,
+					Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (String)directIOData.Object),
 				};
 
 				return result;
@@ -2731,10 +2731,10 @@ namespace TorteRo.SoundPlayer
 				WaitForEventHandlerReturned(sessionContext);
 				device.Close();
 				///利用するＡＰＩによってＥＶＥＮＴイベント配信方式が異なるため、イベントハンドラを解除する。
-				((PosCommon)device).DirectIOEvent -= new Microsoft.PointOfService.DirectIOEventHandler(sessionContext.DeviceDirectIOEventHandler);
+				device.DirectIOEvent -= new Microsoft.PointOfService.DirectIOEventHandler(sessionContext.DeviceDirectIOEventHandler);
 				device.ErrorEvent -= new Microsoft.PointOfService.DeviceErrorEventHandler(sessionContext.DeviceErrorEventHandler);
 				device.OutputCompleteEvent -= new Microsoft.PointOfService.OutputCompleteEventHandler(sessionContext.DeviceOutputCompleteEventHandler);
-				((PosCommon)device).StatusUpdateEvent -= new Microsoft.PointOfService.StatusUpdateEventHandler(sessionContext.DeviceStatusUpdateEventHandler);
+				device.StatusUpdateEvent -= new Microsoft.PointOfService.StatusUpdateEventHandler(sessionContext.DeviceStatusUpdateEventHandler);
 				// Device is cleared before the temporary files are deleted. From here on, calls
 				// for this session fault with Closed.
 				sessionContext.Device = null;
