@@ -1540,18 +1540,18 @@ namespace TorteRo.SpeechSynthesis
 						PosExplorer posExplorer = new PosExplorer();
 						PosDevice device = posExplorer.CreateInstance(posExplorer.GetDevice(Microsoft.PointOfService.DeviceType.SpeechSynthesis, sessionContext.DeviceName));
 						//利用するＡＰＩによってＥＶＥＮＴイベント配信方式が異なるため、イベントハンドラを登録する。
-						((PosCommon)device).DirectIOEvent += new Microsoft.PointOfService.DirectIOEventHandler(sessionContext.DeviceDirectIOEventHandler);
+						device.DirectIOEvent += new Microsoft.PointOfService.DirectIOEventHandler(sessionContext.DeviceDirectIOEventHandler);
 						// All four device handlers are attached before Open, so events raised
 						// while opening are not lost.
 						device.ErrorEvent += new Microsoft.PointOfService.DeviceErrorEventHandler(sessionContext.DeviceErrorEventHandler);
 						device.OutputCompleteEvent += new Microsoft.PointOfService.OutputCompleteEventHandler(sessionContext.DeviceOutputCompleteEventHandler);
-						((PosCommon)device).StatusUpdateEvent += new Microsoft.PointOfService.StatusUpdateEventHandler(sessionContext.DeviceStatusUpdateEventHandler);
+						device.StatusUpdateEvent += new Microsoft.PointOfService.StatusUpdateEventHandler(sessionContext.DeviceStatusUpdateEventHandler);
 						device.Open();
 						// Device is assigned only after Open succeeds. A failed open leaves it
 						// null, and later calls then get the Closed fault from
 						// ConcretizationDevice.
 						sessionContext.Device = device;
-						((PosCommon)sessionContext.Device).FreezeEvents = false; // No Exception
+						sessionContext.Device.FreezeEvents = false; // No Exception
 					}
 					)
 				);
@@ -1757,8 +1757,8 @@ namespace TorteRo.SpeechSynthesis
 				// reached.
 				result = new UnifiedPOS.SpeechSynthesis.V1_4.DirectIOData
 				{
-					Data = (Int32)directIOData.Data,
-					Obj = (Object)ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (String)(Object)directIOData.Object),
+					Data = directIOData.Data,
+					Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (String)directIOData.Object),
 				};
 
 				return result;
@@ -3041,10 +3041,10 @@ namespace TorteRo.SpeechSynthesis
 				WaitForEventHandlerReturned(sessionContext);
 				device.Close();
 				///利用するＡＰＩによってＥＶＥＮＴイベント配信方式が異なるため、イベントハンドラを解除する。
-				((PosCommon)device).DirectIOEvent -= new Microsoft.PointOfService.DirectIOEventHandler(sessionContext.DeviceDirectIOEventHandler);
+				device.DirectIOEvent -= new Microsoft.PointOfService.DirectIOEventHandler(sessionContext.DeviceDirectIOEventHandler);
 				device.ErrorEvent -= new Microsoft.PointOfService.DeviceErrorEventHandler(sessionContext.DeviceErrorEventHandler);
 				device.OutputCompleteEvent -= new Microsoft.PointOfService.OutputCompleteEventHandler(sessionContext.DeviceOutputCompleteEventHandler);
-				((PosCommon)device).StatusUpdateEvent -= new Microsoft.PointOfService.StatusUpdateEventHandler(sessionContext.DeviceStatusUpdateEventHandler);
+				device.StatusUpdateEvent -= new Microsoft.PointOfService.StatusUpdateEventHandler(sessionContext.DeviceStatusUpdateEventHandler);
 				// Device is cleared before the temporary files are deleted. From here on, calls
 				// for this session fault with Closed.
 				sessionContext.Device = null;
