@@ -34,7 +34,7 @@ namespace TorteRo.VideoCapture
                 // below.
                 Context.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
-                    version = ((PosCommon)ConcretizationDevice(Context.Device)).ServiceObjectVersion;
+                    version = ConcretizationDevice(Context.Device).ServiceObjectVersion;
                 });
 
                 // Each part of the version is copied field by field into the contract type. For
@@ -87,7 +87,7 @@ namespace TorteRo.VideoCapture
                 // class. value is read only after this call has returned.
                 Context.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
-                    value = ((PosCommon)ConcretizationDevice(Context.Device)).DeviceDescription;
+                    value = ConcretizationDevice(Context.Device).DeviceDescription;
                 });
 
                 result = value;
@@ -128,7 +128,7 @@ namespace TorteRo.VideoCapture
                 // before this call returns, because the result is taken right after.
                 Context.DeviceThread.ExecuteOnWorkerThread(delegate
                 {
-                    value = ((PosCommon)ConcretizationDevice(Context.Device)).DeviceName;
+                    value = ConcretizationDevice(Context.Device).DeviceName;
                 });
 
                 result = value;

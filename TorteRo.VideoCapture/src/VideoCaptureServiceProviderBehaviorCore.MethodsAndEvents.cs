@@ -27,10 +27,7 @@ namespace TorteRo.VideoCapture
                         // for these calls.
                         ImageScanner device = ConcretizationDevice(sessionContext.Device);
                         List<string> names = new List<string>();
-                        // StatisticsBuffer must actually be a List of Statistic, or this cast
-                        // throws an InvalidCastException. That exception is rethrown unwrapped
-                        // rather than turned into a UposException fault.
-                        foreach (UnifiedPOS.VideoCapture.V1_4.Statistic stat in (List<UnifiedPOS.VideoCapture.V1_4.Statistic>)StatisticsBuffer) {
+                        foreach (UnifiedPOS.VideoCapture.V1_4.Statistic stat in StatisticsBuffer) {
                             names.Add(stat.Name);
                         }
 
@@ -98,7 +95,7 @@ namespace TorteRo.VideoCapture
                     {
                         ImageScanner device = ConcretizationDevice(sessionContext.Device);
                         List<Statistic> stats = new List<Statistic>();
-                        foreach (UnifiedPOS.VideoCapture.V1_4.Statistic stat in (List<UnifiedPOS.VideoCapture.V1_4.Statistic>)StatisticsBuffer) {
+                        foreach (UnifiedPOS.VideoCapture.V1_4.Statistic stat in StatisticsBuffer) {
                             stats.Add(new Statistic(stat.Name, stat.Value));
                         }
 

@@ -600,7 +600,7 @@ __returnValue = (PowerNotification)VideoCaptureServiceProviderBehaviorCore.Conve
 		        {
 // The conversion runs in both directions here: the contract value is looked up in Convert and cast
 // to the device library's PowerNotification before it is assigned to the device.
-ConcretizationDevice(sessionContext.Device).PowerNotify = (Microsoft.PointOfService.PowerNotification)VideoCaptureServiceProviderBehaviorCore.Convert[(PowerNotification)PowerNotify];
+ConcretizationDevice(sessionContext.Device).PowerNotify = (Microsoft.PointOfService.PowerNotification)VideoCaptureServiceProviderBehaviorCore.Convert[PowerNotify];
         }));
                 
             }
