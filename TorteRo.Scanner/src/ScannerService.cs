@@ -29,7 +29,7 @@ namespace TorteRo.Scanner
                 (ScannerService.DeviceControlDescription,
                 _deviceControlVersion,
                 _wsposVersion, 
-                Common.StringArrayContainsHelper.Contains(System.Configuration.ConfigurationManager.AppSettings.AllKeys, "ScannerService_ProviderSessionTimeoutCheckPeriod") ? int.Parse(System.Configuration.ConfigurationManager.AppSettings["ScannerService_ProviderSessionTimeoutCheckPeriod"]) : 1)
+                Common.StringArrayContainsHelper.Contains(System.Configuration.ConfigurationManager.AppSettings.AllKeys, "ScannerService_ProviderSessionTimeoutCheckPeriod") ? int.Parse(System.Configuration.ConfigurationManager.AppSettings["ScannerService_ProviderSessionTimeoutCheckPeriod"]) : ProviderSessionTimeoutCheckPeriodDefaultValue)
         {
         }
 
