@@ -23,7 +23,7 @@ namespace TorteRo.SignatureCapture
         /// </summary>
         public SignatureCaptureService() : base(DeviceControlDescription, _deviceControlVersion, _wsposVersion, 
             System.Configuration.ConfigurationManager.AppSettings.AllKeys.Contains("SignatureCaptureService_ProviderSessionTimeoutCheckPeriod")   ?
-                int.Parse(System.Configuration.ConfigurationManager.AppSettings["SignatureCaptureService_ProviderSessionTimeoutCheckPeriod"]): 1 ) { }
+                int.Parse(System.Configuration.ConfigurationManager.AppSettings["SignatureCaptureService_ProviderSessionTimeoutCheckPeriod"]): ProviderSessionTimeoutCheckPeriodDefaultValue ) { }
 
         /// <summary>
         /// Static initializers run before the constructor, so both versions are set when passed to
