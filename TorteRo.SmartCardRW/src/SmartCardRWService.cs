@@ -50,7 +50,7 @@ namespace TorteRo.SmartCardRW
                 StringArrayContainsHelper.Contains(System.Configuration.ConfigurationManager.AppSettings.AllKeys, "SmartCardRWService_ProviderSessionTimeoutCheckPeriod")
                     ? int.Parse(
                         System.Configuration.ConfigurationManager.AppSettings["SmartCardRWService_ProviderSessionTimeoutCheckPeriod"])
-                    : 1)
+                    : ProviderSessionTimeoutCheckPeriodDefaultValue)
         {
         }
     }
