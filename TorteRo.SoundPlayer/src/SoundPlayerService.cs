@@ -60,7 +60,7 @@ namespace TorteRo.SoundPlayer
                    ?
                     Int32.Parse(System.Configuration.ConfigurationManager.AppSettings["SoundPlayerService_ProviderSessionTimeoutCheckPeriod"])
                    :
-                   1))
+                   ProviderSessionTimeoutCheckPeriodDefaultValue))
         {
         }
     }
