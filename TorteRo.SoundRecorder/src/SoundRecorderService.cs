@@ -67,7 +67,7 @@ namespace TorteRo.SoundRecorder
             _wsposVersion,
             ConfigurationManager.AppSettings.AllKeys.Contains(@"SoundRecorderService_ProviderSessionTimeoutCheckPeriod") 
             ? int.Parse(ConfigurationManager.AppSettings["SoundRecorderService_ProviderSessionTimeoutCheckPeriod"])
-            : 1) { }
+            : ProviderSessionTimeoutCheckPeriodDefaultValue) { }
         /// <summary>
         /// Static field initializers run before the first instance constructor, so both versions
         /// are already set when they are passed to the base constructor. The device control version
