@@ -38,7 +38,7 @@ namespace TorteRo.SpeechSynthesis
                 DeviceControlDescription,
                 _deviceControlVersion,
                 _wsposVersion,
-                TorteRo.Common.StringArrayContainsHelper.Contains(System.Configuration.ConfigurationManager.AppSettings.AllKeys, "SpeechSynthesisService_ProviderSessionTimeoutCheckPeriod") ? int.Parse(System.Configuration.ConfigurationManager.AppSettings["SpeechSynthesisService_ProviderSessionTimeoutCheckPeriod"]) : 1)
+                TorteRo.Common.StringArrayContainsHelper.Contains(System.Configuration.ConfigurationManager.AppSettings.AllKeys, "SpeechSynthesisService_ProviderSessionTimeoutCheckPeriod") ? int.Parse(System.Configuration.ConfigurationManager.AppSettings["SpeechSynthesisService_ProviderSessionTimeoutCheckPeriod"]) : ProviderSessionTimeoutCheckPeriodDefaultValue)
         { }
     }
 }
