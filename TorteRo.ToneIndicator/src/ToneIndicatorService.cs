@@ -53,7 +53,7 @@ namespace TorteRo.ToneIndicator
         /// <summary>
         /// The constructor for this service behavior class.
         /// </summary>
-        public ToneIndicatorService() : base (DeviceControlDescription, _deviceControlVersion, _wsposVersion, StringArrayContainsHelper.Contains(ConfigurationManager.AppSettings.AllKeys, "ToneIndicatorService_ProviderSessionTimeoutCheckPeriod") ? int.Parse(ConfigurationManager.AppSettings["ToneIndicatorService_ProviderSessionTimeoutCheckPeriod"]) : 1)
+        public ToneIndicatorService() : base (DeviceControlDescription, _deviceControlVersion, _wsposVersion, StringArrayContainsHelper.Contains(ConfigurationManager.AppSettings.AllKeys, "ToneIndicatorService_ProviderSessionTimeoutCheckPeriod") ? int.Parse(ConfigurationManager.AppSettings["ToneIndicatorService_ProviderSessionTimeoutCheckPeriod"]) : ProviderSessionTimeoutCheckPeriodDefaultValue)
         {
         }
     }
