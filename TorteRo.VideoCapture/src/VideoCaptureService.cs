@@ -39,7 +39,7 @@ namespace TorteRo.VideoCapture
         /// </summary>
         public VideoCaptureService() : base(DeviceControlDescription, _deviceControlVersion, _wsposVersion, 
             TorteRo.Common.StringArrayContainsHelper.Contains(System.Configuration.ConfigurationManager.AppSettings.AllKeys, "VideoCaptureService_ProviderSessionTimeoutCheckPeriod") ? 
-            int.Parse(System.Configuration.ConfigurationManager.AppSettings["VideoCaptureService_ProviderSessionTimeoutCheckPeriod"]) : 1)
+            int.Parse(System.Configuration.ConfigurationManager.AppSettings["VideoCaptureService_ProviderSessionTimeoutCheckPeriod"]) : ProviderSessionTimeoutCheckPeriodDefaultValue)
         {
         }
     }
