@@ -20,7 +20,7 @@ namespace TorteRo.VoiceRecognition
         /// </summary>
         public VoiceRecognitionService() : base(DeviceControlDescription, _deviceControlVersion, _wsposVersion, StringArrayContainsHelper.Contains
             (System.Configuration.ConfigurationManager.AppSettings.AllKeys,
-            "VoiceRecognitionService_ProviderSessionTimeoutCheckPeriod") ? int.Parse(System.Configuration.ConfigurationManager.AppSettings["VoiceRecognitionService_ProviderSessionTimeoutCheckPeriod"]) : 1) { }
+            "VoiceRecognitionService_ProviderSessionTimeoutCheckPeriod") ? int.Parse(System.Configuration.ConfigurationManager.AppSettings["VoiceRecognitionService_ProviderSessionTimeoutCheckPeriod"]) : ProviderSessionTimeoutCheckPeriodDefaultValue) { }
         /// <summary>
         /// Static initializers run before the first instance is created, so both versions are
         /// already set when the constructor passes them to the base class.
