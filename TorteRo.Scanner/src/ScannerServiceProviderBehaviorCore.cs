@@ -2348,33 +2348,33 @@ namespace TorteRo.Scanner
                         Microsoft.PointOfService.DirectIOEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.DirectIOEventArgs;
 
-                        UnifiedPOS.Scanner.V1_4.ScannerEvent res2 = new UnifiedPOS.Scanner.V1_4.ScannerEvent();
-                        res2.DirectIOEvent = new UnifiedPOS.Scanner.V1_4.DirectIOEvent();
-                        res2.DirectIOEvent.Source = sessionContext.Device.ToString();
-                        res2.DirectIOEvent.EventID = e.EventId;
-                        res2.DirectIOEvent.TimeStamp = e.TimeStamp;
-                        res2.DirectIOEvent.EventNumber = e.EventNumber;
-                        res2.DirectIOEvent.Data = e.Data;
-                        res2.DirectIOEvent.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)e.Object);
+                        UnifiedPOS.Scanner.V1_4.ScannerEvent scannerEvent = new UnifiedPOS.Scanner.V1_4.ScannerEvent();
+                        scannerEvent.DirectIOEvent = new UnifiedPOS.Scanner.V1_4.DirectIOEvent();
+                        scannerEvent.DirectIOEvent.Source = sessionContext.Device.ToString();
+                        scannerEvent.DirectIOEvent.EventID = e.EventId;
+                        scannerEvent.DirectIOEvent.TimeStamp = e.TimeStamp;
+                        scannerEvent.DirectIOEvent.EventNumber = e.EventNumber;
+                        scannerEvent.DirectIOEvent.Data = e.Data;
+                        scannerEvent.DirectIOEvent.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)e.Object);
 
-                        return res2;
+                        return scannerEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.DataEventArgs)
                     {
                         Microsoft.PointOfService.DataEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.DataEventArgs;
 
-                        UnifiedPOS.Scanner.V1_4.ScannerEvent res2 = new UnifiedPOS.Scanner.V1_4.ScannerEvent();
+                        UnifiedPOS.Scanner.V1_4.ScannerEvent scannerEvent = new UnifiedPOS.Scanner.V1_4.ScannerEvent();
                         // This matches the callback path. Event request properties turn a data
                         // event into a DataContainedEvent with the current property values read at
                         // poll time.
                         if (sessionContext.EventRequestProperties == null)
                         {
-                            res2.DataEvent = new UnifiedPOS.Scanner.V1_4.DataEvent();
-                            res2.DataEvent.Source = sessionContext.Device.ToString();
-                            res2.DataEvent.EventID = e.EventId;
-                            res2.DataEvent.TimeStamp = e.TimeStamp;
-                            res2.DataEvent.Status = e.Status;
+                            scannerEvent.DataEvent = new UnifiedPOS.Scanner.V1_4.DataEvent();
+                            scannerEvent.DataEvent.Source = sessionContext.Device.ToString();
+                            scannerEvent.DataEvent.EventID = e.EventId;
+                            scannerEvent.DataEvent.TimeStamp = e.TimeStamp;
+                            scannerEvent.DataEvent.Status = e.Status;
                         }
                         else
                         {
@@ -2388,32 +2388,32 @@ namespace TorteRo.Scanner
                                 parameters.Add(requestPropertyName, prop);
                             }
 
-                            res2.DataContainedEvent = new UnifiedPOS.Scanner.V1_4.DataContainedEvent();
-                            res2.DataContainedEvent.Source = sessionContext.Device.ToString();
-                            res2.DataContainedEvent.EventID = e.EventId;
-                            res2.DataContainedEvent.TimeStamp = e.TimeStamp;
-                            res2.DataContainedEvent.Status = e.Status;
-                            res2.DataContainedEvent.Parameters = parameters;
+                            scannerEvent.DataContainedEvent = new UnifiedPOS.Scanner.V1_4.DataContainedEvent();
+                            scannerEvent.DataContainedEvent.Source = sessionContext.Device.ToString();
+                            scannerEvent.DataContainedEvent.EventID = e.EventId;
+                            scannerEvent.DataContainedEvent.TimeStamp = e.TimeStamp;
+                            scannerEvent.DataContainedEvent.Status = e.Status;
+                            scannerEvent.DataContainedEvent.Parameters = parameters;
                         }
 
-                        return res2;
+                        return scannerEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.DeviceErrorEventArgs)
                     {
                         Microsoft.PointOfService.DeviceErrorEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.DeviceErrorEventArgs;
 
-                        UnifiedPOS.Scanner.V1_4.ScannerEvent res2 = new UnifiedPOS.Scanner.V1_4.ScannerEvent();
-                        res2.ErrorEvent = new UnifiedPOS.Scanner.V1_4.ErrorEvent();
-                        res2.ErrorEvent.Source = sessionContext.Device.ToString();
-                        res2.ErrorEvent.EventID = e.EventId;
-                        res2.ErrorEvent.TimeStamp = e.TimeStamp;
-                        res2.ErrorEvent.ErrorCode = (UnifiedPOS.Scanner.V1_4.ErrorCode)EventConvert[e.ErrorCode];
-                        res2.ErrorEvent.ErrorCodeExtended = e.ErrorCodeExtended;
-                        res2.ErrorEvent.ErrorLocus = (UnifiedPOS.Scanner.V1_4.ErrorLocus)EventConvert[e.ErrorLocus];
-                        res2.ErrorEvent.ErrorResponse = (UnifiedPOS.Scanner.V1_4.ErrorResponse)EventConvert[e.ErrorResponse];
+                        UnifiedPOS.Scanner.V1_4.ScannerEvent scannerEvent = new UnifiedPOS.Scanner.V1_4.ScannerEvent();
+                        scannerEvent.ErrorEvent = new UnifiedPOS.Scanner.V1_4.ErrorEvent();
+                        scannerEvent.ErrorEvent.Source = sessionContext.Device.ToString();
+                        scannerEvent.ErrorEvent.EventID = e.EventId;
+                        scannerEvent.ErrorEvent.TimeStamp = e.TimeStamp;
+                        scannerEvent.ErrorEvent.ErrorCode = (UnifiedPOS.Scanner.V1_4.ErrorCode)EventConvert[e.ErrorCode];
+                        scannerEvent.ErrorEvent.ErrorCodeExtended = e.ErrorCodeExtended;
+                        scannerEvent.ErrorEvent.ErrorLocus = (UnifiedPOS.Scanner.V1_4.ErrorLocus)EventConvert[e.ErrorLocus];
+                        scannerEvent.ErrorEvent.ErrorResponse = (UnifiedPOS.Scanner.V1_4.ErrorResponse)EventConvert[e.ErrorResponse];
 
-                        return res2;
+                        return scannerEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.OutputCompleteEventArgs)
                     {
@@ -2421,22 +2421,22 @@ namespace TorteRo.Scanner
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.OutputCompleteEventArgs;
 
                         // OutputComplete is returned as an empty ScannerEvent with no member set.
-                        UnifiedPOS.Scanner.V1_4.ScannerEvent res2 = new UnifiedPOS.Scanner.V1_4.ScannerEvent();
-                        return res2;
+                        UnifiedPOS.Scanner.V1_4.ScannerEvent scannerEvent = new UnifiedPOS.Scanner.V1_4.ScannerEvent();
+                        return scannerEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.StatusUpdateEventArgs)
                     {
                         Microsoft.PointOfService.StatusUpdateEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.StatusUpdateEventArgs;
 
-                        UnifiedPOS.Scanner.V1_4.ScannerEvent res2 = new UnifiedPOS.Scanner.V1_4.ScannerEvent();
-                        res2.StatusUpdateEvent = new UnifiedPOS.Scanner.V1_4.StatusUpdateEvent();
-                        res2.StatusUpdateEvent.Source = sessionContext.Device.ToString();
-                        res2.StatusUpdateEvent.EventID = e.EventId;
-                        res2.StatusUpdateEvent.TimeStamp = e.TimeStamp;
-                        res2.StatusUpdateEvent.Status = e.Status;
+                        UnifiedPOS.Scanner.V1_4.ScannerEvent scannerEvent = new UnifiedPOS.Scanner.V1_4.ScannerEvent();
+                        scannerEvent.StatusUpdateEvent = new UnifiedPOS.Scanner.V1_4.StatusUpdateEvent();
+                        scannerEvent.StatusUpdateEvent.Source = sessionContext.Device.ToString();
+                        scannerEvent.StatusUpdateEvent.EventID = e.EventId;
+                        scannerEvent.StatusUpdateEvent.TimeStamp = e.TimeStamp;
+                        scannerEvent.StatusUpdateEvent.Status = e.Status;
 
-                        return res2;
+                        return scannerEvent;
                     }
                     else
                     {
