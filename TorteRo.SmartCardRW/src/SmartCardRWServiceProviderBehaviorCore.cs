@@ -2724,75 +2724,75 @@ namespace TorteRo.SmartCardRW
                         Microsoft.PointOfService.DirectIOEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.DirectIOEventArgs;
 
-                        UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent res2 = new UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent();
-                        res2.DirectIOEvent = new UnifiedPOS.SmartCardRW.V1_4.DirectIOEvent();
-                        res2.DirectIOEvent.Source = sessionContext.Device.ToString();
-                        res2.DirectIOEvent.EventID = e.EventId;
-                        res2.DirectIOEvent.TimeStamp = e.TimeStamp;
-                        res2.DirectIOEvent.EventNumber = e.EventNumber;
-                        res2.DirectIOEvent.Data = e.Data;
-                        res2.DirectIOEvent.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)e.Object);
+                        UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent smartCardRWEvent = new UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent();
+                        smartCardRWEvent.DirectIOEvent = new UnifiedPOS.SmartCardRW.V1_4.DirectIOEvent();
+                        smartCardRWEvent.DirectIOEvent.Source = sessionContext.Device.ToString();
+                        smartCardRWEvent.DirectIOEvent.EventID = e.EventId;
+                        smartCardRWEvent.DirectIOEvent.TimeStamp = e.TimeStamp;
+                        smartCardRWEvent.DirectIOEvent.EventNumber = e.EventNumber;
+                        smartCardRWEvent.DirectIOEvent.Data = e.Data;
+                        smartCardRWEvent.DirectIOEvent.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)e.Object);
 
-                        return res2;
+                        return smartCardRWEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.DataEventArgs)
                     {
                         Microsoft.PointOfService.DataEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.DataEventArgs;
 
-                        UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent res2 = new UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent();
-                        res2.DataEvent = new UnifiedPOS.SmartCardRW.V1_4.DataEvent();
-                        res2.DataEvent.Source = sessionContext.Device.ToString();
-                        res2.DataEvent.EventID = e.EventId;
-                        res2.DataEvent.TimeStamp = e.TimeStamp;
-                        res2.DataEvent.Status = e.Status;
+                        UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent smartCardRWEvent = new UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent();
+                        smartCardRWEvent.DataEvent = new UnifiedPOS.SmartCardRW.V1_4.DataEvent();
+                        smartCardRWEvent.DataEvent.Source = sessionContext.Device.ToString();
+                        smartCardRWEvent.DataEvent.EventID = e.EventId;
+                        smartCardRWEvent.DataEvent.TimeStamp = e.TimeStamp;
+                        smartCardRWEvent.DataEvent.Status = e.Status;
 
-                        return res2;
+                        return smartCardRWEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.DeviceErrorEventArgs)
                     {
                         Microsoft.PointOfService.DeviceErrorEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.DeviceErrorEventArgs;
 
-                        UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent res2 = new UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent();
-                        res2.ErrorEvent = new UnifiedPOS.SmartCardRW.V1_4.ErrorEvent();
-                        res2.ErrorEvent.Source = sessionContext.Device.ToString();
-                        res2.ErrorEvent.EventID = e.EventId;
-                        res2.ErrorEvent.TimeStamp = e.TimeStamp;
-                        res2.ErrorEvent.ErrorCode = (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)EventConvert[e.ErrorCode];
-                        res2.ErrorEvent.ErrorCodeExtended = e.ErrorCodeExtended;
-                        res2.ErrorEvent.ErrorLocus = (UnifiedPOS.SmartCardRW.V1_4.ErrorLocus)EventConvert[e.ErrorLocus];
-                        res2.ErrorEvent.ErrorResponse = (UnifiedPOS.SmartCardRW.V1_4.ErrorResponse)EventConvert[e.ErrorResponse];
+                        UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent smartCardRWEvent = new UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent();
+                        smartCardRWEvent.ErrorEvent = new UnifiedPOS.SmartCardRW.V1_4.ErrorEvent();
+                        smartCardRWEvent.ErrorEvent.Source = sessionContext.Device.ToString();
+                        smartCardRWEvent.ErrorEvent.EventID = e.EventId;
+                        smartCardRWEvent.ErrorEvent.TimeStamp = e.TimeStamp;
+                        smartCardRWEvent.ErrorEvent.ErrorCode = (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)EventConvert[e.ErrorCode];
+                        smartCardRWEvent.ErrorEvent.ErrorCodeExtended = e.ErrorCodeExtended;
+                        smartCardRWEvent.ErrorEvent.ErrorLocus = (UnifiedPOS.SmartCardRW.V1_4.ErrorLocus)EventConvert[e.ErrorLocus];
+                        smartCardRWEvent.ErrorEvent.ErrorResponse = (UnifiedPOS.SmartCardRW.V1_4.ErrorResponse)EventConvert[e.ErrorResponse];
 
-                        return res2;
+                        return smartCardRWEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.OutputCompleteEventArgs)
                     {
                         Microsoft.PointOfService.OutputCompleteEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.OutputCompleteEventArgs;
 
-                        UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent res2 = new UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent();
-                        res2.OutputCompleteEvent = new UnifiedPOS.SmartCardRW.V1_4.OutputCompleteEvent();
-                        res2.OutputCompleteEvent.Source = sessionContext.Device.ToString();
-                        res2.OutputCompleteEvent.EventID = e.EventId;
-                        res2.OutputCompleteEvent.TimeStamp = e.TimeStamp;
-                        res2.OutputCompleteEvent.OutputID = e.OutputId;
+                        UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent smartCardRWEvent = new UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent();
+                        smartCardRWEvent.OutputCompleteEvent = new UnifiedPOS.SmartCardRW.V1_4.OutputCompleteEvent();
+                        smartCardRWEvent.OutputCompleteEvent.Source = sessionContext.Device.ToString();
+                        smartCardRWEvent.OutputCompleteEvent.EventID = e.EventId;
+                        smartCardRWEvent.OutputCompleteEvent.TimeStamp = e.TimeStamp;
+                        smartCardRWEvent.OutputCompleteEvent.OutputID = e.OutputId;
 
-                        return res2;
+                        return smartCardRWEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.StatusUpdateEventArgs)
                     {
                         Microsoft.PointOfService.StatusUpdateEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.StatusUpdateEventArgs;
 
-                        UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent res2 = new UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent();
-                        res2.StatusUpdateEvent = new UnifiedPOS.SmartCardRW.V1_4.StatusUpdateEvent();
-                        res2.StatusUpdateEvent.Source = sessionContext.Device.ToString();
-                        res2.StatusUpdateEvent.EventID = e.EventId;
-                        res2.StatusUpdateEvent.TimeStamp = e.TimeStamp;
-                        res2.StatusUpdateEvent.Status = e.Status;
+                        UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent smartCardRWEvent = new UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent();
+                        smartCardRWEvent.StatusUpdateEvent = new UnifiedPOS.SmartCardRW.V1_4.StatusUpdateEvent();
+                        smartCardRWEvent.StatusUpdateEvent.Source = sessionContext.Device.ToString();
+                        smartCardRWEvent.StatusUpdateEvent.EventID = e.EventId;
+                        smartCardRWEvent.StatusUpdateEvent.TimeStamp = e.TimeStamp;
+                        smartCardRWEvent.StatusUpdateEvent.Status = e.Status;
 
-                        return res2;
+                        return smartCardRWEvent;
                     }
                     else
                     {
