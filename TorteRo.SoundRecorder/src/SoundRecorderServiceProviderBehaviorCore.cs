@@ -2681,47 +2681,47 @@ namespace TorteRo.SoundRecorder
                         Microsoft.PointOfService.DirectIOEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.DirectIOEventArgs;
 
-                        UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent res2 = new UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent();
-                        res2.DirectIOEvent = new UnifiedPOS.SoundRecorder.V1_4.DirectIOEvent();
-                        res2.DirectIOEvent.Source = sessionContext.Device.ToString();
-                        res2.DirectIOEvent.EventID = e.EventId;
-                        res2.DirectIOEvent.TimeStamp = e.TimeStamp;
-                        res2.DirectIOEvent.EventNumber = e.EventNumber;
-                        res2.DirectIOEvent.Data = e.Data;
-                        res2.DirectIOEvent.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)e.Object);
+                        UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent soundRecorderEvent = new UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent();
+                        soundRecorderEvent.DirectIOEvent = new UnifiedPOS.SoundRecorder.V1_4.DirectIOEvent();
+                        soundRecorderEvent.DirectIOEvent.Source = sessionContext.Device.ToString();
+                        soundRecorderEvent.DirectIOEvent.EventID = e.EventId;
+                        soundRecorderEvent.DirectIOEvent.TimeStamp = e.TimeStamp;
+                        soundRecorderEvent.DirectIOEvent.EventNumber = e.EventNumber;
+                        soundRecorderEvent.DirectIOEvent.Data = e.Data;
+                        soundRecorderEvent.DirectIOEvent.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)e.Object);
 
-                        return res2;
+                        return soundRecorderEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.DataEventArgs)
                     {
                         Microsoft.PointOfService.DataEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.DataEventArgs;
 
-                        UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent res2 = new UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent();
-                        res2.DataEvent = new UnifiedPOS.SoundRecorder.V1_4.DataEvent();
-                        res2.DataEvent.Source = sessionContext.Device.ToString();
-                        res2.DataEvent.EventID = e.EventId;
-                        res2.DataEvent.TimeStamp = e.TimeStamp;
-                        res2.DataEvent.Status = e.Status;
+                        UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent soundRecorderEvent = new UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent();
+                        soundRecorderEvent.DataEvent = new UnifiedPOS.SoundRecorder.V1_4.DataEvent();
+                        soundRecorderEvent.DataEvent.Source = sessionContext.Device.ToString();
+                        soundRecorderEvent.DataEvent.EventID = e.EventId;
+                        soundRecorderEvent.DataEvent.TimeStamp = e.TimeStamp;
+                        soundRecorderEvent.DataEvent.Status = e.Status;
 
-                        return res2;
+                        return soundRecorderEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.DeviceErrorEventArgs)
                     {
                         Microsoft.PointOfService.DeviceErrorEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.DeviceErrorEventArgs;
 
-                        UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent res2 = new UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent();
-                        res2.ErrorEvent = new UnifiedPOS.SoundRecorder.V1_4.ErrorEvent();
-                        res2.ErrorEvent.Source = sessionContext.Device.ToString();
-                        res2.ErrorEvent.EventID = e.EventId;
-                        res2.ErrorEvent.TimeStamp = e.TimeStamp;
-                        res2.ErrorEvent.ErrorCode = (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)EventConvert[e.ErrorCode];
-                        res2.ErrorEvent.ErrorCodeExtended = e.ErrorCodeExtended;
-                        res2.ErrorEvent.ErrorLocus = (UnifiedPOS.SoundRecorder.V1_4.ErrorLocus)EventConvert[e.ErrorLocus];
-                        res2.ErrorEvent.ErrorResponse = (UnifiedPOS.SoundRecorder.V1_4.ErrorResponse)EventConvert[e.ErrorResponse];
+                        UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent soundRecorderEvent = new UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent();
+                        soundRecorderEvent.ErrorEvent = new UnifiedPOS.SoundRecorder.V1_4.ErrorEvent();
+                        soundRecorderEvent.ErrorEvent.Source = sessionContext.Device.ToString();
+                        soundRecorderEvent.ErrorEvent.EventID = e.EventId;
+                        soundRecorderEvent.ErrorEvent.TimeStamp = e.TimeStamp;
+                        soundRecorderEvent.ErrorEvent.ErrorCode = (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)EventConvert[e.ErrorCode];
+                        soundRecorderEvent.ErrorEvent.ErrorCodeExtended = e.ErrorCodeExtended;
+                        soundRecorderEvent.ErrorEvent.ErrorLocus = (UnifiedPOS.SoundRecorder.V1_4.ErrorLocus)EventConvert[e.ErrorLocus];
+                        soundRecorderEvent.ErrorEvent.ErrorResponse = (UnifiedPOS.SoundRecorder.V1_4.ErrorResponse)EventConvert[e.ErrorResponse];
 
-                        return res2;
+                        return soundRecorderEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.OutputCompleteEventArgs)
                     {
@@ -2729,22 +2729,22 @@ namespace TorteRo.SoundRecorder
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.OutputCompleteEventArgs;
 
                         // OutputComplete is returned as an empty SoundRecorderEvent with no member set.
-                        UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent res2 = new UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent();
-                        return res2;
+                        UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent soundRecorderEvent = new UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent();
+                        return soundRecorderEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.StatusUpdateEventArgs)
                     {
                         Microsoft.PointOfService.StatusUpdateEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.StatusUpdateEventArgs;
 
-                        UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent res2 = new UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent();
-                        res2.StatusUpdateEvent = new UnifiedPOS.SoundRecorder.V1_4.StatusUpdateEvent();
-                        res2.StatusUpdateEvent.Source = sessionContext.Device.ToString();
-                        res2.StatusUpdateEvent.EventID = e.EventId;
-                        res2.StatusUpdateEvent.TimeStamp = e.TimeStamp;
-                        res2.StatusUpdateEvent.Status = e.Status;
+                        UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent soundRecorderEvent = new UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent();
+                        soundRecorderEvent.StatusUpdateEvent = new UnifiedPOS.SoundRecorder.V1_4.StatusUpdateEvent();
+                        soundRecorderEvent.StatusUpdateEvent.Source = sessionContext.Device.ToString();
+                        soundRecorderEvent.StatusUpdateEvent.EventID = e.EventId;
+                        soundRecorderEvent.StatusUpdateEvent.TimeStamp = e.TimeStamp;
+                        soundRecorderEvent.StatusUpdateEvent.Status = e.Status;
 
-                        return res2;
+                        return soundRecorderEvent;
                     }
                     else
                     {
