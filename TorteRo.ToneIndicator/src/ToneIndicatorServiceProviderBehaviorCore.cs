@@ -2593,61 +2593,61 @@ namespace TorteRo.ToneIndicator
                         Microsoft.PointOfService.DirectIOEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.DirectIOEventArgs;
 
-                        UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent res2 = new UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent();
-                        res2.DirectIOEvent = new UnifiedPOS.ToneIndicator.V1_4.DirectIOEvent();
-                        res2.DirectIOEvent.Source = sessionContext.Device.ToString();
-                        res2.DirectIOEvent.EventID = e.EventId;
-                        res2.DirectIOEvent.TimeStamp = e.TimeStamp;
-                        res2.DirectIOEvent.EventNumber = e.EventNumber;
-                        res2.DirectIOEvent.Data = e.Data;
-                        res2.DirectIOEvent.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)e.Object);
+                        UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent toneIndicatorEvent = new UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent();
+                        toneIndicatorEvent.DirectIOEvent = new UnifiedPOS.ToneIndicator.V1_4.DirectIOEvent();
+                        toneIndicatorEvent.DirectIOEvent.Source = sessionContext.Device.ToString();
+                        toneIndicatorEvent.DirectIOEvent.EventID = e.EventId;
+                        toneIndicatorEvent.DirectIOEvent.TimeStamp = e.TimeStamp;
+                        toneIndicatorEvent.DirectIOEvent.EventNumber = e.EventNumber;
+                        toneIndicatorEvent.DirectIOEvent.Data = e.Data;
+                        toneIndicatorEvent.DirectIOEvent.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)e.Object);
 
-                        return res2;
+                        return toneIndicatorEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.DeviceErrorEventArgs)
                     {
                         Microsoft.PointOfService.DeviceErrorEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.DeviceErrorEventArgs;
 
-                        UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent res2 = new UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent();
-                        res2.ErrorEvent = new UnifiedPOS.ToneIndicator.V1_4.ErrorEvent();
-                        res2.ErrorEvent.Source = sessionContext.Device.ToString();
-                        res2.ErrorEvent.EventID = e.EventId;
-                        res2.ErrorEvent.TimeStamp = e.TimeStamp;
-                        res2.ErrorEvent.ErrorCode = (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)EventConvert[e.ErrorCode];
-                        res2.ErrorEvent.ErrorCodeExtended = e.ErrorCodeExtended;
-                        res2.ErrorEvent.ErrorLocus = (UnifiedPOS.ToneIndicator.V1_4.ErrorLocus)EventConvert[e.ErrorLocus];
-                        res2.ErrorEvent.ErrorResponse = (UnifiedPOS.ToneIndicator.V1_4.ErrorResponse)EventConvert[e.ErrorResponse];
+                        UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent toneIndicatorEvent = new UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent();
+                        toneIndicatorEvent.ErrorEvent = new UnifiedPOS.ToneIndicator.V1_4.ErrorEvent();
+                        toneIndicatorEvent.ErrorEvent.Source = sessionContext.Device.ToString();
+                        toneIndicatorEvent.ErrorEvent.EventID = e.EventId;
+                        toneIndicatorEvent.ErrorEvent.TimeStamp = e.TimeStamp;
+                        toneIndicatorEvent.ErrorEvent.ErrorCode = (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)EventConvert[e.ErrorCode];
+                        toneIndicatorEvent.ErrorEvent.ErrorCodeExtended = e.ErrorCodeExtended;
+                        toneIndicatorEvent.ErrorEvent.ErrorLocus = (UnifiedPOS.ToneIndicator.V1_4.ErrorLocus)EventConvert[e.ErrorLocus];
+                        toneIndicatorEvent.ErrorEvent.ErrorResponse = (UnifiedPOS.ToneIndicator.V1_4.ErrorResponse)EventConvert[e.ErrorResponse];
 
-                        return res2;
+                        return toneIndicatorEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.OutputCompleteEventArgs)
                     {
                         Microsoft.PointOfService.OutputCompleteEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.OutputCompleteEventArgs;
 
-                        UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent res2 = new UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent();
-                        res2.OutputCompleteEvent = new UnifiedPOS.ToneIndicator.V1_4.OutputCompleteEvent();
-                        res2.OutputCompleteEvent.Source = sessionContext.Device.ToString();
-                        res2.OutputCompleteEvent.EventID = e.EventId;
-                        res2.OutputCompleteEvent.TimeStamp = e.TimeStamp;
-                        res2.OutputCompleteEvent.OutputID = e.OutputId;
+                        UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent toneIndicatorEvent = new UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent();
+                        toneIndicatorEvent.OutputCompleteEvent = new UnifiedPOS.ToneIndicator.V1_4.OutputCompleteEvent();
+                        toneIndicatorEvent.OutputCompleteEvent.Source = sessionContext.Device.ToString();
+                        toneIndicatorEvent.OutputCompleteEvent.EventID = e.EventId;
+                        toneIndicatorEvent.OutputCompleteEvent.TimeStamp = e.TimeStamp;
+                        toneIndicatorEvent.OutputCompleteEvent.OutputID = e.OutputId;
 
-                        return res2;
+                        return toneIndicatorEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.StatusUpdateEventArgs)
                     {
                         Microsoft.PointOfService.StatusUpdateEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.StatusUpdateEventArgs;
 
-                        UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent res2 = new UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent();
-                        res2.StatusUpdateEvent = new UnifiedPOS.ToneIndicator.V1_4.StatusUpdateEvent();
-                        res2.StatusUpdateEvent.Source = sessionContext.Device.ToString();
-                        res2.StatusUpdateEvent.EventID = e.EventId;
-                        res2.StatusUpdateEvent.TimeStamp = e.TimeStamp;
-                        res2.StatusUpdateEvent.Status = e.Status;
+                        UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent toneIndicatorEvent = new UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent();
+                        toneIndicatorEvent.StatusUpdateEvent = new UnifiedPOS.ToneIndicator.V1_4.StatusUpdateEvent();
+                        toneIndicatorEvent.StatusUpdateEvent.Source = sessionContext.Device.ToString();
+                        toneIndicatorEvent.StatusUpdateEvent.EventID = e.EventId;
+                        toneIndicatorEvent.StatusUpdateEvent.TimeStamp = e.TimeStamp;
+                        toneIndicatorEvent.StatusUpdateEvent.Status = e.Status;
 
-                        return res2;
+                        return toneIndicatorEvent;
                     }
                     else
                     {
