@@ -2553,33 +2553,33 @@ namespace UnifiedPOS.WSPOSBehavior.VoiceRecognition
                         Microsoft.PointOfService.DirectIOEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.DirectIOEventArgs;
 
-                        UnifiedPOS.VoiceRecognition.V1_4.VoiceRecognitionEvent res2 = new UnifiedPOS.VoiceRecognition.V1_4.VoiceRecognitionEvent();
-                        res2.DirectIOEvent = new UnifiedPOS.VoiceRecognition.V1_4.DirectIOEvent();
-                        res2.DirectIOEvent.Source = sessionContext.Device.ToString();
-                        res2.DirectIOEvent.EventID = e.EventId;
-                        res2.DirectIOEvent.TimeStamp = e.TimeStamp;
-                        res2.DirectIOEvent.EventNumber = e.EventNumber;
-                        res2.DirectIOEvent.Data = e.Data;
-                        res2.DirectIOEvent.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)e.Object);
+                        UnifiedPOS.VoiceRecognition.V1_4.VoiceRecognitionEvent voiceRecognitionEvent = new UnifiedPOS.VoiceRecognition.V1_4.VoiceRecognitionEvent();
+                        voiceRecognitionEvent.DirectIOEvent = new UnifiedPOS.VoiceRecognition.V1_4.DirectIOEvent();
+                        voiceRecognitionEvent.DirectIOEvent.Source = sessionContext.Device.ToString();
+                        voiceRecognitionEvent.DirectIOEvent.EventID = e.EventId;
+                        voiceRecognitionEvent.DirectIOEvent.TimeStamp = e.TimeStamp;
+                        voiceRecognitionEvent.DirectIOEvent.EventNumber = e.EventNumber;
+                        voiceRecognitionEvent.DirectIOEvent.Data = e.Data;
+                        voiceRecognitionEvent.DirectIOEvent.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)e.Object);
 
-                        return res2;
+                        return voiceRecognitionEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.DataEventArgs)
                     {
                         Microsoft.PointOfService.DataEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.DataEventArgs;
 
-                        UnifiedPOS.VoiceRecognition.V1_4.VoiceRecognitionEvent res2 = new UnifiedPOS.VoiceRecognition.V1_4.VoiceRecognitionEvent();
+                        UnifiedPOS.VoiceRecognition.V1_4.VoiceRecognitionEvent voiceRecognitionEvent = new UnifiedPOS.VoiceRecognition.V1_4.VoiceRecognitionEvent();
                         // This matches the callback path. Event request properties turn a data
                         // event into a DataContainedEvent with the current property values read at
                         // poll time.
                         if (sessionContext.EventRequestProperties == null)
                         {
-                            res2.DataEvent = new UnifiedPOS.VoiceRecognition.V1_4.DataEvent();
-                            res2.DataEvent.Source = sessionContext.Device.ToString();
-                            res2.DataEvent.EventID = e.EventId;
-                            res2.DataEvent.TimeStamp = e.TimeStamp;
-                            res2.DataEvent.Status = e.Status;
+                            voiceRecognitionEvent.DataEvent = new UnifiedPOS.VoiceRecognition.V1_4.DataEvent();
+                            voiceRecognitionEvent.DataEvent.Source = sessionContext.Device.ToString();
+                            voiceRecognitionEvent.DataEvent.EventID = e.EventId;
+                            voiceRecognitionEvent.DataEvent.TimeStamp = e.TimeStamp;
+                            voiceRecognitionEvent.DataEvent.Status = e.Status;
                         }
                         else
                         {
@@ -2593,32 +2593,32 @@ namespace UnifiedPOS.WSPOSBehavior.VoiceRecognition
                                 parameters.Add(requestPropertyName, prop);
                             }
 
-                            res2.DataContainedEvent = new UnifiedPOS.VoiceRecognition.V1_4.DataContainedEvent();
-                            res2.DataContainedEvent.Source = sessionContext.Device.ToString();
-                            res2.DataContainedEvent.EventID = e.EventId;
-                            res2.DataContainedEvent.TimeStamp = e.TimeStamp;
-                            res2.DataContainedEvent.Status = e.Status;
-                            res2.DataContainedEvent.Parameters = parameters;
+                            voiceRecognitionEvent.DataContainedEvent = new UnifiedPOS.VoiceRecognition.V1_4.DataContainedEvent();
+                            voiceRecognitionEvent.DataContainedEvent.Source = sessionContext.Device.ToString();
+                            voiceRecognitionEvent.DataContainedEvent.EventID = e.EventId;
+                            voiceRecognitionEvent.DataContainedEvent.TimeStamp = e.TimeStamp;
+                            voiceRecognitionEvent.DataContainedEvent.Status = e.Status;
+                            voiceRecognitionEvent.DataContainedEvent.Parameters = parameters;
                         }
 
-                        return res2;
+                        return voiceRecognitionEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.DeviceErrorEventArgs)
                     {
                         Microsoft.PointOfService.DeviceErrorEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.DeviceErrorEventArgs;
 
-                        UnifiedPOS.VoiceRecognition.V1_4.VoiceRecognitionEvent res2 = new UnifiedPOS.VoiceRecognition.V1_4.VoiceRecognitionEvent();
-                        res2.ErrorEvent = new UnifiedPOS.VoiceRecognition.V1_4.ErrorEvent();
-                        res2.ErrorEvent.Source = sessionContext.Device.ToString();
-                        res2.ErrorEvent.EventID = e.EventId;
-                        res2.ErrorEvent.TimeStamp = e.TimeStamp;
-                        res2.ErrorEvent.ErrorCode = (UnifiedPOS.VoiceRecognition.V1_4.ErrorCode)EventConvert[e.ErrorCode];
-                        res2.ErrorEvent.ErrorCodeExtended = e.ErrorCodeExtended;
-                        res2.ErrorEvent.ErrorLocus = (UnifiedPOS.VoiceRecognition.V1_4.ErrorLocus)EventConvert[e.ErrorLocus];
-                        res2.ErrorEvent.ErrorResponse = (UnifiedPOS.VoiceRecognition.V1_4.ErrorResponse)EventConvert[e.ErrorResponse];
+                        UnifiedPOS.VoiceRecognition.V1_4.VoiceRecognitionEvent voiceRecognitionEvent = new UnifiedPOS.VoiceRecognition.V1_4.VoiceRecognitionEvent();
+                        voiceRecognitionEvent.ErrorEvent = new UnifiedPOS.VoiceRecognition.V1_4.ErrorEvent();
+                        voiceRecognitionEvent.ErrorEvent.Source = sessionContext.Device.ToString();
+                        voiceRecognitionEvent.ErrorEvent.EventID = e.EventId;
+                        voiceRecognitionEvent.ErrorEvent.TimeStamp = e.TimeStamp;
+                        voiceRecognitionEvent.ErrorEvent.ErrorCode = (UnifiedPOS.VoiceRecognition.V1_4.ErrorCode)EventConvert[e.ErrorCode];
+                        voiceRecognitionEvent.ErrorEvent.ErrorCodeExtended = e.ErrorCodeExtended;
+                        voiceRecognitionEvent.ErrorEvent.ErrorLocus = (UnifiedPOS.VoiceRecognition.V1_4.ErrorLocus)EventConvert[e.ErrorLocus];
+                        voiceRecognitionEvent.ErrorEvent.ErrorResponse = (UnifiedPOS.VoiceRecognition.V1_4.ErrorResponse)EventConvert[e.ErrorResponse];
 
-                        return res2;
+                        return voiceRecognitionEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.OutputCompleteEventArgs)
                     {
@@ -2626,22 +2626,22 @@ namespace UnifiedPOS.WSPOSBehavior.VoiceRecognition
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.OutputCompleteEventArgs;
 
                         // OutputComplete is returned as an empty VoiceRecognitionEvent with no member set.
-                        UnifiedPOS.VoiceRecognition.V1_4.VoiceRecognitionEvent res2 = new UnifiedPOS.VoiceRecognition.V1_4.VoiceRecognitionEvent();
-                        return res2;
+                        UnifiedPOS.VoiceRecognition.V1_4.VoiceRecognitionEvent voiceRecognitionEvent = new UnifiedPOS.VoiceRecognition.V1_4.VoiceRecognitionEvent();
+                        return voiceRecognitionEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.StatusUpdateEventArgs)
                     {
                         Microsoft.PointOfService.StatusUpdateEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.StatusUpdateEventArgs;
 
-                        UnifiedPOS.VoiceRecognition.V1_4.VoiceRecognitionEvent res2 = new UnifiedPOS.VoiceRecognition.V1_4.VoiceRecognitionEvent();
-                        res2.StatusUpdateEvent = new UnifiedPOS.VoiceRecognition.V1_4.StatusUpdateEvent();
-                        res2.StatusUpdateEvent.Source = sessionContext.Device.ToString();
-                        res2.StatusUpdateEvent.EventID = e.EventId;
-                        res2.StatusUpdateEvent.TimeStamp = e.TimeStamp;
-                        res2.StatusUpdateEvent.Status = e.Status;
+                        UnifiedPOS.VoiceRecognition.V1_4.VoiceRecognitionEvent voiceRecognitionEvent = new UnifiedPOS.VoiceRecognition.V1_4.VoiceRecognitionEvent();
+                        voiceRecognitionEvent.StatusUpdateEvent = new UnifiedPOS.VoiceRecognition.V1_4.StatusUpdateEvent();
+                        voiceRecognitionEvent.StatusUpdateEvent.Source = sessionContext.Device.ToString();
+                        voiceRecognitionEvent.StatusUpdateEvent.EventID = e.EventId;
+                        voiceRecognitionEvent.StatusUpdateEvent.TimeStamp = e.TimeStamp;
+                        voiceRecognitionEvent.StatusUpdateEvent.Status = e.Status;
 
-                        return res2;
+                        return voiceRecognitionEvent;
                     }
                     else
                     {
