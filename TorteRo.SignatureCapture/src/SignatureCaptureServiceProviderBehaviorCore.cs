@@ -2487,8 +2487,8 @@ namespace TorteRo.SignatureCapture
                     if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.DirectIOEventArgs)
                     {
                         Microsoft.PointOfService.DirectIOEventArgs directIOEventArgs = sessionContext.DeviceEventArgs as Microsoft.PointOfService.DirectIOEventArgs;
-                        SignatureCaptureContract.V1_4.SignatureCaptureEvent event0 = new SignatureCaptureContract.V1_4.SignatureCaptureEvent();
-                        event0.DirectIOEvent = new SignatureCaptureContract.V1_4.DirectIOEvent
+                        SignatureCaptureContract.V1_4.SignatureCaptureEvent signatureCaptureEvent = new SignatureCaptureContract.V1_4.SignatureCaptureEvent();
+                        signatureCaptureEvent.DirectIOEvent = new SignatureCaptureContract.V1_4.DirectIOEvent
                         {
                             Source = sessionContext.Device.ToString(),
                             EventID = directIOEventArgs.EventId,
@@ -2497,15 +2497,15 @@ namespace TorteRo.SignatureCapture
                             Data = directIOEventArgs.Data,
                             Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)directIOEventArgs.Object)
                         };
-                        return event0;
+                        return signatureCaptureEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.DataEventArgs)
                     {
                         Microsoft.PointOfService.DataEventArgs dataEventArgs = sessionContext.DeviceEventArgs as Microsoft.PointOfService.DataEventArgs;
-                        SignatureCaptureContract.V1_4.SignatureCaptureEvent event0 = new SignatureCaptureContract.V1_4.SignatureCaptureEvent();
+                        SignatureCaptureContract.V1_4.SignatureCaptureEvent signatureCaptureEvent = new SignatureCaptureContract.V1_4.SignatureCaptureEvent();
                         if (sessionContext.EventRequestProperties == null)
                         {
-                            event0.DataEvent = new SignatureCaptureContract.V1_4.DataEvent
+                            signatureCaptureEvent.DataEvent = new SignatureCaptureContract.V1_4.DataEvent
                             {
                                 Source = sessionContext.Device.ToString(),
                                 EventID = dataEventArgs.EventId,
@@ -2527,7 +2527,7 @@ namespace TorteRo.SignatureCapture
                                 object obj = type.GetProperty(str).GetValue(device, null);
                                 prop.Add(str, obj);
                             }
-                            event0.DataContainedEvent = new SignatureCaptureContract.V1_4.DataContainedEvent
+                            signatureCaptureEvent.DataContainedEvent = new SignatureCaptureContract.V1_4.DataContainedEvent
                             {
                                 Source = sessionContext.Device.ToString(),
                                 EventID = dataEventArgs.EventId,
@@ -2536,13 +2536,13 @@ namespace TorteRo.SignatureCapture
                                 Parameters = prop
                             };
                         }
-                        return event0;
+                        return signatureCaptureEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.DeviceErrorEventArgs)
                     {
                         Microsoft.PointOfService.DeviceErrorEventArgs deviceErrorEventArgs = sessionContext.DeviceEventArgs as Microsoft.PointOfService.DeviceErrorEventArgs;
-                        SignatureCaptureContract.V1_4.SignatureCaptureEvent event0 = new SignatureCaptureContract.V1_4.SignatureCaptureEvent();
-                        event0.ErrorEvent = new SignatureCaptureContract.V1_4.ErrorEvent
+                        SignatureCaptureContract.V1_4.SignatureCaptureEvent signatureCaptureEvent = new SignatureCaptureContract.V1_4.SignatureCaptureEvent();
+                        signatureCaptureEvent.ErrorEvent = new SignatureCaptureContract.V1_4.ErrorEvent
                         {
                             Source = sessionContext.Device.ToString(),
                             EventID = deviceErrorEventArgs.EventId,
@@ -2552,30 +2552,30 @@ namespace TorteRo.SignatureCapture
                             ErrorLocus = (SignatureCaptureContract.V1_4.ErrorLocus)EventConvert[deviceErrorEventArgs.ErrorLocus],
                             ErrorResponse = (SignatureCaptureContract.V1_4.ErrorResponse)EventConvert[deviceErrorEventArgs.ErrorResponse],
                         };
-                        return event0;
+                        return signatureCaptureEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.OutputCompleteEventArgs)
                     {
                         // This Device does not provide OutputCompleteEvent.
                         Microsoft.PointOfService.OutputCompleteEventArgs outputCompleteEventArgs = sessionContext.DeviceEventArgs as Microsoft.PointOfService.OutputCompleteEventArgs;
-                        SignatureCaptureContract.V1_4.SignatureCaptureEvent event0 = new SignatureCaptureContract.V1_4.SignatureCaptureEvent();
+                        SignatureCaptureContract.V1_4.SignatureCaptureEvent signatureCaptureEvent = new SignatureCaptureContract.V1_4.SignatureCaptureEvent();
 
                         // The returned event has no member set, because this device raises no
                         // output-complete event.
-                        return event0;
+                        return signatureCaptureEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.StatusUpdateEventArgs)
                     {
                         Microsoft.PointOfService.StatusUpdateEventArgs statusUpdateEventArgs = sessionContext.DeviceEventArgs as Microsoft.PointOfService.StatusUpdateEventArgs;
-                        SignatureCaptureContract.V1_4.SignatureCaptureEvent event0 = new SignatureCaptureContract.V1_4.SignatureCaptureEvent();
-                        event0.StatusUpdateEvent = new SignatureCaptureContract.V1_4.StatusUpdateEvent
+                        SignatureCaptureContract.V1_4.SignatureCaptureEvent signatureCaptureEvent = new SignatureCaptureContract.V1_4.SignatureCaptureEvent();
+                        signatureCaptureEvent.StatusUpdateEvent = new SignatureCaptureContract.V1_4.StatusUpdateEvent
                         {
                             Source = sessionContext.Device.ToString(),
                             EventID = statusUpdateEventArgs.EventId,
                             TimeStamp = statusUpdateEventArgs.TimeStamp,
                             Status = statusUpdateEventArgs.Status
                         };
-                        return event0;
+                        return signatureCaptureEvent;
                     }
                     else
                     {
