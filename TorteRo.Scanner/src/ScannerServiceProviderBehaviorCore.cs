@@ -1956,7 +1956,7 @@ namespace TorteRo.Scanner
                                 try
                                 {
                                     string str = (string)e.Object;
-                                    string deviceObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                                    string artsBinary = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 
                                     UnifiedPOS.ScannerEvents.V1_4.DirectIOData res =
                                         eventPort.DirectIOEvent(
@@ -1966,7 +1966,7 @@ namespace TorteRo.Scanner
                                             e.TimeStamp,
                                             e.EventNumber,
                                             e.Data,
-                                            deviceObj);
+                                            artsBinary);
 
                                     // The client's DirectIO result is written back into the event
                                     // args. The device sees the reply once this handler returns.
@@ -2348,33 +2348,33 @@ namespace TorteRo.Scanner
                         Microsoft.PointOfService.DirectIOEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.DirectIOEventArgs;
 
-                        UnifiedPOS.Scanner.V1_4.ScannerEvent res2 = new UnifiedPOS.Scanner.V1_4.ScannerEvent();
-                        res2.DirectIOEvent = new UnifiedPOS.Scanner.V1_4.DirectIOEvent();
-                        res2.DirectIOEvent.Source = sessionContext.Device.ToString();
-                        res2.DirectIOEvent.EventID = e.EventId;
-                        res2.DirectIOEvent.TimeStamp = e.TimeStamp;
-                        res2.DirectIOEvent.EventNumber = e.EventNumber;
-                        res2.DirectIOEvent.Data = e.Data;
-                        res2.DirectIOEvent.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)e.Object);
+                        UnifiedPOS.Scanner.V1_4.ScannerEvent scannerEvent = new UnifiedPOS.Scanner.V1_4.ScannerEvent();
+                        scannerEvent.DirectIOEvent = new UnifiedPOS.Scanner.V1_4.DirectIOEvent();
+                        scannerEvent.DirectIOEvent.Source = sessionContext.Device.ToString();
+                        scannerEvent.DirectIOEvent.EventID = e.EventId;
+                        scannerEvent.DirectIOEvent.TimeStamp = e.TimeStamp;
+                        scannerEvent.DirectIOEvent.EventNumber = e.EventNumber;
+                        scannerEvent.DirectIOEvent.Data = e.Data;
+                        scannerEvent.DirectIOEvent.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)e.Object);
 
-                        return res2;
+                        return scannerEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.DataEventArgs)
                     {
                         Microsoft.PointOfService.DataEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.DataEventArgs;
 
-                        UnifiedPOS.Scanner.V1_4.ScannerEvent res2 = new UnifiedPOS.Scanner.V1_4.ScannerEvent();
+                        UnifiedPOS.Scanner.V1_4.ScannerEvent scannerEvent = new UnifiedPOS.Scanner.V1_4.ScannerEvent();
                         // This matches the callback path. Event request properties turn a data
                         // event into a DataContainedEvent with the current property values read at
                         // poll time.
                         if (sessionContext.EventRequestProperties == null)
                         {
-                            res2.DataEvent = new UnifiedPOS.Scanner.V1_4.DataEvent();
-                            res2.DataEvent.Source = sessionContext.Device.ToString();
-                            res2.DataEvent.EventID = e.EventId;
-                            res2.DataEvent.TimeStamp = e.TimeStamp;
-                            res2.DataEvent.Status = e.Status;
+                            scannerEvent.DataEvent = new UnifiedPOS.Scanner.V1_4.DataEvent();
+                            scannerEvent.DataEvent.Source = sessionContext.Device.ToString();
+                            scannerEvent.DataEvent.EventID = e.EventId;
+                            scannerEvent.DataEvent.TimeStamp = e.TimeStamp;
+                            scannerEvent.DataEvent.Status = e.Status;
                         }
                         else
                         {
@@ -2388,32 +2388,32 @@ namespace TorteRo.Scanner
                                 parameters.Add(requestPropertyName, prop);
                             }
 
-                            res2.DataContainedEvent = new UnifiedPOS.Scanner.V1_4.DataContainedEvent();
-                            res2.DataContainedEvent.Source = sessionContext.Device.ToString();
-                            res2.DataContainedEvent.EventID = e.EventId;
-                            res2.DataContainedEvent.TimeStamp = e.TimeStamp;
-                            res2.DataContainedEvent.Status = e.Status;
-                            res2.DataContainedEvent.Parameters = parameters;
+                            scannerEvent.DataContainedEvent = new UnifiedPOS.Scanner.V1_4.DataContainedEvent();
+                            scannerEvent.DataContainedEvent.Source = sessionContext.Device.ToString();
+                            scannerEvent.DataContainedEvent.EventID = e.EventId;
+                            scannerEvent.DataContainedEvent.TimeStamp = e.TimeStamp;
+                            scannerEvent.DataContainedEvent.Status = e.Status;
+                            scannerEvent.DataContainedEvent.Parameters = parameters;
                         }
 
-                        return res2;
+                        return scannerEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.DeviceErrorEventArgs)
                     {
                         Microsoft.PointOfService.DeviceErrorEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.DeviceErrorEventArgs;
 
-                        UnifiedPOS.Scanner.V1_4.ScannerEvent res2 = new UnifiedPOS.Scanner.V1_4.ScannerEvent();
-                        res2.ErrorEvent = new UnifiedPOS.Scanner.V1_4.ErrorEvent();
-                        res2.ErrorEvent.Source = sessionContext.Device.ToString();
-                        res2.ErrorEvent.EventID = e.EventId;
-                        res2.ErrorEvent.TimeStamp = e.TimeStamp;
-                        res2.ErrorEvent.ErrorCode = (UnifiedPOS.Scanner.V1_4.ErrorCode)EventConvert[e.ErrorCode];
-                        res2.ErrorEvent.ErrorCodeExtended = e.ErrorCodeExtended;
-                        res2.ErrorEvent.ErrorLocus = (UnifiedPOS.Scanner.V1_4.ErrorLocus)EventConvert[e.ErrorLocus];
-                        res2.ErrorEvent.ErrorResponse = (UnifiedPOS.Scanner.V1_4.ErrorResponse)EventConvert[e.ErrorResponse];
+                        UnifiedPOS.Scanner.V1_4.ScannerEvent scannerEvent = new UnifiedPOS.Scanner.V1_4.ScannerEvent();
+                        scannerEvent.ErrorEvent = new UnifiedPOS.Scanner.V1_4.ErrorEvent();
+                        scannerEvent.ErrorEvent.Source = sessionContext.Device.ToString();
+                        scannerEvent.ErrorEvent.EventID = e.EventId;
+                        scannerEvent.ErrorEvent.TimeStamp = e.TimeStamp;
+                        scannerEvent.ErrorEvent.ErrorCode = (UnifiedPOS.Scanner.V1_4.ErrorCode)EventConvert[e.ErrorCode];
+                        scannerEvent.ErrorEvent.ErrorCodeExtended = e.ErrorCodeExtended;
+                        scannerEvent.ErrorEvent.ErrorLocus = (UnifiedPOS.Scanner.V1_4.ErrorLocus)EventConvert[e.ErrorLocus];
+                        scannerEvent.ErrorEvent.ErrorResponse = (UnifiedPOS.Scanner.V1_4.ErrorResponse)EventConvert[e.ErrorResponse];
 
-                        return res2;
+                        return scannerEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.OutputCompleteEventArgs)
                     {
@@ -2421,22 +2421,22 @@ namespace TorteRo.Scanner
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.OutputCompleteEventArgs;
 
                         // OutputComplete is returned as an empty ScannerEvent with no member set.
-                        UnifiedPOS.Scanner.V1_4.ScannerEvent res2 = new UnifiedPOS.Scanner.V1_4.ScannerEvent();
-                        return res2;
+                        UnifiedPOS.Scanner.V1_4.ScannerEvent scannerEvent = new UnifiedPOS.Scanner.V1_4.ScannerEvent();
+                        return scannerEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.StatusUpdateEventArgs)
                     {
                         Microsoft.PointOfService.StatusUpdateEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.StatusUpdateEventArgs;
 
-                        UnifiedPOS.Scanner.V1_4.ScannerEvent res2 = new UnifiedPOS.Scanner.V1_4.ScannerEvent();
-                        res2.StatusUpdateEvent = new UnifiedPOS.Scanner.V1_4.StatusUpdateEvent();
-                        res2.StatusUpdateEvent.Source = sessionContext.Device.ToString();
-                        res2.StatusUpdateEvent.EventID = e.EventId;
-                        res2.StatusUpdateEvent.TimeStamp = e.TimeStamp;
-                        res2.StatusUpdateEvent.Status = e.Status;
+                        UnifiedPOS.Scanner.V1_4.ScannerEvent scannerEvent = new UnifiedPOS.Scanner.V1_4.ScannerEvent();
+                        scannerEvent.StatusUpdateEvent = new UnifiedPOS.Scanner.V1_4.StatusUpdateEvent();
+                        scannerEvent.StatusUpdateEvent.Source = sessionContext.Device.ToString();
+                        scannerEvent.StatusUpdateEvent.EventID = e.EventId;
+                        scannerEvent.StatusUpdateEvent.TimeStamp = e.TimeStamp;
+                        scannerEvent.StatusUpdateEvent.Status = e.Status;
 
-                        return res2;
+                        return scannerEvent;
                     }
                     else
                     {
@@ -2780,80 +2780,80 @@ namespace TorteRo.Scanner
         /// </summary>
         protected static Dictionary<System.Enum, System.Enum> Convert = new Dictionary<System.Enum, System.Enum>()
         {
-            { (Microsoft.PointOfService.PowerReporting)(2), (UnifiedPOS.Scanner.V1_4.PowerReporting)(2) },
-            { (Microsoft.PointOfService.PowerReporting)(0), (UnifiedPOS.Scanner.V1_4.PowerReporting)(0) },
-            { (Microsoft.PointOfService.PowerReporting)(1), (UnifiedPOS.Scanner.V1_4.PowerReporting)(1) },
-            { (UnifiedPOS.Scanner.V1_4.PowerReporting)(2), (Microsoft.PointOfService.PowerReporting)(2) },
-            { (UnifiedPOS.Scanner.V1_4.PowerReporting)(0), (Microsoft.PointOfService.PowerReporting)(0) },
-            { (UnifiedPOS.Scanner.V1_4.PowerReporting)(1), (Microsoft.PointOfService.PowerReporting)(1) },
-            { (Microsoft.PointOfService.PowerNotification)(0), (UnifiedPOS.Scanner.V1_4.PowerNotification)(0) },
-            { (Microsoft.PointOfService.PowerNotification)(1), (UnifiedPOS.Scanner.V1_4.PowerNotification)(1) },
-            { (UnifiedPOS.Scanner.V1_4.PowerNotification)(0), (Microsoft.PointOfService.PowerNotification)(0) },
-            { (UnifiedPOS.Scanner.V1_4.PowerNotification)(1), (Microsoft.PointOfService.PowerNotification)(1) },
-            { (Microsoft.PointOfService.PowerState)(2002), (UnifiedPOS.Scanner.V1_4.PowerState)(2) },
-            { (Microsoft.PointOfService.PowerState)(2003), (UnifiedPOS.Scanner.V1_4.PowerState)(3) },
-            { (Microsoft.PointOfService.PowerState)(2004), (UnifiedPOS.Scanner.V1_4.PowerState)(4) },
-            { (Microsoft.PointOfService.PowerState)(2001), (UnifiedPOS.Scanner.V1_4.PowerState)(1) },
-            { (Microsoft.PointOfService.PowerState)(2000), (UnifiedPOS.Scanner.V1_4.PowerState)(0) },
-            { (UnifiedPOS.Scanner.V1_4.PowerState)(2), (Microsoft.PointOfService.PowerState)(2002) },
-            { (UnifiedPOS.Scanner.V1_4.PowerState)(3), (Microsoft.PointOfService.PowerState)(2003) },
-            { (UnifiedPOS.Scanner.V1_4.PowerState)(4), (Microsoft.PointOfService.PowerState)(2004) },
-            { (UnifiedPOS.Scanner.V1_4.PowerState)(1), (Microsoft.PointOfService.PowerState)(2001) },
-            { (UnifiedPOS.Scanner.V1_4.PowerState)(0), (Microsoft.PointOfService.PowerState)(2000) },
-            { (Microsoft.PointOfService.ControlState)(3), (UnifiedPOS.Scanner.V1_4.ControlState)(2) },
-            { (Microsoft.PointOfService.ControlState)(1), (UnifiedPOS.Scanner.V1_4.ControlState)(0) },
-            { (Microsoft.PointOfService.ControlState)(4), (UnifiedPOS.Scanner.V1_4.ControlState)(3) },
-            { (Microsoft.PointOfService.ControlState)(2), (UnifiedPOS.Scanner.V1_4.ControlState)(1) },
-            { (UnifiedPOS.Scanner.V1_4.ControlState)(2), (Microsoft.PointOfService.ControlState)(3) },
-            { (UnifiedPOS.Scanner.V1_4.ControlState)(0), (Microsoft.PointOfService.ControlState)(1) },
-            { (UnifiedPOS.Scanner.V1_4.ControlState)(3), (Microsoft.PointOfService.ControlState)(4) },
-            { (UnifiedPOS.Scanner.V1_4.ControlState)(1), (Microsoft.PointOfService.ControlState)(2) },
-            { (Microsoft.PointOfService.HealthCheckLevel)(2), (UnifiedPOS.Scanner.V1_4.HealthCheckLevel)(1) },
-            { (Microsoft.PointOfService.HealthCheckLevel)(3), (UnifiedPOS.Scanner.V1_4.HealthCheckLevel)(2) },
-            { (Microsoft.PointOfService.HealthCheckLevel)(1), (UnifiedPOS.Scanner.V1_4.HealthCheckLevel)(0) },
-            { (UnifiedPOS.Scanner.V1_4.HealthCheckLevel)(1), (Microsoft.PointOfService.HealthCheckLevel)(2) },
-            { (UnifiedPOS.Scanner.V1_4.HealthCheckLevel)(2), (Microsoft.PointOfService.HealthCheckLevel)(3) },
-            { (UnifiedPOS.Scanner.V1_4.HealthCheckLevel)(0), (Microsoft.PointOfService.HealthCheckLevel)(1) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(4), (UnifiedPOS.Scanner.V1_4.CompareFirmwareResult)(3) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(3), (UnifiedPOS.Scanner.V1_4.CompareFirmwareResult)(2) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(1), (UnifiedPOS.Scanner.V1_4.CompareFirmwareResult)(0) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(2), (UnifiedPOS.Scanner.V1_4.CompareFirmwareResult)(1) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(5), (UnifiedPOS.Scanner.V1_4.CompareFirmwareResult)(4) },
-            { (UnifiedPOS.Scanner.V1_4.CompareFirmwareResult)(3), (Microsoft.PointOfService.CompareFirmwareResult)(4) },
-            { (UnifiedPOS.Scanner.V1_4.CompareFirmwareResult)(2), (Microsoft.PointOfService.CompareFirmwareResult)(3) },
-            { (UnifiedPOS.Scanner.V1_4.CompareFirmwareResult)(0), (Microsoft.PointOfService.CompareFirmwareResult)(1) },
-            { (UnifiedPOS.Scanner.V1_4.CompareFirmwareResult)(1), (Microsoft.PointOfService.CompareFirmwareResult)(2) },
-            { (UnifiedPOS.Scanner.V1_4.CompareFirmwareResult)(4), (Microsoft.PointOfService.CompareFirmwareResult)(5) },
-            { (Microsoft.PointOfService.ErrorCode)(113), (UnifiedPOS.Scanner.V1_4.ErrorCode)(12) },
-            { (Microsoft.PointOfService.ErrorCode)(102), (UnifiedPOS.Scanner.V1_4.ErrorCode)(1) },
-            { (Microsoft.PointOfService.ErrorCode)(101), (UnifiedPOS.Scanner.V1_4.ErrorCode)(0) },
-            { (Microsoft.PointOfService.ErrorCode)(115), (UnifiedPOS.Scanner.V1_4.ErrorCode)(14) },
-            { (Microsoft.PointOfService.ErrorCode)(105), (UnifiedPOS.Scanner.V1_4.ErrorCode)(4) },
-            { (Microsoft.PointOfService.ErrorCode)(110), (UnifiedPOS.Scanner.V1_4.ErrorCode)(9) },
-            { (Microsoft.PointOfService.ErrorCode)(114), (UnifiedPOS.Scanner.V1_4.ErrorCode)(13) },
-            { (Microsoft.PointOfService.ErrorCode)(111), (UnifiedPOS.Scanner.V1_4.ErrorCode)(10) },
-            { (Microsoft.PointOfService.ErrorCode)(106), (UnifiedPOS.Scanner.V1_4.ErrorCode)(5) },
-            { (Microsoft.PointOfService.ErrorCode)(109), (UnifiedPOS.Scanner.V1_4.ErrorCode)(8) },
-            { (Microsoft.PointOfService.ErrorCode)(107), (UnifiedPOS.Scanner.V1_4.ErrorCode)(6) },
-            { (Microsoft.PointOfService.ErrorCode)(104), (UnifiedPOS.Scanner.V1_4.ErrorCode)(3) },
-            { (Microsoft.PointOfService.ErrorCode)(103), (UnifiedPOS.Scanner.V1_4.ErrorCode)(2) },
-            { (Microsoft.PointOfService.ErrorCode)(108), (UnifiedPOS.Scanner.V1_4.ErrorCode)(7) },
-            { (Microsoft.PointOfService.ErrorCode)(112), (UnifiedPOS.Scanner.V1_4.ErrorCode)(11) },
-            { (UnifiedPOS.Scanner.V1_4.ErrorCode)(12), (Microsoft.PointOfService.ErrorCode)(113) },
-            { (UnifiedPOS.Scanner.V1_4.ErrorCode)(1), (Microsoft.PointOfService.ErrorCode)(102) },
-            { (UnifiedPOS.Scanner.V1_4.ErrorCode)(0), (Microsoft.PointOfService.ErrorCode)(101) },
-            { (UnifiedPOS.Scanner.V1_4.ErrorCode)(14), (Microsoft.PointOfService.ErrorCode)(115) },
-            { (UnifiedPOS.Scanner.V1_4.ErrorCode)(4), (Microsoft.PointOfService.ErrorCode)(105) },
-            { (UnifiedPOS.Scanner.V1_4.ErrorCode)(9), (Microsoft.PointOfService.ErrorCode)(110) },
-            { (UnifiedPOS.Scanner.V1_4.ErrorCode)(13), (Microsoft.PointOfService.ErrorCode)(114) },
-            { (UnifiedPOS.Scanner.V1_4.ErrorCode)(10), (Microsoft.PointOfService.ErrorCode)(111) },
-            { (UnifiedPOS.Scanner.V1_4.ErrorCode)(5), (Microsoft.PointOfService.ErrorCode)(106) },
-            { (UnifiedPOS.Scanner.V1_4.ErrorCode)(8), (Microsoft.PointOfService.ErrorCode)(109) },
-            { (UnifiedPOS.Scanner.V1_4.ErrorCode)(6), (Microsoft.PointOfService.ErrorCode)(107) },
-            { (UnifiedPOS.Scanner.V1_4.ErrorCode)(3), (Microsoft.PointOfService.ErrorCode)(104) },
-            { (UnifiedPOS.Scanner.V1_4.ErrorCode)(2), (Microsoft.PointOfService.ErrorCode)(103) },
-            { (UnifiedPOS.Scanner.V1_4.ErrorCode)(7), (Microsoft.PointOfService.ErrorCode)(108) },
-            { (UnifiedPOS.Scanner.V1_4.ErrorCode)(11), (Microsoft.PointOfService.ErrorCode)(112) },
+            { Microsoft.PointOfService.PowerReporting.Advanced, UnifiedPOS.Scanner.V1_4.PowerReporting.Advanced },
+            { Microsoft.PointOfService.PowerReporting.None, UnifiedPOS.Scanner.V1_4.PowerReporting.None },
+            { Microsoft.PointOfService.PowerReporting.Standard, UnifiedPOS.Scanner.V1_4.PowerReporting.Standard },
+            { UnifiedPOS.Scanner.V1_4.PowerReporting.Advanced, Microsoft.PointOfService.PowerReporting.Advanced },
+            { UnifiedPOS.Scanner.V1_4.PowerReporting.None, Microsoft.PointOfService.PowerReporting.None },
+            { UnifiedPOS.Scanner.V1_4.PowerReporting.Standard, Microsoft.PointOfService.PowerReporting.Standard },
+            { Microsoft.PointOfService.PowerNotification.Disabled, UnifiedPOS.Scanner.V1_4.PowerNotification.Disabled },
+            { Microsoft.PointOfService.PowerNotification.Enabled, UnifiedPOS.Scanner.V1_4.PowerNotification.Enabled },
+            { UnifiedPOS.Scanner.V1_4.PowerNotification.Disabled, Microsoft.PointOfService.PowerNotification.Disabled },
+            { UnifiedPOS.Scanner.V1_4.PowerNotification.Enabled, Microsoft.PointOfService.PowerNotification.Enabled },
+            { Microsoft.PointOfService.PowerState.Off, UnifiedPOS.Scanner.V1_4.PowerState.Off },
+            { Microsoft.PointOfService.PowerState.Offline, UnifiedPOS.Scanner.V1_4.PowerState.Offline },
+            { Microsoft.PointOfService.PowerState.OffOffline, UnifiedPOS.Scanner.V1_4.PowerState.OffOffline },
+            { Microsoft.PointOfService.PowerState.Online, UnifiedPOS.Scanner.V1_4.PowerState.Online },
+            { Microsoft.PointOfService.PowerState.Unknown, UnifiedPOS.Scanner.V1_4.PowerState.Unknown },
+            { UnifiedPOS.Scanner.V1_4.PowerState.Off, Microsoft.PointOfService.PowerState.Off },
+            { UnifiedPOS.Scanner.V1_4.PowerState.Offline, Microsoft.PointOfService.PowerState.Offline },
+            { UnifiedPOS.Scanner.V1_4.PowerState.OffOffline, Microsoft.PointOfService.PowerState.OffOffline },
+            { UnifiedPOS.Scanner.V1_4.PowerState.Online, Microsoft.PointOfService.PowerState.Online },
+            { UnifiedPOS.Scanner.V1_4.PowerState.Unknown, Microsoft.PointOfService.PowerState.Unknown },
+            { Microsoft.PointOfService.ControlState.Busy, UnifiedPOS.Scanner.V1_4.ControlState.Busy },
+            { Microsoft.PointOfService.ControlState.Closed, UnifiedPOS.Scanner.V1_4.ControlState.Closed },
+            { Microsoft.PointOfService.ControlState.Error, UnifiedPOS.Scanner.V1_4.ControlState.Error },
+            { Microsoft.PointOfService.ControlState.Idle, UnifiedPOS.Scanner.V1_4.ControlState.Idle },
+            { UnifiedPOS.Scanner.V1_4.ControlState.Busy, Microsoft.PointOfService.ControlState.Busy },
+            { UnifiedPOS.Scanner.V1_4.ControlState.Closed, Microsoft.PointOfService.ControlState.Closed },
+            { UnifiedPOS.Scanner.V1_4.ControlState.Error, Microsoft.PointOfService.ControlState.Error },
+            { UnifiedPOS.Scanner.V1_4.ControlState.Idle, Microsoft.PointOfService.ControlState.Idle },
+            { Microsoft.PointOfService.HealthCheckLevel.External, UnifiedPOS.Scanner.V1_4.HealthCheckLevel.External },
+            { Microsoft.PointOfService.HealthCheckLevel.Interactive, UnifiedPOS.Scanner.V1_4.HealthCheckLevel.Interactive },
+            { Microsoft.PointOfService.HealthCheckLevel.Internal, UnifiedPOS.Scanner.V1_4.HealthCheckLevel.Internal },
+            { UnifiedPOS.Scanner.V1_4.HealthCheckLevel.External, Microsoft.PointOfService.HealthCheckLevel.External },
+            { UnifiedPOS.Scanner.V1_4.HealthCheckLevel.Interactive, Microsoft.PointOfService.HealthCheckLevel.Interactive },
+            { UnifiedPOS.Scanner.V1_4.HealthCheckLevel.Internal, Microsoft.PointOfService.HealthCheckLevel.Internal },
+            { Microsoft.PointOfService.CompareFirmwareResult.Different, UnifiedPOS.Scanner.V1_4.CompareFirmwareResult.Different },
+            { Microsoft.PointOfService.CompareFirmwareResult.Newer, UnifiedPOS.Scanner.V1_4.CompareFirmwareResult.Newer },
+            { Microsoft.PointOfService.CompareFirmwareResult.Older, UnifiedPOS.Scanner.V1_4.CompareFirmwareResult.Older },
+            { Microsoft.PointOfService.CompareFirmwareResult.Same, UnifiedPOS.Scanner.V1_4.CompareFirmwareResult.Same },
+            { Microsoft.PointOfService.CompareFirmwareResult.Unknown, UnifiedPOS.Scanner.V1_4.CompareFirmwareResult.Unknown },
+            { UnifiedPOS.Scanner.V1_4.CompareFirmwareResult.Different, Microsoft.PointOfService.CompareFirmwareResult.Different },
+            { UnifiedPOS.Scanner.V1_4.CompareFirmwareResult.Newer, Microsoft.PointOfService.CompareFirmwareResult.Newer },
+            { UnifiedPOS.Scanner.V1_4.CompareFirmwareResult.Older, Microsoft.PointOfService.CompareFirmwareResult.Older },
+            { UnifiedPOS.Scanner.V1_4.CompareFirmwareResult.Same, Microsoft.PointOfService.CompareFirmwareResult.Same },
+            { UnifiedPOS.Scanner.V1_4.CompareFirmwareResult.Unknown, Microsoft.PointOfService.CompareFirmwareResult.Unknown },
+            { Microsoft.PointOfService.ErrorCode.Busy, UnifiedPOS.Scanner.V1_4.ErrorCode.Busy },
+            { Microsoft.PointOfService.ErrorCode.Claimed, UnifiedPOS.Scanner.V1_4.ErrorCode.Claimed },
+            { Microsoft.PointOfService.ErrorCode.Closed, UnifiedPOS.Scanner.V1_4.ErrorCode.Closed },
+            { Microsoft.PointOfService.ErrorCode.Deprecated, UnifiedPOS.Scanner.V1_4.ErrorCode.Deprecated },
+            { Microsoft.PointOfService.ErrorCode.Disabled, UnifiedPOS.Scanner.V1_4.ErrorCode.Disabled },
+            { Microsoft.PointOfService.ErrorCode.Exists, UnifiedPOS.Scanner.V1_4.ErrorCode.Exists },
+            { Microsoft.PointOfService.ErrorCode.Extended, UnifiedPOS.Scanner.V1_4.ErrorCode.Extended },
+            { Microsoft.PointOfService.ErrorCode.Failure, UnifiedPOS.Scanner.V1_4.ErrorCode.Failure },
+            { Microsoft.PointOfService.ErrorCode.Illegal, UnifiedPOS.Scanner.V1_4.ErrorCode.Illegal },
+            { Microsoft.PointOfService.ErrorCode.NoExist, UnifiedPOS.Scanner.V1_4.ErrorCode.NoExist },
+            { Microsoft.PointOfService.ErrorCode.NoHardware, UnifiedPOS.Scanner.V1_4.ErrorCode.NoHardware },
+            { Microsoft.PointOfService.ErrorCode.NoService, UnifiedPOS.Scanner.V1_4.ErrorCode.NoService },
+            { Microsoft.PointOfService.ErrorCode.NotClaimed, UnifiedPOS.Scanner.V1_4.ErrorCode.NotClaimed },
+            { Microsoft.PointOfService.ErrorCode.Offline, UnifiedPOS.Scanner.V1_4.ErrorCode.Offline },
+            { Microsoft.PointOfService.ErrorCode.Timeout, UnifiedPOS.Scanner.V1_4.ErrorCode.Timeout },
+            { UnifiedPOS.Scanner.V1_4.ErrorCode.Busy, Microsoft.PointOfService.ErrorCode.Busy },
+            { UnifiedPOS.Scanner.V1_4.ErrorCode.Claimed, Microsoft.PointOfService.ErrorCode.Claimed },
+            { UnifiedPOS.Scanner.V1_4.ErrorCode.Closed, Microsoft.PointOfService.ErrorCode.Closed },
+            { UnifiedPOS.Scanner.V1_4.ErrorCode.Deprecated, Microsoft.PointOfService.ErrorCode.Deprecated },
+            { UnifiedPOS.Scanner.V1_4.ErrorCode.Disabled, Microsoft.PointOfService.ErrorCode.Disabled },
+            { UnifiedPOS.Scanner.V1_4.ErrorCode.Exists, Microsoft.PointOfService.ErrorCode.Exists },
+            { UnifiedPOS.Scanner.V1_4.ErrorCode.Extended, Microsoft.PointOfService.ErrorCode.Extended },
+            { UnifiedPOS.Scanner.V1_4.ErrorCode.Failure, Microsoft.PointOfService.ErrorCode.Failure },
+            { UnifiedPOS.Scanner.V1_4.ErrorCode.Illegal, Microsoft.PointOfService.ErrorCode.Illegal },
+            { UnifiedPOS.Scanner.V1_4.ErrorCode.NoExist, Microsoft.PointOfService.ErrorCode.NoExist },
+            { UnifiedPOS.Scanner.V1_4.ErrorCode.NoHardware, Microsoft.PointOfService.ErrorCode.NoHardware },
+            { UnifiedPOS.Scanner.V1_4.ErrorCode.NoService, Microsoft.PointOfService.ErrorCode.NoService },
+            { UnifiedPOS.Scanner.V1_4.ErrorCode.NotClaimed, Microsoft.PointOfService.ErrorCode.NotClaimed },
+            { UnifiedPOS.Scanner.V1_4.ErrorCode.Offline, Microsoft.PointOfService.ErrorCode.Offline },
+            { UnifiedPOS.Scanner.V1_4.ErrorCode.Timeout, Microsoft.PointOfService.ErrorCode.Timeout },
         };
 
         /// <summary>
@@ -2862,51 +2862,51 @@ namespace TorteRo.Scanner
         /// </summary>
         protected static Dictionary<System.Enum, System.Enum> EventConvert = new Dictionary<System.Enum, System.Enum>()
         {
-            { (Microsoft.PointOfService.ErrorCode)(113), (UnifiedPOS.ScannerEvents.V1_4.ErrorCode)(12) },
-            { (Microsoft.PointOfService.ErrorCode)(102), (UnifiedPOS.ScannerEvents.V1_4.ErrorCode)(1) },
-            { (Microsoft.PointOfService.ErrorCode)(101), (UnifiedPOS.ScannerEvents.V1_4.ErrorCode)(0) },
-            { (Microsoft.PointOfService.ErrorCode)(115), (UnifiedPOS.ScannerEvents.V1_4.ErrorCode)(14) },
-            { (Microsoft.PointOfService.ErrorCode)(105), (UnifiedPOS.ScannerEvents.V1_4.ErrorCode)(4) },
-            { (Microsoft.PointOfService.ErrorCode)(110), (UnifiedPOS.ScannerEvents.V1_4.ErrorCode)(9) },
-            { (Microsoft.PointOfService.ErrorCode)(114), (UnifiedPOS.ScannerEvents.V1_4.ErrorCode)(13) },
-            { (Microsoft.PointOfService.ErrorCode)(111), (UnifiedPOS.ScannerEvents.V1_4.ErrorCode)(10) },
-            { (Microsoft.PointOfService.ErrorCode)(106), (UnifiedPOS.ScannerEvents.V1_4.ErrorCode)(5) },
-            { (Microsoft.PointOfService.ErrorCode)(109), (UnifiedPOS.ScannerEvents.V1_4.ErrorCode)(8) },
-            { (Microsoft.PointOfService.ErrorCode)(107), (UnifiedPOS.ScannerEvents.V1_4.ErrorCode)(6) },
-            { (Microsoft.PointOfService.ErrorCode)(104), (UnifiedPOS.ScannerEvents.V1_4.ErrorCode)(3) },
-            { (Microsoft.PointOfService.ErrorCode)(103), (UnifiedPOS.ScannerEvents.V1_4.ErrorCode)(2) },
-            { (Microsoft.PointOfService.ErrorCode)(108), (UnifiedPOS.ScannerEvents.V1_4.ErrorCode)(7) },
-            { (Microsoft.PointOfService.ErrorCode)(112), (UnifiedPOS.ScannerEvents.V1_4.ErrorCode)(11) },
-            { (UnifiedPOS.ScannerEvents.V1_4.ErrorCode)(12), (Microsoft.PointOfService.ErrorCode)(113) },
-            { (UnifiedPOS.ScannerEvents.V1_4.ErrorCode)(1), (Microsoft.PointOfService.ErrorCode)(102) },
-            { (UnifiedPOS.ScannerEvents.V1_4.ErrorCode)(0), (Microsoft.PointOfService.ErrorCode)(101) },
-            { (UnifiedPOS.ScannerEvents.V1_4.ErrorCode)(14), (Microsoft.PointOfService.ErrorCode)(115) },
-            { (UnifiedPOS.ScannerEvents.V1_4.ErrorCode)(4), (Microsoft.PointOfService.ErrorCode)(105) },
-            { (UnifiedPOS.ScannerEvents.V1_4.ErrorCode)(9), (Microsoft.PointOfService.ErrorCode)(110) },
-            { (UnifiedPOS.ScannerEvents.V1_4.ErrorCode)(13), (Microsoft.PointOfService.ErrorCode)(114) },
-            { (UnifiedPOS.ScannerEvents.V1_4.ErrorCode)(10), (Microsoft.PointOfService.ErrorCode)(111) },
-            { (UnifiedPOS.ScannerEvents.V1_4.ErrorCode)(5), (Microsoft.PointOfService.ErrorCode)(106) },
-            { (UnifiedPOS.ScannerEvents.V1_4.ErrorCode)(8), (Microsoft.PointOfService.ErrorCode)(109) },
-            { (UnifiedPOS.ScannerEvents.V1_4.ErrorCode)(6), (Microsoft.PointOfService.ErrorCode)(107) },
-            { (UnifiedPOS.ScannerEvents.V1_4.ErrorCode)(3), (Microsoft.PointOfService.ErrorCode)(104) },
-            { (UnifiedPOS.ScannerEvents.V1_4.ErrorCode)(2), (Microsoft.PointOfService.ErrorCode)(103) },
-            { (UnifiedPOS.ScannerEvents.V1_4.ErrorCode)(7), (Microsoft.PointOfService.ErrorCode)(108) },
-            { (UnifiedPOS.ScannerEvents.V1_4.ErrorCode)(11), (Microsoft.PointOfService.ErrorCode)(112) },
-            { (Microsoft.PointOfService.ErrorLocus)(2), (UnifiedPOS.ScannerEvents.V1_4.ErrorLocus)(0) },
-            { (Microsoft.PointOfService.ErrorLocus)(3), (UnifiedPOS.ScannerEvents.V1_4.ErrorLocus)(1) },
-            { (Microsoft.PointOfService.ErrorLocus)(1), (UnifiedPOS.ScannerEvents.V1_4.ErrorLocus)(2) },
-            { (UnifiedPOS.ScannerEvents.V1_4.ErrorLocus)(0), (Microsoft.PointOfService.ErrorLocus)(2) },
-            { (UnifiedPOS.ScannerEvents.V1_4.ErrorLocus)(1), (Microsoft.PointOfService.ErrorLocus)(3) },
-            { (UnifiedPOS.ScannerEvents.V1_4.ErrorLocus)(2), (Microsoft.PointOfService.ErrorLocus)(1) },
-            { (Microsoft.PointOfService.ErrorResponse)(12), (UnifiedPOS.ScannerEvents.V1_4.ErrorResponse)(0) },
-            { (Microsoft.PointOfService.ErrorResponse)(13), (UnifiedPOS.ScannerEvents.V1_4.ErrorResponse)(1) },
-            { (Microsoft.PointOfService.ErrorResponse)(11), (UnifiedPOS.ScannerEvents.V1_4.ErrorResponse)(2) },
-            { (UnifiedPOS.ScannerEvents.V1_4.ErrorResponse)(0), (Microsoft.PointOfService.ErrorResponse)(12) },
-            { (UnifiedPOS.ScannerEvents.V1_4.ErrorResponse)(1), (Microsoft.PointOfService.ErrorResponse)(13) },
-            { (UnifiedPOS.ScannerEvents.V1_4.ErrorResponse)(2), (Microsoft.PointOfService.ErrorResponse)(11) },
-            { (UnifiedPOS.Scanner.V1_4.ErrorResponse)(0), (Microsoft.PointOfService.ErrorResponse)(12) },
-            { (UnifiedPOS.Scanner.V1_4.ErrorResponse)(1), (Microsoft.PointOfService.ErrorResponse)(13) },
-            { (UnifiedPOS.Scanner.V1_4.ErrorResponse)(2), (Microsoft.PointOfService.ErrorResponse)(11) },
+            { Microsoft.PointOfService.ErrorCode.Busy, UnifiedPOS.ScannerEvents.V1_4.ErrorCode.Busy },
+            { Microsoft.PointOfService.ErrorCode.Claimed, UnifiedPOS.ScannerEvents.V1_4.ErrorCode.Claimed },
+            { Microsoft.PointOfService.ErrorCode.Closed, UnifiedPOS.ScannerEvents.V1_4.ErrorCode.Closed },
+            { Microsoft.PointOfService.ErrorCode.Deprecated, UnifiedPOS.ScannerEvents.V1_4.ErrorCode.Deprecated },
+            { Microsoft.PointOfService.ErrorCode.Disabled, UnifiedPOS.ScannerEvents.V1_4.ErrorCode.Disabled },
+            { Microsoft.PointOfService.ErrorCode.Exists, UnifiedPOS.ScannerEvents.V1_4.ErrorCode.Exists },
+            { Microsoft.PointOfService.ErrorCode.Extended, UnifiedPOS.ScannerEvents.V1_4.ErrorCode.Extended },
+            { Microsoft.PointOfService.ErrorCode.Failure, UnifiedPOS.ScannerEvents.V1_4.ErrorCode.Failure },
+            { Microsoft.PointOfService.ErrorCode.Illegal, UnifiedPOS.ScannerEvents.V1_4.ErrorCode.Illegal },
+            { Microsoft.PointOfService.ErrorCode.NoExist, UnifiedPOS.ScannerEvents.V1_4.ErrorCode.NoExist },
+            { Microsoft.PointOfService.ErrorCode.NoHardware, UnifiedPOS.ScannerEvents.V1_4.ErrorCode.NoHardware },
+            { Microsoft.PointOfService.ErrorCode.NoService, UnifiedPOS.ScannerEvents.V1_4.ErrorCode.NoService },
+            { Microsoft.PointOfService.ErrorCode.NotClaimed, UnifiedPOS.ScannerEvents.V1_4.ErrorCode.NotClaimed },
+            { Microsoft.PointOfService.ErrorCode.Offline, UnifiedPOS.ScannerEvents.V1_4.ErrorCode.Offline },
+            { Microsoft.PointOfService.ErrorCode.Timeout, UnifiedPOS.ScannerEvents.V1_4.ErrorCode.Timeout },
+            { UnifiedPOS.ScannerEvents.V1_4.ErrorCode.Busy, Microsoft.PointOfService.ErrorCode.Busy },
+            { UnifiedPOS.ScannerEvents.V1_4.ErrorCode.Claimed, Microsoft.PointOfService.ErrorCode.Claimed },
+            { UnifiedPOS.ScannerEvents.V1_4.ErrorCode.Closed, Microsoft.PointOfService.ErrorCode.Closed },
+            { UnifiedPOS.ScannerEvents.V1_4.ErrorCode.Deprecated, Microsoft.PointOfService.ErrorCode.Deprecated },
+            { UnifiedPOS.ScannerEvents.V1_4.ErrorCode.Disabled, Microsoft.PointOfService.ErrorCode.Disabled },
+            { UnifiedPOS.ScannerEvents.V1_4.ErrorCode.Exists, Microsoft.PointOfService.ErrorCode.Exists },
+            { UnifiedPOS.ScannerEvents.V1_4.ErrorCode.Extended, Microsoft.PointOfService.ErrorCode.Extended },
+            { UnifiedPOS.ScannerEvents.V1_4.ErrorCode.Failure, Microsoft.PointOfService.ErrorCode.Failure },
+            { UnifiedPOS.ScannerEvents.V1_4.ErrorCode.Illegal, Microsoft.PointOfService.ErrorCode.Illegal },
+            { UnifiedPOS.ScannerEvents.V1_4.ErrorCode.NoExist, Microsoft.PointOfService.ErrorCode.NoExist },
+            { UnifiedPOS.ScannerEvents.V1_4.ErrorCode.NoHardware, Microsoft.PointOfService.ErrorCode.NoHardware },
+            { UnifiedPOS.ScannerEvents.V1_4.ErrorCode.NoService, Microsoft.PointOfService.ErrorCode.NoService },
+            { UnifiedPOS.ScannerEvents.V1_4.ErrorCode.NotClaimed, Microsoft.PointOfService.ErrorCode.NotClaimed },
+            { UnifiedPOS.ScannerEvents.V1_4.ErrorCode.Offline, Microsoft.PointOfService.ErrorCode.Offline },
+            { UnifiedPOS.ScannerEvents.V1_4.ErrorCode.Timeout, Microsoft.PointOfService.ErrorCode.Timeout },
+            { Microsoft.PointOfService.ErrorLocus.Input, UnifiedPOS.ScannerEvents.V1_4.ErrorLocus.Input },
+            { Microsoft.PointOfService.ErrorLocus.InputData, UnifiedPOS.ScannerEvents.V1_4.ErrorLocus.InputData },
+            { Microsoft.PointOfService.ErrorLocus.Output, UnifiedPOS.ScannerEvents.V1_4.ErrorLocus.Output },
+            { UnifiedPOS.ScannerEvents.V1_4.ErrorLocus.Input, Microsoft.PointOfService.ErrorLocus.Input },
+            { UnifiedPOS.ScannerEvents.V1_4.ErrorLocus.InputData, Microsoft.PointOfService.ErrorLocus.InputData },
+            { UnifiedPOS.ScannerEvents.V1_4.ErrorLocus.Output, Microsoft.PointOfService.ErrorLocus.Output },
+            { Microsoft.PointOfService.ErrorResponse.Clear, UnifiedPOS.ScannerEvents.V1_4.ErrorResponse.Clear },
+            { Microsoft.PointOfService.ErrorResponse.ContinueInput, UnifiedPOS.ScannerEvents.V1_4.ErrorResponse.ContinueInput },
+            { Microsoft.PointOfService.ErrorResponse.Retry, UnifiedPOS.ScannerEvents.V1_4.ErrorResponse.Retry },
+            { UnifiedPOS.ScannerEvents.V1_4.ErrorResponse.Clear, Microsoft.PointOfService.ErrorResponse.Clear },
+            { UnifiedPOS.ScannerEvents.V1_4.ErrorResponse.ContinueInput, Microsoft.PointOfService.ErrorResponse.ContinueInput },
+            { UnifiedPOS.ScannerEvents.V1_4.ErrorResponse.Retry, Microsoft.PointOfService.ErrorResponse.Retry },
+            { UnifiedPOS.Scanner.V1_4.ErrorResponse.Clear, Microsoft.PointOfService.ErrorResponse.Clear },
+            { UnifiedPOS.Scanner.V1_4.ErrorResponse.ContinueInput, Microsoft.PointOfService.ErrorResponse.ContinueInput },
+            { UnifiedPOS.Scanner.V1_4.ErrorResponse.Retry, Microsoft.PointOfService.ErrorResponse.Retry },
         };
 
         #endregion ItemProperties Code Conversion

@@ -2327,7 +2327,7 @@ namespace TorteRo.SmartCardRW
                                 {
                                     tryAgain = false;
                                     string str = (string)e.Object;
-                                    string deviceObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                                    string artsBinary = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 
                                     UnifiedPOS.SmartCardRWEvents.V1_4.DirectIOData res =
                                         eventPort.DirectIOEvent(
@@ -2337,7 +2337,7 @@ namespace TorteRo.SmartCardRW
                                             e.TimeStamp,
                                             e.EventNumber,
                                             e.Data,
-                                            deviceObj);
+                                            artsBinary);
 
                                     // The client's DirectIO result is written back into the event
                                     // args. The device sees the reply once this handler returns.
@@ -2724,75 +2724,75 @@ namespace TorteRo.SmartCardRW
                         Microsoft.PointOfService.DirectIOEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.DirectIOEventArgs;
 
-                        UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent res2 = new UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent();
-                        res2.DirectIOEvent = new UnifiedPOS.SmartCardRW.V1_4.DirectIOEvent();
-                        res2.DirectIOEvent.Source = sessionContext.Device.ToString();
-                        res2.DirectIOEvent.EventID = e.EventId;
-                        res2.DirectIOEvent.TimeStamp = e.TimeStamp;
-                        res2.DirectIOEvent.EventNumber = e.EventNumber;
-                        res2.DirectIOEvent.Data = e.Data;
-                        res2.DirectIOEvent.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)e.Object);
+                        UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent smartCardRWEvent = new UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent();
+                        smartCardRWEvent.DirectIOEvent = new UnifiedPOS.SmartCardRW.V1_4.DirectIOEvent();
+                        smartCardRWEvent.DirectIOEvent.Source = sessionContext.Device.ToString();
+                        smartCardRWEvent.DirectIOEvent.EventID = e.EventId;
+                        smartCardRWEvent.DirectIOEvent.TimeStamp = e.TimeStamp;
+                        smartCardRWEvent.DirectIOEvent.EventNumber = e.EventNumber;
+                        smartCardRWEvent.DirectIOEvent.Data = e.Data;
+                        smartCardRWEvent.DirectIOEvent.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)e.Object);
 
-                        return res2;
+                        return smartCardRWEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.DataEventArgs)
                     {
                         Microsoft.PointOfService.DataEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.DataEventArgs;
 
-                        UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent res2 = new UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent();
-                        res2.DataEvent = new UnifiedPOS.SmartCardRW.V1_4.DataEvent();
-                        res2.DataEvent.Source = sessionContext.Device.ToString();
-                        res2.DataEvent.EventID = e.EventId;
-                        res2.DataEvent.TimeStamp = e.TimeStamp;
-                        res2.DataEvent.Status = e.Status;
+                        UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent smartCardRWEvent = new UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent();
+                        smartCardRWEvent.DataEvent = new UnifiedPOS.SmartCardRW.V1_4.DataEvent();
+                        smartCardRWEvent.DataEvent.Source = sessionContext.Device.ToString();
+                        smartCardRWEvent.DataEvent.EventID = e.EventId;
+                        smartCardRWEvent.DataEvent.TimeStamp = e.TimeStamp;
+                        smartCardRWEvent.DataEvent.Status = e.Status;
 
-                        return res2;
+                        return smartCardRWEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.DeviceErrorEventArgs)
                     {
                         Microsoft.PointOfService.DeviceErrorEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.DeviceErrorEventArgs;
 
-                        UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent res2 = new UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent();
-                        res2.ErrorEvent = new UnifiedPOS.SmartCardRW.V1_4.ErrorEvent();
-                        res2.ErrorEvent.Source = sessionContext.Device.ToString();
-                        res2.ErrorEvent.EventID = e.EventId;
-                        res2.ErrorEvent.TimeStamp = e.TimeStamp;
-                        res2.ErrorEvent.ErrorCode = (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)EventConvert[e.ErrorCode];
-                        res2.ErrorEvent.ErrorCodeExtended = e.ErrorCodeExtended;
-                        res2.ErrorEvent.ErrorLocus = (UnifiedPOS.SmartCardRW.V1_4.ErrorLocus)EventConvert[e.ErrorLocus];
-                        res2.ErrorEvent.ErrorResponse = (UnifiedPOS.SmartCardRW.V1_4.ErrorResponse)EventConvert[e.ErrorResponse];
+                        UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent smartCardRWEvent = new UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent();
+                        smartCardRWEvent.ErrorEvent = new UnifiedPOS.SmartCardRW.V1_4.ErrorEvent();
+                        smartCardRWEvent.ErrorEvent.Source = sessionContext.Device.ToString();
+                        smartCardRWEvent.ErrorEvent.EventID = e.EventId;
+                        smartCardRWEvent.ErrorEvent.TimeStamp = e.TimeStamp;
+                        smartCardRWEvent.ErrorEvent.ErrorCode = (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)EventConvert[e.ErrorCode];
+                        smartCardRWEvent.ErrorEvent.ErrorCodeExtended = e.ErrorCodeExtended;
+                        smartCardRWEvent.ErrorEvent.ErrorLocus = (UnifiedPOS.SmartCardRW.V1_4.ErrorLocus)EventConvert[e.ErrorLocus];
+                        smartCardRWEvent.ErrorEvent.ErrorResponse = (UnifiedPOS.SmartCardRW.V1_4.ErrorResponse)EventConvert[e.ErrorResponse];
 
-                        return res2;
+                        return smartCardRWEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.OutputCompleteEventArgs)
                     {
                         Microsoft.PointOfService.OutputCompleteEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.OutputCompleteEventArgs;
 
-                        UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent res2 = new UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent();
-                        res2.OutputCompleteEvent = new UnifiedPOS.SmartCardRW.V1_4.OutputCompleteEvent();
-                        res2.OutputCompleteEvent.Source = sessionContext.Device.ToString();
-                        res2.OutputCompleteEvent.EventID = e.EventId;
-                        res2.OutputCompleteEvent.TimeStamp = e.TimeStamp;
-                        res2.OutputCompleteEvent.OutputID = e.OutputId;
+                        UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent smartCardRWEvent = new UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent();
+                        smartCardRWEvent.OutputCompleteEvent = new UnifiedPOS.SmartCardRW.V1_4.OutputCompleteEvent();
+                        smartCardRWEvent.OutputCompleteEvent.Source = sessionContext.Device.ToString();
+                        smartCardRWEvent.OutputCompleteEvent.EventID = e.EventId;
+                        smartCardRWEvent.OutputCompleteEvent.TimeStamp = e.TimeStamp;
+                        smartCardRWEvent.OutputCompleteEvent.OutputID = e.OutputId;
 
-                        return res2;
+                        return smartCardRWEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.StatusUpdateEventArgs)
                     {
                         Microsoft.PointOfService.StatusUpdateEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.StatusUpdateEventArgs;
 
-                        UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent res2 = new UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent();
-                        res2.StatusUpdateEvent = new UnifiedPOS.SmartCardRW.V1_4.StatusUpdateEvent();
-                        res2.StatusUpdateEvent.Source = sessionContext.Device.ToString();
-                        res2.StatusUpdateEvent.EventID = e.EventId;
-                        res2.StatusUpdateEvent.TimeStamp = e.TimeStamp;
-                        res2.StatusUpdateEvent.Status = e.Status;
+                        UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent smartCardRWEvent = new UnifiedPOS.SmartCardRW.V1_4.SmartCardRWEvent();
+                        smartCardRWEvent.StatusUpdateEvent = new UnifiedPOS.SmartCardRW.V1_4.StatusUpdateEvent();
+                        smartCardRWEvent.StatusUpdateEvent.Source = sessionContext.Device.ToString();
+                        smartCardRWEvent.StatusUpdateEvent.EventID = e.EventId;
+                        smartCardRWEvent.StatusUpdateEvent.TimeStamp = e.TimeStamp;
+                        smartCardRWEvent.StatusUpdateEvent.Status = e.Status;
 
-                        return res2;
+                        return smartCardRWEvent;
                     }
                     else
                     {
@@ -3132,80 +3132,80 @@ namespace TorteRo.SmartCardRW
         /// </summary>
         protected static Dictionary<System.Enum, System.Enum> Convert = new Dictionary<System.Enum, System.Enum>()
         {
-            { (Microsoft.PointOfService.PowerReporting)(2), (UnifiedPOS.SmartCardRW.V1_4.PowerReporting)(2) },
-            { (Microsoft.PointOfService.PowerReporting)(0), (UnifiedPOS.SmartCardRW.V1_4.PowerReporting)(0) },
-            { (Microsoft.PointOfService.PowerReporting)(1), (UnifiedPOS.SmartCardRW.V1_4.PowerReporting)(1) },
-            { (UnifiedPOS.SmartCardRW.V1_4.PowerReporting)(2), (Microsoft.PointOfService.PowerReporting)(2) },
-            { (UnifiedPOS.SmartCardRW.V1_4.PowerReporting)(0), (Microsoft.PointOfService.PowerReporting)(0) },
-            { (UnifiedPOS.SmartCardRW.V1_4.PowerReporting)(1), (Microsoft.PointOfService.PowerReporting)(1) },
-            { (Microsoft.PointOfService.PowerNotification)(0), (UnifiedPOS.SmartCardRW.V1_4.PowerNotification)(0) },
-            { (Microsoft.PointOfService.PowerNotification)(1), (UnifiedPOS.SmartCardRW.V1_4.PowerNotification)(1) },
-            { (UnifiedPOS.SmartCardRW.V1_4.PowerNotification)(0), (Microsoft.PointOfService.PowerNotification)(0) },
-            { (UnifiedPOS.SmartCardRW.V1_4.PowerNotification)(1), (Microsoft.PointOfService.PowerNotification)(1) },
-            { (Microsoft.PointOfService.PowerState)(2002), (UnifiedPOS.SmartCardRW.V1_4.PowerState)(2) },
-            { (Microsoft.PointOfService.PowerState)(2003), (UnifiedPOS.SmartCardRW.V1_4.PowerState)(3) },
-            { (Microsoft.PointOfService.PowerState)(2004), (UnifiedPOS.SmartCardRW.V1_4.PowerState)(4) },
-            { (Microsoft.PointOfService.PowerState)(2001), (UnifiedPOS.SmartCardRW.V1_4.PowerState)(1) },
-            { (Microsoft.PointOfService.PowerState)(2000), (UnifiedPOS.SmartCardRW.V1_4.PowerState)(0) },
-            { (UnifiedPOS.SmartCardRW.V1_4.PowerState)(2), (Microsoft.PointOfService.PowerState)(2002) },
-            { (UnifiedPOS.SmartCardRW.V1_4.PowerState)(3), (Microsoft.PointOfService.PowerState)(2003) },
-            { (UnifiedPOS.SmartCardRW.V1_4.PowerState)(4), (Microsoft.PointOfService.PowerState)(2004) },
-            { (UnifiedPOS.SmartCardRW.V1_4.PowerState)(1), (Microsoft.PointOfService.PowerState)(2001) },
-            { (UnifiedPOS.SmartCardRW.V1_4.PowerState)(0), (Microsoft.PointOfService.PowerState)(2000) },
-            { (Microsoft.PointOfService.ControlState)(3), (UnifiedPOS.SmartCardRW.V1_4.ControlState)(2) },
-            { (Microsoft.PointOfService.ControlState)(1), (UnifiedPOS.SmartCardRW.V1_4.ControlState)(0) },
-            { (Microsoft.PointOfService.ControlState)(4), (UnifiedPOS.SmartCardRW.V1_4.ControlState)(3) },
-            { (Microsoft.PointOfService.ControlState)(2), (UnifiedPOS.SmartCardRW.V1_4.ControlState)(1) },
-            { (UnifiedPOS.SmartCardRW.V1_4.ControlState)(2), (Microsoft.PointOfService.ControlState)(3) },
-            { (UnifiedPOS.SmartCardRW.V1_4.ControlState)(0), (Microsoft.PointOfService.ControlState)(1) },
-            { (UnifiedPOS.SmartCardRW.V1_4.ControlState)(3), (Microsoft.PointOfService.ControlState)(4) },
-            { (UnifiedPOS.SmartCardRW.V1_4.ControlState)(1), (Microsoft.PointOfService.ControlState)(2) },
-            { (Microsoft.PointOfService.HealthCheckLevel)(2), (UnifiedPOS.SmartCardRW.V1_4.HealthCheckLevel)(1) },
-            { (Microsoft.PointOfService.HealthCheckLevel)(3), (UnifiedPOS.SmartCardRW.V1_4.HealthCheckLevel)(2) },
-            { (Microsoft.PointOfService.HealthCheckLevel)(1), (UnifiedPOS.SmartCardRW.V1_4.HealthCheckLevel)(0) },
-            { (UnifiedPOS.SmartCardRW.V1_4.HealthCheckLevel)(1), (Microsoft.PointOfService.HealthCheckLevel)(2) },
-            { (UnifiedPOS.SmartCardRW.V1_4.HealthCheckLevel)(2), (Microsoft.PointOfService.HealthCheckLevel)(3) },
-            { (UnifiedPOS.SmartCardRW.V1_4.HealthCheckLevel)(0), (Microsoft.PointOfService.HealthCheckLevel)(1) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(4), (UnifiedPOS.SmartCardRW.V1_4.CompareFirmwareResult)(3) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(3), (UnifiedPOS.SmartCardRW.V1_4.CompareFirmwareResult)(2) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(1), (UnifiedPOS.SmartCardRW.V1_4.CompareFirmwareResult)(0) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(2), (UnifiedPOS.SmartCardRW.V1_4.CompareFirmwareResult)(1) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(5), (UnifiedPOS.SmartCardRW.V1_4.CompareFirmwareResult)(4) },
-            { (UnifiedPOS.SmartCardRW.V1_4.CompareFirmwareResult)(3), (Microsoft.PointOfService.CompareFirmwareResult)(4) },
-            { (UnifiedPOS.SmartCardRW.V1_4.CompareFirmwareResult)(2), (Microsoft.PointOfService.CompareFirmwareResult)(3) },
-            { (UnifiedPOS.SmartCardRW.V1_4.CompareFirmwareResult)(0), (Microsoft.PointOfService.CompareFirmwareResult)(1) },
-            { (UnifiedPOS.SmartCardRW.V1_4.CompareFirmwareResult)(1), (Microsoft.PointOfService.CompareFirmwareResult)(2) },
-            { (UnifiedPOS.SmartCardRW.V1_4.CompareFirmwareResult)(4), (Microsoft.PointOfService.CompareFirmwareResult)(5) },
-            { (Microsoft.PointOfService.ErrorCode)(113), (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)(12) },
-            { (Microsoft.PointOfService.ErrorCode)(102), (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)(1) },
-            { (Microsoft.PointOfService.ErrorCode)(101), (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)(0) },
-            { (Microsoft.PointOfService.ErrorCode)(115), (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)(14) },
-            { (Microsoft.PointOfService.ErrorCode)(105), (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)(4) },
-            { (Microsoft.PointOfService.ErrorCode)(110), (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)(9) },
-            { (Microsoft.PointOfService.ErrorCode)(114), (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)(13) },
-            { (Microsoft.PointOfService.ErrorCode)(111), (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)(10) },
-            { (Microsoft.PointOfService.ErrorCode)(106), (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)(5) },
-            { (Microsoft.PointOfService.ErrorCode)(109), (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)(8) },
-            { (Microsoft.PointOfService.ErrorCode)(107), (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)(6) },
-            { (Microsoft.PointOfService.ErrorCode)(104), (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)(3) },
-            { (Microsoft.PointOfService.ErrorCode)(103), (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)(2) },
-            { (Microsoft.PointOfService.ErrorCode)(108), (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)(7) },
-            { (Microsoft.PointOfService.ErrorCode)(112), (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)(11) },
-            { (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)(12), (Microsoft.PointOfService.ErrorCode)(113) },
-            { (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)(1), (Microsoft.PointOfService.ErrorCode)(102) },
-            { (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)(0), (Microsoft.PointOfService.ErrorCode)(101) },
-            { (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)(14), (Microsoft.PointOfService.ErrorCode)(115) },
-            { (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)(4), (Microsoft.PointOfService.ErrorCode)(105) },
-            { (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)(9), (Microsoft.PointOfService.ErrorCode)(110) },
-            { (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)(13), (Microsoft.PointOfService.ErrorCode)(114) },
-            { (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)(10), (Microsoft.PointOfService.ErrorCode)(111) },
-            { (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)(5), (Microsoft.PointOfService.ErrorCode)(106) },
-            { (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)(8), (Microsoft.PointOfService.ErrorCode)(109) },
-            { (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)(6), (Microsoft.PointOfService.ErrorCode)(107) },
-            { (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)(3), (Microsoft.PointOfService.ErrorCode)(104) },
-            { (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)(2), (Microsoft.PointOfService.ErrorCode)(103) },
-            { (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)(7), (Microsoft.PointOfService.ErrorCode)(108) },
-            { (UnifiedPOS.SmartCardRW.V1_4.ErrorCode)(11), (Microsoft.PointOfService.ErrorCode)(112) },
+            { Microsoft.PointOfService.PowerReporting.Advanced, UnifiedPOS.SmartCardRW.V1_4.PowerReporting.Advanced },
+            { Microsoft.PointOfService.PowerReporting.None, UnifiedPOS.SmartCardRW.V1_4.PowerReporting.None },
+            { Microsoft.PointOfService.PowerReporting.Standard, UnifiedPOS.SmartCardRW.V1_4.PowerReporting.Standard },
+            { UnifiedPOS.SmartCardRW.V1_4.PowerReporting.Advanced, Microsoft.PointOfService.PowerReporting.Advanced },
+            { UnifiedPOS.SmartCardRW.V1_4.PowerReporting.None, Microsoft.PointOfService.PowerReporting.None },
+            { UnifiedPOS.SmartCardRW.V1_4.PowerReporting.Standard, Microsoft.PointOfService.PowerReporting.Standard },
+            { Microsoft.PointOfService.PowerNotification.Disabled, UnifiedPOS.SmartCardRW.V1_4.PowerNotification.Disabled },
+            { Microsoft.PointOfService.PowerNotification.Enabled, UnifiedPOS.SmartCardRW.V1_4.PowerNotification.Enabled },
+            { UnifiedPOS.SmartCardRW.V1_4.PowerNotification.Disabled, Microsoft.PointOfService.PowerNotification.Disabled },
+            { UnifiedPOS.SmartCardRW.V1_4.PowerNotification.Enabled, Microsoft.PointOfService.PowerNotification.Enabled },
+            { Microsoft.PointOfService.PowerState.Off, UnifiedPOS.SmartCardRW.V1_4.PowerState.Off },
+            { Microsoft.PointOfService.PowerState.Offline, UnifiedPOS.SmartCardRW.V1_4.PowerState.Offline },
+            { Microsoft.PointOfService.PowerState.OffOffline, UnifiedPOS.SmartCardRW.V1_4.PowerState.OffOffline },
+            { Microsoft.PointOfService.PowerState.Online, UnifiedPOS.SmartCardRW.V1_4.PowerState.Online },
+            { Microsoft.PointOfService.PowerState.Unknown, UnifiedPOS.SmartCardRW.V1_4.PowerState.Unknown },
+            { UnifiedPOS.SmartCardRW.V1_4.PowerState.Off, Microsoft.PointOfService.PowerState.Off },
+            { UnifiedPOS.SmartCardRW.V1_4.PowerState.Offline, Microsoft.PointOfService.PowerState.Offline },
+            { UnifiedPOS.SmartCardRW.V1_4.PowerState.OffOffline, Microsoft.PointOfService.PowerState.OffOffline },
+            { UnifiedPOS.SmartCardRW.V1_4.PowerState.Online, Microsoft.PointOfService.PowerState.Online },
+            { UnifiedPOS.SmartCardRW.V1_4.PowerState.Unknown, Microsoft.PointOfService.PowerState.Unknown },
+            { Microsoft.PointOfService.ControlState.Busy, UnifiedPOS.SmartCardRW.V1_4.ControlState.Busy },
+            { Microsoft.PointOfService.ControlState.Closed, UnifiedPOS.SmartCardRW.V1_4.ControlState.Closed },
+            { Microsoft.PointOfService.ControlState.Error, UnifiedPOS.SmartCardRW.V1_4.ControlState.Error },
+            { Microsoft.PointOfService.ControlState.Idle, UnifiedPOS.SmartCardRW.V1_4.ControlState.Idle },
+            { UnifiedPOS.SmartCardRW.V1_4.ControlState.Busy, Microsoft.PointOfService.ControlState.Busy },
+            { UnifiedPOS.SmartCardRW.V1_4.ControlState.Closed, Microsoft.PointOfService.ControlState.Closed },
+            { UnifiedPOS.SmartCardRW.V1_4.ControlState.Error, Microsoft.PointOfService.ControlState.Error },
+            { UnifiedPOS.SmartCardRW.V1_4.ControlState.Idle, Microsoft.PointOfService.ControlState.Idle },
+            { Microsoft.PointOfService.HealthCheckLevel.External, UnifiedPOS.SmartCardRW.V1_4.HealthCheckLevel.External },
+            { Microsoft.PointOfService.HealthCheckLevel.Interactive, UnifiedPOS.SmartCardRW.V1_4.HealthCheckLevel.Interactive },
+            { Microsoft.PointOfService.HealthCheckLevel.Internal, UnifiedPOS.SmartCardRW.V1_4.HealthCheckLevel.Internal },
+            { UnifiedPOS.SmartCardRW.V1_4.HealthCheckLevel.External, Microsoft.PointOfService.HealthCheckLevel.External },
+            { UnifiedPOS.SmartCardRW.V1_4.HealthCheckLevel.Interactive, Microsoft.PointOfService.HealthCheckLevel.Interactive },
+            { UnifiedPOS.SmartCardRW.V1_4.HealthCheckLevel.Internal, Microsoft.PointOfService.HealthCheckLevel.Internal },
+            { Microsoft.PointOfService.CompareFirmwareResult.Different, UnifiedPOS.SmartCardRW.V1_4.CompareFirmwareResult.Different },
+            { Microsoft.PointOfService.CompareFirmwareResult.Newer, UnifiedPOS.SmartCardRW.V1_4.CompareFirmwareResult.Newer },
+            { Microsoft.PointOfService.CompareFirmwareResult.Older, UnifiedPOS.SmartCardRW.V1_4.CompareFirmwareResult.Older },
+            { Microsoft.PointOfService.CompareFirmwareResult.Same, UnifiedPOS.SmartCardRW.V1_4.CompareFirmwareResult.Same },
+            { Microsoft.PointOfService.CompareFirmwareResult.Unknown, UnifiedPOS.SmartCardRW.V1_4.CompareFirmwareResult.Unknown },
+            { UnifiedPOS.SmartCardRW.V1_4.CompareFirmwareResult.Different, Microsoft.PointOfService.CompareFirmwareResult.Different },
+            { UnifiedPOS.SmartCardRW.V1_4.CompareFirmwareResult.Newer, Microsoft.PointOfService.CompareFirmwareResult.Newer },
+            { UnifiedPOS.SmartCardRW.V1_4.CompareFirmwareResult.Older, Microsoft.PointOfService.CompareFirmwareResult.Older },
+            { UnifiedPOS.SmartCardRW.V1_4.CompareFirmwareResult.Same, Microsoft.PointOfService.CompareFirmwareResult.Same },
+            { UnifiedPOS.SmartCardRW.V1_4.CompareFirmwareResult.Unknown, Microsoft.PointOfService.CompareFirmwareResult.Unknown },
+            { Microsoft.PointOfService.ErrorCode.Busy, UnifiedPOS.SmartCardRW.V1_4.ErrorCode.Busy },
+            { Microsoft.PointOfService.ErrorCode.Claimed, UnifiedPOS.SmartCardRW.V1_4.ErrorCode.Claimed },
+            { Microsoft.PointOfService.ErrorCode.Closed, UnifiedPOS.SmartCardRW.V1_4.ErrorCode.Closed },
+            { Microsoft.PointOfService.ErrorCode.Deprecated, UnifiedPOS.SmartCardRW.V1_4.ErrorCode.Deprecated },
+            { Microsoft.PointOfService.ErrorCode.Disabled, UnifiedPOS.SmartCardRW.V1_4.ErrorCode.Disabled },
+            { Microsoft.PointOfService.ErrorCode.Exists, UnifiedPOS.SmartCardRW.V1_4.ErrorCode.Exists },
+            { Microsoft.PointOfService.ErrorCode.Extended, UnifiedPOS.SmartCardRW.V1_4.ErrorCode.Extended },
+            { Microsoft.PointOfService.ErrorCode.Failure, UnifiedPOS.SmartCardRW.V1_4.ErrorCode.Failure },
+            { Microsoft.PointOfService.ErrorCode.Illegal, UnifiedPOS.SmartCardRW.V1_4.ErrorCode.Illegal },
+            { Microsoft.PointOfService.ErrorCode.NoExist, UnifiedPOS.SmartCardRW.V1_4.ErrorCode.NoExist },
+            { Microsoft.PointOfService.ErrorCode.NoHardware, UnifiedPOS.SmartCardRW.V1_4.ErrorCode.NoHardware },
+            { Microsoft.PointOfService.ErrorCode.NoService, UnifiedPOS.SmartCardRW.V1_4.ErrorCode.NoService },
+            { Microsoft.PointOfService.ErrorCode.NotClaimed, UnifiedPOS.SmartCardRW.V1_4.ErrorCode.NotClaimed },
+            { Microsoft.PointOfService.ErrorCode.Offline, UnifiedPOS.SmartCardRW.V1_4.ErrorCode.Offline },
+            { Microsoft.PointOfService.ErrorCode.Timeout, UnifiedPOS.SmartCardRW.V1_4.ErrorCode.Timeout },
+            { UnifiedPOS.SmartCardRW.V1_4.ErrorCode.Busy, Microsoft.PointOfService.ErrorCode.Busy },
+            { UnifiedPOS.SmartCardRW.V1_4.ErrorCode.Claimed, Microsoft.PointOfService.ErrorCode.Claimed },
+            { UnifiedPOS.SmartCardRW.V1_4.ErrorCode.Closed, Microsoft.PointOfService.ErrorCode.Closed },
+            { UnifiedPOS.SmartCardRW.V1_4.ErrorCode.Deprecated, Microsoft.PointOfService.ErrorCode.Deprecated },
+            { UnifiedPOS.SmartCardRW.V1_4.ErrorCode.Disabled, Microsoft.PointOfService.ErrorCode.Disabled },
+            { UnifiedPOS.SmartCardRW.V1_4.ErrorCode.Exists, Microsoft.PointOfService.ErrorCode.Exists },
+            { UnifiedPOS.SmartCardRW.V1_4.ErrorCode.Extended, Microsoft.PointOfService.ErrorCode.Extended },
+            { UnifiedPOS.SmartCardRW.V1_4.ErrorCode.Failure, Microsoft.PointOfService.ErrorCode.Failure },
+            { UnifiedPOS.SmartCardRW.V1_4.ErrorCode.Illegal, Microsoft.PointOfService.ErrorCode.Illegal },
+            { UnifiedPOS.SmartCardRW.V1_4.ErrorCode.NoExist, Microsoft.PointOfService.ErrorCode.NoExist },
+            { UnifiedPOS.SmartCardRW.V1_4.ErrorCode.NoHardware, Microsoft.PointOfService.ErrorCode.NoHardware },
+            { UnifiedPOS.SmartCardRW.V1_4.ErrorCode.NoService, Microsoft.PointOfService.ErrorCode.NoService },
+            { UnifiedPOS.SmartCardRW.V1_4.ErrorCode.NotClaimed, Microsoft.PointOfService.ErrorCode.NotClaimed },
+            { UnifiedPOS.SmartCardRW.V1_4.ErrorCode.Offline, Microsoft.PointOfService.ErrorCode.Offline },
+            { UnifiedPOS.SmartCardRW.V1_4.ErrorCode.Timeout, Microsoft.PointOfService.ErrorCode.Timeout },
         };
 
         /// <summary>
@@ -3214,51 +3214,51 @@ namespace TorteRo.SmartCardRW
         /// </summary>
         protected static Dictionary<System.Enum, System.Enum> EventConvert = new Dictionary<System.Enum, System.Enum>()
         {
-            { (Microsoft.PointOfService.ErrorCode)(113), (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode)(12) },
-            { (Microsoft.PointOfService.ErrorCode)(102), (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode)(1) },
-            { (Microsoft.PointOfService.ErrorCode)(101), (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode)(0) },
-            { (Microsoft.PointOfService.ErrorCode)(115), (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode)(14) },
-            { (Microsoft.PointOfService.ErrorCode)(105), (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode)(4) },
-            { (Microsoft.PointOfService.ErrorCode)(110), (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode)(9) },
-            { (Microsoft.PointOfService.ErrorCode)(114), (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode)(13) },
-            { (Microsoft.PointOfService.ErrorCode)(111), (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode)(10) },
-            { (Microsoft.PointOfService.ErrorCode)(106), (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode)(5) },
-            { (Microsoft.PointOfService.ErrorCode)(109), (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode)(8) },
-            { (Microsoft.PointOfService.ErrorCode)(107), (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode)(6) },
-            { (Microsoft.PointOfService.ErrorCode)(104), (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode)(3) },
-            { (Microsoft.PointOfService.ErrorCode)(103), (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode)(2) },
-            { (Microsoft.PointOfService.ErrorCode)(108), (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode)(7) },
-            { (Microsoft.PointOfService.ErrorCode)(112), (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode)(11) },
-            { (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode)(12), (Microsoft.PointOfService.ErrorCode)(113) },
-            { (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode)(1), (Microsoft.PointOfService.ErrorCode)(102) },
-            { (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode)(0), (Microsoft.PointOfService.ErrorCode)(101) },
-            { (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode)(14), (Microsoft.PointOfService.ErrorCode)(115) },
-            { (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode)(4), (Microsoft.PointOfService.ErrorCode)(105) },
-            { (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode)(9), (Microsoft.PointOfService.ErrorCode)(110) },
-            { (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode)(13), (Microsoft.PointOfService.ErrorCode)(114) },
-            { (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode)(10), (Microsoft.PointOfService.ErrorCode)(111) },
-            { (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode)(5), (Microsoft.PointOfService.ErrorCode)(106) },
-            { (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode)(8), (Microsoft.PointOfService.ErrorCode)(109) },
-            { (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode)(6), (Microsoft.PointOfService.ErrorCode)(107) },
-            { (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode)(3), (Microsoft.PointOfService.ErrorCode)(104) },
-            { (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode)(2), (Microsoft.PointOfService.ErrorCode)(103) },
-            { (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode)(7), (Microsoft.PointOfService.ErrorCode)(108) },
-            { (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode)(11), (Microsoft.PointOfService.ErrorCode)(112) },
-            { (Microsoft.PointOfService.ErrorLocus)(2), (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorLocus)(0) },
-            { (Microsoft.PointOfService.ErrorLocus)(3), (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorLocus)(1) },
-            { (Microsoft.PointOfService.ErrorLocus)(1), (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorLocus)(2) },
-            { (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorLocus)(0), (Microsoft.PointOfService.ErrorLocus)(2) },
-            { (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorLocus)(1), (Microsoft.PointOfService.ErrorLocus)(3) },
-            { (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorLocus)(2), (Microsoft.PointOfService.ErrorLocus)(1) },
-            { (Microsoft.PointOfService.ErrorResponse)(12), (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorResponse)(0) },
-            { (Microsoft.PointOfService.ErrorResponse)(13), (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorResponse)(1) },
-            { (Microsoft.PointOfService.ErrorResponse)(11), (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorResponse)(2) },
-            { (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorResponse)(0), (Microsoft.PointOfService.ErrorResponse)(12) },
-            { (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorResponse)(1), (Microsoft.PointOfService.ErrorResponse)(13) },
-            { (UnifiedPOS.SmartCardRWEvents.V1_4.ErrorResponse)(2), (Microsoft.PointOfService.ErrorResponse)(11) },
-            { (UnifiedPOS.SmartCardRW.V1_4.ErrorResponse)(0), (Microsoft.PointOfService.ErrorResponse)(12) },
-            { (UnifiedPOS.SmartCardRW.V1_4.ErrorResponse)(1), (Microsoft.PointOfService.ErrorResponse)(13) },
-            { (UnifiedPOS.SmartCardRW.V1_4.ErrorResponse)(2), (Microsoft.PointOfService.ErrorResponse)(11) },
+            { Microsoft.PointOfService.ErrorCode.Busy, UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode.Busy },
+            { Microsoft.PointOfService.ErrorCode.Claimed, UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode.Claimed },
+            { Microsoft.PointOfService.ErrorCode.Closed, UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode.Closed },
+            { Microsoft.PointOfService.ErrorCode.Deprecated, UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode.Deprecated },
+            { Microsoft.PointOfService.ErrorCode.Disabled, UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode.Disabled },
+            { Microsoft.PointOfService.ErrorCode.Exists, UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode.Exists },
+            { Microsoft.PointOfService.ErrorCode.Extended, UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode.Extended },
+            { Microsoft.PointOfService.ErrorCode.Failure, UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode.Failure },
+            { Microsoft.PointOfService.ErrorCode.Illegal, UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode.Illegal },
+            { Microsoft.PointOfService.ErrorCode.NoExist, UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode.NoExist },
+            { Microsoft.PointOfService.ErrorCode.NoHardware, UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode.NoHardware },
+            { Microsoft.PointOfService.ErrorCode.NoService, UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode.NoService },
+            { Microsoft.PointOfService.ErrorCode.NotClaimed, UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode.NotClaimed },
+            { Microsoft.PointOfService.ErrorCode.Offline, UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode.Offline },
+            { Microsoft.PointOfService.ErrorCode.Timeout, UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode.Timeout },
+            { UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode.Busy, Microsoft.PointOfService.ErrorCode.Busy },
+            { UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode.Claimed, Microsoft.PointOfService.ErrorCode.Claimed },
+            { UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode.Closed, Microsoft.PointOfService.ErrorCode.Closed },
+            { UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode.Deprecated, Microsoft.PointOfService.ErrorCode.Deprecated },
+            { UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode.Disabled, Microsoft.PointOfService.ErrorCode.Disabled },
+            { UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode.Exists, Microsoft.PointOfService.ErrorCode.Exists },
+            { UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode.Extended, Microsoft.PointOfService.ErrorCode.Extended },
+            { UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode.Failure, Microsoft.PointOfService.ErrorCode.Failure },
+            { UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode.Illegal, Microsoft.PointOfService.ErrorCode.Illegal },
+            { UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode.NoExist, Microsoft.PointOfService.ErrorCode.NoExist },
+            { UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode.NoHardware, Microsoft.PointOfService.ErrorCode.NoHardware },
+            { UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode.NoService, Microsoft.PointOfService.ErrorCode.NoService },
+            { UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode.NotClaimed, Microsoft.PointOfService.ErrorCode.NotClaimed },
+            { UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode.Offline, Microsoft.PointOfService.ErrorCode.Offline },
+            { UnifiedPOS.SmartCardRWEvents.V1_4.ErrorCode.Timeout, Microsoft.PointOfService.ErrorCode.Timeout },
+            { Microsoft.PointOfService.ErrorLocus.Input, UnifiedPOS.SmartCardRWEvents.V1_4.ErrorLocus.Input },
+            { Microsoft.PointOfService.ErrorLocus.InputData, UnifiedPOS.SmartCardRWEvents.V1_4.ErrorLocus.InputData },
+            { Microsoft.PointOfService.ErrorLocus.Output, UnifiedPOS.SmartCardRWEvents.V1_4.ErrorLocus.Output },
+            { UnifiedPOS.SmartCardRWEvents.V1_4.ErrorLocus.Input, Microsoft.PointOfService.ErrorLocus.Input },
+            { UnifiedPOS.SmartCardRWEvents.V1_4.ErrorLocus.InputData, Microsoft.PointOfService.ErrorLocus.InputData },
+            { UnifiedPOS.SmartCardRWEvents.V1_4.ErrorLocus.Output, Microsoft.PointOfService.ErrorLocus.Output },
+            { Microsoft.PointOfService.ErrorResponse.Clear, UnifiedPOS.SmartCardRWEvents.V1_4.ErrorResponse.Clear },
+            { Microsoft.PointOfService.ErrorResponse.ContinueInput, UnifiedPOS.SmartCardRWEvents.V1_4.ErrorResponse.ContinueInput },
+            { Microsoft.PointOfService.ErrorResponse.Retry, UnifiedPOS.SmartCardRWEvents.V1_4.ErrorResponse.Retry },
+            { UnifiedPOS.SmartCardRWEvents.V1_4.ErrorResponse.Clear, Microsoft.PointOfService.ErrorResponse.Clear },
+            { UnifiedPOS.SmartCardRWEvents.V1_4.ErrorResponse.ContinueInput, Microsoft.PointOfService.ErrorResponse.ContinueInput },
+            { UnifiedPOS.SmartCardRWEvents.V1_4.ErrorResponse.Retry, Microsoft.PointOfService.ErrorResponse.Retry },
+            { UnifiedPOS.SmartCardRW.V1_4.ErrorResponse.Clear, Microsoft.PointOfService.ErrorResponse.Clear },
+            { UnifiedPOS.SmartCardRW.V1_4.ErrorResponse.ContinueInput, Microsoft.PointOfService.ErrorResponse.ContinueInput },
+            { UnifiedPOS.SmartCardRW.V1_4.ErrorResponse.Retry, Microsoft.PointOfService.ErrorResponse.Retry },
         };
 
         #endregion ItemProperties Code Conversion

@@ -2289,7 +2289,7 @@ namespace TorteRo.SoundRecorder
                                 try
                                 {
                                     string str = (string)e.Object;
-                                    string deviceObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                                    string artsBinary = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 
                                     UnifiedPOS.SoundRecorderEvents.V1_4.DirectIOData res =
                                         eventPort.DirectIOEvent(
@@ -2299,7 +2299,7 @@ namespace TorteRo.SoundRecorder
                                             e.TimeStamp,
                                             e.EventNumber,
                                             e.Data,
-                                            deviceObj);
+                                            artsBinary);
 
                                     // The client's DirectIO result is written back into the event
                                     // args. The device sees the reply once this handler returns.
@@ -2681,47 +2681,47 @@ namespace TorteRo.SoundRecorder
                         Microsoft.PointOfService.DirectIOEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.DirectIOEventArgs;
 
-                        UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent res2 = new UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent();
-                        res2.DirectIOEvent = new UnifiedPOS.SoundRecorder.V1_4.DirectIOEvent();
-                        res2.DirectIOEvent.Source = sessionContext.Device.ToString();
-                        res2.DirectIOEvent.EventID = e.EventId;
-                        res2.DirectIOEvent.TimeStamp = e.TimeStamp;
-                        res2.DirectIOEvent.EventNumber = e.EventNumber;
-                        res2.DirectIOEvent.Data = e.Data;
-                        res2.DirectIOEvent.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)e.Object);
+                        UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent soundRecorderEvent = new UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent();
+                        soundRecorderEvent.DirectIOEvent = new UnifiedPOS.SoundRecorder.V1_4.DirectIOEvent();
+                        soundRecorderEvent.DirectIOEvent.Source = sessionContext.Device.ToString();
+                        soundRecorderEvent.DirectIOEvent.EventID = e.EventId;
+                        soundRecorderEvent.DirectIOEvent.TimeStamp = e.TimeStamp;
+                        soundRecorderEvent.DirectIOEvent.EventNumber = e.EventNumber;
+                        soundRecorderEvent.DirectIOEvent.Data = e.Data;
+                        soundRecorderEvent.DirectIOEvent.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)e.Object);
 
-                        return res2;
+                        return soundRecorderEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.DataEventArgs)
                     {
                         Microsoft.PointOfService.DataEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.DataEventArgs;
 
-                        UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent res2 = new UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent();
-                        res2.DataEvent = new UnifiedPOS.SoundRecorder.V1_4.DataEvent();
-                        res2.DataEvent.Source = sessionContext.Device.ToString();
-                        res2.DataEvent.EventID = e.EventId;
-                        res2.DataEvent.TimeStamp = e.TimeStamp;
-                        res2.DataEvent.Status = e.Status;
+                        UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent soundRecorderEvent = new UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent();
+                        soundRecorderEvent.DataEvent = new UnifiedPOS.SoundRecorder.V1_4.DataEvent();
+                        soundRecorderEvent.DataEvent.Source = sessionContext.Device.ToString();
+                        soundRecorderEvent.DataEvent.EventID = e.EventId;
+                        soundRecorderEvent.DataEvent.TimeStamp = e.TimeStamp;
+                        soundRecorderEvent.DataEvent.Status = e.Status;
 
-                        return res2;
+                        return soundRecorderEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.DeviceErrorEventArgs)
                     {
                         Microsoft.PointOfService.DeviceErrorEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.DeviceErrorEventArgs;
 
-                        UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent res2 = new UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent();
-                        res2.ErrorEvent = new UnifiedPOS.SoundRecorder.V1_4.ErrorEvent();
-                        res2.ErrorEvent.Source = sessionContext.Device.ToString();
-                        res2.ErrorEvent.EventID = e.EventId;
-                        res2.ErrorEvent.TimeStamp = e.TimeStamp;
-                        res2.ErrorEvent.ErrorCode = (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)EventConvert[e.ErrorCode];
-                        res2.ErrorEvent.ErrorCodeExtended = e.ErrorCodeExtended;
-                        res2.ErrorEvent.ErrorLocus = (UnifiedPOS.SoundRecorder.V1_4.ErrorLocus)EventConvert[e.ErrorLocus];
-                        res2.ErrorEvent.ErrorResponse = (UnifiedPOS.SoundRecorder.V1_4.ErrorResponse)EventConvert[e.ErrorResponse];
+                        UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent soundRecorderEvent = new UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent();
+                        soundRecorderEvent.ErrorEvent = new UnifiedPOS.SoundRecorder.V1_4.ErrorEvent();
+                        soundRecorderEvent.ErrorEvent.Source = sessionContext.Device.ToString();
+                        soundRecorderEvent.ErrorEvent.EventID = e.EventId;
+                        soundRecorderEvent.ErrorEvent.TimeStamp = e.TimeStamp;
+                        soundRecorderEvent.ErrorEvent.ErrorCode = (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)EventConvert[e.ErrorCode];
+                        soundRecorderEvent.ErrorEvent.ErrorCodeExtended = e.ErrorCodeExtended;
+                        soundRecorderEvent.ErrorEvent.ErrorLocus = (UnifiedPOS.SoundRecorder.V1_4.ErrorLocus)EventConvert[e.ErrorLocus];
+                        soundRecorderEvent.ErrorEvent.ErrorResponse = (UnifiedPOS.SoundRecorder.V1_4.ErrorResponse)EventConvert[e.ErrorResponse];
 
-                        return res2;
+                        return soundRecorderEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.OutputCompleteEventArgs)
                     {
@@ -2729,22 +2729,22 @@ namespace TorteRo.SoundRecorder
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.OutputCompleteEventArgs;
 
                         // OutputComplete is returned as an empty SoundRecorderEvent with no member set.
-                        UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent res2 = new UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent();
-                        return res2;
+                        UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent soundRecorderEvent = new UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent();
+                        return soundRecorderEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.StatusUpdateEventArgs)
                     {
                         Microsoft.PointOfService.StatusUpdateEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.StatusUpdateEventArgs;
 
-                        UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent res2 = new UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent();
-                        res2.StatusUpdateEvent = new UnifiedPOS.SoundRecorder.V1_4.StatusUpdateEvent();
-                        res2.StatusUpdateEvent.Source = sessionContext.Device.ToString();
-                        res2.StatusUpdateEvent.EventID = e.EventId;
-                        res2.StatusUpdateEvent.TimeStamp = e.TimeStamp;
-                        res2.StatusUpdateEvent.Status = e.Status;
+                        UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent soundRecorderEvent = new UnifiedPOS.SoundRecorder.V1_4.SoundRecorderEvent();
+                        soundRecorderEvent.StatusUpdateEvent = new UnifiedPOS.SoundRecorder.V1_4.StatusUpdateEvent();
+                        soundRecorderEvent.StatusUpdateEvent.Source = sessionContext.Device.ToString();
+                        soundRecorderEvent.StatusUpdateEvent.EventID = e.EventId;
+                        soundRecorderEvent.StatusUpdateEvent.TimeStamp = e.TimeStamp;
+                        soundRecorderEvent.StatusUpdateEvent.Status = e.Status;
 
-                        return res2;
+                        return soundRecorderEvent;
                     }
                     else
                     {
@@ -3074,92 +3074,92 @@ namespace TorteRo.SoundRecorder
         /// </summary>
         protected static Dictionary<System.Enum, System.Enum> Convert = new Dictionary<System.Enum, System.Enum>()
         {
-            { (Microsoft.PointOfService.PowerReporting)(2), (UnifiedPOS.SoundRecorder.V1_4.PowerReporting)(2) },
-            { (Microsoft.PointOfService.PowerReporting)(0), (UnifiedPOS.SoundRecorder.V1_4.PowerReporting)(0) },
-            { (Microsoft.PointOfService.PowerReporting)(1), (UnifiedPOS.SoundRecorder.V1_4.PowerReporting)(1) },
-            { (UnifiedPOS.SoundRecorder.V1_4.PowerReporting)(2), (Microsoft.PointOfService.PowerReporting)(2) },
-            { (UnifiedPOS.SoundRecorder.V1_4.PowerReporting)(0), (Microsoft.PointOfService.PowerReporting)(0) },
-            { (UnifiedPOS.SoundRecorder.V1_4.PowerReporting)(1), (Microsoft.PointOfService.PowerReporting)(1) },
-            { (Microsoft.PointOfService.PowerNotification)(0), (UnifiedPOS.SoundRecorder.V1_4.PowerNotification)(0) },
-            { (Microsoft.PointOfService.PowerNotification)(1), (UnifiedPOS.SoundRecorder.V1_4.PowerNotification)(1) },
-            { (UnifiedPOS.SoundRecorder.V1_4.PowerNotification)(0), (Microsoft.PointOfService.PowerNotification)(0) },
-            { (UnifiedPOS.SoundRecorder.V1_4.PowerNotification)(1), (Microsoft.PointOfService.PowerNotification)(1) },
-            { (Microsoft.PointOfService.PowerState)(2002), (UnifiedPOS.SoundRecorder.V1_4.PowerState)(2) },
-            { (Microsoft.PointOfService.PowerState)(2003), (UnifiedPOS.SoundRecorder.V1_4.PowerState)(3) },
-            { (Microsoft.PointOfService.PowerState)(2004), (UnifiedPOS.SoundRecorder.V1_4.PowerState)(4) },
-            { (Microsoft.PointOfService.PowerState)(2001), (UnifiedPOS.SoundRecorder.V1_4.PowerState)(1) },
-            { (Microsoft.PointOfService.PowerState)(2000), (UnifiedPOS.SoundRecorder.V1_4.PowerState)(0) },
-            { (UnifiedPOS.SoundRecorder.V1_4.PowerState)(2), (Microsoft.PointOfService.PowerState)(2002) },
-            { (UnifiedPOS.SoundRecorder.V1_4.PowerState)(3), (Microsoft.PointOfService.PowerState)(2003) },
-            { (UnifiedPOS.SoundRecorder.V1_4.PowerState)(4), (Microsoft.PointOfService.PowerState)(2004) },
-            { (UnifiedPOS.SoundRecorder.V1_4.PowerState)(1), (Microsoft.PointOfService.PowerState)(2001) },
-            { (UnifiedPOS.SoundRecorder.V1_4.PowerState)(0), (Microsoft.PointOfService.PowerState)(2000) },
-            { (Microsoft.PointOfService.ControlState)(3), (UnifiedPOS.SoundRecorder.V1_4.ControlState)(2) },
-            { (Microsoft.PointOfService.ControlState)(1), (UnifiedPOS.SoundRecorder.V1_4.ControlState)(0) },
-            { (Microsoft.PointOfService.ControlState)(4), (UnifiedPOS.SoundRecorder.V1_4.ControlState)(3) },
-            { (Microsoft.PointOfService.ControlState)(2), (UnifiedPOS.SoundRecorder.V1_4.ControlState)(1) },
-            { (UnifiedPOS.SoundRecorder.V1_4.ControlState)(2), (Microsoft.PointOfService.ControlState)(3) },
-            { (UnifiedPOS.SoundRecorder.V1_4.ControlState)(0), (Microsoft.PointOfService.ControlState)(1) },
-            { (UnifiedPOS.SoundRecorder.V1_4.ControlState)(3), (Microsoft.PointOfService.ControlState)(4) },
-            { (UnifiedPOS.SoundRecorder.V1_4.ControlState)(1), (Microsoft.PointOfService.ControlState)(2) },
-            { (Microsoft.PointOfService.HealthCheckLevel)(2), (UnifiedPOS.SoundRecorder.V1_4.HealthCheckLevel)(1) },
-            { (Microsoft.PointOfService.HealthCheckLevel)(3), (UnifiedPOS.SoundRecorder.V1_4.HealthCheckLevel)(2) },
-            { (Microsoft.PointOfService.HealthCheckLevel)(1), (UnifiedPOS.SoundRecorder.V1_4.HealthCheckLevel)(0) },
-            { (UnifiedPOS.SoundRecorder.V1_4.HealthCheckLevel)(1), (Microsoft.PointOfService.HealthCheckLevel)(2) },
-            { (UnifiedPOS.SoundRecorder.V1_4.HealthCheckLevel)(2), (Microsoft.PointOfService.HealthCheckLevel)(3) },
-            { (UnifiedPOS.SoundRecorder.V1_4.HealthCheckLevel)(0), (Microsoft.PointOfService.HealthCheckLevel)(1) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(4), (UnifiedPOS.SoundRecorder.V1_4.CompareFirmwareResult)(3) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(3), (UnifiedPOS.SoundRecorder.V1_4.CompareFirmwareResult)(2) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(1), (UnifiedPOS.SoundRecorder.V1_4.CompareFirmwareResult)(0) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(2), (UnifiedPOS.SoundRecorder.V1_4.CompareFirmwareResult)(1) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(5), (UnifiedPOS.SoundRecorder.V1_4.CompareFirmwareResult)(4) },
-            { (UnifiedPOS.SoundRecorder.V1_4.CompareFirmwareResult)(3), (Microsoft.PointOfService.CompareFirmwareResult)(4) },
-            { (UnifiedPOS.SoundRecorder.V1_4.CompareFirmwareResult)(2), (Microsoft.PointOfService.CompareFirmwareResult)(3) },
-            { (UnifiedPOS.SoundRecorder.V1_4.CompareFirmwareResult)(0), (Microsoft.PointOfService.CompareFirmwareResult)(1) },
-            { (UnifiedPOS.SoundRecorder.V1_4.CompareFirmwareResult)(1), (Microsoft.PointOfService.CompareFirmwareResult)(2) },
-            { (UnifiedPOS.SoundRecorder.V1_4.CompareFirmwareResult)(4), (Microsoft.PointOfService.CompareFirmwareResult)(5) },
-            { (Microsoft.PointOfService.ErrorCode)(113), (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)(12) },
-            { (Microsoft.PointOfService.ErrorCode)(102), (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)(1) },
-            { (Microsoft.PointOfService.ErrorCode)(101), (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)(0) },
-            { (Microsoft.PointOfService.ErrorCode)(115), (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)(14) },
-            { (Microsoft.PointOfService.ErrorCode)(105), (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)(4) },
-            { (Microsoft.PointOfService.ErrorCode)(110), (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)(9) },
-            { (Microsoft.PointOfService.ErrorCode)(114), (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)(13) },
-            { (Microsoft.PointOfService.ErrorCode)(111), (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)(10) },
-            { (Microsoft.PointOfService.ErrorCode)(106), (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)(5) },
-            { (Microsoft.PointOfService.ErrorCode)(109), (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)(8) },
-            { (Microsoft.PointOfService.ErrorCode)(107), (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)(6) },
-            { (Microsoft.PointOfService.ErrorCode)(104), (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)(3) },
-            { (Microsoft.PointOfService.ErrorCode)(103), (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)(2) },
-            { (Microsoft.PointOfService.ErrorCode)(108), (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)(7) },
-            { (Microsoft.PointOfService.ErrorCode)(112), (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)(11) },
-            { (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)(12), (Microsoft.PointOfService.ErrorCode)(113) },
-            { (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)(1), (Microsoft.PointOfService.ErrorCode)(102) },
-            { (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)(0), (Microsoft.PointOfService.ErrorCode)(101) },
-            { (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)(14), (Microsoft.PointOfService.ErrorCode)(115) },
-            { (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)(4), (Microsoft.PointOfService.ErrorCode)(105) },
-            { (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)(9), (Microsoft.PointOfService.ErrorCode)(110) },
-            { (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)(13), (Microsoft.PointOfService.ErrorCode)(114) },
-            { (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)(10), (Microsoft.PointOfService.ErrorCode)(111) },
-            { (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)(5), (Microsoft.PointOfService.ErrorCode)(106) },
-            { (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)(8), (Microsoft.PointOfService.ErrorCode)(109) },
-            { (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)(6), (Microsoft.PointOfService.ErrorCode)(107) },
-            { (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)(3), (Microsoft.PointOfService.ErrorCode)(104) },
-            { (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)(2), (Microsoft.PointOfService.ErrorCode)(103) },
-            { (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)(7), (Microsoft.PointOfService.ErrorCode)(108) },
-            { (UnifiedPOS.SoundRecorder.V1_4.ErrorCode)(11), (Microsoft.PointOfService.ErrorCode)(112) },
-            { (OpenPOS.Extension.SoundRecorderCapStorage)(1), (UnifiedPOS.SoundRecorder.V1_4.CapStorage)(0) },
-            { (OpenPOS.Extension.SoundRecorderCapStorage)(2), (UnifiedPOS.SoundRecorder.V1_4.CapStorage)(1) },
-            { (OpenPOS.Extension.SoundRecorderCapStorage)(3), (UnifiedPOS.SoundRecorder.V1_4.CapStorage)(2) },
-            { (UnifiedPOS.SoundRecorder.V1_4.CapStorage)(0), (OpenPOS.Extension.SoundRecorderCapStorage)(1) },
-            { (UnifiedPOS.SoundRecorder.V1_4.CapStorage)(1), (OpenPOS.Extension.SoundRecorderCapStorage)(2) },
-            { (UnifiedPOS.SoundRecorder.V1_4.CapStorage)(2), (OpenPOS.Extension.SoundRecorderCapStorage)(3) },
-            { (OpenPOS.Extension.SoundRecorderStorage)(11), (UnifiedPOS.SoundRecorder.V1_4.Storage)(0) },
-            { (OpenPOS.Extension.SoundRecorderStorage)(12), (UnifiedPOS.SoundRecorder.V1_4.Storage)(1) },
-            { (OpenPOS.Extension.SoundRecorderStorage)(13), (UnifiedPOS.SoundRecorder.V1_4.Storage)(2) },
-            { (UnifiedPOS.SoundRecorder.V1_4.Storage)(0), (OpenPOS.Extension.SoundRecorderStorage)(11) },
-            { (UnifiedPOS.SoundRecorder.V1_4.Storage)(1), (OpenPOS.Extension.SoundRecorderStorage)(12) },
-            { (UnifiedPOS.SoundRecorder.V1_4.Storage)(2), (OpenPOS.Extension.SoundRecorderStorage)(13) },
+            { Microsoft.PointOfService.PowerReporting.Advanced, UnifiedPOS.SoundRecorder.V1_4.PowerReporting.Advanced },
+            { Microsoft.PointOfService.PowerReporting.None, UnifiedPOS.SoundRecorder.V1_4.PowerReporting.None },
+            { Microsoft.PointOfService.PowerReporting.Standard, UnifiedPOS.SoundRecorder.V1_4.PowerReporting.Standard },
+            { UnifiedPOS.SoundRecorder.V1_4.PowerReporting.Advanced, Microsoft.PointOfService.PowerReporting.Advanced },
+            { UnifiedPOS.SoundRecorder.V1_4.PowerReporting.None, Microsoft.PointOfService.PowerReporting.None },
+            { UnifiedPOS.SoundRecorder.V1_4.PowerReporting.Standard, Microsoft.PointOfService.PowerReporting.Standard },
+            { Microsoft.PointOfService.PowerNotification.Disabled, UnifiedPOS.SoundRecorder.V1_4.PowerNotification.Disabled },
+            { Microsoft.PointOfService.PowerNotification.Enabled, UnifiedPOS.SoundRecorder.V1_4.PowerNotification.Enabled },
+            { UnifiedPOS.SoundRecorder.V1_4.PowerNotification.Disabled, Microsoft.PointOfService.PowerNotification.Disabled },
+            { UnifiedPOS.SoundRecorder.V1_4.PowerNotification.Enabled, Microsoft.PointOfService.PowerNotification.Enabled },
+            { Microsoft.PointOfService.PowerState.Off, UnifiedPOS.SoundRecorder.V1_4.PowerState.Off },
+            { Microsoft.PointOfService.PowerState.Offline, UnifiedPOS.SoundRecorder.V1_4.PowerState.Offline },
+            { Microsoft.PointOfService.PowerState.OffOffline, UnifiedPOS.SoundRecorder.V1_4.PowerState.OffOffline },
+            { Microsoft.PointOfService.PowerState.Online, UnifiedPOS.SoundRecorder.V1_4.PowerState.Online },
+            { Microsoft.PointOfService.PowerState.Unknown, UnifiedPOS.SoundRecorder.V1_4.PowerState.Unknown },
+            { UnifiedPOS.SoundRecorder.V1_4.PowerState.Off, Microsoft.PointOfService.PowerState.Off },
+            { UnifiedPOS.SoundRecorder.V1_4.PowerState.Offline, Microsoft.PointOfService.PowerState.Offline },
+            { UnifiedPOS.SoundRecorder.V1_4.PowerState.OffOffline, Microsoft.PointOfService.PowerState.OffOffline },
+            { UnifiedPOS.SoundRecorder.V1_4.PowerState.Online, Microsoft.PointOfService.PowerState.Online },
+            { UnifiedPOS.SoundRecorder.V1_4.PowerState.Unknown, Microsoft.PointOfService.PowerState.Unknown },
+            { Microsoft.PointOfService.ControlState.Busy, UnifiedPOS.SoundRecorder.V1_4.ControlState.Busy },
+            { Microsoft.PointOfService.ControlState.Closed, UnifiedPOS.SoundRecorder.V1_4.ControlState.Closed },
+            { Microsoft.PointOfService.ControlState.Error, UnifiedPOS.SoundRecorder.V1_4.ControlState.Error },
+            { Microsoft.PointOfService.ControlState.Idle, UnifiedPOS.SoundRecorder.V1_4.ControlState.Idle },
+            { UnifiedPOS.SoundRecorder.V1_4.ControlState.Busy, Microsoft.PointOfService.ControlState.Busy },
+            { UnifiedPOS.SoundRecorder.V1_4.ControlState.Closed, Microsoft.PointOfService.ControlState.Closed },
+            { UnifiedPOS.SoundRecorder.V1_4.ControlState.Error, Microsoft.PointOfService.ControlState.Error },
+            { UnifiedPOS.SoundRecorder.V1_4.ControlState.Idle, Microsoft.PointOfService.ControlState.Idle },
+            { Microsoft.PointOfService.HealthCheckLevel.External, UnifiedPOS.SoundRecorder.V1_4.HealthCheckLevel.External },
+            { Microsoft.PointOfService.HealthCheckLevel.Interactive, UnifiedPOS.SoundRecorder.V1_4.HealthCheckLevel.Interactive },
+            { Microsoft.PointOfService.HealthCheckLevel.Internal, UnifiedPOS.SoundRecorder.V1_4.HealthCheckLevel.Internal },
+            { UnifiedPOS.SoundRecorder.V1_4.HealthCheckLevel.External, Microsoft.PointOfService.HealthCheckLevel.External },
+            { UnifiedPOS.SoundRecorder.V1_4.HealthCheckLevel.Interactive, Microsoft.PointOfService.HealthCheckLevel.Interactive },
+            { UnifiedPOS.SoundRecorder.V1_4.HealthCheckLevel.Internal, Microsoft.PointOfService.HealthCheckLevel.Internal },
+            { Microsoft.PointOfService.CompareFirmwareResult.Different, UnifiedPOS.SoundRecorder.V1_4.CompareFirmwareResult.Different },
+            { Microsoft.PointOfService.CompareFirmwareResult.Newer, UnifiedPOS.SoundRecorder.V1_4.CompareFirmwareResult.Newer },
+            { Microsoft.PointOfService.CompareFirmwareResult.Older, UnifiedPOS.SoundRecorder.V1_4.CompareFirmwareResult.Older },
+            { Microsoft.PointOfService.CompareFirmwareResult.Same, UnifiedPOS.SoundRecorder.V1_4.CompareFirmwareResult.Same },
+            { Microsoft.PointOfService.CompareFirmwareResult.Unknown, UnifiedPOS.SoundRecorder.V1_4.CompareFirmwareResult.Unknown },
+            { UnifiedPOS.SoundRecorder.V1_4.CompareFirmwareResult.Different, Microsoft.PointOfService.CompareFirmwareResult.Different },
+            { UnifiedPOS.SoundRecorder.V1_4.CompareFirmwareResult.Newer, Microsoft.PointOfService.CompareFirmwareResult.Newer },
+            { UnifiedPOS.SoundRecorder.V1_4.CompareFirmwareResult.Older, Microsoft.PointOfService.CompareFirmwareResult.Older },
+            { UnifiedPOS.SoundRecorder.V1_4.CompareFirmwareResult.Same, Microsoft.PointOfService.CompareFirmwareResult.Same },
+            { UnifiedPOS.SoundRecorder.V1_4.CompareFirmwareResult.Unknown, Microsoft.PointOfService.CompareFirmwareResult.Unknown },
+            { Microsoft.PointOfService.ErrorCode.Busy, UnifiedPOS.SoundRecorder.V1_4.ErrorCode.Busy },
+            { Microsoft.PointOfService.ErrorCode.Claimed, UnifiedPOS.SoundRecorder.V1_4.ErrorCode.Claimed },
+            { Microsoft.PointOfService.ErrorCode.Closed, UnifiedPOS.SoundRecorder.V1_4.ErrorCode.Closed },
+            { Microsoft.PointOfService.ErrorCode.Deprecated, UnifiedPOS.SoundRecorder.V1_4.ErrorCode.Deprecated },
+            { Microsoft.PointOfService.ErrorCode.Disabled, UnifiedPOS.SoundRecorder.V1_4.ErrorCode.Disabled },
+            { Microsoft.PointOfService.ErrorCode.Exists, UnifiedPOS.SoundRecorder.V1_4.ErrorCode.Exists },
+            { Microsoft.PointOfService.ErrorCode.Extended, UnifiedPOS.SoundRecorder.V1_4.ErrorCode.Extended },
+            { Microsoft.PointOfService.ErrorCode.Failure, UnifiedPOS.SoundRecorder.V1_4.ErrorCode.Failure },
+            { Microsoft.PointOfService.ErrorCode.Illegal, UnifiedPOS.SoundRecorder.V1_4.ErrorCode.Illegal },
+            { Microsoft.PointOfService.ErrorCode.NoExist, UnifiedPOS.SoundRecorder.V1_4.ErrorCode.NoExist },
+            { Microsoft.PointOfService.ErrorCode.NoHardware, UnifiedPOS.SoundRecorder.V1_4.ErrorCode.NoHardware },
+            { Microsoft.PointOfService.ErrorCode.NoService, UnifiedPOS.SoundRecorder.V1_4.ErrorCode.NoService },
+            { Microsoft.PointOfService.ErrorCode.NotClaimed, UnifiedPOS.SoundRecorder.V1_4.ErrorCode.NotClaimed },
+            { Microsoft.PointOfService.ErrorCode.Offline, UnifiedPOS.SoundRecorder.V1_4.ErrorCode.Offline },
+            { Microsoft.PointOfService.ErrorCode.Timeout, UnifiedPOS.SoundRecorder.V1_4.ErrorCode.Timeout },
+            { UnifiedPOS.SoundRecorder.V1_4.ErrorCode.Busy, Microsoft.PointOfService.ErrorCode.Busy },
+            { UnifiedPOS.SoundRecorder.V1_4.ErrorCode.Claimed, Microsoft.PointOfService.ErrorCode.Claimed },
+            { UnifiedPOS.SoundRecorder.V1_4.ErrorCode.Closed, Microsoft.PointOfService.ErrorCode.Closed },
+            { UnifiedPOS.SoundRecorder.V1_4.ErrorCode.Deprecated, Microsoft.PointOfService.ErrorCode.Deprecated },
+            { UnifiedPOS.SoundRecorder.V1_4.ErrorCode.Disabled, Microsoft.PointOfService.ErrorCode.Disabled },
+            { UnifiedPOS.SoundRecorder.V1_4.ErrorCode.Exists, Microsoft.PointOfService.ErrorCode.Exists },
+            { UnifiedPOS.SoundRecorder.V1_4.ErrorCode.Extended, Microsoft.PointOfService.ErrorCode.Extended },
+            { UnifiedPOS.SoundRecorder.V1_4.ErrorCode.Failure, Microsoft.PointOfService.ErrorCode.Failure },
+            { UnifiedPOS.SoundRecorder.V1_4.ErrorCode.Illegal, Microsoft.PointOfService.ErrorCode.Illegal },
+            { UnifiedPOS.SoundRecorder.V1_4.ErrorCode.NoExist, Microsoft.PointOfService.ErrorCode.NoExist },
+            { UnifiedPOS.SoundRecorder.V1_4.ErrorCode.NoHardware, Microsoft.PointOfService.ErrorCode.NoHardware },
+            { UnifiedPOS.SoundRecorder.V1_4.ErrorCode.NoService, Microsoft.PointOfService.ErrorCode.NoService },
+            { UnifiedPOS.SoundRecorder.V1_4.ErrorCode.NotClaimed, Microsoft.PointOfService.ErrorCode.NotClaimed },
+            { UnifiedPOS.SoundRecorder.V1_4.ErrorCode.Offline, Microsoft.PointOfService.ErrorCode.Offline },
+            { UnifiedPOS.SoundRecorder.V1_4.ErrorCode.Timeout, Microsoft.PointOfService.ErrorCode.Timeout },
+            { OpenPOS.Extension.SoundRecorderCapStorage.HostOnly, UnifiedPOS.SoundRecorder.V1_4.CapStorage.HostOnly },
+            { OpenPOS.Extension.SoundRecorderCapStorage.HardTotalsOnly, UnifiedPOS.SoundRecorder.V1_4.CapStorage.HardTotalsOnly },
+            { OpenPOS.Extension.SoundRecorderCapStorage.All, UnifiedPOS.SoundRecorder.V1_4.CapStorage.All },
+            { UnifiedPOS.SoundRecorder.V1_4.CapStorage.HostOnly, OpenPOS.Extension.SoundRecorderCapStorage.HostOnly },
+            { UnifiedPOS.SoundRecorder.V1_4.CapStorage.HardTotalsOnly, OpenPOS.Extension.SoundRecorderCapStorage.HardTotalsOnly },
+            { UnifiedPOS.SoundRecorder.V1_4.CapStorage.All, OpenPOS.Extension.SoundRecorderCapStorage.All },
+            { OpenPOS.Extension.SoundRecorderStorage.Host, UnifiedPOS.SoundRecorder.V1_4.Storage.Host },
+            { OpenPOS.Extension.SoundRecorderStorage.HardTotals, UnifiedPOS.SoundRecorder.V1_4.Storage.HardTotals },
+            { OpenPOS.Extension.SoundRecorderStorage.HostHardTotals, UnifiedPOS.SoundRecorder.V1_4.Storage.HostHardTotals },
+            { UnifiedPOS.SoundRecorder.V1_4.Storage.Host, OpenPOS.Extension.SoundRecorderStorage.Host },
+            { UnifiedPOS.SoundRecorder.V1_4.Storage.HardTotals, OpenPOS.Extension.SoundRecorderStorage.HardTotals },
+            { UnifiedPOS.SoundRecorder.V1_4.Storage.HostHardTotals, OpenPOS.Extension.SoundRecorderStorage.HostHardTotals },
         };
 
         /// <summary>
@@ -3168,51 +3168,51 @@ namespace TorteRo.SoundRecorder
         /// </summary>
         protected static Dictionary<System.Enum, System.Enum> EventConvert = new Dictionary<System.Enum, System.Enum>()
         {
-            { (Microsoft.PointOfService.ErrorCode)(113), (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode)(12) },
-            { (Microsoft.PointOfService.ErrorCode)(102), (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode)(1) },
-            { (Microsoft.PointOfService.ErrorCode)(101), (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode)(0) },
-            { (Microsoft.PointOfService.ErrorCode)(115), (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode)(14) },
-            { (Microsoft.PointOfService.ErrorCode)(105), (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode)(4) },
-            { (Microsoft.PointOfService.ErrorCode)(110), (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode)(9) },
-            { (Microsoft.PointOfService.ErrorCode)(114), (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode)(13) },
-            { (Microsoft.PointOfService.ErrorCode)(111), (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode)(10) },
-            { (Microsoft.PointOfService.ErrorCode)(106), (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode)(5) },
-            { (Microsoft.PointOfService.ErrorCode)(109), (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode)(8) },
-            { (Microsoft.PointOfService.ErrorCode)(107), (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode)(6) },
-            { (Microsoft.PointOfService.ErrorCode)(104), (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode)(3) },
-            { (Microsoft.PointOfService.ErrorCode)(103), (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode)(2) },
-            { (Microsoft.PointOfService.ErrorCode)(108), (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode)(7) },
-            { (Microsoft.PointOfService.ErrorCode)(112), (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode)(11) },
-            { (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode)(12), (Microsoft.PointOfService.ErrorCode)(113) },
-            { (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode)(1), (Microsoft.PointOfService.ErrorCode)(102) },
-            { (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode)(0), (Microsoft.PointOfService.ErrorCode)(101) },
-            { (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode)(14), (Microsoft.PointOfService.ErrorCode)(115) },
-            { (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode)(4), (Microsoft.PointOfService.ErrorCode)(105) },
-            { (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode)(9), (Microsoft.PointOfService.ErrorCode)(110) },
-            { (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode)(13), (Microsoft.PointOfService.ErrorCode)(114) },
-            { (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode)(10), (Microsoft.PointOfService.ErrorCode)(111) },
-            { (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode)(5), (Microsoft.PointOfService.ErrorCode)(106) },
-            { (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode)(8), (Microsoft.PointOfService.ErrorCode)(109) },
-            { (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode)(6), (Microsoft.PointOfService.ErrorCode)(107) },
-            { (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode)(3), (Microsoft.PointOfService.ErrorCode)(104) },
-            { (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode)(2), (Microsoft.PointOfService.ErrorCode)(103) },
-            { (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode)(7), (Microsoft.PointOfService.ErrorCode)(108) },
-            { (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode)(11), (Microsoft.PointOfService.ErrorCode)(112) },
-            { (Microsoft.PointOfService.ErrorLocus)(2), (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorLocus)(0) },
-            { (Microsoft.PointOfService.ErrorLocus)(3), (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorLocus)(1) },
-            { (Microsoft.PointOfService.ErrorLocus)(1), (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorLocus)(2) },
-            { (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorLocus)(0), (Microsoft.PointOfService.ErrorLocus)(2) },
-            { (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorLocus)(1), (Microsoft.PointOfService.ErrorLocus)(3) },
-            { (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorLocus)(2), (Microsoft.PointOfService.ErrorLocus)(1) },
-            { (Microsoft.PointOfService.ErrorResponse)(12), (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorResponse)(0) },
-            { (Microsoft.PointOfService.ErrorResponse)(13), (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorResponse)(1) },
-            { (Microsoft.PointOfService.ErrorResponse)(11), (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorResponse)(2) },
-            { (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorResponse)(0), (Microsoft.PointOfService.ErrorResponse)(12) },
-            { (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorResponse)(1), (Microsoft.PointOfService.ErrorResponse)(13) },
-            { (UnifiedPOS.SoundRecorderEvents.V1_4.ErrorResponse)(2), (Microsoft.PointOfService.ErrorResponse)(11) },
-            { (UnifiedPOS.SoundRecorder.V1_4.ErrorResponse)(0), (Microsoft.PointOfService.ErrorResponse)(12) },
-            { (UnifiedPOS.SoundRecorder.V1_4.ErrorResponse)(1), (Microsoft.PointOfService.ErrorResponse)(13) },
-            { (UnifiedPOS.SoundRecorder.V1_4.ErrorResponse)(2), (Microsoft.PointOfService.ErrorResponse)(11) },
+            { Microsoft.PointOfService.ErrorCode.Busy, UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode.Busy },
+            { Microsoft.PointOfService.ErrorCode.Claimed, UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode.Claimed },
+            { Microsoft.PointOfService.ErrorCode.Closed, UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode.Closed },
+            { Microsoft.PointOfService.ErrorCode.Deprecated, UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode.Deprecated },
+            { Microsoft.PointOfService.ErrorCode.Disabled, UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode.Disabled },
+            { Microsoft.PointOfService.ErrorCode.Exists, UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode.Exists },
+            { Microsoft.PointOfService.ErrorCode.Extended, UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode.Extended },
+            { Microsoft.PointOfService.ErrorCode.Failure, UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode.Failure },
+            { Microsoft.PointOfService.ErrorCode.Illegal, UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode.Illegal },
+            { Microsoft.PointOfService.ErrorCode.NoExist, UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode.NoExist },
+            { Microsoft.PointOfService.ErrorCode.NoHardware, UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode.NoHardware },
+            { Microsoft.PointOfService.ErrorCode.NoService, UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode.NoService },
+            { Microsoft.PointOfService.ErrorCode.NotClaimed, UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode.NotClaimed },
+            { Microsoft.PointOfService.ErrorCode.Offline, UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode.Offline },
+            { Microsoft.PointOfService.ErrorCode.Timeout, UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode.Timeout },
+            { UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode.Busy, Microsoft.PointOfService.ErrorCode.Busy },
+            { UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode.Claimed, Microsoft.PointOfService.ErrorCode.Claimed },
+            { UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode.Closed, Microsoft.PointOfService.ErrorCode.Closed },
+            { UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode.Deprecated, Microsoft.PointOfService.ErrorCode.Deprecated },
+            { UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode.Disabled, Microsoft.PointOfService.ErrorCode.Disabled },
+            { UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode.Exists, Microsoft.PointOfService.ErrorCode.Exists },
+            { UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode.Extended, Microsoft.PointOfService.ErrorCode.Extended },
+            { UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode.Failure, Microsoft.PointOfService.ErrorCode.Failure },
+            { UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode.Illegal, Microsoft.PointOfService.ErrorCode.Illegal },
+            { UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode.NoExist, Microsoft.PointOfService.ErrorCode.NoExist },
+            { UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode.NoHardware, Microsoft.PointOfService.ErrorCode.NoHardware },
+            { UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode.NoService, Microsoft.PointOfService.ErrorCode.NoService },
+            { UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode.NotClaimed, Microsoft.PointOfService.ErrorCode.NotClaimed },
+            { UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode.Offline, Microsoft.PointOfService.ErrorCode.Offline },
+            { UnifiedPOS.SoundRecorderEvents.V1_4.ErrorCode.Timeout, Microsoft.PointOfService.ErrorCode.Timeout },
+            { Microsoft.PointOfService.ErrorLocus.Input, UnifiedPOS.SoundRecorderEvents.V1_4.ErrorLocus.Input },
+            { Microsoft.PointOfService.ErrorLocus.InputData, UnifiedPOS.SoundRecorderEvents.V1_4.ErrorLocus.InputData },
+            { Microsoft.PointOfService.ErrorLocus.Output, UnifiedPOS.SoundRecorderEvents.V1_4.ErrorLocus.Output },
+            { UnifiedPOS.SoundRecorderEvents.V1_4.ErrorLocus.Input, Microsoft.PointOfService.ErrorLocus.Input },
+            { UnifiedPOS.SoundRecorderEvents.V1_4.ErrorLocus.InputData, Microsoft.PointOfService.ErrorLocus.InputData },
+            { UnifiedPOS.SoundRecorderEvents.V1_4.ErrorLocus.Output, Microsoft.PointOfService.ErrorLocus.Output },
+            { Microsoft.PointOfService.ErrorResponse.Clear, UnifiedPOS.SoundRecorderEvents.V1_4.ErrorResponse.Clear },
+            { Microsoft.PointOfService.ErrorResponse.ContinueInput, UnifiedPOS.SoundRecorderEvents.V1_4.ErrorResponse.ContinueInput },
+            { Microsoft.PointOfService.ErrorResponse.Retry, UnifiedPOS.SoundRecorderEvents.V1_4.ErrorResponse.Retry },
+            { UnifiedPOS.SoundRecorderEvents.V1_4.ErrorResponse.Clear, Microsoft.PointOfService.ErrorResponse.Clear },
+            { UnifiedPOS.SoundRecorderEvents.V1_4.ErrorResponse.ContinueInput, Microsoft.PointOfService.ErrorResponse.ContinueInput },
+            { UnifiedPOS.SoundRecorderEvents.V1_4.ErrorResponse.Retry, Microsoft.PointOfService.ErrorResponse.Retry },
+            { UnifiedPOS.SoundRecorder.V1_4.ErrorResponse.Clear, Microsoft.PointOfService.ErrorResponse.Clear },
+            { UnifiedPOS.SoundRecorder.V1_4.ErrorResponse.ContinueInput, Microsoft.PointOfService.ErrorResponse.ContinueInput },
+            { UnifiedPOS.SoundRecorder.V1_4.ErrorResponse.Retry, Microsoft.PointOfService.ErrorResponse.Retry },
         };
 
         #endregion ItemProperties Code Conversion

@@ -2199,7 +2199,7 @@ namespace TorteRo.ToneIndicator
                                 try
                                 {
                                     string str = (string)e.Object;
-                                    string deviceObj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
+                                    string artsBinary = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, str);
 
                                     UnifiedPOS.ToneIndicatorEvents.V1_4.DirectIOData res =
                                         eventPort.DirectIOEvent(
@@ -2209,7 +2209,7 @@ namespace TorteRo.ToneIndicator
                                             e.TimeStamp,
                                             e.EventNumber,
                                             e.Data,
-                                            deviceObj);
+                                            artsBinary);
 
                                     // The client's DirectIO result is written back into the event
                                     // args. The device sees the reply once this handler returns.
@@ -2593,61 +2593,61 @@ namespace TorteRo.ToneIndicator
                         Microsoft.PointOfService.DirectIOEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.DirectIOEventArgs;
 
-                        UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent res2 = new UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent();
-                        res2.DirectIOEvent = new UnifiedPOS.ToneIndicator.V1_4.DirectIOEvent();
-                        res2.DirectIOEvent.Source = sessionContext.Device.ToString();
-                        res2.DirectIOEvent.EventID = e.EventId;
-                        res2.DirectIOEvent.TimeStamp = e.TimeStamp;
-                        res2.DirectIOEvent.EventNumber = e.EventNumber;
-                        res2.DirectIOEvent.Data = e.Data;
-                        res2.DirectIOEvent.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)e.Object);
+                        UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent toneIndicatorEvent = new UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent();
+                        toneIndicatorEvent.DirectIOEvent = new UnifiedPOS.ToneIndicator.V1_4.DirectIOEvent();
+                        toneIndicatorEvent.DirectIOEvent.Source = sessionContext.Device.ToString();
+                        toneIndicatorEvent.DirectIOEvent.EventID = e.EventId;
+                        toneIndicatorEvent.DirectIOEvent.TimeStamp = e.TimeStamp;
+                        toneIndicatorEvent.DirectIOEvent.EventNumber = e.EventNumber;
+                        toneIndicatorEvent.DirectIOEvent.Data = e.Data;
+                        toneIndicatorEvent.DirectIOEvent.Obj = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (string)e.Object);
 
-                        return res2;
+                        return toneIndicatorEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.DeviceErrorEventArgs)
                     {
                         Microsoft.PointOfService.DeviceErrorEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.DeviceErrorEventArgs;
 
-                        UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent res2 = new UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent();
-                        res2.ErrorEvent = new UnifiedPOS.ToneIndicator.V1_4.ErrorEvent();
-                        res2.ErrorEvent.Source = sessionContext.Device.ToString();
-                        res2.ErrorEvent.EventID = e.EventId;
-                        res2.ErrorEvent.TimeStamp = e.TimeStamp;
-                        res2.ErrorEvent.ErrorCode = (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)EventConvert[e.ErrorCode];
-                        res2.ErrorEvent.ErrorCodeExtended = e.ErrorCodeExtended;
-                        res2.ErrorEvent.ErrorLocus = (UnifiedPOS.ToneIndicator.V1_4.ErrorLocus)EventConvert[e.ErrorLocus];
-                        res2.ErrorEvent.ErrorResponse = (UnifiedPOS.ToneIndicator.V1_4.ErrorResponse)EventConvert[e.ErrorResponse];
+                        UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent toneIndicatorEvent = new UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent();
+                        toneIndicatorEvent.ErrorEvent = new UnifiedPOS.ToneIndicator.V1_4.ErrorEvent();
+                        toneIndicatorEvent.ErrorEvent.Source = sessionContext.Device.ToString();
+                        toneIndicatorEvent.ErrorEvent.EventID = e.EventId;
+                        toneIndicatorEvent.ErrorEvent.TimeStamp = e.TimeStamp;
+                        toneIndicatorEvent.ErrorEvent.ErrorCode = (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)EventConvert[e.ErrorCode];
+                        toneIndicatorEvent.ErrorEvent.ErrorCodeExtended = e.ErrorCodeExtended;
+                        toneIndicatorEvent.ErrorEvent.ErrorLocus = (UnifiedPOS.ToneIndicator.V1_4.ErrorLocus)EventConvert[e.ErrorLocus];
+                        toneIndicatorEvent.ErrorEvent.ErrorResponse = (UnifiedPOS.ToneIndicator.V1_4.ErrorResponse)EventConvert[e.ErrorResponse];
 
-                        return res2;
+                        return toneIndicatorEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.OutputCompleteEventArgs)
                     {
                         Microsoft.PointOfService.OutputCompleteEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.OutputCompleteEventArgs;
 
-                        UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent res2 = new UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent();
-                        res2.OutputCompleteEvent = new UnifiedPOS.ToneIndicator.V1_4.OutputCompleteEvent();
-                        res2.OutputCompleteEvent.Source = sessionContext.Device.ToString();
-                        res2.OutputCompleteEvent.EventID = e.EventId;
-                        res2.OutputCompleteEvent.TimeStamp = e.TimeStamp;
-                        res2.OutputCompleteEvent.OutputID = e.OutputId;
+                        UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent toneIndicatorEvent = new UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent();
+                        toneIndicatorEvent.OutputCompleteEvent = new UnifiedPOS.ToneIndicator.V1_4.OutputCompleteEvent();
+                        toneIndicatorEvent.OutputCompleteEvent.Source = sessionContext.Device.ToString();
+                        toneIndicatorEvent.OutputCompleteEvent.EventID = e.EventId;
+                        toneIndicatorEvent.OutputCompleteEvent.TimeStamp = e.TimeStamp;
+                        toneIndicatorEvent.OutputCompleteEvent.OutputID = e.OutputId;
 
-                        return res2;
+                        return toneIndicatorEvent;
                     }
                     else if (sessionContext.DeviceEventArgs is Microsoft.PointOfService.StatusUpdateEventArgs)
                     {
                         Microsoft.PointOfService.StatusUpdateEventArgs e =
                             sessionContext.DeviceEventArgs as Microsoft.PointOfService.StatusUpdateEventArgs;
 
-                        UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent res2 = new UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent();
-                        res2.StatusUpdateEvent = new UnifiedPOS.ToneIndicator.V1_4.StatusUpdateEvent();
-                        res2.StatusUpdateEvent.Source = sessionContext.Device.ToString();
-                        res2.StatusUpdateEvent.EventID = e.EventId;
-                        res2.StatusUpdateEvent.TimeStamp = e.TimeStamp;
-                        res2.StatusUpdateEvent.Status = e.Status;
+                        UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent toneIndicatorEvent = new UnifiedPOS.ToneIndicator.V1_4.ToneIndicatorEvent();
+                        toneIndicatorEvent.StatusUpdateEvent = new UnifiedPOS.ToneIndicator.V1_4.StatusUpdateEvent();
+                        toneIndicatorEvent.StatusUpdateEvent.Source = sessionContext.Device.ToString();
+                        toneIndicatorEvent.StatusUpdateEvent.EventID = e.EventId;
+                        toneIndicatorEvent.StatusUpdateEvent.TimeStamp = e.TimeStamp;
+                        toneIndicatorEvent.StatusUpdateEvent.Status = e.Status;
 
-                        return res2;
+                        return toneIndicatorEvent;
                     }
                     else
                     {
@@ -2960,80 +2960,80 @@ namespace TorteRo.ToneIndicator
         /// </summary>
         protected static Dictionary<System.Enum, System.Enum> Convert = new Dictionary<System.Enum, System.Enum>()
         {
-            { (Microsoft.PointOfService.PowerReporting)(2), (UnifiedPOS.ToneIndicator.V1_4.PowerReporting)(2) },
-            { (Microsoft.PointOfService.PowerReporting)(0), (UnifiedPOS.ToneIndicator.V1_4.PowerReporting)(0) },
-            { (Microsoft.PointOfService.PowerReporting)(1), (UnifiedPOS.ToneIndicator.V1_4.PowerReporting)(1) },
-            { (UnifiedPOS.ToneIndicator.V1_4.PowerReporting)(2), (Microsoft.PointOfService.PowerReporting)(2) },
-            { (UnifiedPOS.ToneIndicator.V1_4.PowerReporting)(0), (Microsoft.PointOfService.PowerReporting)(0) },
-            { (UnifiedPOS.ToneIndicator.V1_4.PowerReporting)(1), (Microsoft.PointOfService.PowerReporting)(1) },
-            { (Microsoft.PointOfService.PowerNotification)(0), (UnifiedPOS.ToneIndicator.V1_4.PowerNotification)(0) },
-            { (Microsoft.PointOfService.PowerNotification)(1), (UnifiedPOS.ToneIndicator.V1_4.PowerNotification)(1) },
-            { (UnifiedPOS.ToneIndicator.V1_4.PowerNotification)(0), (Microsoft.PointOfService.PowerNotification)(0) },
-            { (UnifiedPOS.ToneIndicator.V1_4.PowerNotification)(1), (Microsoft.PointOfService.PowerNotification)(1) },
-            { (Microsoft.PointOfService.PowerState)(2002), (UnifiedPOS.ToneIndicator.V1_4.PowerState)(2) },
-            { (Microsoft.PointOfService.PowerState)(2003), (UnifiedPOS.ToneIndicator.V1_4.PowerState)(3) },
-            { (Microsoft.PointOfService.PowerState)(2004), (UnifiedPOS.ToneIndicator.V1_4.PowerState)(4) },
-            { (Microsoft.PointOfService.PowerState)(2001), (UnifiedPOS.ToneIndicator.V1_4.PowerState)(1) },
-            { (Microsoft.PointOfService.PowerState)(2000), (UnifiedPOS.ToneIndicator.V1_4.PowerState)(0) },
-            { (UnifiedPOS.ToneIndicator.V1_4.PowerState)(2), (Microsoft.PointOfService.PowerState)(2002) },
-            { (UnifiedPOS.ToneIndicator.V1_4.PowerState)(3), (Microsoft.PointOfService.PowerState)(2003) },
-            { (UnifiedPOS.ToneIndicator.V1_4.PowerState)(4), (Microsoft.PointOfService.PowerState)(2004) },
-            { (UnifiedPOS.ToneIndicator.V1_4.PowerState)(1), (Microsoft.PointOfService.PowerState)(2001) },
-            { (UnifiedPOS.ToneIndicator.V1_4.PowerState)(0), (Microsoft.PointOfService.PowerState)(2000) },
-            { (Microsoft.PointOfService.ControlState)(3), (UnifiedPOS.ToneIndicator.V1_4.ControlState)(2) },
-            { (Microsoft.PointOfService.ControlState)(1), (UnifiedPOS.ToneIndicator.V1_4.ControlState)(0) },
-            { (Microsoft.PointOfService.ControlState)(4), (UnifiedPOS.ToneIndicator.V1_4.ControlState)(3) },
-            { (Microsoft.PointOfService.ControlState)(2), (UnifiedPOS.ToneIndicator.V1_4.ControlState)(1) },
-            { (UnifiedPOS.ToneIndicator.V1_4.ControlState)(2), (Microsoft.PointOfService.ControlState)(3) },
-            { (UnifiedPOS.ToneIndicator.V1_4.ControlState)(0), (Microsoft.PointOfService.ControlState)(1) },
-            { (UnifiedPOS.ToneIndicator.V1_4.ControlState)(3), (Microsoft.PointOfService.ControlState)(4) },
-            { (UnifiedPOS.ToneIndicator.V1_4.ControlState)(1), (Microsoft.PointOfService.ControlState)(2) },
-            { (Microsoft.PointOfService.HealthCheckLevel)(2), (UnifiedPOS.ToneIndicator.V1_4.HealthCheckLevel)(1) },
-            { (Microsoft.PointOfService.HealthCheckLevel)(3), (UnifiedPOS.ToneIndicator.V1_4.HealthCheckLevel)(2) },
-            { (Microsoft.PointOfService.HealthCheckLevel)(1), (UnifiedPOS.ToneIndicator.V1_4.HealthCheckLevel)(0) },
-            { (UnifiedPOS.ToneIndicator.V1_4.HealthCheckLevel)(1), (Microsoft.PointOfService.HealthCheckLevel)(2) },
-            { (UnifiedPOS.ToneIndicator.V1_4.HealthCheckLevel)(2), (Microsoft.PointOfService.HealthCheckLevel)(3) },
-            { (UnifiedPOS.ToneIndicator.V1_4.HealthCheckLevel)(0), (Microsoft.PointOfService.HealthCheckLevel)(1) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(4), (UnifiedPOS.ToneIndicator.V1_4.CompareFirmwareResult)(3) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(3), (UnifiedPOS.ToneIndicator.V1_4.CompareFirmwareResult)(2) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(1), (UnifiedPOS.ToneIndicator.V1_4.CompareFirmwareResult)(0) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(2), (UnifiedPOS.ToneIndicator.V1_4.CompareFirmwareResult)(1) },
-            { (Microsoft.PointOfService.CompareFirmwareResult)(5), (UnifiedPOS.ToneIndicator.V1_4.CompareFirmwareResult)(4) },
-            { (UnifiedPOS.ToneIndicator.V1_4.CompareFirmwareResult)(3), (Microsoft.PointOfService.CompareFirmwareResult)(4) },
-            { (UnifiedPOS.ToneIndicator.V1_4.CompareFirmwareResult)(2), (Microsoft.PointOfService.CompareFirmwareResult)(3) },
-            { (UnifiedPOS.ToneIndicator.V1_4.CompareFirmwareResult)(0), (Microsoft.PointOfService.CompareFirmwareResult)(1) },
-            { (UnifiedPOS.ToneIndicator.V1_4.CompareFirmwareResult)(1), (Microsoft.PointOfService.CompareFirmwareResult)(2) },
-            { (UnifiedPOS.ToneIndicator.V1_4.CompareFirmwareResult)(4), (Microsoft.PointOfService.CompareFirmwareResult)(5) },
-            { (Microsoft.PointOfService.ErrorCode)(113), (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)(12) },
-            { (Microsoft.PointOfService.ErrorCode)(102), (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)(1) },
-            { (Microsoft.PointOfService.ErrorCode)(101), (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)(0) },
-            { (Microsoft.PointOfService.ErrorCode)(115), (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)(14) },
-            { (Microsoft.PointOfService.ErrorCode)(105), (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)(4) },
-            { (Microsoft.PointOfService.ErrorCode)(110), (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)(9) },
-            { (Microsoft.PointOfService.ErrorCode)(114), (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)(13) },
-            { (Microsoft.PointOfService.ErrorCode)(111), (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)(10) },
-            { (Microsoft.PointOfService.ErrorCode)(106), (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)(5) },
-            { (Microsoft.PointOfService.ErrorCode)(109), (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)(8) },
-            { (Microsoft.PointOfService.ErrorCode)(107), (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)(6) },
-            { (Microsoft.PointOfService.ErrorCode)(104), (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)(3) },
-            { (Microsoft.PointOfService.ErrorCode)(103), (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)(2) },
-            { (Microsoft.PointOfService.ErrorCode)(108), (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)(7) },
-            { (Microsoft.PointOfService.ErrorCode)(112), (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)(11) },
-            { (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)(12), (Microsoft.PointOfService.ErrorCode)(113) },
-            { (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)(1), (Microsoft.PointOfService.ErrorCode)(102) },
-            { (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)(0), (Microsoft.PointOfService.ErrorCode)(101) },
-            { (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)(14), (Microsoft.PointOfService.ErrorCode)(115) },
-            { (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)(4), (Microsoft.PointOfService.ErrorCode)(105) },
-            { (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)(9), (Microsoft.PointOfService.ErrorCode)(110) },
-            { (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)(13), (Microsoft.PointOfService.ErrorCode)(114) },
-            { (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)(10), (Microsoft.PointOfService.ErrorCode)(111) },
-            { (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)(5), (Microsoft.PointOfService.ErrorCode)(106) },
-            { (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)(8), (Microsoft.PointOfService.ErrorCode)(109) },
-            { (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)(6), (Microsoft.PointOfService.ErrorCode)(107) },
-            { (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)(3), (Microsoft.PointOfService.ErrorCode)(104) },
-            { (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)(2), (Microsoft.PointOfService.ErrorCode)(103) },
-            { (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)(7), (Microsoft.PointOfService.ErrorCode)(108) },
-            { (UnifiedPOS.ToneIndicator.V1_4.ErrorCode)(11), (Microsoft.PointOfService.ErrorCode)(112) },
+            { Microsoft.PointOfService.PowerReporting.Advanced, UnifiedPOS.ToneIndicator.V1_4.PowerReporting.Advanced },
+            { Microsoft.PointOfService.PowerReporting.None, UnifiedPOS.ToneIndicator.V1_4.PowerReporting.None },
+            { Microsoft.PointOfService.PowerReporting.Standard, UnifiedPOS.ToneIndicator.V1_4.PowerReporting.Standard },
+            { UnifiedPOS.ToneIndicator.V1_4.PowerReporting.Advanced, Microsoft.PointOfService.PowerReporting.Advanced },
+            { UnifiedPOS.ToneIndicator.V1_4.PowerReporting.None, Microsoft.PointOfService.PowerReporting.None },
+            { UnifiedPOS.ToneIndicator.V1_4.PowerReporting.Standard, Microsoft.PointOfService.PowerReporting.Standard },
+            { Microsoft.PointOfService.PowerNotification.Disabled, UnifiedPOS.ToneIndicator.V1_4.PowerNotification.Disabled },
+            { Microsoft.PointOfService.PowerNotification.Enabled, UnifiedPOS.ToneIndicator.V1_4.PowerNotification.Enabled },
+            { UnifiedPOS.ToneIndicator.V1_4.PowerNotification.Disabled, Microsoft.PointOfService.PowerNotification.Disabled },
+            { UnifiedPOS.ToneIndicator.V1_4.PowerNotification.Enabled, Microsoft.PointOfService.PowerNotification.Enabled },
+            { Microsoft.PointOfService.PowerState.Off, UnifiedPOS.ToneIndicator.V1_4.PowerState.Off },
+            { Microsoft.PointOfService.PowerState.Offline, UnifiedPOS.ToneIndicator.V1_4.PowerState.Offline },
+            { Microsoft.PointOfService.PowerState.OffOffline, UnifiedPOS.ToneIndicator.V1_4.PowerState.OffOffline },
+            { Microsoft.PointOfService.PowerState.Online, UnifiedPOS.ToneIndicator.V1_4.PowerState.Online },
+            { Microsoft.PointOfService.PowerState.Unknown, UnifiedPOS.ToneIndicator.V1_4.PowerState.Unknown },
+            { UnifiedPOS.ToneIndicator.V1_4.PowerState.Off, Microsoft.PointOfService.PowerState.Off },
+            { UnifiedPOS.ToneIndicator.V1_4.PowerState.Offline, Microsoft.PointOfService.PowerState.Offline },
+            { UnifiedPOS.ToneIndicator.V1_4.PowerState.OffOffline, Microsoft.PointOfService.PowerState.OffOffline },
+            { UnifiedPOS.ToneIndicator.V1_4.PowerState.Online, Microsoft.PointOfService.PowerState.Online },
+            { UnifiedPOS.ToneIndicator.V1_4.PowerState.Unknown, Microsoft.PointOfService.PowerState.Unknown },
+            { Microsoft.PointOfService.ControlState.Busy, UnifiedPOS.ToneIndicator.V1_4.ControlState.Busy },
+            { Microsoft.PointOfService.ControlState.Closed, UnifiedPOS.ToneIndicator.V1_4.ControlState.Closed },
+            { Microsoft.PointOfService.ControlState.Error, UnifiedPOS.ToneIndicator.V1_4.ControlState.Error },
+            { Microsoft.PointOfService.ControlState.Idle, UnifiedPOS.ToneIndicator.V1_4.ControlState.Idle },
+            { UnifiedPOS.ToneIndicator.V1_4.ControlState.Busy, Microsoft.PointOfService.ControlState.Busy },
+            { UnifiedPOS.ToneIndicator.V1_4.ControlState.Closed, Microsoft.PointOfService.ControlState.Closed },
+            { UnifiedPOS.ToneIndicator.V1_4.ControlState.Error, Microsoft.PointOfService.ControlState.Error },
+            { UnifiedPOS.ToneIndicator.V1_4.ControlState.Idle, Microsoft.PointOfService.ControlState.Idle },
+            { Microsoft.PointOfService.HealthCheckLevel.External, UnifiedPOS.ToneIndicator.V1_4.HealthCheckLevel.External },
+            { Microsoft.PointOfService.HealthCheckLevel.Interactive, UnifiedPOS.ToneIndicator.V1_4.HealthCheckLevel.Interactive },
+            { Microsoft.PointOfService.HealthCheckLevel.Internal, UnifiedPOS.ToneIndicator.V1_4.HealthCheckLevel.Internal },
+            { UnifiedPOS.ToneIndicator.V1_4.HealthCheckLevel.External, Microsoft.PointOfService.HealthCheckLevel.External },
+            { UnifiedPOS.ToneIndicator.V1_4.HealthCheckLevel.Interactive, Microsoft.PointOfService.HealthCheckLevel.Interactive },
+            { UnifiedPOS.ToneIndicator.V1_4.HealthCheckLevel.Internal, Microsoft.PointOfService.HealthCheckLevel.Internal },
+            { Microsoft.PointOfService.CompareFirmwareResult.Different, UnifiedPOS.ToneIndicator.V1_4.CompareFirmwareResult.Different },
+            { Microsoft.PointOfService.CompareFirmwareResult.Newer, UnifiedPOS.ToneIndicator.V1_4.CompareFirmwareResult.Newer },
+            { Microsoft.PointOfService.CompareFirmwareResult.Older, UnifiedPOS.ToneIndicator.V1_4.CompareFirmwareResult.Older },
+            { Microsoft.PointOfService.CompareFirmwareResult.Same, UnifiedPOS.ToneIndicator.V1_4.CompareFirmwareResult.Same },
+            { Microsoft.PointOfService.CompareFirmwareResult.Unknown, UnifiedPOS.ToneIndicator.V1_4.CompareFirmwareResult.Unknown },
+            { UnifiedPOS.ToneIndicator.V1_4.CompareFirmwareResult.Different, Microsoft.PointOfService.CompareFirmwareResult.Different },
+            { UnifiedPOS.ToneIndicator.V1_4.CompareFirmwareResult.Newer, Microsoft.PointOfService.CompareFirmwareResult.Newer },
+            { UnifiedPOS.ToneIndicator.V1_4.CompareFirmwareResult.Older, Microsoft.PointOfService.CompareFirmwareResult.Older },
+            { UnifiedPOS.ToneIndicator.V1_4.CompareFirmwareResult.Same, Microsoft.PointOfService.CompareFirmwareResult.Same },
+            { UnifiedPOS.ToneIndicator.V1_4.CompareFirmwareResult.Unknown, Microsoft.PointOfService.CompareFirmwareResult.Unknown },
+            { Microsoft.PointOfService.ErrorCode.Busy, UnifiedPOS.ToneIndicator.V1_4.ErrorCode.Busy },
+            { Microsoft.PointOfService.ErrorCode.Claimed, UnifiedPOS.ToneIndicator.V1_4.ErrorCode.Claimed },
+            { Microsoft.PointOfService.ErrorCode.Closed, UnifiedPOS.ToneIndicator.V1_4.ErrorCode.Closed },
+            { Microsoft.PointOfService.ErrorCode.Deprecated, UnifiedPOS.ToneIndicator.V1_4.ErrorCode.Deprecated },
+            { Microsoft.PointOfService.ErrorCode.Disabled, UnifiedPOS.ToneIndicator.V1_4.ErrorCode.Disabled },
+            { Microsoft.PointOfService.ErrorCode.Exists, UnifiedPOS.ToneIndicator.V1_4.ErrorCode.Exists },
+            { Microsoft.PointOfService.ErrorCode.Extended, UnifiedPOS.ToneIndicator.V1_4.ErrorCode.Extended },
+            { Microsoft.PointOfService.ErrorCode.Failure, UnifiedPOS.ToneIndicator.V1_4.ErrorCode.Failure },
+            { Microsoft.PointOfService.ErrorCode.Illegal, UnifiedPOS.ToneIndicator.V1_4.ErrorCode.Illegal },
+            { Microsoft.PointOfService.ErrorCode.NoExist, UnifiedPOS.ToneIndicator.V1_4.ErrorCode.NoExist },
+            { Microsoft.PointOfService.ErrorCode.NoHardware, UnifiedPOS.ToneIndicator.V1_4.ErrorCode.NoHardware },
+            { Microsoft.PointOfService.ErrorCode.NoService, UnifiedPOS.ToneIndicator.V1_4.ErrorCode.NoService },
+            { Microsoft.PointOfService.ErrorCode.NotClaimed, UnifiedPOS.ToneIndicator.V1_4.ErrorCode.NotClaimed },
+            { Microsoft.PointOfService.ErrorCode.Offline, UnifiedPOS.ToneIndicator.V1_4.ErrorCode.Offline },
+            { Microsoft.PointOfService.ErrorCode.Timeout, UnifiedPOS.ToneIndicator.V1_4.ErrorCode.Timeout },
+            { UnifiedPOS.ToneIndicator.V1_4.ErrorCode.Busy, Microsoft.PointOfService.ErrorCode.Busy },
+            { UnifiedPOS.ToneIndicator.V1_4.ErrorCode.Claimed, Microsoft.PointOfService.ErrorCode.Claimed },
+            { UnifiedPOS.ToneIndicator.V1_4.ErrorCode.Closed, Microsoft.PointOfService.ErrorCode.Closed },
+            { UnifiedPOS.ToneIndicator.V1_4.ErrorCode.Deprecated, Microsoft.PointOfService.ErrorCode.Deprecated },
+            { UnifiedPOS.ToneIndicator.V1_4.ErrorCode.Disabled, Microsoft.PointOfService.ErrorCode.Disabled },
+            { UnifiedPOS.ToneIndicator.V1_4.ErrorCode.Exists, Microsoft.PointOfService.ErrorCode.Exists },
+            { UnifiedPOS.ToneIndicator.V1_4.ErrorCode.Extended, Microsoft.PointOfService.ErrorCode.Extended },
+            { UnifiedPOS.ToneIndicator.V1_4.ErrorCode.Failure, Microsoft.PointOfService.ErrorCode.Failure },
+            { UnifiedPOS.ToneIndicator.V1_4.ErrorCode.Illegal, Microsoft.PointOfService.ErrorCode.Illegal },
+            { UnifiedPOS.ToneIndicator.V1_4.ErrorCode.NoExist, Microsoft.PointOfService.ErrorCode.NoExist },
+            { UnifiedPOS.ToneIndicator.V1_4.ErrorCode.NoHardware, Microsoft.PointOfService.ErrorCode.NoHardware },
+            { UnifiedPOS.ToneIndicator.V1_4.ErrorCode.NoService, Microsoft.PointOfService.ErrorCode.NoService },
+            { UnifiedPOS.ToneIndicator.V1_4.ErrorCode.NotClaimed, Microsoft.PointOfService.ErrorCode.NotClaimed },
+            { UnifiedPOS.ToneIndicator.V1_4.ErrorCode.Offline, Microsoft.PointOfService.ErrorCode.Offline },
+            { UnifiedPOS.ToneIndicator.V1_4.ErrorCode.Timeout, Microsoft.PointOfService.ErrorCode.Timeout },
         };
 
         /// <summary>
@@ -3042,51 +3042,51 @@ namespace TorteRo.ToneIndicator
         /// </summary>
         protected static Dictionary<System.Enum, System.Enum> EventConvert = new Dictionary<System.Enum, System.Enum>()
         {
-            { (Microsoft.PointOfService.ErrorCode)(113), (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode)(12) },
-            { (Microsoft.PointOfService.ErrorCode)(102), (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode)(1) },
-            { (Microsoft.PointOfService.ErrorCode)(101), (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode)(0) },
-            { (Microsoft.PointOfService.ErrorCode)(115), (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode)(14) },
-            { (Microsoft.PointOfService.ErrorCode)(105), (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode)(4) },
-            { (Microsoft.PointOfService.ErrorCode)(110), (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode)(9) },
-            { (Microsoft.PointOfService.ErrorCode)(114), (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode)(13) },
-            { (Microsoft.PointOfService.ErrorCode)(111), (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode)(10) },
-            { (Microsoft.PointOfService.ErrorCode)(106), (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode)(5) },
-            { (Microsoft.PointOfService.ErrorCode)(109), (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode)(8) },
-            { (Microsoft.PointOfService.ErrorCode)(107), (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode)(6) },
-            { (Microsoft.PointOfService.ErrorCode)(104), (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode)(3) },
-            { (Microsoft.PointOfService.ErrorCode)(103), (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode)(2) },
-            { (Microsoft.PointOfService.ErrorCode)(108), (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode)(7) },
-            { (Microsoft.PointOfService.ErrorCode)(112), (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode)(11) },
-            { (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode)(12), (Microsoft.PointOfService.ErrorCode)(113) },
-            { (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode)(1), (Microsoft.PointOfService.ErrorCode)(102) },
-            { (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode)(0), (Microsoft.PointOfService.ErrorCode)(101) },
-            { (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode)(14), (Microsoft.PointOfService.ErrorCode)(115) },
-            { (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode)(4), (Microsoft.PointOfService.ErrorCode)(105) },
-            { (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode)(9), (Microsoft.PointOfService.ErrorCode)(110) },
-            { (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode)(13), (Microsoft.PointOfService.ErrorCode)(114) },
-            { (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode)(10), (Microsoft.PointOfService.ErrorCode)(111) },
-            { (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode)(5), (Microsoft.PointOfService.ErrorCode)(106) },
-            { (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode)(8), (Microsoft.PointOfService.ErrorCode)(109) },
-            { (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode)(6), (Microsoft.PointOfService.ErrorCode)(107) },
-            { (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode)(3), (Microsoft.PointOfService.ErrorCode)(104) },
-            { (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode)(2), (Microsoft.PointOfService.ErrorCode)(103) },
-            { (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode)(7), (Microsoft.PointOfService.ErrorCode)(108) },
-            { (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode)(11), (Microsoft.PointOfService.ErrorCode)(112) },
-            { (Microsoft.PointOfService.ErrorLocus)(2), (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorLocus)(0) },
-            { (Microsoft.PointOfService.ErrorLocus)(3), (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorLocus)(1) },
-            { (Microsoft.PointOfService.ErrorLocus)(1), (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorLocus)(2) },
-            { (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorLocus)(0), (Microsoft.PointOfService.ErrorLocus)(2) },
-            { (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorLocus)(1), (Microsoft.PointOfService.ErrorLocus)(3) },
-            { (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorLocus)(2), (Microsoft.PointOfService.ErrorLocus)(1) },
-            { (Microsoft.PointOfService.ErrorResponse)(12), (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorResponse)(0) },
-            { (Microsoft.PointOfService.ErrorResponse)(13), (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorResponse)(1) },
-            { (Microsoft.PointOfService.ErrorResponse)(11), (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorResponse)(2) },
-            { (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorResponse)(0), (Microsoft.PointOfService.ErrorResponse)(12) },
-            { (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorResponse)(1), (Microsoft.PointOfService.ErrorResponse)(13) },
-            { (UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorResponse)(2), (Microsoft.PointOfService.ErrorResponse)(11) },
-            { (UnifiedPOS.ToneIndicator.V1_4.ErrorResponse)(0), (Microsoft.PointOfService.ErrorResponse)(12) },
-            { (UnifiedPOS.ToneIndicator.V1_4.ErrorResponse)(1), (Microsoft.PointOfService.ErrorResponse)(13) },
-            { (UnifiedPOS.ToneIndicator.V1_4.ErrorResponse)(2), (Microsoft.PointOfService.ErrorResponse)(11) },
+            { Microsoft.PointOfService.ErrorCode.Busy, UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode.Busy },
+            { Microsoft.PointOfService.ErrorCode.Claimed, UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode.Claimed },
+            { Microsoft.PointOfService.ErrorCode.Closed, UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode.Closed },
+            { Microsoft.PointOfService.ErrorCode.Deprecated, UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode.Deprecated },
+            { Microsoft.PointOfService.ErrorCode.Disabled, UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode.Disabled },
+            { Microsoft.PointOfService.ErrorCode.Exists, UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode.Exists },
+            { Microsoft.PointOfService.ErrorCode.Extended, UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode.Extended },
+            { Microsoft.PointOfService.ErrorCode.Failure, UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode.Failure },
+            { Microsoft.PointOfService.ErrorCode.Illegal, UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode.Illegal },
+            { Microsoft.PointOfService.ErrorCode.NoExist, UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode.NoExist },
+            { Microsoft.PointOfService.ErrorCode.NoHardware, UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode.NoHardware },
+            { Microsoft.PointOfService.ErrorCode.NoService, UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode.NoService },
+            { Microsoft.PointOfService.ErrorCode.NotClaimed, UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode.NotClaimed },
+            { Microsoft.PointOfService.ErrorCode.Offline, UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode.Offline },
+            { Microsoft.PointOfService.ErrorCode.Timeout, UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode.Timeout },
+            { UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode.Busy, Microsoft.PointOfService.ErrorCode.Busy },
+            { UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode.Claimed, Microsoft.PointOfService.ErrorCode.Claimed },
+            { UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode.Closed, Microsoft.PointOfService.ErrorCode.Closed },
+            { UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode.Deprecated, Microsoft.PointOfService.ErrorCode.Deprecated },
+            { UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode.Disabled, Microsoft.PointOfService.ErrorCode.Disabled },
+            { UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode.Exists, Microsoft.PointOfService.ErrorCode.Exists },
+            { UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode.Extended, Microsoft.PointOfService.ErrorCode.Extended },
+            { UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode.Failure, Microsoft.PointOfService.ErrorCode.Failure },
+            { UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode.Illegal, Microsoft.PointOfService.ErrorCode.Illegal },
+            { UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode.NoExist, Microsoft.PointOfService.ErrorCode.NoExist },
+            { UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode.NoHardware, Microsoft.PointOfService.ErrorCode.NoHardware },
+            { UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode.NoService, Microsoft.PointOfService.ErrorCode.NoService },
+            { UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode.NotClaimed, Microsoft.PointOfService.ErrorCode.NotClaimed },
+            { UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode.Offline, Microsoft.PointOfService.ErrorCode.Offline },
+            { UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorCode.Timeout, Microsoft.PointOfService.ErrorCode.Timeout },
+            { Microsoft.PointOfService.ErrorLocus.Input, UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorLocus.Input },
+            { Microsoft.PointOfService.ErrorLocus.InputData, UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorLocus.InputData },
+            { Microsoft.PointOfService.ErrorLocus.Output, UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorLocus.Output },
+            { UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorLocus.Input, Microsoft.PointOfService.ErrorLocus.Input },
+            { UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorLocus.InputData, Microsoft.PointOfService.ErrorLocus.InputData },
+            { UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorLocus.Output, Microsoft.PointOfService.ErrorLocus.Output },
+            { Microsoft.PointOfService.ErrorResponse.Clear, UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorResponse.Clear },
+            { Microsoft.PointOfService.ErrorResponse.ContinueInput, UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorResponse.ContinueInput },
+            { Microsoft.PointOfService.ErrorResponse.Retry, UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorResponse.Retry },
+            { UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorResponse.Clear, Microsoft.PointOfService.ErrorResponse.Clear },
+            { UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorResponse.ContinueInput, Microsoft.PointOfService.ErrorResponse.ContinueInput },
+            { UnifiedPOS.ToneIndicatorEvents.V1_4.ErrorResponse.Retry, Microsoft.PointOfService.ErrorResponse.Retry },
+            { UnifiedPOS.ToneIndicator.V1_4.ErrorResponse.Clear, Microsoft.PointOfService.ErrorResponse.Clear },
+            { UnifiedPOS.ToneIndicator.V1_4.ErrorResponse.ContinueInput, Microsoft.PointOfService.ErrorResponse.ContinueInput },
+            { UnifiedPOS.ToneIndicator.V1_4.ErrorResponse.Retry, Microsoft.PointOfService.ErrorResponse.Retry },
         };
 
         #endregion ItemProperties Code Conversion

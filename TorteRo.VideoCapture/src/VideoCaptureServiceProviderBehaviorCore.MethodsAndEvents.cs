@@ -27,10 +27,7 @@ namespace TorteRo.VideoCapture
                         // for these calls.
                         ImageScanner device = ConcretizationDevice(sessionContext.Device);
                         List<string> names = new List<string>();
-                        // StatisticsBuffer must actually be a List of Statistic, or this cast
-                        // throws an InvalidCastException. That exception is rethrown unwrapped
-                        // rather than turned into a UposException fault.
-                        foreach (UnifiedPOS.VideoCapture.V1_4.Statistic stat in (List<UnifiedPOS.VideoCapture.V1_4.Statistic>)StatisticsBuffer) {
+                        foreach (UnifiedPOS.VideoCapture.V1_4.Statistic stat in StatisticsBuffer) {
                             names.Add(stat.Name);
                         }
 
@@ -98,7 +95,7 @@ namespace TorteRo.VideoCapture
                     {
                         ImageScanner device = ConcretizationDevice(sessionContext.Device);
                         List<Statistic> stats = new List<Statistic>();
-                        foreach (UnifiedPOS.VideoCapture.V1_4.Statistic stat in (List<UnifiedPOS.VideoCapture.V1_4.Statistic>)StatisticsBuffer) {
+                        foreach (UnifiedPOS.VideoCapture.V1_4.Statistic stat in StatisticsBuffer) {
                             stats.Add(new Statistic(stat.Name, stat.Value));
                         }
 
@@ -455,12 +452,12 @@ namespace TorteRo.VideoCapture
                                     // The flag is reset at the start of each attempt. A retry
                                     // after a timeout then ends the loop once a send succeeds.
                                     goAgainFlag = false;
-                                    string obj1 = (string)e.Object;
+                                    string deviceString = (string)e.Object;
                                     // The event object travels to the client as a string in ARTS
                                     // binary form. The client's returned Data and Obj are written
                                     // back into e, so the device sees the client's changes.
-                                    string obj2 = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, obj1);
-                                    var res = ep.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, obj2);
+                                    string artsBinary = ConvertStringToARTSBinary(sessionContext.IsLegacySO, sessionContext.CodePageConversion, deviceString);
+                                    var res = ep.DirectIOEvent(sessionContext.ConsumerID, sessionContext.Device.ToString(), e.EventId, e.TimeStamp, e.EventNumber, e.Data, artsBinary);
                                     e.Data = res.Data;
                                     // The reply goes back through the reverse conversion, using
                                     // the same IsLegacySO and CodePageConversion settings as the
