@@ -35,8 +35,8 @@ namespace TorteRo.Common
 					throw new KeyNotFoundException(
 						String.Format("sessionID {0} is not found in session manager.", sessionID));
 				}
-				ISessionContext oldSession = _sessions[sessionID];
-				oldSession.LastAccessDateTime = DateTime.Now;
+				ISessionContext session = _sessions[sessionID];
+				session.LastAccessDateTime = DateTime.Now;
 				return _sessions[sessionID];
 			}
 		}

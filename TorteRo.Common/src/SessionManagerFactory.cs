@@ -24,9 +24,9 @@ namespace TorteRo.Common
 
 			// The setting is "assembly path,type full name"; the type must have a public
 			// constructor taking a single ILog.
-			string[] extSessionContextInfo = ConfigurationManager.AppSettings["CommonBehavior_SessionManagerImpl"].Split(new char[] { ',' });
-			Assembly asm = Assembly.LoadFrom(extSessionContextInfo[0]);
-			Type t = asm.GetType(extSessionContextInfo[1]);
+			string[] extSessionManagerInfo = ConfigurationManager.AppSettings["CommonBehavior_SessionManagerImpl"].Split(new char[] { ',' });
+			Assembly asm = Assembly.LoadFrom(extSessionManagerInfo[0]);
+			Type t = asm.GetType(extSessionManagerInfo[1]);
 
 			ISessionManager manager = (ISessionManager)Activator.CreateInstance(t, new Object[] {log});
 

@@ -146,8 +146,8 @@ namespace TorteRo.Common
             {
                 if (workerThreadException is PosControlException)
                 {
-                    PosControlException WPException = workerThreadException as PosControlException;
-                    throw new PosControlException(WPException.Message, WPException.ErrorCode, WPException.ErrorCodeExtended, WPException);
+                    PosControlException posControlException = workerThreadException as PosControlException;
+                    throw new PosControlException(posControlException.Message, posControlException.ErrorCode, posControlException.ErrorCodeExtended, posControlException);
                 }
                 else if (workerThreadException is System.ServiceModel.FaultException)
                     throw workerThreadException;

@@ -99,8 +99,8 @@ namespace TorteRo.Common
 		/// </summary>
 		protected override object GetElementKey(ConfigurationElement element)
 		{
-			startServiceElement ee = element as startServiceElement;
-			return ee.type;
+			startServiceElement serviceElement = element as startServiceElement;
+			return serviceElement.type;
 		}
 	}
 }
