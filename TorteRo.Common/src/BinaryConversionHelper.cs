@@ -48,9 +48,8 @@ namespace TorteRo.Common
 				}
 
 				int code = System.Convert.ToInt32(token, 16);
-				char ch = (char)code;
 
-				sb.Append(ch);
+				sb.Append((char)code);
 			}
 
 			return sb.ToString();
@@ -91,9 +90,8 @@ namespace TorteRo.Common
 				}
 
 				int code = System.Convert.ToInt32(token, 16);
-				char ch = (char)code;
 
-				sb.Append(ch);
+				sb.Append((char)code);
 			}
 
 			string unicodeString = sb.ToString();
@@ -138,9 +136,8 @@ namespace TorteRo.Common
 				}
 
 				int code = System.Convert.ToInt32(token, 16);
-				char ch = (char)code;
 
-				sb.Append(ch);
+				sb.Append((char)code);
 			}
 
 			string unicodeString = sb.ToString();
@@ -167,11 +164,8 @@ namespace TorteRo.Common
 				int high = ((b >> 4) | 0x30);
 				int low = ((b & 0x0f) | 0x30);
 
-				char high_ch = (char)high;
-				char low_ch = (char)low;
-
-				sb.Append(high_ch);
-				sb.Append(low_ch);
+				sb.Append((char)high);
+				sb.Append((char)low);
 			}
 
 			return sb.ToString();
@@ -205,7 +199,6 @@ namespace TorteRo.Common
 
 		public static string ConvertUnicodeNIBBLEToUnicodeARTSBinary(string nibble)
 		{
-			char[] chars = nibble.ToCharArray();
 			byte[] bytes = ConvertNIBBLEToBytes(nibble);
 
 			string unicodeString = System.Text.Encoding.Unicode.GetString(bytes);

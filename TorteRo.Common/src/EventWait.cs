@@ -102,8 +102,7 @@ namespace TorteRo.Common
 
             while (true)
             {
-                Boolean flag = coreDelegate();
-                if (flag == false)
+                if (coreDelegate() == false)
                 {
                     return false;
                 }
@@ -149,9 +148,7 @@ namespace TorteRo.Common
         /// </summary>
         public bool Signal()
         {
-            bool ret = SetEvent(this._waitHandle);
-
-            return ret;
+            return SetEvent(this._waitHandle);
         }
 
 		/// <summary>

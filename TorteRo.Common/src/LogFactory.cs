@@ -21,9 +21,7 @@ namespace TorteRo.Common
                 Assembly assembly = Assembly.LoadFrom(log_setting[0]);
 
 				Type type = assembly.GetType(log_setting[1]);
-				ILog logger = (ILog)System.Activator.CreateInstance(type);
-
-				return logger;
+				return (ILog)System.Activator.CreateInstance(type);
 			}
 		}
 	}

@@ -29,9 +29,7 @@ namespace TorteRo.Common
 			Assembly asm = Assembly.LoadFrom(extSessionContextInfo[0]);
 			Type t = asm.GetType(extSessionContextInfo[1]);
 
-			ISessionContext session = (ISessionContext) Activator.CreateInstance(t, new Object[] {sessionID, device, consumerEventPort, log, devicename});
-
-			return session;
+			return (ISessionContext) Activator.CreateInstance(t, new Object[] {sessionID, device, consumerEventPort, log, devicename});
 		}
 	}
 }

@@ -28,9 +28,7 @@ namespace TorteRo.Common
 			Assembly asm = Assembly.LoadFrom(extSessionManagerInfo[0]);
 			Type t = asm.GetType(extSessionManagerInfo[1]);
 
-			ISessionManager manager = (ISessionManager)Activator.CreateInstance(t, new Object[] {log});
-
-			return manager;
+			return (ISessionManager)Activator.CreateInstance(t, new Object[] {log});
 		}
 	}
 }

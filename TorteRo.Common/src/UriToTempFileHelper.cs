@@ -173,8 +173,7 @@ namespace TorteRo.Common
         public static string GetTemporaryFileName()
         {
             string tempDir = GetTemporaryDirectory();
-            string tempFileName = Path.Combine(tempDir, Path.GetRandomFileName());
-            return tempFileName;
+            return Path.Combine(tempDir, Path.GetRandomFileName());
         }
 
         public static string GetTemporaryDirectory()

@@ -17,8 +17,7 @@ namespace TorteRo.Common
 		{
 			get
 			{
-				startServiceElementCollection eae = (startServiceElementCollection)this["startServiceList"];
-				return eae;
+				return (startServiceElementCollection)this["startServiceList"];
 			}
 		}
 	}
