@@ -62,7 +62,7 @@ namespace TorteRo.Common
         {
             // A WorkerThreadCore stored in this thread's named slot switches the wait to polling
             // mode below. Without one, the wait pumps messages.
-            WorkerThreadHolder.WorkerThreadCore coreDelegate = Thread.GetData(Thread.GetNamedDataSlot("TorteRo.Common.WorkerThreadHolder.LoopCore")) as WorkerThreadHolder.WorkerThreadCore;
+            WorkerThreadHolder.WorkerThreadCore coreDelegate = Thread.GetData(Thread.GetNamedDataSlot(WorkerThreadHolder.LoopCoreThreadSlotName)) as WorkerThreadHolder.WorkerThreadCore;
 
             if (coreDelegate == null)
             {
