@@ -63,8 +63,8 @@ namespace TorteRo.Common
                 // PerUserRoamingAndLocal merges the roaming and local user config files over the
                 // exe config, so a user-level file can change the service list.
                 Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal);
-                ConfigurationSection wsposInfoSection = config.GetSection("wsposInfoSection");
-                startServiceElementCollection collection = ((wsposInfoSection)wsposInfoSection).startServiceCollection;
+                ConfigurationSection infoSection = config.GetSection("wsposInfoSection");
+                startServiceElementCollection collection = ((wsposInfoSection)infoSection).startServiceCollection;
 
 
                 // Each entry is loaded on its own. A bad assembly or type name is logged and
