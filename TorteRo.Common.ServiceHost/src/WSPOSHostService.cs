@@ -74,14 +74,14 @@ namespace TorteRo.Common
                 // Per-user roaming and local configuration is merged over the application
                 // configuration, so the service account's profile files can add to or override the
                 // section.
-                Configuration _appConfig = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal);
-                ConfigurationSection _appSection = _appConfig.GetSection("wsposInfoSection");
+                Configuration appConfig = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal);
+                ConfigurationSection appSection = appConfig.GetSection("wsposInfoSection");
                 // A missing "wsposInfoSection" gives null and the cast passes, so this line throws
                 // and startup fails through the outer handler.
-                startServiceElementCollection _startServiceElementCollection = ((wsposInfoSection)_appSection).startServiceCollection;
+                startServiceElementCollection startServiceCollection = ((wsposInfoSection)appSection).startServiceCollection;
 
                 // Hosting multiple service
-                foreach (startServiceElement startServiceElement in _startServiceElementCollection)
+                foreach (startServiceElement startServiceElement in startServiceCollection)
                 {
                     // Set for service container (locarion in the management OS)
                     Assembly serviceAssembly = null;
