@@ -74,32 +74,32 @@ namespace Console_POSPrinterConsumerLongPollingSample
 
         protected virtual string ConvertARTSBinaryToString(string bin)
         {
-            string[] splited = bin.Split(new string[] { @"\u" }, StringSplitOptions.None);
-            if (splited.Length < 2)
+            string[] binTokens = bin.Split(new string[] { @"\u" }, StringSplitOptions.None);
+            if (binTokens.Length < 2)
             {
                 throw new ArgumentException("Bad ARTSBinary format.");
             }
-            if (splited[0] != string.Empty)
+            if (binTokens[0] != string.Empty)
             {
                 throw new ArgumentException(@"Bad ARTSBinary format. ARTSBinary must be begun \u");
             }
             
             StringBuilder decoded = new StringBuilder();
-            for (int i = 1; i < splited.Length; ++i)
+            for (int i = 1; i < binTokens.Length; ++i)
             {
-                var sp = splited[i];
+                var token = binTokens[i];
                 // Each token must be exactly four digits, matching the encoder's fixed width; a
                 // shorter or longer group is rejected rather than guessed at.
-                if (sp.Length != 4)
+                if (token.Length != 4)
                 {
                     throw new ArgumentException("Bad ARTSBinary format.");
                 }
 
-                if (!ValidateARTSBinaryToken(sp))
+                if (!ValidateARTSBinaryToken(token))
                 {
                     throw new ArgumentException("Bad ARTSBinary format.");
                 }
-                int charCode = Convert.ToInt32(sp, 16);
+                int charCode = Convert.ToInt32(token, 16);
                 char tempCharacter = (char)charCode;
                 decoded.Append(tempCharacter);
             }
