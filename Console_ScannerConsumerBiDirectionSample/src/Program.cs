@@ -115,13 +115,13 @@ namespace Console_ScannerConsumerBiDirectionSample
         void KeepAliveTimer_TimerCallback(object o)
         {
             // The state object is the channel passed in when the timer was created.
-            UnifiedPOS.Scanner.V1_4.Scanner s = o as UnifiedPOS.Scanner.V1_4.Scanner;
+            UnifiedPOS.Scanner.V1_4.Scanner scanner = o as UnifiedPOS.Scanner.V1_4.Scanner;
 
             try
             {
                 // Only timeouts are caught. Any other failure escapes on a thread-pool thread and
                 // ends the process.
-                s.KeepAlive(consumerID);
+                scanner.KeepAlive(consumerID);
             }
             catch (TimeoutException)
             {
