@@ -66,8 +66,7 @@ namespace Console_POSPrinterConsumerLongPollingSample
             StringBuilder enc = new StringBuilder();
             foreach (var character in str)
             {
-                var encodeChar = (UInt16)character;
-                enc.AppendFormat(@"\u{0,0:x4}", encodeChar);
+                enc.AppendFormat(@"\u{0,0:x4}", (UInt16)character);
             }
             return enc.ToString();
         }
@@ -100,8 +99,7 @@ namespace Console_POSPrinterConsumerLongPollingSample
                     throw new ArgumentException("Bad ARTSBinary format.");
                 }
                 int charCode = Convert.ToInt32(token, 16);
-                char tempCharacter = (char)charCode;
-                decoded.Append(tempCharacter);
+                decoded.Append((char)charCode);
             }
 
             return decoded.ToString();
