@@ -253,8 +253,8 @@ namespace Console_ScannerConsumerLongPollingSample
                 //必須 : レスポンスオブジェクトにEventIDをセットする
                 eventResponse.ErrorEventResponse.EventID = ev.EventID;
 
-                // Every ErrorEvent gets the same ErrorResponse, the enum value 0.
-                eventResponse.ErrorEventResponse.ErrorResponse = (UnifiedPOS.Scanner.V1_4.ErrorResponse)0;
+                // Every ErrorEvent gets the same ErrorResponse, Clear (the enum value 0).
+                eventResponse.ErrorEventResponse.ErrorResponse = UnifiedPOS.Scanner.V1_4.ErrorResponse.Clear;
             }
 
             //StatusUpdateEvent
