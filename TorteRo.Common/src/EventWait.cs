@@ -62,7 +62,7 @@ namespace TorteRo.Common
         {
             // A WorkerThreadCore stored in this thread's named slot switches the wait to polling
             // mode below. Without one, the wait pumps messages.
-            WorkerThreadHolder.WorkerThreadCore coreDelegate = Thread.GetData(Thread.GetNamedDataSlot("TorteRo.Common.WorkerThreadHolder.LoopCore")) as WorkerThreadHolder.WorkerThreadCore;
+            WorkerThreadHolder.WorkerThreadCore coreDelegate = Thread.GetData(Thread.GetNamedDataSlot(WorkerThreadHolder.LoopCoreThreadSlotName)) as WorkerThreadHolder.WorkerThreadCore;
 
             if (coreDelegate == null)
             {
@@ -102,8 +102,7 @@ namespace TorteRo.Common
 
             while (true)
             {
-                Boolean flag = coreDelegate();
-                if (flag == false)
+                if (coreDelegate() == false)
                 {
                     return false;
                 }
@@ -149,9 +148,7 @@ namespace TorteRo.Common
         /// </summary>
         public bool Signal()
         {
-            bool ret = SetEvent(this._waitHandle);
-
-            return ret;
+            return SetEvent(this._waitHandle);
         }
 
 		/// <summary>

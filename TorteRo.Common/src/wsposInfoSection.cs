@@ -17,8 +17,7 @@ namespace TorteRo.Common
 		{
 			get
 			{
-				startServiceElementCollection eae = (startServiceElementCollection)this["startServiceList"];
-				return eae;
+				return (startServiceElementCollection)this["startServiceList"];
 			}
 		}
 	}
@@ -99,8 +98,8 @@ namespace TorteRo.Common
 		/// </summary>
 		protected override object GetElementKey(ConfigurationElement element)
 		{
-			startServiceElement ee = element as startServiceElement;
-			return ee.type;
+			startServiceElement serviceElement = element as startServiceElement;
+			return serviceElement.type;
 		}
 	}
 }
