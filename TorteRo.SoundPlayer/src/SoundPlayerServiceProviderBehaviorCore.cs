@@ -2091,7 +2091,7 @@ namespace TorteRo.SoundPlayer
 							= sessionContext.DeviceEventResponse as UnifiedPOS.SoundPlayer.V1_4.DirectIOData;
 						e.Data = directIOData.Data;
 						// The client's reply is converted by the same call that converts inbound
-						// Obj at line 1881.
+						// Obj in DirectIO.
 						e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (String)directIOData.Obj);
 					}
 				}

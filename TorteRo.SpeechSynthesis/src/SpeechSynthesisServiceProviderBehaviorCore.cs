@@ -2401,7 +2401,7 @@ namespace TorteRo.SpeechSynthesis
 							= sessionContext.DeviceEventResponse as UnifiedPOS.SpeechSynthesis.V1_4.DirectIOData;
 						e.Data = directIOData.Data;
 						// The client's reply is converted by the same call that converts inbound
-						// Obj at line 1881.
+						// Obj in DirectIO.
 						e.Object = ConvertARTSBinaryToString(sessionContext.IsLegacySO, sessionContext.CodePageConversion, (String)directIOData.Obj);
 					}
 				}
