@@ -174,10 +174,10 @@ namespace TorteRo.PointCardRW
                     // This runs on every exit path, including the null return and a thrown fault,
                     // so a failed poll never leaves the session marked as polling.
                     sessionContext.IsPollingNow = false;
-                    // Only a poll that was displaced by another call (index 1) releases the
-                    // waiting caller. A poll that ended on a device event or a timeout has no
-                    // successor waiting on this signal.
-                    if (result == 1)
+                    // A poll that was displaced by another call (index 1) releases the waiting
+                    // caller. So does one that a newer call signalled after it had already woken
+                    // on a device event or a timeout; Wait(0) also clears that takeover signal.
+                    if (result == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
                     {
                         sessionContext.PreviousPollForUPOSEventEnded.Signal(); // 次のPollForUPOSEvent()の呼び出しに対し、IsPollingNow == true のブロックのロックを許可する
                     }                    

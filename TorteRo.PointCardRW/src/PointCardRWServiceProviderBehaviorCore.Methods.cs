@@ -33,15 +33,18 @@ namespace TorteRo.PointCardRW
             {
                 var consumerIDs = GetAllSessionIDs();
                 string claimedConsumerID = null;
+                var failedIDs = new HashSet<string>();
                 // The whole scan is restarted from the first session whenever an
                 // InvalidOperationException escapes the inner try. A foreach over a collection
-                // that changed while it was being walked raises that exception, so the loop only
-                // ends after one full pass completes without it.
+                // that changed while it was being walked raises that exception. A session that
+                // raised it is not queried again, so the loop ends once a pass completes without
+                // a new one.
                 while (true)
                 {
                     var restart = false;
                     foreach (var consumerID in consumerIDs)
                     {
+                        if (failedIDs.Contains(consumerID)) continue;
                         try
                         {
                             // Stops scanning at the first session whose device reports Claimed.
@@ -66,6 +69,7 @@ namespace TorteRo.PointCardRW
                         }
                         catch (InvalidOperationException)
                         {
+                            failedIDs.Add(consumerID);
                             restart = true;
                             break;
                         }
