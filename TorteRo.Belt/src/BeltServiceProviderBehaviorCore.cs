@@ -1413,6 +1413,7 @@ namespace TorteRo.Belt
 
 				/* Search sessionID of Device already claimed */
 				string claimedConsumerID = null;
+				HashSet<string> failedIDs = new HashSet<string>();
 				// Restarts the whole scan whenever the session collection changes while it is
 				// being enumerated.
 				while (true)
@@ -1420,6 +1421,7 @@ namespace TorteRo.Belt
 					bool retrySearch = false;
 					foreach (string sessionId in allSessionIDs)
 					{
+						if (failedIDs.Contains(sessionId)) continue;
 						try
 						{
 							// Once a claimed session has been found, the remaining sessions are
@@ -1445,6 +1447,7 @@ namespace TorteRo.Belt
 							// A collection change during enumeration surfaces as
 							// InvalidOperationException. The loop starts over with the same
 							// collection object instead of failing the call.
+							failedIDs.Add(sessionId);
 							retrySearch = true;
 							break;
 						}
@@ -2810,9 +2813,10 @@ namespace TorteRo.Belt
 				{
 					/* Clear event polling state */
 					sessionContext.IsPollingNow = false;
-					// Only a preempted poll signals, which releases the newer poll waiting in the
-					// lock above. After a normal return or a timeout nobody is waiting.
-					if (index == 1)
+					// A preempted poll signals, which releases the newer poll waiting in the lock
+					// above. So does one that a newer poll preempted after it had already woken on
+					// an event or a timeout; Wait(0) also clears that takeover signal.
+					if (index == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
 					{
 						/* notify end of polling 1 step next process for OtherPollForUPOSEventCalled happpening case */
 						sessionContext.PreviousPollForUPOSEventEnded.Signal();
