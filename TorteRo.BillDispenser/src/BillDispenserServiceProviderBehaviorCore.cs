@@ -1014,6 +1014,7 @@ namespace TorteRo.BillDispenser
             {
                 var sessionIDs = GetAllSessionIDs();
                 string claimedConsumerID = null;
+                var failedIDs = new HashSet<string>();
                 bool restart;
 
                 do
@@ -1021,6 +1022,7 @@ namespace TorteRo.BillDispenser
                     restart = false;
                     foreach (string id in sessionIDs)
                     {
+                        if (failedIDs.Contains(id)) continue;
                         try
                         {
                             if (claimedConsumerID != null)
@@ -1039,6 +1041,7 @@ namespace TorteRo.BillDispenser
                         }
                         catch (InvalidOperationException)
                         {
+                            failedIDs.Add(id);
                             restart = true;
                             break;
                         }
@@ -2108,7 +2111,7 @@ namespace TorteRo.BillDispenser
                 finally
                 {
                     sessionContext.IsPollingNow = false;
-                    if (ret == 1)
+                    if (ret == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
                     {
                         sessionContext.PreviousPollForUPOSEventEnded.Signal();
                     }
