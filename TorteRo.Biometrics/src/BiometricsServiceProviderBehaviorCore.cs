@@ -1401,11 +1401,13 @@ namespace TorteRo.Biometrics
             {
                 System.Collections.Generic.ICollection<string> consumerIDs = GetAllSessionIDs();
                 string claimedConsumerID = null;
+                var failedIDs = new HashSet<string>();
                 while (true)
                 {
                     bool restart = false;
                     foreach (var consumerID in consumerIDs)
                     {
+                        if (failedIDs.Contains(consumerID)) continue;
                         try
                         {
                             // The first claimed session found wins. The scan stops once one is
@@ -1432,6 +1434,7 @@ namespace TorteRo.Biometrics
                             // sessions changes mid-scan. The whole scan restarts in that case. Any
                             // result already found is kept, because the loop breaks out once
                             // claimedConsumerID is set.
+                            failedIDs.Add(consumerID);
                             restart = true;
                             break;
                         }
@@ -2950,9 +2953,10 @@ namespace TorteRo.Biometrics
                 {
                     // IsPollingNow is cleared on every exit path. PreviousPollForUPOSEventEnded is
                     // signalled only when a newer poll took over, because only then is that poll
-                    // waiting on it.
+                    // waiting on it: it woke this one (index 1), or it signalled after this one had
+                    // already woken, which Wait(0) detects and clears.
                     sessionContext.IsPollingNow = false;
-                    if (resultOfWaiting == 1)
+                    if (resultOfWaiting == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
                     {
                         sessionContext.PreviousPollForUPOSEventEnded.Signal();
                     }
