@@ -1741,12 +1741,14 @@ namespace TorteRo.CAT
             {
                 ICollection<string> consumerIds = GetAllSessionIDs();
                 string claimedConsumerID = null;
+                var failedIDs = new HashSet<string>();
                 bool restart;
                 do
                 {
                     restart = false;
                     foreach (var id in consumerIds)
                     {
+                        if (failedIDs.Contains(id)) continue;
                         try
                         {
                             // Once a claimed session is found, the rest are skipped. A restart
@@ -1774,6 +1776,7 @@ namespace TorteRo.CAT
                         {
                             // InvalidOperationException makes the scan start over from the
                             // beginning.
+                            failedIDs.Add(id);
                             restart = true;
                             break;
                         }
@@ -3111,9 +3114,10 @@ namespace TorteRo.CAT
                 finally
                 {
                     sessionContext.IsPollingNow = false;
-                    // Only a poll that was preempted (r == 1) signals that it has ended, which
-                    // releases the newer poll blocked above.
-                    if (r == 1)
+                    // A poll that was preempted (r == 1) signals that it has ended, which releases
+                    // the newer poll blocked above. So does one that a newer poll preempted after it
+                    // had already woken; Wait(0) also clears that takeover signal.
+                    if (r == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
                     {
                         sessionContext.PreviousPollForUPOSEventEnded.Signal();
                     }
