@@ -1603,6 +1603,7 @@ namespace TorteRo.CashChanger
             {
                 var sessionIDs = GetAllSessionIDs();
                 string claimedConsumerID = null;
+                var failedIDs = new HashSet<string>();
                 bool restart;
 
                 do
@@ -1610,6 +1611,7 @@ namespace TorteRo.CashChanger
                     restart = false;
                     foreach (string id in sessionIDs)
                     {
+                        if (failedIDs.Contains(id)) continue;
                         try
                         {
                             if (claimedConsumerID != null)
@@ -1628,6 +1630,7 @@ namespace TorteRo.CashChanger
                         }
                         catch (InvalidOperationException)
                         {
+                            failedIDs.Add(id);
                             restart = true;
                             break;
                         }
@@ -2824,7 +2827,7 @@ namespace TorteRo.CashChanger
                 finally
                 {
                     sessionContext.IsPollingNow = false;
-                    if (ret == 1)
+                    if (ret == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
                     {
                         sessionContext.PreviousPollForUPOSEventEnded.Signal();
                     }
