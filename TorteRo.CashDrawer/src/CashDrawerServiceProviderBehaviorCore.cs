@@ -770,6 +770,7 @@ namespace TorteRo.CashDrawer
             {
                 ids = GetAllSessionIDs();
                 string claimedConsumerID = null;
+                var failedIDs = new HashSet<string>();
 
                 // The scan restarts from the first id whenever an InvalidOperationException
                 // escapes an iteration. Enumerating a collection that changes underneath the
@@ -781,6 +782,7 @@ namespace TorteRo.CashDrawer
                     retry = false;
                     foreach (string id in ids)
                     {
+                        if (failedIDs.Contains(id)) continue;
                         try
                         {
                             // The first claimed session found wins. Once claimedConsumerID is set,
@@ -805,6 +807,7 @@ namespace TorteRo.CashDrawer
                         }
                         catch (InvalidOperationException)
                         {
+                            failedIDs.Add(id);
                             retry = true;
                             break;
                         }
@@ -2030,11 +2033,11 @@ namespace TorteRo.CashDrawer
                 finally
                 {
                     sessionContext.IsPollingNow = false;
-                    // PreviousPollForUPOSEventEnded is signalled only when this poll was pushed
-                    // aside (index 1). That releases the newer caller waiting in the locked block
-                    // above. A poll that ends by timeout or by delivering an event has no one
-                    // waiting on it.
-                    if (res == 1)
+                    // PreviousPollForUPOSEventEnded is signalled when this poll was pushed aside
+                    // (index 1). That releases the newer caller waiting in the locked block above.
+                    // It is also signalled when a newer caller pushed this poll aside after it had
+                    // already woken by timeout or event; Wait(0) also clears that takeover signal.
+                    if (res == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
                     {
                         sessionContext.PreviousPollForUPOSEventEnded.Signal();
                     }
