@@ -202,10 +202,10 @@ namespace TorteRo.CheckScanner
                 {
                     sessionContext.IsPollingNow = false;
 
-                    // Only a poll that was superseded signals PreviousPollForUPOSEventEnded. A
-                    // poll that returned an event or timed out sends no signal, so a newer caller
-                    // still waiting inside the lock waits out its EventPollingTimeout.
-                    if (waitResult == 1)
+                    // A poll that was superseded signals PreviousPollForUPOSEventEnded. So does a
+                    // poll that returned an event or timed out if a newer caller signalled it in
+                    // the meantime; Wait(0) also clears that takeover signal.
+                    if (waitResult == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
                     {
                         //
                         // Signal to next PollForUPOSEvent operation
