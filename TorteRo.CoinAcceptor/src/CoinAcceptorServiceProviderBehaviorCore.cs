@@ -1106,6 +1106,7 @@ namespace TorteRo.CoinAcceptor
             {
                 var sessionIDs = GetAllSessionIDs();
                 string claimedConsumerID = null;
+                var failedIDs = new HashSet<string>();
                 bool restart;
 
                 do
@@ -1113,6 +1114,7 @@ namespace TorteRo.CoinAcceptor
                     restart = false;
                     foreach (string id in sessionIDs)
                     {
+                        if (failedIDs.Contains(id)) continue;
                         try
                         {
                             if (claimedConsumerID != null)
@@ -1131,6 +1133,7 @@ namespace TorteRo.CoinAcceptor
                         }
                         catch (InvalidOperationException)
                         {
+                            failedIDs.Add(id);
                             restart = true;
                             break;
                         }
@@ -2272,7 +2275,7 @@ namespace TorteRo.CoinAcceptor
                 finally
                 {
                     sessionContext.IsPollingNow = false;
-                    if (ret == 1)
+                    if (ret == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
                     {
                         sessionContext.PreviousPollForUPOSEventEnded.Signal();
                     }
