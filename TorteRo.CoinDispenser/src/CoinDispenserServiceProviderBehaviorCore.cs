@@ -673,6 +673,7 @@ namespace TorteRo.CoinDispenser
             {
                 var sessionIDs = GetAllSessionIDs();
                 string claimedConsumerID = null;
+                var failedIDs = new HashSet<string>();
                 bool restart;
 
                 do
@@ -680,6 +681,7 @@ namespace TorteRo.CoinDispenser
                     restart = false;
                     foreach (string id in sessionIDs)
                     {
+                        if (failedIDs.Contains(id)) continue;
                         try
                         {
                             if (claimedConsumerID != null)
@@ -698,6 +700,7 @@ namespace TorteRo.CoinDispenser
                         }
                         catch (InvalidOperationException)
                         {
+                            failedIDs.Add(id);
                             restart = true;
                             break;
                         }
@@ -1758,7 +1761,7 @@ namespace TorteRo.CoinDispenser
                 finally
                 {
                     sessionContext.IsPollingNow = false;
-                    if (ret == 1)
+                    if (ret == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
                     {
                         sessionContext.PreviousPollForUPOSEventEnded.Signal();
                     }
