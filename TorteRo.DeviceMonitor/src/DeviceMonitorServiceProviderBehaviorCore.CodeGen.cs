@@ -1144,6 +1144,7 @@ namespace TorteRo.DeviceMonitor
             {
                 ICollection<string> allIds = GetAllSessionIDs();
                 string claimedConsumerID = null;
+                HashSet<string> failedIDs = new HashSet<string>();
 
                 // The session collection can change while it is being scanned, because other
                 // clients open and close sessions. When the enumerator throws, the scan starts
@@ -1155,6 +1156,7 @@ namespace TorteRo.DeviceMonitor
                     // collection again rather than a new snapshot.
                     foreach (string id in allIds)
                     {
+                        if (failedIDs.Contains(id)) continue;
                         try
                         {
                             // Once a claiming session is found, the remaining ids are skipped. The
@@ -1180,6 +1182,7 @@ namespace TorteRo.DeviceMonitor
                         catch (InvalidOperationException)
                         {
                             // enumeratorの作成後、Collectionが変更されたので先頭から回る。
+                            failedIDs.Add(id);
                             restart = true;
                             break;
                         }
@@ -2828,7 +2831,7 @@ namespace TorteRo.DeviceMonitor
                     // IsPollingNow never stays set after this call ends.
                     sessionContext.IsPollingNow = false;
                     //	他の PollForUPOSEvent のコールで打ち切られた場合は、待機中のスレッドに終了を知らせる
-                    if (ret == 1)
+                    if (ret == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
                     {
                         sessionContext.PreviousPollForUPOSEventEnded.Signal();
                     }
