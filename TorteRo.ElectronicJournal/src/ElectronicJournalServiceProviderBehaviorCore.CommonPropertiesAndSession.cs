@@ -270,12 +270,14 @@ namespace TorteRo.ElectronicJournal
 				ICollection<string> sessionIDs = GetAllSessionIDs();
 				string claimedConsumerID = null;
 				bool restart = true;
+				var failedIDs = new HashSet<string>();
 				// The ID collection is fetched once before this loop. A restart enumerates that
 				// same collection again from the start. A claimed ID already found is kept, so the
 				// check at the top of the foreach ends the scan at once.
 				while (restart) {
 					restart = false;
 					foreach(string itSessionID in sessionIDs) {
+						if (failedIDs.Contains(itSessionID)) continue;
 						try {
 							// This check sits at the top of each pass rather than after the
 							// delegate. That way a restart after a match still stops before
@@ -293,6 +295,7 @@ namespace TorteRo.ElectronicJournal
 							continue;
 						} catch (InvalidOperationException) {
 							// Means that session been removed when operation in foreach loop.
+							failedIDs.Add(itSessionID);
 							restart = true;
 							// The break leaves the modified enumeration. Because restart is set,
 							// the while loop begins a fresh foreach instead of returning a partial

@@ -174,10 +174,12 @@ namespace TorteRo.ElectronicJournal
                     // This runs on every exit, including a null return and a thrown fault, so a
                     // failed poll never leaves the session marked as polling.
                     sessionContext.IsPollingNow = false;
-                    // Only a poll that was pushed aside by a newer call signals
+                    // A poll that was pushed aside by a newer call signals
                     // PreviousPollForUPOSEventEnded. The newer call waits on that signal in the
-                    // lock above. Timeouts and delivered events do not signal it.
-                    if (wait == 1)  // 1 : OtherPollForUPOSEventCalled
+                    // lock above. A poll that a newer call signalled after it had already woken on
+                    // a timeout or a delivered event signals it too; Wait(0) also clears that
+                    // takeover signal.
+                    if (wait == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))  // 1 : OtherPollForUPOSEventCalled
                     {
                         sessionContext.PreviousPollForUPOSEventEnded.Signal();
                     }
