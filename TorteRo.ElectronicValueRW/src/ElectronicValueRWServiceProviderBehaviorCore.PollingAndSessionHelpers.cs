@@ -159,9 +159,11 @@ namespace TorteRo.ElectronicValueRW
                     // This runs on every exit path, including faults, so a stale IsPollingNow
                     // never blocks the next poll.
                     tempSessionContext.IsPollingNow = false;
-                    // Only a preempted poll signals. This releases the newer call that is waiting
-                    // on PreviousPollForUPOSEventEnded, so it need not wait out the full timeout.
-                    if (waitIndex == 1)
+                    // A preempted poll signals, and so does one that a newer call preempted after
+                    // it had already woken on a device event or a timeout; Wait(0) also clears that
+                    // takeover signal. This releases the newer call that is waiting on
+                    // PreviousPollForUPOSEventEnded, so it need not wait out the full timeout.
+                    if (waitIndex == 1 || tempSessionContext.OtherPollForUPOSEventCalled.Wait(0))
                     {
                         tempSessionContext.PreviousPollForUPOSEventEnded.Signal();
                     }

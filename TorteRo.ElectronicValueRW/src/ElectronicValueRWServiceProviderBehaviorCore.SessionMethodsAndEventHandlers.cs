@@ -262,6 +262,7 @@ namespace TorteRo.ElectronicValueRW
             {
                 ids = GetAllSessionIDs();
                 string claimedConsumerID = null;
+                var failedIDs = new HashSet<string>();
 
                 // The scan restarts from the first id whenever an InvalidOperationException
                 // escapes an iteration. Enumerating a collection that changes underneath the
@@ -273,6 +274,7 @@ namespace TorteRo.ElectronicValueRW
                     retry = false;
                     foreach (string id in ids)
                     {
+                        if (failedIDs.Contains(id)) continue;
                         try
                         {
                             // The first claimed session found wins. Once claimedConsumerID is set,
@@ -297,6 +299,7 @@ namespace TorteRo.ElectronicValueRW
                         }
                         catch (InvalidOperationException)
                         {
+                            failedIDs.Add(id);
                             retry = true;
                             break;
                         }
