@@ -539,11 +539,12 @@ namespace TorteRo.FiscalPrinter
                     // Cleared on every exit, including the null return and the invalid-type fault,
                     // so the next poll does not try to supersede a call that has already ended.
                     sessionContext.IsPollingNow = false;
-                    if (result == 1)
+                    if (result == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
                     {
-                        // Only a superseded call signals this. Only then is a newer caller waiting
-                        // on PreviousPollForUPOSEventEnded; a call ended by an event or a timeout
-                        // has no one to release.
+                        // A superseded call signals this, and so does one that a newer call
+                        // superseded after it had already woken on an event or a timeout; Wait(0)
+                        // also clears that takeover signal. Either way a newer caller is waiting
+                        // on PreviousPollForUPOSEventEnded.
                         sessionContext.PreviousPollForUPOSEventEnded.Signal();
                     }
                 }

@@ -142,11 +142,13 @@ namespace TorteRo.FiscalPrinter
         ICollection<string> ConsumerIDs = GetAllSessionIDs();
         string __ClaimedConsumerID = null;
         bool __TryAgain;
+        var failedIDs = new HashSet<string>();
         do
         {
           __TryAgain = false;
           foreach (string __ConsumerID in ConsumerIDs)
           {
+            if (failedIDs.Contains(__ConsumerID)) continue;
             try
             {
               if (__ClaimedConsumerID != null) break;
@@ -166,6 +168,7 @@ namespace TorteRo.FiscalPrinter
             catch (InvalidOperationException)
             {
               // Must catch this since the underlying list is potential modified and we just grab it and go
+              failedIDs.Add(__ConsumerID);
               __TryAgain = true;
               break;
             }
