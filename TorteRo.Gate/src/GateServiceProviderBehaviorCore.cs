@@ -772,6 +772,7 @@ namespace TorteRo.Gate
                 // Not tied to any ConsumerID. Any caller may ask which session holds the claim.
                 ICollection<string> IDs = GetAllSessionIDs();
                 string claimedConsumerID = null;
+                var failedIDs = new HashSet<string>();
 
                 // Walks all sessions to find the one whose device reports Claimed. An
                 // InvalidOperationException, which foreach throws when the session collection
@@ -782,6 +783,7 @@ namespace TorteRo.Gate
                     bool restart = false;
                     foreach (string id in IDs)
                     {
+                        if (failedIDs.Contains(id)) continue;
                         try
                         {
                             // Stops at the first claimed session found. That result is kept even
@@ -804,6 +806,7 @@ namespace TorteRo.Gate
                         }
                         catch (InvalidOperationException)
                         {
+                            failedIDs.Add(id);
                             restart = true;
                             break;
                         }
@@ -1937,10 +1940,11 @@ namespace TorteRo.Gate
                     // Otherwise the next poll would start the abort handshake against a call that
                     // is no longer waiting.
                     sessionContext.IsPollingNow = false;
-                    // Only a poll that gave way to another call signals
-                    // PreviousPollForUPOSEventEnded, because only then is a newer caller waiting
-                    // on it. A poll that ended by device event or timeout leaves the signal alone.
-                    if (1 == res)
+                    // A poll that gave way to another call signals PreviousPollForUPOSEventEnded,
+                    // because a newer caller is waiting on it. So does one that a newer call
+                    // signalled after it had already ended by device event or timeout; Wait(0)
+                    // also clears that takeover signal.
+                    if (1 == res || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
                     {
                         sessionContext.PreviousPollForUPOSEventEnded.Signal();
                     }
