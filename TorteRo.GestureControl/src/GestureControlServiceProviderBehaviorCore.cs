@@ -1603,6 +1603,7 @@ namespace TorteRo.GestureControl
             {
                 ICollection<string> sessionIDs = base.GetAllSessionIDs();
                 string claimedConsumerID = null;
+                var failedIDs = new HashSet<string>();
                 // An InvalidOperationException from the enumeration means the session collection
                 // changed mid-scan. The whole scan restarts, and any ID already found ends it
                 // early.
@@ -1611,6 +1612,7 @@ namespace TorteRo.GestureControl
                     bool isRestart = false;
                     foreach(string id in sessionIDs)
                     {
+                        if (failedIDs.Contains(id)) continue;
                         try
                         {
                             if (claimedConsumerID != null)
@@ -1633,6 +1635,7 @@ namespace TorteRo.GestureControl
                         }
                         catch(InvalidOperationException)
                         {
+                            failedIDs.Add(id);
                             isRestart = true;
                             break;
                         }
@@ -3458,12 +3461,14 @@ namespace TorteRo.GestureControl
                 }                
                 finally
                 {
-                    // Clearing the flag and, only for a superseded poll, signalling
+                    // Clearing the flag and, for a superseded poll, signalling
                     // PreviousPollForUPOSEventEnded releases the newer caller. That caller is
                     // blocked at the Wait above. Without the signal it would sit out the full
-                    // polling timeout.
+                    // polling timeout. A poll that a newer call signalled after it had already
+                    // woken on a device event or a timeout counts as superseded too; Wait(0) also
+                    // clears that takeover signal.
                     sessionContext.IsPollingNow = false;
-                    if(signaledEventIndex == 1)
+                    if(signaledEventIndex == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
                     {
                         sessionContext.PreviousPollForUPOSEventEnded.Signal();
                     }
