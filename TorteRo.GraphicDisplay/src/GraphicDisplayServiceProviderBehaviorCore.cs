@@ -1351,6 +1351,7 @@ namespace TorteRo.GraphicDisplay
             {
                 ICollection<string> sessionIDs = GetAllSessionIDs();
                 string claimedConsumerID = null;
+                var failedIDs = new HashSet<string>();
                 // Sessions can be removed on other threads while this loop enumerates them. A
                 // changed collection throws InvalidOperationException, and the scan then starts
                 // over from the beginning. Sessions that have vanished or whose devices are
@@ -1361,6 +1362,7 @@ namespace TorteRo.GraphicDisplay
                     retryLoop = false;
                     foreach (string id in sessionIDs)
                     {
+                        if (failedIDs.Contains(id)) continue;
                         try
                         {
                             // The first session found with Claimed set wins, and later sessions
@@ -1383,6 +1385,7 @@ namespace TorteRo.GraphicDisplay
                         catch (InvalidOperationException)
                         {
                             //InvalidOperationException casused by removing element while iteration, retry loop.
+                            failedIDs.Add(id);
                             retryLoop = true;
                             break;
                         }
@@ -2737,10 +2740,12 @@ namespace TorteRo.GraphicDisplay
                     // This runs on every exit path, including the returns and the fault thrown
                     // below. The finished poll therefore always clears IsPollingNow.
                     sessionContext.IsPollingNow = false;
-                    // Only a poll displaced by a newer call (res == 1) signals
+                    // A poll displaced by a newer call (res == 1) signals
                     // PreviousPollForUPOSEventEnded. That is the signal the newer call waits on
-                    // above.
-                    if (res == 1)
+                    // above. A poll that a newer call signalled after it had already woken on a
+                    // device event or a timeout signals it too; Wait(0) also clears that takeover
+                    // signal.
+                    if (res == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
                     {
                         sessionContext.PreviousPollForUPOSEventEnded.Signal();
                     }
