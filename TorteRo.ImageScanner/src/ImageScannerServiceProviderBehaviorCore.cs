@@ -1559,11 +1559,13 @@ namespace TorteRo.ImageScanner
                 var sessionIDs = GetAllSessionIDs();
                 string claimedConsumerID = null;
                 bool restart;
+                var failedIDs = new HashSet<string>();
                 do
                 {
                     restart = false;
                     foreach (var entity in sessionIDs)
                     {
+                        if (failedIDs.Contains(entity)) continue;
                         Common.ISessionContext sessionContext = null;
                         try
                         {
@@ -1590,6 +1592,7 @@ namespace TorteRo.ImageScanner
                             // An InvalidOperationException restarts the whole scan from the first
                             // session instead of ending it with a fault; no cause is checked
                             // before the restart.
+                            failedIDs.Add(entity);
                             restart = true;
                             break;
                         }
@@ -2930,10 +2933,11 @@ namespace TorteRo.ImageScanner
                 {
                     /* Postcondition processing */
                     sessionContext.IsPollingNow = false;
-                    // Only a poll displaced by a newer call signals PreviousPollForUPOSEventEnded,
-                    // which releases the newer poll waiting in the lock above; a poll that ended
-                    // by event or timeout has nobody waiting for it.
-                    if (returned == 1)
+                    // A poll displaced by a newer call signals PreviousPollForUPOSEventEnded,
+                    // which releases the newer poll waiting in the lock above; so does one that a
+                    // newer call signalled after it had already ended by event or timeout, and
+                    // Wait(0) also clears that takeover signal.
+                    if (returned == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
                     {
                         sessionContext.PreviousPollForUPOSEventEnded.Signal();
                     }
