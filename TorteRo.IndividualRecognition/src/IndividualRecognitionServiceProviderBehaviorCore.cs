@@ -1037,6 +1037,7 @@ namespace TorteRo.IndividualRecognition
             {
                 ids = GetAllSessionIDs();
                 string claimedConsumerID = null;
+                var failedIDs = new HashSet<string>();
 
                 // The scan restarts from the first id whenever an InvalidOperationException
                 // escapes an iteration. Enumerating a collection that changes underneath the
@@ -1048,6 +1049,7 @@ namespace TorteRo.IndividualRecognition
                     retry = false;
                     foreach (string id in ids)
                     {
+                        if (failedIDs.Contains(id)) continue;
                         try
                         {
                             // The first claimed session found wins. Once claimedConsumerID is set,
@@ -1072,6 +1074,7 @@ namespace TorteRo.IndividualRecognition
                         }
                         catch (InvalidOperationException)
                         {
+                            failedIDs.Add(id);
                             retry = true;
                             break;
                         }
@@ -2373,11 +2376,12 @@ namespace TorteRo.IndividualRecognition
                 finally
                 {
                     sessionContext.IsPollingNow = false;
-                    // PreviousPollForUPOSEventEnded is signalled only when this poll was pushed
+                    // PreviousPollForUPOSEventEnded is signalled when this poll was pushed
                     // aside (index 1). That releases the newer caller waiting in the locked block
-                    // above. A poll that ends by timeout or by delivering an event has no one
-                    // waiting on it.
-                    if (res == 1)
+                    // above. It is also signalled when a newer call pushed this poll aside after
+                    // it had already ended by timeout or by delivering an event; Wait(0) also
+                    // clears that takeover signal.
+                    if (res == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
                     {
                         sessionContext.PreviousPollForUPOSEventEnded.Signal();
                     }
