@@ -863,6 +863,7 @@ namespace TorteRo.ItemDispenser
             {
                 ids = GetAllSessionIDs();
                 string claimedConsumerID = null;
+                var failedIDs = new HashSet<string>();
 
                 // The scan restarts from the first id whenever an InvalidOperationException
                 // escapes an iteration. Enumerating a collection that changes underneath the
@@ -874,6 +875,7 @@ namespace TorteRo.ItemDispenser
                     retry = false;
                     foreach (string id in ids)
                     {
+                        if (failedIDs.Contains(id)) continue;
                         try
                         {
                             // The first claimed session found wins. Once claimedConsumerID is set,
@@ -898,6 +900,7 @@ namespace TorteRo.ItemDispenser
                         }
                         catch (InvalidOperationException)
                         {
+                            failedIDs.Add(id);
                             retry = true;
                             break;
                         }
@@ -2163,11 +2166,12 @@ namespace TorteRo.ItemDispenser
                 finally
                 {
                     sessionContext.IsPollingNow = false;
-                    // PreviousPollForUPOSEventEnded is signalled only when this poll was pushed
+                    // PreviousPollForUPOSEventEnded is signalled when this poll was pushed
                     // aside (index 1). That releases the newer caller waiting in the locked block
-                    // above. A poll that ends by timeout or by delivering an event has no one
-                    // waiting on it.
-                    if (res == 1)
+                    // above. It is also signalled when a newer call pushed this poll aside after
+                    // it had already ended by timeout or by delivering an event; Wait(0) also
+                    // clears that takeover signal.
+                    if (res == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
                     {
                         sessionContext.PreviousPollForUPOSEventEnded.Signal();
                     }
