@@ -773,12 +773,14 @@ namespace TorteRo.Lights
                 // The base class returns a copy of the session IDs.
                 ICollection<string> idList = base.GetAllSessionIDs();
                 string claimedConsumerID = null;
+                var failedIDs = new HashSet<string>();
 
                 while (true)
                 {
                     bool restart = false;
                     foreach (var id in idList)
                     {
+                        if (failedIDs.Contains(id)) continue;
                         try
                         {
                             // Once a claimed session is found, the rest of the list is skipped.
@@ -803,6 +805,7 @@ namespace TorteRo.Lights
                         }
                         catch (InvalidOperationException)
                         {
+                            failedIDs.Add(id);
                             restart = true;
                             break;
                         }
@@ -814,8 +817,8 @@ namespace TorteRo.Lights
                         }
                     }
 
-                    // The loop exits only after a full pass with no collection change, or when a
-                    // claimed id stops the pass early.
+                    // The loop exits only after a pass with no new InvalidOperationException (an id
+                    // that raised one is skipped), or when a claimed id stops the pass early.
                     if (!restart)
                     {
                         break;
@@ -2130,10 +2133,11 @@ namespace TorteRo.Lights
                     // This runs on every exit path, including the early null return and the fault
                     // for an unknown event type, so the session never stays marked as polling.
                     sessionContext.IsPollingNow = false;
-                    // Only a poll that was cut short by another caller signals
-                    // PreviousPollForUPOSEventEnded, because only that caller is waiting for the
-                    // signal. A timeout or a real event leaves it unsignalled.
-                    if (response == 1)
+                    // A poll that was cut short by another caller signals
+                    // PreviousPollForUPOSEventEnded, because that caller is waiting for the signal.
+                    // So does one that a newer call signalled after it had already woken on a real
+                    // event or a timeout; Wait(0) also clears that takeover signal.
+                    if (response == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
                     {
                         sessionContext.PreviousPollForUPOSEventEnded.Signal();
                     }
