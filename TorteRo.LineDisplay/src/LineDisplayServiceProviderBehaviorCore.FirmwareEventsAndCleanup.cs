@@ -637,11 +637,11 @@ namespace TorteRo.LineDisplay
                     // This is cleared in finally so that a return, a timeout or a fault all leave
                     // the session ready for the next poll.
                     sessionContext.IsPollingNow = false;
-                    // PreviousPollForUPOSEventEnded is signalled only when this poll was cut short
-                    // by a newer one (result 1), because only then is a newer poll blocked waiting
-                    // for it. Signalling after a timeout or a real event would leave a stale
-                    // signal for a later poll.
-                    if (result == 1)
+                    // PreviousPollForUPOSEventEnded is signalled when this poll was cut short by a
+                    // newer one (result 1), or when a newer poll signalled after this one had
+                    // already woken on a timeout or a real event; in both cases a newer poll is
+                    // blocked waiting for it. Wait(0) also clears that takeover signal.
+                    if (result == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
                     {
                         sessionContext.PreviousPollForUPOSEventEnded.Signal();
                     }

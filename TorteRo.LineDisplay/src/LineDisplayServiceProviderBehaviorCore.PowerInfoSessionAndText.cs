@@ -605,6 +605,7 @@ namespace TorteRo.LineDisplay
                 // match is kept, and the id is encrypted before it is returned. If no session has
                 // a claimed device, the result is null.
                 string claimedConsumerID = null;
+                HashSet<string> failedIDs = new HashSet<string>();
                 bool retry = true;
                 while (retry)
                 {
@@ -614,6 +615,7 @@ namespace TorteRo.LineDisplay
                     retry = false;
                     foreach (string id in sessionIDs)
                     {
+                        if (failedIDs.Contains(id)) continue;
                         try
                         {
                             // Once a claimed session has been found, the rest of the ids are
@@ -640,10 +642,11 @@ namespace TorteRo.LineDisplay
                         catch (System.InvalidOperationException)
                         {
                             //セッション一覧が変更されたので最初から探し直す
+                            failedIDs.Add(id);
                             retry = true;
-                            // Breaking out with retry set restarts the scan. This loop has no
-                            // retry limit, so a session list that keeps changing keeps the loop
-                            // going.
+                            // Breaking out with retry set restarts the scan. The id that threw is
+                            // not queried again, so each restart needs a new failing id and the
+                            // loop ends.
                             break;
                         }
                         catch (Microsoft.PointOfService.PosControlException)
