@@ -1074,6 +1074,7 @@ namespace TorteRo.MICR
             {
                 var consumerIDList = GetAllSessionIDs();
                 string claimedConsumerID = null;
+                var failedIDs = new HashSet<string>();
                 // The whole scan starts again from the first ID whenever an
                 // InvalidOperationException is caught. Any claimed ID already found is kept, and
                 // the check at the top of the loop then ends the scan at once.
@@ -1083,6 +1084,7 @@ namespace TorteRo.MICR
                     isRetry = false;
                     foreach (string i in consumerIDList)
                     {
+                        if (failedIDs.Contains(i)) { continue; }
                         // Stops at the first claimed session, so at most one ID is ever returned,
                         // even if several sessions report Claimed.
                         if (claimedConsumerID != null) { break; }
@@ -1102,7 +1104,7 @@ namespace TorteRo.MICR
                             });
                         }
                         catch (KeyNotFoundException) { }
-                        catch (InvalidOperationException) { isRetry = true; break; }
+                        catch (InvalidOperationException) { failedIDs.Add(i); isRetry = true; break; }
                         catch (PosControlException) { }
                         catch (FaultException<UposException>) { }
                     }
@@ -2324,10 +2326,10 @@ namespace TorteRo.MICR
                 finally
                 {
                     sessionContext.IsPollingNow = false;
-                    // Only a pre-empted poll signals here, which releases the newer poll waiting
-                    // in the lock above. A poll that ended by event or timeout has no successor
-                    // waiting on it.
-                    if (ret == 1) { sessionContext.PreviousPollForUPOSEventEnded.Signal(); }
+                    // A pre-empted poll signals here, which releases the newer poll waiting in the
+                    // lock above. So does one that a newer poll signalled after it had already
+                    // ended by event or timeout; Wait(0) also clears that takeover signal.
+                    if (ret == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0)) { sessionContext.PreviousPollForUPOSEventEnded.Signal(); }
                 }
             }
             catch (Exception ex)
