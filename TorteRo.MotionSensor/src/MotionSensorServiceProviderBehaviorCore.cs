@@ -807,12 +807,14 @@ public class MotionSensorServiceProviderBehaviorCore : ServiceProviderBehavior, 
             var ids = base.GetAllSessionIDs();
             string claimedConsumerID = null;
             bool restartEnumeration;
+            var failedIDs = new HashSet<string>();
 
             // The session list can change while it is being enumerated. InvalidOperationException
             // restarts the scan, and sessions that vanish or whose device faults are skipped.
             do {
                 restartEnumeration = false;
                 foreach (var id in ids) {
+                    if (failedIDs.Contains(id)) continue;
                     try {
                         // The scan stops at the first claimed session, so at most one ConsumerID
                         // is returned.
@@ -833,6 +835,7 @@ public class MotionSensorServiceProviderBehaviorCore : ServiceProviderBehavior, 
                     }
                     catch (InvalidOperationException) {
                         // The session list has changed; enumerate it again.
+                        failedIDs.Add(id);
                         restartEnumeration = true;
                         break;
                     }
@@ -1886,9 +1889,10 @@ public class MotionSensorServiceProviderBehaviorCore : ServiceProviderBehavior, 
                 // This is cleared in finally so the next poll does not wait on a poll that has
                 // already returned or thrown.
                 sessionContext.IsPollingNow = false;
-                // Only a poll that was cut short by a newer call signals the end. The newer call
-                // is the one waiting on PreviousPollForUPOSEventEnded.
-                if (eventNumber == 1) {
+                // A poll cut short by a newer call signals the end, as does one that a newer call
+                // signalled after it had already woken; Wait(0) also clears that takeover signal.
+                // The newer call is the one waiting on PreviousPollForUPOSEventEnded.
+                if (eventNumber == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0)) {
                     sessionContext.PreviousPollForUPOSEventEnded.Signal();
                 }
             }
