@@ -2051,6 +2051,7 @@ namespace TorteRo.PINPad
             {
                 var consumerIdDictionaryKeysEnumerator = base.GetAllSessionIDs();
                 string claimedConsumerID = null;
+                var failedIDs = new HashSet<string>();
                 // The session key collection can change while it is being enumerated. When that
                 // happens, the foreach throws InvalidOperationException and the scan starts again
                 // from the beginning.
@@ -2059,6 +2060,7 @@ namespace TorteRo.PINPad
                     var restartEnumeration = false;
                     foreach (var consumerID in consumerIdDictionaryKeysEnumerator)
                     {
+                        if (failedIDs.Contains(consumerID)) continue;
                         try
                         {
                             // Once a claimant is found, the rest of the sessions are skipped. The
@@ -2081,6 +2083,7 @@ namespace TorteRo.PINPad
                         {
                             // The enumerator is no longer valid after the collection changes, so
                             // the inner loop is left and the scan is repeated.
+                            failedIDs.Add(consumerID);
                             restartEnumeration = true;
                             break;
                         }
@@ -3644,10 +3647,12 @@ namespace TorteRo.PINPad
                 }
                 finally
                 {
-                    // The takeover handshake is finished only when this poll was the one told to
-                    // give up. That releases the newer caller blocked in the lock above.
+                    // The takeover handshake is finished when this poll was the one told to give
+                    // up, whether that woke it (index 1) or came after it had already woken;
+                    // Wait(0) also clears that takeover signal. That releases the newer caller
+                    // blocked in the lock above.
                     sessionContext.IsPollingNow = false;
-                    if (indexOfSignaledEvent == 1)
+                    if (indexOfSignaledEvent == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
                     {
                         sessionContext.PreviousPollForUPOSEventEnded.Signal();
                     }
