@@ -1030,6 +1030,7 @@ namespace TorteRo.POSKeyboard
             {
                 ICollection<string> sessionIDs = GetAllSessionIDs();
                 string claimedConsumerID = null;
+                HashSet<string> failedIDs = new HashSet<string>();
                 // The session list can change while it is being walked. Enumerating a modified
                 // collection throws InvalidOperationException, and the whole scan then starts
                 // again.
@@ -1039,6 +1040,7 @@ namespace TorteRo.POSKeyboard
                     restart = false;
                     foreach (string id in sessionIDs)
                     {
+                        if (failedIDs.Contains(id)) continue;
                         try
                         {
                             // Stop asking devices once a claiming session is found; only one
@@ -1057,6 +1059,7 @@ namespace TorteRo.POSKeyboard
                         { }
                         catch (InvalidOperationException)
                         {
+                            failedIDs.Add(id);
                             restart = true;
                             break;
                         }
@@ -2271,11 +2274,12 @@ new UnifiedPOS.POSKeyboard.V1_4.UposException { ErrorCode = UnifiedPOS.POSKeyboa
                 }
                 finally
                 {
-                    // The polling flag is always cleared. The ended signal is raised only when
-                    // this poll was aborted by another poll, because that poll is the one waiting
-                    // for it.
+                    // The polling flag is always cleared. The ended signal is raised when this
+                    // poll was aborted by another poll, or when another poll signalled after this
+                    // one had already woken, because that poll is the one waiting for it. Wait(0)
+                    // also clears that takeover signal.
                     sessionContext.IsPollingNow = false;
-                    if (waitedEventIndex == 1)
+                    if (waitedEventIndex == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
                     {
                         sessionContext.PreviousPollForUPOSEventEnded.Signal();
                     }
