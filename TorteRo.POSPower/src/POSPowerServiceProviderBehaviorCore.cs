@@ -1781,6 +1781,7 @@ namespace TorteRo.POSPower
 				// Sessions can be added or removed while the scan runs.
 				var ids = GetAllSessionIDs();
 				string claimedConsumerID = null;
+				var failedIDs = new HashSet<string>();
 				bool restart;
 				// When the scan is restarted, it enumerates the same ids object again from the
 				// start. A claimed ID that was already found ends the loop at the top of each
@@ -1788,6 +1789,7 @@ namespace TorteRo.POSPower
 				do {
 					restart = false;
 					foreach (var id in ids) {
+						if (failedIDs.Contains(id)) continue;
 						try {
 							// Stops at the first claimed session, so only one ID is ever returned
 							// even if several sessions report Claimed.
@@ -1806,6 +1808,7 @@ namespace TorteRo.POSPower
 							// InvalidOperationException is taken here as a sign that the
 							// collection changed during enumeration. In that case the scan starts
 							// again, rather than failing.
+							failedIDs.Add(id);
 							restart = true;
 							break;
 						}
@@ -2981,9 +2984,11 @@ namespace TorteRo.POSPower
 				}
 				finally {
 					sessionContext.IsPollingNow = false;
-					// Only a poll that was displaced signals that it has ended. This wakes the
-					// newer poll, which is waiting in the lock block above.
-					if (res == 1) {
+					// A poll that was displaced signals that it has ended, and so does one that a
+					// newer poll signalled after it had already woken; Wait(0) also clears that
+					// takeover signal. This wakes the newer poll, which is waiting in the lock
+					// block above.
+					if (res == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0)) {
 						sessionContext.PreviousPollForUPOSEventEnded.Signal();
 					}
 				}
