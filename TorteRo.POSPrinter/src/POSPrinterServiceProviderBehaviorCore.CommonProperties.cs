@@ -635,6 +635,7 @@ namespace TorteRo.POSPrinter
                 // session found wins, and the remaining sessions are not queried.
                 ICollection<string> all_session_ids = GetAllSessionIDs();
                 string claimed_consumer_id = null;
+                HashSet<string> failedIDs = new HashSet<string>();
                 // The session collection may change while it is being walked. When enumeration
                 // throws InvalidOperationException, the whole scan starts again from the first
                 // session.
@@ -642,11 +643,12 @@ namespace TorteRo.POSPrinter
                 while (restart)
                 {
                     // Cleared at the start of each pass so that only a new collection change
-                    // triggers another pass. If the collection keeps changing, the loop keeps
-                    // repeating.
+                    // triggers another pass. A session that raised InvalidOperationException is
+                    // skipped on later passes, so the loop ends.
                     restart = false;
                     foreach (string session_id in all_session_ids)
                     {
+                        if (failedIDs.Contains(session_id)) continue;
                         try
                         {
                             // The check sits inside the loop body, so at most one device query
@@ -681,6 +683,7 @@ namespace TorteRo.POSPrinter
                         {
                             // some session was added/removed during the loop
                             // simply try again
+                            failedIDs.Add(session_id);
                             restart = true;
                             // Leaves the foreach so that the while loop starts a fresh pass over
                             // the sessions. claimed_consumer_id keeps any ID it already holds, so

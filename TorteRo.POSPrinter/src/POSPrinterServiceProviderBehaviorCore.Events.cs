@@ -365,8 +365,9 @@ namespace TorteRo.POSPrinter
                     // PollForUPOSEvent ended
                     sessionContext.IsPollingNow = false;
 
-                    // Signal when this call was aborted by another PollForUPOSEvent call.
-                    if(index == 1)
+                    // Signal when this call was aborted by another PollForUPOSEvent call, even one
+                    // that came after it had already woken; Wait(0) also clears that signal.
+                    if(index == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
                     {
                         // Only a poll that was pushed aside by a newer call signals this; the
                         // newer call is waiting on it in the lock block above.
