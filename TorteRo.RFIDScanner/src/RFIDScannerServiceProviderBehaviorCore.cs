@@ -1168,12 +1168,14 @@ namespace TorteRo.RFIDScanner
 			{
 				var sessionIDs = this.GetAllSessionIDs();
 				string claimedConsumerID = null;
+				var failedIDs = new HashSet<string>();
 				bool retry;
 				do
 				{
 					retry = false;
 					foreach (var sessionID in sessionIDs)
 					{
+						if (failedIDs.Contains(sessionID)) continue;
 						try
 						{
 							if (claimedConsumerID != null)
@@ -1190,7 +1192,7 @@ namespace TorteRo.RFIDScanner
 						catch (System.Collections.Generic.KeyNotFoundException)
 						{ continue; }
 						catch (System.InvalidOperationException)
-						{ retry = true; break; }
+						{ failedIDs.Add(sessionID); retry = true; break; }
 						catch (Microsoft.PointOfService.PosControlException)
 						{ continue; }
 						catch (FaultException<UPOS.UposException>)
@@ -2482,7 +2484,7 @@ namespace TorteRo.RFIDScanner
 				finally
 				{
 					sessionContext.IsPollingNow = false;
-					if (res == 1) sessionContext.PreviousPollForUPOSEventEnded.Signal();
+					if (res == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0)) sessionContext.PreviousPollForUPOSEventEnded.Signal();
 				}
 			}
 			catch (Exception ex)
