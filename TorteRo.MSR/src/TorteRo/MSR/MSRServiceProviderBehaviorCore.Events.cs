@@ -536,9 +536,11 @@ namespace TorteRo.MSR
                     // The finally block runs for every outcome, including the null returns and the
                     // fault thrown above.
                     sessionContext.IsPollingNow = false;
-                    // Only a poll that was cancelled by a newer one signals the end, releasing
-                    // that newer poll from its wait in the locked block.
-                    if (index == 1)
+                    // A poll that was cancelled by a newer one signals the end, releasing that
+                    // newer poll from its wait in the locked block. So does one that a newer poll
+                    // signalled after it had already woken on a device event or a timeout;
+                    // Wait(0) also clears that takeover signal.
+                    if (index == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
                         sessionContext.PreviousPollForUPOSEventEnded.Signal();
                 }
             }
