@@ -578,6 +578,7 @@ namespace TorteRo.RemoteOrderDisplay
                 // scan are handled by the catches inside the loop.
                 ICollection<string> consumerIDs = GetAllSessionIDs();
                 string claimedConsumerID = null;
+                var failedIDs = new HashSet<string>();
                 bool retry = true;
                 while (retry)
                 {
@@ -586,6 +587,7 @@ namespace TorteRo.RemoteOrderDisplay
                     retry = false;
                     foreach (string temp in consumerIDs)
                     {                   
+                        if (failedIDs.Contains(temp)) continue;
                         try
                         {
                             // Once a claimant has been found, the remaining IDs are skipped. On a
@@ -609,6 +611,7 @@ namespace TorteRo.RemoteOrderDisplay
                         {
                             // An InvalidOperationException leaves the foreach and starts the scan
                             // again from the first ID; any claimant already found is kept.
+                            failedIDs.Add(temp);
                             retry = true;
                             break;
                         }

@@ -268,9 +268,10 @@ namespace TorteRo.RemoteOrderDisplay
                     // Cleared whether the poll returned an event, returned null or threw, so the
                     // next poll does not wait for a poll that has already finished.
                     sessionContext.IsPollingNow = false;
-                    // Only an interrupted poll signals, since only then is a newer poll blocked
-                    // waiting for it to end.
-                    if (i == 1) // Other PollForUPOSEvent call.
+                    // An interrupted poll signals, since a newer poll is blocked waiting for it to
+                    // end. So does one that a newer poll signalled after it had already woken on a
+                    // device event or a timeout; Wait(0) also clears that takeover signal.
+                    if (i == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0)) // Other PollForUPOSEvent call.
                     {
                         sessionContext.PreviousPollForUPOSEventEnded.Signal();
                     }
