@@ -1697,6 +1697,7 @@ namespace TorteRo.Scale
             {
                 ICollection<string> ids = GetAllSessionIDs();
                 string claimedConsumerID = null;
+                HashSet<string> failedIDs = new HashSet<string>();
 
                 bool restart;
                 do
@@ -1704,6 +1705,7 @@ namespace TorteRo.Scale
                     restart = false;
                     foreach (string id in ids)
                     {
+                        if (failedIDs.Contains(id)) continue;
                         try
                         {
                             // Stops at the first claimed session. The check sits at the top
@@ -1720,7 +1722,7 @@ namespace TorteRo.Scale
                             });
                         }
                         catch (KeyNotFoundException) { }
-                        catch (InvalidOperationException) { restart = true; break; }
+                        catch (InvalidOperationException) { failedIDs.Add(id); restart = true; break; }
                         catch (PosControlException) { }
                         catch (FaultException<UposException>) { }
                     }
@@ -2997,10 +2999,10 @@ namespace TorteRo.Scale
                     // Cleared in finally so an early return or a fault does not leave the session
                     // marked as polling.
                     sessionContext.IsPollingNow = false;
-                    // Only a pre-empted poll (i == 1) signals PreviousPollForUPOSEventEnded, which
-                    // releases the caller blocked in the lock above. A poll that timed out or got
-                    // an event does not.
-                    if (i == 1)
+                    // A pre-empted poll (i == 1) signals PreviousPollForUPOSEventEnded, which
+                    // releases the caller blocked in the lock above. So does a poll that timed out
+                    // or got an event but was signalled by a newer poll; Wait(0) clears that signal.
+                    if (i == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
                     {
                         sessionContext.PreviousPollForUPOSEventEnded.Signal();
                     }
