@@ -1615,12 +1615,14 @@ namespace TorteRo.SignatureCapture
                 // as KeyNotFoundException and are skipped.
                 var allSessionIDs = GetAllSessionIDs();
                 string claimedConsumerID = null;
+                var failedIDs = new HashSet<string>();
                 bool restart;
                 do
                 {
                     restart = false;
                     foreach (string id in allSessionIDs)
                     {
+                        if (failedIDs.Contains(id)) continue;
                         try
                         {
                             if (claimedConsumerID != null)
@@ -1645,7 +1647,7 @@ namespace TorteRo.SignatureCapture
                         }
                         catch (KeyNotFoundException) { }
                         catch (System.ServiceModel.FaultException<SignatureCaptureContract.V1_4.UposException>) { }
-                        catch (InvalidOperationException) { restart = true; break; }
+                        catch (InvalidOperationException) { failedIDs.Add(id); restart = true; break; }
                         catch (Microsoft.PointOfService.PosControlException) { }
                     }
                 } while (restart);
@@ -2472,7 +2474,7 @@ namespace TorteRo.SignatureCapture
                 // Index 0 means a device event arrived and index 1 means a newer poll displaced
                 // this one. Any other value, such as a timeout, makes the call return null. The
                 // array order matters, because the finally block signals
-                // PreviousPollForUPOSEventEnded only when the result is 1.
+                // PreviousPollForUPOSEventEnded when the result is 1.
                 int waitResult = sessionContext.DeviceEventHappened.WaitForAny(waitHandles, sessionContext.EventPollingTimeout);
                 try
                 {
@@ -2593,9 +2595,10 @@ namespace TorteRo.SignatureCapture
                     // it stayed set, the next poll would signal and then wait for a poll that no
                     // longer exists.
                     sessionContext.IsPollingNow = false;
-                    // Only a poll displaced by another call signals completion, because only the
-                    // displacing call is blocked on PreviousPollForUPOSEventEnded.
-                    if (waitResult == 1)
+                    // A poll displaced by another call signals completion, because the displacing
+                    // call is blocked on PreviousPollForUPOSEventEnded. So does one that a newer call
+                    // signalled after it had already woken; Wait(0) also clears that signal.
+                    if (waitResult == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
                     {
                         sessionContext.PreviousPollForUPOSEventEnded.Signal();
                     }
