@@ -1376,6 +1376,7 @@ namespace TorteRo.SoundRecorder
             {
                 ids = GetAllSessionIDs();
                 string claimedConsumerID = null;
+                var failedIDs = new HashSet<string>();
 
                 // The scan restarts from the first id whenever an InvalidOperationException
                 // escapes an iteration. Enumerating a collection that changes underneath the
@@ -1387,6 +1388,7 @@ namespace TorteRo.SoundRecorder
                     retry = false;
                     foreach (string id in ids)
                     {
+                        if (failedIDs.Contains(id)) continue;
                         try
                         {
                             // The first claimed session found wins. Once claimedConsumerID is set,
@@ -1411,6 +1413,7 @@ namespace TorteRo.SoundRecorder
                         }
                         catch (InvalidOperationException)
                         {
+                            failedIDs.Add(id);
                             retry = true;
                             break;
                         }
@@ -2761,11 +2764,11 @@ namespace TorteRo.SoundRecorder
                 finally
                 {
                     sessionContext.IsPollingNow = false;
-                    // PreviousPollForUPOSEventEnded is signalled only when this poll was pushed
+                    // PreviousPollForUPOSEventEnded is signalled when this poll was pushed
                     // aside (index 1). That releases the newer caller waiting in the locked block
-                    // above. A poll that ends by timeout or by delivering an event has no one
-                    // waiting on it.
-                    if (res == 1)
+                    // above. It is also signalled when a newer caller took over after this poll
+                    // had already woken by timeout or on an event; Wait(0) clears that signal.
+                    if (res == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
                     {
                         sessionContext.PreviousPollForUPOSEventEnded.Signal();
                     }
