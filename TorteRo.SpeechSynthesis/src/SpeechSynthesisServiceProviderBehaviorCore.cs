@@ -1394,6 +1394,7 @@ namespace TorteRo.SpeechSynthesis
 				// when the scan restarts.
 				sessionIDs = GetAllSessionIDs();
 				String claimedConsumerID = null;
+				var failedIDs = new HashSet<String>();
 				bool restart;
 
 				do
@@ -1401,6 +1402,7 @@ namespace TorteRo.SpeechSynthesis
 					restart = false;
 					foreach (String id in sessionIDs)
 					{
+						if (failedIDs.Contains(id)) continue;
 						try
 						{
 							// Once a claimed session is found, the rest of the scan is skipped.
@@ -1423,7 +1425,9 @@ namespace TorteRo.SpeechSynthesis
 						{
 							// InvalidOperationException here means the ID collection changed
 							// during enumeration. The scan starts again from the beginning and
-							// stops only when a pass completes without it.
+							// skips an ID that raised it, so it stops once a pass completes
+							// without a new one.
+							failedIDs.Add(id);
 							restart = true;
 							break;
 						}
@@ -2671,9 +2675,9 @@ namespace TorteRo.SpeechSynthesis
 						//ほかのスレッドがブロック中だったら、その動作をキャンセルし、ブロック解除をまつ
 						sessionContext.OtherPollForUPOSEventCalled.Signal();
 						// The waiting poll signals PreviousPollForUPOSEventEnded from its finally
-						// block, but only when it was cancelled (waitResult == 1). This wait is
-						// bounded by EventPollingTimeout, so a poll that ended some other way
-						// cannot hold the newcomer forever.
+						// block when it was cancelled (waitResult == 1) or had already woken. This
+						// wait is bounded by EventPollingTimeout, so a poll that ended some other
+						// way cannot hold the newcomer forever.
 						sessionContext.PreviousPollForUPOSEventEnded.Wait(sessionContext.EventPollingTimeout);
 					}
 				}
@@ -2764,9 +2768,10 @@ namespace TorteRo.SpeechSynthesis
 					// This is cleared in finally so that a poll which returns, fails or is
 					// cancelled never leaves the session marked as polling.
 					sessionContext.IsPollingNow = false;
-					// The end is signalled only for a cancelled poll, which matches the one wait a
-					// newcomer makes at the lock above.
-					if (waitResult == 1)
+					// The end is signalled for a cancelled poll, which matches the one wait a
+					// newcomer makes at the lock above. It is also signalled when a newcomer took
+					// over after this poll had already woken; Wait(0) clears that takeover signal.
+					if (waitResult == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
 						sessionContext.PreviousPollForUPOSEventEnded.Signal();
 				}
 			}
