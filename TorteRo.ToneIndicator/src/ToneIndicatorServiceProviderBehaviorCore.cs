@@ -1401,6 +1401,7 @@ namespace TorteRo.ToneIndicator
             {
                 ids = GetAllSessionIDs();
                 string claimedConsumerID = null;
+                var failedIDs = new HashSet<string>();
 
                 // The scan restarts from the first id whenever an InvalidOperationException
                 // escapes an iteration. Enumerating a collection that changes underneath the
@@ -1412,6 +1413,7 @@ namespace TorteRo.ToneIndicator
                     retry = false;
                     foreach (string id in ids)
                     {
+                        if (failedIDs.Contains(id)) continue;
                         try
                         {
                             // The first claimed session found wins. Once claimedConsumerID is set,
@@ -1436,6 +1438,7 @@ namespace TorteRo.ToneIndicator
                         }
                         catch (InvalidOperationException)
                         {
+                            failedIDs.Add(id);
                             retry = true;
                             break;
                         }
@@ -2664,11 +2667,11 @@ namespace TorteRo.ToneIndicator
                 finally
                 {
                     sessionContext.IsPollingNow = false;
-                    // PreviousPollForUPOSEventEnded is signalled only when this poll was pushed
+                    // PreviousPollForUPOSEventEnded is signalled when this poll was pushed
                     // aside (index 1). That releases the newer caller waiting in the locked block
-                    // above. A poll that ends by timeout or by delivering an event has no one
-                    // waiting on it.
-                    if (res == 1)
+                    // above. It is also signalled when a newer caller took over after this poll
+                    // had already woken by timeout or on an event; Wait(0) clears that signal.
+                    if (res == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
                     {
                         sessionContext.PreviousPollForUPOSEventEnded.Signal();
                     }
