@@ -258,6 +258,7 @@ namespace TorteRo.VideoCapture
                 // then starts the scan again from the beginning.
                 ICollection<string> sessionIDCollection = GetAllSessionIDs();
                 string claimedConsumerID = null;
+                var failedIDs = new HashSet<string>();
                 bool restart = true;
 
                 while (restart)
@@ -266,6 +267,7 @@ namespace TorteRo.VideoCapture
 
                     foreach (var sessionID in sessionIDCollection)
                     {
+                        if (failedIDs.Contains(sessionID)) continue;
                         try
                         {
                             // Stops the scan once a claiming session has been found, so the first
@@ -297,6 +299,7 @@ namespace TorteRo.VideoCapture
                             // The collection was modified during the foreach, so the whole scan
                             // restarts. An ID found before the restart is kept, and the next pass
                             // stops at once.
+                            failedIDs.Add(sessionID);
                             restart = true;
                             break;
                         }

@@ -129,9 +129,11 @@ namespace TorteRo.VideoCapture
 				finally
 				{
 					sessionContext.IsPollingNow = false;
-					// The end of this poll is signalled only when a newer poll woke it (result 1),
-					// because only that newer poll waits on PreviousPollForUPOSEventEnded.
-					if (waitResult == 1)
+					// The end of this poll is signalled when a newer poll woke it (result 1),
+					// because that newer poll waits on PreviousPollForUPOSEventEnded. It is also
+					// signalled when a newer poll took over after this one had already woken on a
+					// device event or a timeout; Wait(0) clears that takeover signal.
+					if (waitResult == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
 					{
 						sessionContext.PreviousPollForUPOSEventEnded.Signal();
 					}
