@@ -1105,6 +1105,7 @@ namespace UnifiedPOS.WSPOSBehavior.VoiceRecognition
             {
                 ids = GetAllSessionIDs();
                 string claimedConsumerID = null;
+                var failedIDs = new HashSet<string>();
 
                 // The scan restarts from the first id whenever an InvalidOperationException
                 // escapes an iteration. Enumerating a collection that changes underneath the
@@ -1116,6 +1117,7 @@ namespace UnifiedPOS.WSPOSBehavior.VoiceRecognition
                     retry = false;
                     foreach (string id in ids)
                     {
+                        if (failedIDs.Contains(id)) continue;
                         try
                         {
                             // The first claimed session found wins. Once claimedConsumerID is set,
@@ -1140,6 +1142,7 @@ namespace UnifiedPOS.WSPOSBehavior.VoiceRecognition
                         }
                         catch (InvalidOperationException)
                         {
+                            failedIDs.Add(id);
                             retry = true;
                             break;
                         }
@@ -2658,11 +2661,11 @@ namespace UnifiedPOS.WSPOSBehavior.VoiceRecognition
                 finally
                 {
                     sessionContext.IsPollingNow = false;
-                    // PreviousPollForUPOSEventEnded is signalled only when this poll was pushed
+                    // PreviousPollForUPOSEventEnded is signalled when this poll was pushed
                     // aside (index 1). That releases the newer caller waiting in the locked block
-                    // above. A poll that ends by timeout or by delivering an event has no one
-                    // waiting on it.
-                    if (res == 1)
+                    // above. It is also signalled when a newer caller took over after this poll
+                    // had already woken by timeout or on an event; Wait(0) clears that signal.
+                    if (res == 1 || sessionContext.OtherPollForUPOSEventCalled.Wait(0))
                     {
                         sessionContext.PreviousPollForUPOSEventEnded.Signal();
                     }
