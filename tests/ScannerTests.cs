@@ -83,6 +83,9 @@ namespace WSPOS.Tests
 
                 Assert.True(receiver.DataReceived.Wait(20000));
                 Assert.Equal("12345670", Encoding.UTF8.GetString(scanner.GetScanData(id)));
+                // The host's handler is done only when the reply reaches it; a CloseDevice before
+                // that closes the session's event channel, and the second round would get nothing.
+                Thread.Sleep(1000);
                 scanner.CloseDevice(id);
 
                 receiver.DataReceived.Reset();
